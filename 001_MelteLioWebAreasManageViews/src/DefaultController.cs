@@ -1,0 +1,22 @@
+using MelteLio.Web.Areas.Manage.Views.Base;
+using System.Web;
+using System.Web.Mvc;
+
+namespace MelteLio.Web.Areas.Manage.Views
+{
+    /// <summary>
+    /// 系统首页
+    /// </summary>
+    public class DefaultController : MelteLio.Web.Areas.Manage.Views.Base.BaseController
+    {
+        /// <summary>
+        /// 首页
+        /// </summary>
+        public ActionResult Default()
+        {
+             return View();
+        }
+       
+
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using NewLife;
+using NewLife.Data;
+using NewLife.Log;
+using NewLife.Threading;
+using XCode;
+using XCode.Accessors;
+using XCode.Cache;
+
+namespace MelteLio.Entities
+{
+    /// <summary>届表</summary>
+    public interface IT_CoreYearIn
+    {
+        #region 属性
+
+        /// <summary>编号</summary>
+        Int32 F_Id { get; set; }
+
+        /// <summary>唯一标识</summary>
+        Guid F_Guid { get; set; }
+
+        /// <summary>所属分类</summary>
+        Int32 F_TypeId { get; set; }
+
+        /// <summary>分类路径</summary>
+        String F_TypeIds { get; set; }
+
+        /// <summary>名称</summary>
+        String F_Name { get; set; }
+
+        /// <summary>年份</summary>
+        Int32 F_YearNum { get; set; }
+
+        /// <summary>文件列表</summary>
+        String F_Imgs { get; set; }
+
+        /// <summary>标签</summary>
+        Int32 F_MarkStatus { get; set; }
+
+        /// <summary>标签</summary>
+        String F_MarkName { get; set; }
+
+        /// <summary>文件Json</summary>
+        String F_Files { get; set; }
+
+        /// <summary>详细介绍</summary>
+        String F_Info { get; set; }
+
+        /// <summary>排序</summary>
+        Int32 F_SortOrder { get; set; }
+
+        /// <summary>添加日期</summary>
+        DateTime F_AddDate { get; set; }
+
+        /// <summary>添加人</summary>
+        Int32 F_AddUserId { get; set; }
+
+        /// <summary>更新日期</summary>
+        DateTime F_UpdateDate { get; set; }
+
+        /// <summary>更新人</summary>
+        Int32 F_UpdateUserId { get; set; }
+        #endregion
+
+        #region 获取/设置 字段值
+        /// <summary>获取/设置 字段值</summary>
+        /// <param name="name"></param>
+        /// <returns></returns>
+        Object this[String name] { get; set; }
+        #endregion
+    }
+}

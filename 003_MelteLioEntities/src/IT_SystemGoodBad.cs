@@ -1,0 +1,72 @@
+using XCode;
+using System;
+using NewLife.Collections;
+using NewLife.Data;
+using NewLife.Reflection;
+using NewLife.Log;
+using NewLife.Serialization;
+using NewLife.Threading;
+using NewLife.Web;
+using XCode.Cache;
+using XCode.Configuration;
+using XCode.DataAccessLayer;
+using XCode.Exceptions;
+using XCode.Membership;
+using System.Web.Script.Serialization;
+
+namespace MelteLio.Entities
+{
+    /// <summary>顶踩记录接口</summary>
+    public partial interface IT_SystemGoodBad
+    {
+        #region 属性
+        /// <summary>编号</summary>
+        Int32 F_Id { get; set; }
+
+        /// <summary>全局编号</summary>
+        Guid F_Guid { get; set; }
+
+        /// <summary>类型编号</summary>
+        Int32 F_TypeId { get; set; }
+
+        /// <summary>分类(用于站点关联)</summary>
+        String F_TypeIds { get; set; }
+
+        /// <summary>标题</summary>
+        String F_Name { get; set; }
+
+        /// <summary>标签索引</summary>
+        Int32 F_MarkStatus { get; set; }
+
+        /// <summary>标签</summary>
+        String F_MarkName { get; set; }
+
+        /// <summary>模块标签</summary>
+        String F_ModuleMarkName { get; set; }
+
+        /// <summary>模块编号</summary>
+        Int32 F_ModuleInfoId { get; set; }
+
+        /// <summary>模块全局编号</summary>
+        Guid F_ModuleInfoGuid { get; set; }
+
+        /// <summary>ip地址</summary>
+        String F_Ip { get; set; }
+
+        /// <summary>添加时间</summary>
+        DateTime F_AddDate { get; set; }
+
+        /// <summary>添加用户编号</summary>
+        Int32 F_AddUserId { get; set; }
+
+        /// <summary>添加用户</summary>
+        String F_AddUserName { get; set; }
+        #endregion
+
+        #region 获取/设置 字段值
+        /// <summary>获取/设置 字段值。</summary>
+        /// <value>Object</value>
+        Object this[String name] { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,48 @@
+using XCode;
+using System;
+using NewLife.Collections;
+using NewLife.Data;
+using NewLife.Reflection;
+using NewLife.Log;
+using NewLife.Serialization;
+using NewLife.Threading;
+using NewLife.Web;
+using XCode.Cache;
+using XCode.Configuration;
+using XCode.DataAccessLayer;
+using XCode.Exceptions;
+using XCode.Membership;
+using System.Web.Script.Serialization;
+
+namespace MelteLio.Entities
+{
+    /// <summary>用户角色关系信息接口</summary>
+    public partial interface IT_UserRoleRela
+    {
+        #region 属性
+        /// <summary>编号</summary>
+        Int32 F_Id { get; set; }
+
+        /// <summary>用户id</summary>
+        Int32 F_UserId { get; set; }
+
+        /// <summary>角色id</summary>
+        Int32 F_RoleId { get; set; }
+
+        /// <summary>角色名称</summary>
+        String F_Name { get; set; }
+
+        /// <summary>创建时间</summary>
+        DateTime F_CreateDate { get; set; }
+
+        /// <summary>创建人</summary>
+        Int32 F_CreateUserId { get; set; }
+        #endregion
+
+        #region 获取/设置 字段值
+        /// <summary>获取/设置 字段值。</summary>
+        /// <value>Object</value>
+        Object this[String name] { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+
+
+namespace MelteLio.Entities
+{
+    public class T_CmsTeacherParams
+    {
+        /// <summary>
+        /// String filters start as "" rather than null, and F_MarkStatus starts at -100 rather than
+        /// 0. The date range stays null and F_PersonalUserId stays 0.
+        /// </summary>
+        public T_CmsTeacherParams() {
+            F_SearchType = "";
+            F_Name = "";
+            F_Id = 0;
+            F_MarkName = "";
+            F_Guid = "";
+            F_SearchDateType = "";
+            F_MarkStatus = -100;
+            F_TypeId = 0;
+            F_AllData = false;
+            F_PersonalData = false;
+            F_NoneData = false;
+            F_IsCache = false;
+        }
+
+        public bool F_IsCache { get; set; }
+
+        public int F_TypeId { get; set; }
+
+        public string F_SearchType { get; set; }
+
+        public string F_SearchDateType { get; set; }
+
+        public int F_Id { get; set; }
+
+        public string F_Guid { get; set; }
+
+        public string F_MarkName { get; set; }
+
+        /// <summary>
+        /// Either bound may be null, which is how the constructor leaves both.
+        /// </summary>
+        public DateTime? F_DateBegin { get; set; }
+
+        public DateTime? F_DateEnd { get; set; }
+
+        public string F_Name { get; set; }
+
+        public int F_MarkStatus { get; set; }
+
+        public bool F_NoneData { get; set; }
+
+        public bool F_AllData { get; set; }
+        public bool F_PersonalData { get; set; }
+
+        public int F_PersonalUserId { get; set; }
+    }
+}

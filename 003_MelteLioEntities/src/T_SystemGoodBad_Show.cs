@@ -1,0 +1,28 @@
+using System;
+
+namespace MelteLio.Entities
+{
+    public class T_SystemGoodBad_Show
+    {
+        /// <summary>
+        ///初始化
+        ///</summary>
+        public T_SystemGoodBad_Show(T_SystemGoodBad model)
+        {
+            if (model != null)
+            {
+                F_Id = model.F_Id;
+                F_Guid = model.F_Guid;
+                F_Name = model.F_Name;
+            }
+        }
+
+        public int F_Id { get; set; }
+
+        public Guid F_Guid { get; set; }
+
+        public string F_Name { get; set; }
+
+
+    }
+}

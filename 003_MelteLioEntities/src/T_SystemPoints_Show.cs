@@ -1,0 +1,37 @@
+using System;
+
+namespace MelteLio.Entities
+{
+    public class T_SystemPoints_Show
+    {
+        public T_SystemPoints_Show(T_SystemPoints model)
+        {
+            if (model != null)
+            {
+                this.F_Id = model.F_Id;
+				F_Guid = model.F_Guid;
+				F_Name = model.F_Name;
+				
+            }
+        }
+
+		public int F_Id
+		{
+			get;
+			set;
+		}
+
+		public System.Guid F_Guid
+		{
+			get;
+			set;
+		}
+
+		public string F_Name
+		{
+			get;
+			set;
+		}
+		
+    }
+}

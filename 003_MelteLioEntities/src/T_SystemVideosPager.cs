@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace MelteLio.Entities
+{
+    public class T_SystemVideosPager
+    {
+
+        public T_SystemVideosPager()
+        {
+            Data = new List<T_SystemVideos>();
+            rowCount = 0;
+            resultPage = 0;
+            pageSize = 10;
+        }
+
+        public List<T_SystemVideos> Data { get; set; }
+        public int rowCount { get; set; }
+        public int resultPage { get; set; }
+        public int currentPage { get; set; }
+        public int pageSize { get; set; }
+
+        public int timeUse { get; set; }
+    }
+}

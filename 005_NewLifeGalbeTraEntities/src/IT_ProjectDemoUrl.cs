@@ -1,0 +1,45 @@
+using System;
+using System.Web.Script.Serialization;
+using System.Xml.Serialization;
+using NewLife;
+using NewLife.Collections;
+using NewLife.Log;
+using NewLife.Reflection;
+using NewLife.Security;
+using NewLife.Web;
+using XCode;
+using XCode.Cache;
+using XCode.Configuration;
+using XCode.DataAccessLayer;
+
+namespace NewLife.GalbeTra.Entities
+{
+    /// <summary>项目演示地址</summary>
+    public interface IT_ProjectDemoUrl
+    {
+        #region 获取/设置 字段值
+        /// <summary>ID</summary>
+        int F_Id { get; set; }
+
+        /// <summary>类型Id</summary>
+        Int32 F_TypeId { get; set; }
+
+        /// <summary>项目Id</summary>
+        Int32 F_ProjectId { get; set; }
+
+        /// <summary>访问密码</summary>
+        String F_Name { get; set; }
+
+        /// <summary>演示路径</summary>
+        String F_Url { get; set; }
+
+        /// <summary>备注</summary>
+        String F_Info { get; set; }
+
+        /// <summary>已重载。</summary>
+        /// <param name="name">名称</param>
+        /// <returns></returns>
+        Object this[String name] { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,385 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using MelteLio.Entities;
+using MelteLio.Common.Utils;
+using System.Data;
+using MelteLio.Entities.Model.Common;
+using MelteLio.Common.Helper;
+using XCode;
+using XCode.DataAccessLayer;
+using System.Data.OleDb;
+
+
+namespace MelteLio.Web.ControlPanel.Controllers
+{
+     [AdminAuthorize]
+    public class DayController : Controller
+    {
+        
+        #region    列表表头
+        /// <summary>
+        /// 列表表头 中文名称
+        /// </summary>
+        public static string listHeadCn = "名称#排序#开始时间#结束时间#更新日期#添加人";
+        /// <summary>
+        /// 列表表头 与实体类型一致的英文名称
+        /// </summary>
+        public static string listHeadEn = "F_Name#F_SortOrder#F_BeginTime#F_EndTime#F_UpdateDate#F_UserId";
+        /// <summary>
+        /// 列表表头 中文名称（切割完后）
+        /// </summary>
+        public static string[] Head = listHeadCn.Split('#');
+        /// <summary>
+        /// 列表表头 与实体类型一致的英文名称（切割完后）
+        /// </summary>
+        public static string[] HeadEn = listHeadEn.Split('#');
+        #endregion
+
+        #region 静态方法，请不要删除或修改
+
+
+        public static string Static_GetDayList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
+        {
+            string Cookie_pageItemCount = CookieHelper.GetCookieValue("pageItemCount" );//分页..
+            if (pageSize == -1)
+            {
+                if (Cookie_pageItemCount == "" || Cookie_pageItemCount == null)
+                {
+                    pageSize = 20;
+                }
+                else
+                {
+                    pageSize = int.Parse(Cookie_pageItemCount);
+                }
+            }
+            if (Cookie_pageItemCount == "" || Cookie_pageItemCount == null)
+            {
+                CookieHelper.SetCookie("pageItemCount" , pageSize.ToString(), DateTime.Now.AddYears(1));//添加cookie，
+            }
+            if (CookieHelper.GetCookieValue("pageItemCount" ) !=  pageSize.ToString())
+            {
+                CookieHelper.SetCookie("pageItemCount" , pageSize.ToString(), DateTime.Now.AddYears(1)); //添加cookie，        
+            }
+
+
+            if (TypeId.Trim() != "")
+            {
+                List<T_Type> ListType = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                TypeId = "";
+                for (int i = 0; i < ListType.Count; i++)
+                {
+                    TypeId += ListType[i].F_Id.ToString() + ",";
+                }
+                if (TypeId.Length > 0)
+                {
+                    TypeId = TypeId.Substring(0, TypeId.Length - 1);//去掉最后"，"
+                }
+
+                try
+                {
+                    if (strWhere.Trim() != "")
+                    {
+                        strWhere += " and";
+                    }
+                    strWhere += " F_TypeId in(" + TypeId + ") ";
+                }
+                catch { }
+            }
+            if (strName.Trim() != "")
+            {
+                if (strWhere.Trim() != "")
+                {
+                    strWhere += " and";
+                }
+                strWhere += " F_Name like '%" + strName.Replace("'", "''") + "%' ";
+            }
+
+            string strListTableName = "";
+            string strListTableTitle = "<thead style='text-align:center;'><tr>";//表格标题行
+            strListTableTitle += "<th width=\"22\"><input type=\"checkbox\" group=\"ids\" class=\"checkboxCtrl\"></th>";
+            for (int i = 0; i < Head.Length; i++)
+            {
+                strListTableTitle += "<th onclick=\"Item_OrderBy('$F_NameEn')\">$F_Name</th>".Replace("$F_NameEn", HeadEn[i]).Replace("$F_Name", Head[i]);
+            }
+            strListTableTitle += "<th width=\"70\">操作</th>";
+            strListTableTitle += "</tr></thead>";
+
+            strListTableName += "<table id=\"Item_TableView\" class=\"table\" width=\"99%\" layouth=\"110\" rel=\"jbsxBox\">" + strListTableTitle + "<tbody>";
+            int F_RowCount = 0;  //总记录数
+            int count = 0;
+            List<T_Day> List = T_Day.FindAllByPage(strWhere, strOrder.Trim(), "*" ,currentPage, pageSize, out count, out F_RowCount);
+            for (int i = 0; i < List.Count; i++)
+            {
+                strListTableName += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
+                {
+                    strListTableName += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", List[i].F_Id.ToString());
+                }
+                if (listHeadCn.IndexOf("名称") >= 0)
+                {
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : List[i].F_Name.ToString());
+                }
+                if (listHeadCn.IndexOf("排序") >= 0)
+                {
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].F_SortOrder.ToString());
+                }
+                if (listHeadCn.IndexOf("开始时间") >= 0)
+                {
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].F_BeginTime == null ? "" : List[i].F_BeginTime.ToString());
+                }
+                if (listHeadCn.IndexOf("结束时间") >= 0)
+                {
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].F_EndTime == null ? "" : List[i].F_EndTime.ToString());
+                }
+                if (listHeadCn.IndexOf("更新日期") >= 0)
+                {
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].F_UpdateDate.ToString("yyyy-MM-dd"));
+                }
+                if (listHeadCn.IndexOf("添加人") >= 0)
+                {
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : List[i].T_User.F_Name.ToString());
+                }
+                strListTableName += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Day/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[天]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", List[i].F_Id.ToString()).Replace("$F_TypeId", List[i].F_TypeId.ToString());
+
+                strListTableName += "</tr>";
+            }
+            strListTableName += "</tbody></table>";
+
+
+            //分页
+            string strPageToolbar = @"
+<div class='panelBar'><div class='pages'><span>显示</span>
+<select class='combox' id='Item_numPerPage' name='Item_numPerPage' onchange='Item_changePageSize(this.value)'>
+<option value='10' $IsSelect10>10</option>
+<option value='20' $IsSelect20>20</option>
+<option value='30' $IsSelect30>30</option>
+<option value='50' $IsSelect50>50</option>
+</select>
+<span>条，共</span><span id='Item_TotalNum'>$F_RowCount</span><span>条</span></div><div class='pagination' rel='jbsxBox' totalcount='$F_RowCount' numperpage='$F_PageSize' pagenumshown='10' currentpage='$F_CurrentPage'></div></div>";
+            switch (pageSize)
+            {
+                case 10:
+                    strPageToolbar = strPageToolbar.Replace("$IsSelect10", " Selected='Selected'").Replace("$IsSelect20", "").Replace("$IsSelect30", "").Replace("$IsSelect50", "");
+                    break;
+                case 20:
+                    strPageToolbar = strPageToolbar.Replace("$IsSelect10", "").Replace("$IsSelect20", " Selected='Selected'").Replace("$IsSelect30", "").Replace("$IsSelect50", "");
+                    break;
+                case 30:
+                    strPageToolbar = strPageToolbar.Replace("$IsSelect10", "").Replace("$IsSelect20", "").Replace("$IsSelect30", " Selected='Selected'").Replace("$IsSelect50", "");
+                    break;
+                case 50:
+                    strPageToolbar = strPageToolbar.Replace("$IsSelect10", "").Replace("$IsSelect20", "").Replace("$IsSelect30", "").Replace("$IsSelect50", " Selected='Selected'");
+                    break;
+            }
+            strListTableName += strPageToolbar.Replace("$F_RowCount", F_RowCount.ToString()).Replace("$F_PageSize", pageSize.ToString()).Replace("$F_CurrentPage", currentPage.ToString());
+            return strListTableName;
+        }
+
+
+        public static string Static_DeleteDayByIds(string ids)
+        {
+            string ReturnText = "";
+            if (ids.Length > 0)
+            {
+                ids = ids.Substring(0, ids.Length - 1);
+            }
+
+            try
+            {
+                string[] idss = ids.Split(',');
+                for (int i = 0; i < idss.Length; i++)
+                {
+
+
+                    DataTable dt_test = DAL.Create("MelteLio").Select("select count(f_id) from t_classcourse where f_dayid=" + int.Parse(idss[i])).Tables[0];
+                    if (int.Parse(dt_test.Rows[0][0].ToString()) > 0)
+                    {
+                        ReturnText += "<br>天课程：" + T_Day.FindByF_Id(int.Parse(idss[i])).F_Name + "在用，不允许删除。请确认删除相关使用后再进行删除。<br>";
+                        continue;
+                    }
+                    else
+                    {
+                        T_Day.Delete("F_Id=" + int.Parse(idss[i]));
+                    }
+
+
+                }
+
+            }
+            catch { return "false"; }
+            if (ReturnText == "")
+            {
+                return "true";
+            }
+            else
+            {
+                return ReturnText;
+            }
+        }
+
+        #endregion
+
+
+
+
+        #region 系统页面，请不要删除或修改
+
+        //
+        // GET: /Day/
+
+
+        public ActionResult Edit()
+        {
+            T_Day F_Item = new T_Day();
+            if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
+            {
+                F_Item = T_Day.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
+            }
+            else
+            {
+                if (Request.QueryString["F_TypeId"] != null && Request.QueryString["F_TypeId"].ToString().Trim() != "")
+                {
+                    F_Item.F_TypeId = int.Parse(Request.QueryString["F_TypeId"].ToString().Trim());
+                }
+                F_Item.F_AddDate = DateTime.Now;
+                F_Item.F_UpdateDate = DateTime.Now;
+                F_Item.F_UserId = 1;//添加人
+            }
+            ViewData.Model = F_Item;
+            ViewData["DroupInfo_TrueOrFalse"] = DroupInfo.Get_TrueFalse();
+            ViewData["DroupInfo_Sex"] = DroupInfo.Get_Sex();
+
+            ViewData["DroupInfo_User"] = T_User.GetItemList();
+            int TypeId = 10168;
+            try
+            {
+                TypeId = int.Parse(Request.QueryString["TypeId"].ToString());
+            }
+            catch
+            {
+                TypeId = 10168;
+            }
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(TypeId);
+            return View();
+        }
+
+
+        public ActionResult List()
+        {
+            return View();
+        }
+
+        public ActionResult Action_GetDayList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
+        {
+            List<string> list = new List<string>();
+            list.Add(Static_GetDayList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            return Json(list, JsonRequestBehavior.AllowGet);
+        }
+
+        public ActionResult Action_DeleteDayByIds(string ids)
+        {
+            List<string> list = new List<string>();
+            list.Add(Static_DeleteDayByIds(ids));
+            return Json(list, JsonRequestBehavior.AllowGet);
+        }
+
+
+        /// <summary>
+        /// 编辑添加公共方法
+        /// </summary>
+        /// <returns></returns>
+        [ValidateInput(false)]
+        public ActionResult Action_Edit_Add()
+        {
+            T_AnswerInfo answerInfo = new T_AnswerInfo();
+            if (Request.Form["Action"] == null)
+            {
+                answerInfo.message = "添加失败，未传入执行参数！";
+                answerInfo.statusCode = "300";
+                return Json(answerInfo, "text/html");
+            }
+            #region 添加修改公共赋值
+            T_Day item = new T_Day();
+            if (Request.Form["Action"].ToString() == "Edit")
+            {
+                item = T_Day.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+            }
+     try
+            {
+                item.F_Id = int.Parse(Request.Form["F_Id"].ToString());
+                item.F_TypeId = int.Parse(Request.Form["F_TypeId"].ToString());
+                item.F_Name = Request.Form["F_Name"].ToString();
+                item.F_SortOrder = int.Parse(Request.Form["F_SortOrder"].ToString());
+                item.F_BeginTime = Request.Form["F_BeginTime"].ToString();
+                item.F_EndTime = Request.Form["F_EndTime"].ToString();
+                item.F_Info = Request.Form["F_Info"].ToString();
+                item.F_AddDate = DateTime.Parse(Request.Form["F_AddDate"].ToString());
+               item.F_UpdateDate = DateTime.Now;
+                item.F_UserId = int.Parse(Request.Form["F_UserId"].ToString());
+                item.F_Bak1 = Request.Form["F_Bak1"].ToString();
+                item.F_Bak2 = Request.Form["F_Bak2"].ToString();
+                item.F_Bak3 = Request.Form["F_Bak3"].ToString();
+                item.F_Bak4 = Request.Form["F_Bak4"].ToString();
+                item.F_Bak5 = Request.Form["F_Bak5"].ToString();
+            }
+            catch (Exception ex)
+            {
+                answerInfo.message = "配置失败，系统遇到未知错误，请联系管理员！" + ex.ToString();
+                answerInfo.statusCode = "300";
+                return Json(answerInfo, "text/html");
+            }
+            #endregion
+
+
+            if (Request.Form["Action"].ToString() == "Add")
+            {
+
+                try
+                {
+                    XCode.Entity<T_Day>.Save(item);
+                    if (item != null)
+                    {
+                        answerInfo.message = "添加成功|" + item.F_Id;
+                        answerInfo.statusCode = "200";
+                        return Json(answerInfo, "text/html");
+                    }
+                    else
+                    {
+                        answerInfo.message = "添加失败";
+                        answerInfo.statusCode = "300";
+                        return Json(answerInfo, "text/html");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    answerInfo.message = "添加失败" + ex.ToString();
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
+            }
+
+            if (Request.Form["Action"].ToString() == "Edit")
+            {
+                try
+                {
+                    XCode.Entity<T_Day>.Update(item);
+                    answerInfo.message = "更新成功";
+                    answerInfo.statusCode = "200";
+                    return Json(answerInfo, "text/html");
+                }
+                catch (Exception ex)
+                {
+                    answerInfo.message = "更新失败" + ex.ToString();
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
+            }
+            return View();
+        }
+
+        #endregion
+
+    }
+}

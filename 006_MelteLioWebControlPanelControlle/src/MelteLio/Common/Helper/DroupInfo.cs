@@ -1,0 +1,14 @@
+using System.Web.Mvc;
+
+
+
+
+
+namespace MelteLio.Common.Helper
+{
+    public class DroupInfo : DroupInfoNoUse
+    {
+       
+
+    }
+}
