@@ -4,7 +4,6 @@ using System.Web;
 using MelteLio.Common;
 using System.Web.Routing;
 using MelteLio.Entities;
-using MelteLio.Common.Json;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 
@@ -37,6 +36,15 @@ namespace MelteLio.Web.Areas.Manage.Views
          _moreTypeIds = moreTypeIds;
          _isHttpContextInfo = isHttpContextInfo;
      }
+
+     /// <summary>
+     /// powerString同actionName，isAjax同isHttpContextInfo（权限字符串前缀取自HttpContext.Current.Items）
+     /// </summary>
+     public AdminAuthorizeAttribute(string powerString, bool isAjax) : this(powerString, "", isAjax) { }
+
+     /// <summary>ModuleSign同构造参数actionName，HasAttribute同isHttpContextInfo</summary>
+     public string ModuleSign { get { return _actionName; } set { _actionName = value; } }
+     public bool HasAttribute { get { return _isHttpContextInfo; } set { _isHttpContextInfo = value; } }
 
      /// <summary>
      /// 后台Authorize重载

@@ -300,6 +300,49 @@ namespace MelteLio.Web.Areas.Manage.Views
                 Log4netHelper.Error(ex.Message, ex);
             }
         }
+        /// <summary>
+        /// 成功返回信息(json)
+        /// </summary>
+        public static string succ_message(string message)
+        {
+            return JsonHelper.Serializable(ReturnInfo.success(message));
+        }
+        /// <summary>
+        /// 错误返回信息(json)
+        /// </summary>
+        public static string error_message(string message)
+        {
+            return JsonHelper.Serializable(ReturnInfo.field(message));
+        }
+        /// <summary>
+        /// 页面提示信息(html)
+        /// </summary>
+        public static string page_return_message(string message, string color = "red")
+        {
+            return string.Format("<div style='padding:20px;color:{1};'>{0}</div>", System.Web.HttpUtility.HtmlEncode(message), color);
+        }
+        /// <summary>
+        /// 成功返回数据包，调用方填入Data
+        /// </summary>
+        public static MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel succ()
+        {
+            return new MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel();
+        }
+        /// <summary>
+        /// 模板视图参数：Template(默认Default)、MvcMarkName、MvcClassID，取查询串中的第一个值
+        /// </summary>
+        protected void List_Arg_Pre()
+        {
+            ViewData["Template"] = request_get("Template").Split(',')[0].DefaultIsNullOrEmpty("Default");
+            ViewData["MvcMarkName"] = request_get("MvcMarkName").Split(',')[0];
+            ViewData["MvcClassID"] = request_get("MvcClassID").Split(',')[0].DefaultIsNullOrEmpty(0);
+        }
+        protected void Edit_Arg_Pre() { List_Arg_Pre(); }
+        protected void Detail_Arg_Pre() { List_Arg_Pre(); }
+        protected string request_get(string name) { return Request.QueryString[name] ?? ""; }
+        protected string request_form(string name) { return Request.Form[name] ?? ""; }
+        protected T_User GetAdmin() { return GetUser(); }
+        protected ActionResult ToJsonResult(object data) { return Json(data, JsonRequestBehavior.AllowGet); }
         #endregion 公共返回
 
         #region JSTREE 类型节点

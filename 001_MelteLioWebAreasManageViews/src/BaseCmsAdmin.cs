@@ -9,7 +9,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Common.Utils.Net;
 using MelteLio.Entities;
 using MelteLio.Entities.Config;
-using MelteLio.Web.Areas.Manage.Controllers;
 
 namespace MelteLio.Web.Areas.Manage.Views
 {

@@ -1,7 +1,6 @@
 using System.Web;
 using MelteLio.Entities;
 using MelteLio.Entities.Config;
-using MelteLio.Web.Areas.Manage.Controllers;
 
 namespace MelteLio.Web.Areas.Manage.Views
 {

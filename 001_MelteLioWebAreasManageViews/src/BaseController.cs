@@ -6,7 +6,6 @@ using System;
 using System.Web;
 using System.Web.Mvc;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Utils.Tree;
 using MelteLio.Entities.Common;
 
 namespace MelteLio.Web.Areas.Manage.Views

@@ -2,7 +2,6 @@ using MelteLio.Common.Auth;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Config;
-using MelteLio.Manage.Base;
 using System;
 using System.Collections.Generic;
 using System.Text;

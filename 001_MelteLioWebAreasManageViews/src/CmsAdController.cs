@@ -1,6 +1,5 @@
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Extend;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;

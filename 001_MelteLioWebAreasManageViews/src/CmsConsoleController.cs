@@ -3,8 +3,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Entities;
 using MelteLio.Entities.Config;
-using MelteLio.Entities.Expand;
-using MelteLio.Web.Common.Ext;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -14,8 +14,6 @@ using System.Drawing.Imaging;
 using System.IO;
 
 using MelteLio.Common;
-using MelteLio.Common.Controls;
-using MelteLio.Common.Exceptions;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 

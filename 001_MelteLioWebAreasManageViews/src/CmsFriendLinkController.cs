@@ -584,7 +584,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             //手动添加 方法最开始 前 内容 结束
             var result = new List<string>();
             string strStatus = "false";
-            if (!MelteLio.Web.ControllerHelp.checkPermission(10001))
+            if (!ControllerHelp.checkPermission(10001))
             {
                 result.Add("codeError");
                 return Json(result);

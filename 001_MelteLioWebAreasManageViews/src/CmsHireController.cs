@@ -11,8 +11,6 @@ using System.Drawing;
 using System.Web;
 using XCode.Exceptions;
 using MelteLio.Common.Enums;
-using MelteLio.Core;
-using MelteLio.Common.Server;
 namespace MelteLio.Web.Areas.Manage.Views
 {
     [AdminAuthorize]

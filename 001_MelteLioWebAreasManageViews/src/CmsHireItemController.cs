@@ -9,7 +9,6 @@ using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Provider;
 using MelteLio.Entities;
 using System.IO;
 using GemBox.ExcelLite;

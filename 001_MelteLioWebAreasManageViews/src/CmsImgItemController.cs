@@ -16,7 +16,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {
     #region 用户登录判断,管理员权限判断
 
-    [AdminAuthorize(ManageRole = ManageRoleEnum.rUser,Permission=false)]//需要用户登录的判断,判断用户是否有权限暂时不启用
+    [AdminAuthorize]//需要用户登录的判断,判断用户是否有权限暂时不启用
 
     #endregion
 

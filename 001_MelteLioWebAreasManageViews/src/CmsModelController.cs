@@ -1,4 +1,3 @@
-using CrossDomain.Utils;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
@@ -11,7 +10,6 @@ using System.IO;
 using GemBox.ExcelLite;
 using System.Drawing;
 using XCode;
-using MelteLio.Common.CompilerServices;
 using System.Collections;
 using MelteLio.Common.Model;
 using MelteLio.Common;

@@ -12,6 +12,17 @@ using MelteLio.Common.Enums;
 
 namespace MelteLio.Web.Areas.Manage.Views
 {
+    /// <summary>
+    ///     名称：资讯管理
+    ///     contrller方法列表
+    ///     List                资讯列表页面
+    ///     List_Data           资讯列表页面 数据
+    ///     List_Excel          资讯列表页面 excel表格「public」
+    ///     View                查看某一资讯详情页
+    ///     Edit                资讯编辑页
+    ///     Action_Edit_Add     添加/更新资讯
+    /// </summary>
+    [AdminAuthorize("", "", false)]
     public class CmsNewsController : BaseCmsAdmin
     {
         public const string sign = "CmsNews_";
@@ -388,7 +399,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         [ValidateInput(false)]
         public ActionResult Action_Edit_Add()
         {
-            AjaxModel AjaxModel = new AjaxModel();
+            AjaxModel ajaxModel = new AjaxModel();
             if (Request.Form["Action"] == null)
             {
                 return Json(ReturnInfo.field("添加失败，未传入执行参数！"));

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using MelteLio.Entities;
-using MelteLio.Core;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;

@@ -1,5 +1,4 @@
 using MelteLio.Common.Utils;
-using MelteLio.Common.Utils.DbUtils;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Entities;

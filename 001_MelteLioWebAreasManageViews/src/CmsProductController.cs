@@ -62,7 +62,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         {
             isData = isData.DefaultIsNullOrEmpty("true");
             isAll = isAll.DefaultIsNullOrEmpty("true");
-            pageSize = pageSize.PageSizeCookie();
+            pageSize = PageUtils.PageSizeCookie(pageSize);
 
             T_CmsProductParams wp = new T_CmsProductParams();
             #region 权限(数据权限)

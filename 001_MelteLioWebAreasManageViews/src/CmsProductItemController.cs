@@ -4,7 +4,6 @@ using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using GemBox.ExcelLite;
-using MelteLio.Web.Models;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

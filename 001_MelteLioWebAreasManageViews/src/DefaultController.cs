@@ -7,7 +7,7 @@ namespace MelteLio.Web.Areas.Manage.Views
     /// <summary>
     /// 系统首页
     /// </summary>
-    public class DefaultController : MelteLio.Web.Areas.Manage.Views.Base.BaseController
+    public class DefaultController : BaseController
     {
         /// <summary>
         /// 首页

@@ -6,7 +6,6 @@ using XCode;
 using MelteLio.Common.Model;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Extend;
 using MelteLio.Entities;
 
 /// <summary>

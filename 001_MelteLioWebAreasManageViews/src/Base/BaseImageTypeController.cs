@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Web.Mvc;
 using MelteLio.Common;
-using MelteLio.Common.Configs;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
@@ -11,7 +10,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using XCode;
 using GemBox.ExcelLite;
-using Resources;
 using System.Drawing;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base

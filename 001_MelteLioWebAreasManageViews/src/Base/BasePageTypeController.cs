@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Mvc;
 using MelteLio.Entities;
 using MelteLio.Common;
-using MelteLio.Common.DBHelpe;
 using System.Collections;
 using System.Web.UI.WebControls;
 using System.IO;
@@ -15,7 +14,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using XCode.DataAccessLayer;
 using MelteLio.Common.Enums;
-using MelteLio.Core;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

@@ -14,7 +14,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Model;
 using MelteLio.Entities;
-using MelteLio.Web.Areas.Manage.Controllers;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

@@ -12,7 +12,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Model.Search;
 using MelteLio.Common.Enums;
 
 using MelteLio.Entities;

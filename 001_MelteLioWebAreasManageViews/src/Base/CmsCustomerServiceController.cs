@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.Mvc;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Filter;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Entities;
@@ -12,7 +11,6 @@ using MelteLio.Common.Enums;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using System.Text.RegularExpressions;
 using System.Dynamic;
-using MelteLio.Common.Filter.Custom;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

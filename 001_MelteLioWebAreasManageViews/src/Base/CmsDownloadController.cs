@@ -18,7 +18,7 @@ using MelteLio.Common.Expand;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {
-    public class CmsDownloadController : Controllers.BaseCmsAdmin
+    public class CmsDownloadController : BaseCmsAdmin
     {
 
         /// <summary>

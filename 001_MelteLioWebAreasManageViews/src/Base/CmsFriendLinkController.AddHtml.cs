@@ -1,7 +1,6 @@
 using MelteLio.Common.Utils;
 using MelteLio.Common.Model;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Attribute;
 using MelteLio.Common.Enums;
 
 using MelteLio.Entities.Enum;
@@ -9,7 +8,6 @@ using MelteLio.Entities.Enum;
 using NewLife.Collections;
 using MelteLio.Common.Helper;
 using MelteLio.Entities;
-using MelteLio.Entities.Utils;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
     {

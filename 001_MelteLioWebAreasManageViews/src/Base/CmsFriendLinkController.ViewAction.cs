@@ -5,12 +5,10 @@ using System.Web.Mvc;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Model;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Attribute;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Helper;
 
 using MelteLio.Entities.Enum;
-using MelteLio.Entities.Utils.CurrentArg;
 using MelteLio.Entities;
 
 

@@ -10,8 +10,6 @@ using XCode;
 using MelteLio.Web.Areas.Manage.Views.Base;
 using System.Collections.Generic;
 using MelteLio.Common.Model.AjaxModelNewVersion;
-using MelteLio.Entities.Utils;
-using MelteLio.Common.Utils.Helper;
 
 
 namespace MelteLio.Web.Areas.Manage.Views.Base

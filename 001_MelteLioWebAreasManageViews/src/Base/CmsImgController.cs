@@ -6,7 +6,6 @@ using System.Web.Mvc;
 using System.Dynamic;
 
 using MelteLio.Common;
-using MelteLio.Common.Constant;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;

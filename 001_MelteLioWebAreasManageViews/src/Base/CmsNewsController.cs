@@ -6,14 +6,12 @@ using MelteLio.Common.Model;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Model.Expand;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using System.Data;
 using XCode.Exceptions;
 using System.Text.RegularExpressions;
 using MelteLio.Common.Model.AjaxModelNewVersion;
-using MelteLio.Common.Tree;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

@@ -8,11 +8,8 @@ using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
-using MelteLio.Entities.Expand;
 using MelteLio.Common;
 using MelteLio.Common.Model.AjaxModelNewVersion;
-using MelteLio.Common.ModelHelper;
-using MelteLio.Common.AutoSql;
 using SystemType = MelteLio.Entities.Enum.SystemType;
 using ModelActionType = MelteLio.Entities.Enum.ModelActionType;
 

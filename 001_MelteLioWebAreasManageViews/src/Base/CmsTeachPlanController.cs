@@ -12,10 +12,8 @@ using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model.AjaxModelNewVersion;
-using MelteLio.Common.Model.OperModelNewVersion;
 using MelteLio.Common.Utils;
 using MelteLio.Common;
-using MelteLio.Web.UserControls;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

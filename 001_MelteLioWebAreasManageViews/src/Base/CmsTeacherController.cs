@@ -3,20 +3,15 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Web;
 using System.Web.Mvc;
-using MelteLio.Framework;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model.AjaxModelNewVersion;
-using MelteLio.Common.Model.PlatFormModel;
 using MelteLio.Common.Enums;
 
 using MelteLio.Entities.Enum;
-using MelteLio.Common.Model.PlatFormModel.CmsTeacher;
-using MelteLio.Common.Model.PlatFormModel.CmsArticle;
 using System.Data;
-using MelteLio.Common.Model.OtherModel;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

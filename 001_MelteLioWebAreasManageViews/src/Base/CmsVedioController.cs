@@ -15,7 +15,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Entities.Enum;
-using MelteLio.Web.Areas.Manage.Common;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

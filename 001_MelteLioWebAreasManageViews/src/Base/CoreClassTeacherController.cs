@@ -8,8 +8,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
-using MelteLio.Common.Validators;
-using MelteLio.Common.Model.AjaxModel;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

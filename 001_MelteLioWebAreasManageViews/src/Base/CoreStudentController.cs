@@ -1,7 +1,6 @@
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
-using MelteLio.Common.Model.AjaxModel;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;

@@ -12,7 +12,6 @@ using MelteLio.Common;
 using XCode.Accessor;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Enums;
-using MelteLio.Common.Validate;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;

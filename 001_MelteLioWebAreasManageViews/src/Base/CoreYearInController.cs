@@ -16,7 +16,6 @@ using MelteLio.Common.Enums;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Enum;
 using MelteLio.Entities;
-using MelteLio.Common.Ibll;
 
 /// 项目创建时间：2017/11/2
 /// 模块创建时间：2017/11/2 18:55:45

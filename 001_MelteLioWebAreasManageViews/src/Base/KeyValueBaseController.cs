@@ -7,7 +7,6 @@ using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
-using GB.Extension.Attributes;
 using MelteLio.Common.Enums;
 using GemBox.ExcelLite;
 using System.Drawing;

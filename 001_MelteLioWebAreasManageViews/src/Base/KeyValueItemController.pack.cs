@@ -9,8 +9,6 @@ using System.IO;
 using System.Drawing;
 using XCode.Membership;
 using XCode;
-using MelteLio.Modules;
-using MelteLio.Common.ObjConvertHelper;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Model;
 using MelteLio.Common.Enums;

@@ -7,8 +7,6 @@ using MelteLio.Entities;
 using System.Data.SqlClient;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Entities.Model.Common.Message;
-using MelteLio.Common.Utils.CacheHelper;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

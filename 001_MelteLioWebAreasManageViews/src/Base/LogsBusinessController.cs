@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using MelteLio.Common.Model.AjaxModelNewVersion;
-using MelteLio.Common.Data.PagerModel;
 using MelteLio.Entities;
 using MelteLio.Common;
 using MelteLio.Common.Helper;

@@ -10,8 +10,6 @@ using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Helper;
-using MelteLio.Common.Cache;
-using MelteLio.Common.Cache.CacheX;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using XCode;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 
 using MelteLio.Entities;
-using MelteLio.Core;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;

@@ -116,7 +116,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             int F_RowCount = 0;
             int pageCount = 0;
-            List<T_Site> tabInfo = T_Site.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref pageCount, ref F_RowCount);
+            List<T_Site> tabInfo = T_Site.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out pageCount, out F_RowCount);
 
             for (int i = 0; i < tabInfo.Count; i++)
             {

@@ -1,8 +1,5 @@
 using System.Web.Mvc;
 using MelteLio.Common;
-using MelteLio.Common.Extensions.MVC;
-using MelteLio.Common.Extensions.WEIXIN;
-using MelteLio.Common.Filter;
 using MelteLio.Entities;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base

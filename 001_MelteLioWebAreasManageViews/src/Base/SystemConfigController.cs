@@ -7,7 +7,6 @@ using System.Web.Security;
 using System.Web.Security.AntiXss;
 using XCode;
 using MelteLio.Common.Model;
-using MelteLio.Common.Model.Pagination.Dapper;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 

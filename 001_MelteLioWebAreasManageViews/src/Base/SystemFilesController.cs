@@ -12,8 +12,6 @@ using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;
-using MelteLio.Common.Model.CommArgObject.RequestArg;
-using MelteLio.Common.Model.CommArgObject.ResponseArg;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

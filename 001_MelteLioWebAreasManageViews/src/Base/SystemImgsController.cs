@@ -10,7 +10,6 @@ using MelteLio.Common;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Model.LayUi;
 using MelteLio.Entities.Enum;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base

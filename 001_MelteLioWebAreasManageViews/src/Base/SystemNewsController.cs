@@ -13,7 +13,6 @@ using System.Data;
 using System.Data.SqlClient;
 using XCode.Membership;
 using System.ComponentModel.DataAnnotations;
-using MelteLio.Common.RoleAuthorize;
 using MelteLio.Common;
 
 

@@ -12,21 +12,9 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Docs;
 using MelteLio.Entities;
-using MelteLio.Common.File;
-using MelteLio.Common.Entitys;
-using MelteLio.Common.Entitys.HighMaps;
-using MelteLio.Common.Helper.ViewHelper;
-using MelteLio.Common.ThirdParty.Weixin.Official.Entitys;
-using MelteLio.Common.ThirdParty.Weixin.Official.Util;
-using MelteLio.Common.ThirdParty.Weixin.Base;
-using MelteLio.Common.Log;
-using MelteLio.Common.ThirdParty.DevExpress;
-using MelteLio.Common.AutoUpdate;
 
 using MelteLio.Entities.Enum;
-using MelteLio.Entities.AjaxResultType;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

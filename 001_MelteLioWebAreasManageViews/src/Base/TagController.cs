@@ -76,7 +76,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             isData = isData.DefaultIsNullOrEmpty("true");
             isAll = isAll.DefaultIsNullOrEmpty("true");
-            pageSize = pageSize.PageSizeCookie();
+            pageSize = PageUtils.PageSizeCookie(pageSize);
             #region 防止越权-查询条件
             T_TagParams o = new T_TagParams();
             string userAndFunction = T_User.GetFunctionViewActionStringByUserId(GetUserId(), 338);

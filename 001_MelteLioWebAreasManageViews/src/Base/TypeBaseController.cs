@@ -10,7 +10,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Model;
-using MelteLio.Entities.Relation;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

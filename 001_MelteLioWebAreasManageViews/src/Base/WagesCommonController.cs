@@ -1,14 +1,9 @@
-using MelteLio.Common.Authority;
-using MelteLio.Common.Cms;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Config;
-using MelteLio.Entities.Extend;
-using MelteLio.Manage.Base;
-using MelteLio.Manage.Form;
 using MelteLio.Web.Areas.Manage.Views;
 using System.Web;
 using System.Web.Mvc;

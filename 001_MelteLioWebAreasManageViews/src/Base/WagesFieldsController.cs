@@ -13,7 +13,6 @@ using System.Web.SessionState;
 
 using System.Web.Mvc;
 
-using MelteLio.Controllers;
 using MelteLio.Common;
 using MelteLio.Entities;
 using MelteLio.Common.Model;
@@ -24,7 +23,6 @@ using MelteLio.Entities.Enum;
 using MelteLio.Common.Enums;
 using System.Linq.Expressions;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Cookie;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

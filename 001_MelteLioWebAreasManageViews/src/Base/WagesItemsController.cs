@@ -13,7 +13,6 @@ using System.Data;
 using MelteLio.Entities.Enum;
 using MelteLio.Common.Enums;
 using MelteLio.Entities.Config;
-using MelteLio.Common.Utils.GaoDeWebService;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

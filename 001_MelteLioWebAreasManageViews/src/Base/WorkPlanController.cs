@@ -18,7 +18,6 @@ using MelteLio.Common.Utils;
 
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
-using MelteLio.Web.Controllers;
 using XCode;
 #endregion
 
