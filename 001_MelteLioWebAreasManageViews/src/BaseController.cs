@@ -14,7 +14,7 @@ namespace MelteLio.Web.Areas.Manage.Views
     /// 后台管理基类
     /// 任何后台管理视图继承这个都会触发重写的方法。
     /// </summary>
-    [MvcFilter]
+    [MelteLio.Entities.Common.Attribute.MvcFilter]
     [MvcErrorFilter]
     public class BaseController : Controller
     {

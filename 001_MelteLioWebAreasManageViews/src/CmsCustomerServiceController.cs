@@ -22,7 +22,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using XCode;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 
 namespace MelteLio.Web.Areas.Manage.Views
 {

@@ -6,7 +6,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using GemBox.ExcelLite;
-using XCode.Membership;
 using System.Drawing;
 using System.Web.Mvc;
 using MelteLio.Entities;

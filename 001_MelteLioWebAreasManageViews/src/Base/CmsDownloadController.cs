@@ -10,8 +10,6 @@ using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
-using NewLife.Log;
-using NewLife.Model;
 using XCode;
 using XCode.DataAccessLayer;
 using MelteLio.Common.Expand;

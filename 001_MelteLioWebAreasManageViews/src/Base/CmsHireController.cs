@@ -11,7 +11,6 @@ using MelteLio.Common.Utils;
 
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
-using XCode.Membership;
 
 using MelteLio.Common.Enums;
 

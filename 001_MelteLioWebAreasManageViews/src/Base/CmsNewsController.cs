@@ -9,7 +9,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using System.Data;
-using XCode.Exceptions;
 using System.Text.RegularExpressions;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 

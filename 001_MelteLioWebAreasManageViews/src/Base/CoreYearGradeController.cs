@@ -9,7 +9,6 @@ using MelteLio.Entities;
 using MelteLio.Entities.Enum;
 using MelteLio.Common.Expand;
 using MelteLio.Common;
-using XCode.Accessor;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Utils;

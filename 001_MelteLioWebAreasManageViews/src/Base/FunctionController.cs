@@ -7,15 +7,12 @@ using System.Web.Mvc;
 using System.Web.UI;
 using MelteLio.Common.Enums;
 using MelteLio.Entities;
-using static BaseFunction.Json;
 using MelteLio.Common.Model;
 using GemBox.ExcelLite;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 using System.Web.Security;
-using XCode.Membership;
 using XCode;
-using XCode.Common;
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {
     /// <summary>

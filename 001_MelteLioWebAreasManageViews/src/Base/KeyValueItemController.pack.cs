@@ -7,7 +7,6 @@ using MelteLio.Common.Expand;
 using GemBox.ExcelLite;
 using System.IO;
 using System.Drawing;
-using XCode.Membership;
 using XCode;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Model;

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using XCode;
-using XCode.Membership;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

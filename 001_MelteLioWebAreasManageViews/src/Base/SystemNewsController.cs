@@ -11,7 +11,6 @@ using MelteLio.Common.Enums;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using System.Data;
 using System.Data.SqlClient;
-using XCode.Membership;
 using System.ComponentModel.DataAnnotations;
 using MelteLio.Common;
 

@@ -7,9 +7,6 @@ using MelteLio.Entities.Config;
 using MelteLio.Web.Areas.Manage.Views;
 using System.Web;
 using System.Web.Mvc;
-using XCode.Model;
-using XCode.Statistics;
-using XCode.ViewModel;
 
 
 namespace MelteLio.Web.Areas.Manage.Views.Base

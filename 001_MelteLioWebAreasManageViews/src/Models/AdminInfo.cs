@@ -1,6 +1,5 @@
 using System;
 using XCode;
-using XCode.Membership;
 using System.Web.Security;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
