@@ -129,7 +129,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 // The second key's DES key comes from DesKey with "com" replaced by the first
                 // three characters of the first key.
                 var dkey = EncryptHelper.DesKey.Replace("com", first_key.Substring(0, 3));
-                var authInfo = Json.ToObject<AuthInfo>(EncryptHelper.DesDeCode(CmsConfig.Site_Second_Key, dkey));
+                var authInfo = MelteLio.Common.Helper.Json.ToObject<AuthInfo>(EncryptHelper.DesDeCode(CmsConfig.Site_Second_Key, dkey));
 
                 var reqUrl = System.Web.HttpContext.Current.Request.Url.Host;
 

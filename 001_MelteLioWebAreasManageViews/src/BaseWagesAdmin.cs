@@ -56,7 +56,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 string nkey = EncryptHelper.DesKey.Replace("com", keyId.Substring(0, 3));
 
                 var authInfo = MelteLio.Common.Helper.Json.ToObject<AuthInfo>(EncryptHelper.DesDeCode(WagesConfig.Site_Second_Key, nkey));
-                var hostname = HttpContext.Current.Request.Url.Host;
+                var hostname = System.Web.HttpContext.Current.Request.Url.Host;
                 if (authInfo.F_CmsProductId == productid && authInfo.F_ArgType.ToLower() == "domain")
                 {
                     if (authInfo.F_ArgValue.IndexOf(hostname) >= 0

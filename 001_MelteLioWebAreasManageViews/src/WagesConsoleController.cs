@@ -75,7 +75,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     var nkey = EncryptHelper.DesKey.Replace("com", skey.Substring(0, 3));
 
                     var authInfo = MelteLio.Common.Helper.Json.ToObject<AuthInfo>(EncryptHelper.DesDeCode(keys[1], nkey));
-                    var hostname = HttpContext.Current.Request.Url.Host;
+                    var hostname = System.Web.HttpContext.Current.Request.Url.Host;
                     if (authInfo.F_CmsProductId == productid
                         && authInfo.F_ArgType.ToLower() == "domain"
                         && authInfo.F_ArgValue.IndexOf(hostname) >= 0)

@@ -126,7 +126,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_CoreClassCourcePager ModelPager = T_CoreClassCource.GetPager(p, BSort, OS.DefaultIsNullOrEmpty(" f_sortorder asc "), Request.Form["page"].DefaultIsNullOrEmpty(1), rows);
 
 
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
 
             dynamic ndata = new ExpandoObject();
             ndata.total = ModelPager.rowCount;
@@ -137,7 +137,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             returnmodel.Data = ndata;
             // Only the Data payload is serialized, so the response is the bare { total, timeOut,
             // rows } object, not the AjaxModel wrapper.
-            return this.Content(Json.ToJson(((object)returnmodel.Data), false));
+            return this.Content(MelteLio.Common.Helper.Json.ToJson(((object)returnmodel.Data), false));
         }
         #endregion
 

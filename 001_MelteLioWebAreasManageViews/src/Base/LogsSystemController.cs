@@ -150,7 +150,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             // Only the payload, with total, timeOut and rows, is serialised. The wrapper from
             // succ() is not.
-            return Content(Json.ToJson(AjaxInfo.Data, false));
+            return Content(MelteLio.Common.Helper.Json.ToJson(AjaxInfo.Data, false));
 
         }
 
