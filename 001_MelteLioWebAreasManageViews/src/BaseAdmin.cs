@@ -322,11 +322,11 @@ namespace MelteLio.Web.Areas.Manage.Views
             return string.Format("<div style='padding:20px;color:{1};'>{0}</div>", System.Web.HttpUtility.HtmlEncode(message), color);
         }
         /// <summary>
-        /// 成功返回数据包，调用方填入Data
+        /// 成功返回数据包(statusCode 200)，调用方填入Data
         /// </summary>
         public static MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel succ()
         {
-            return new MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel();
+            return new MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel { statusCode = 200 };
         }
         /// <summary>
         /// 模板视图参数：Template(默认Default)、MvcMarkName、MvcClassID，取查询串中的第一个值
