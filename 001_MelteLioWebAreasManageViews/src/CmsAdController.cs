@@ -596,7 +596,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             List<string> returnInfo = new List<string>();
             string info = "false";
 
-            if (!ControllerHelp.checkPermission((int)Enums.PermissionKey.Fx))
+            if (!ControllerHelp.checkPermission((int)MelteLio.Common.Enums.PermissionKey.Fx))
             {
                 returnInfo.Add("codeError");
                 return Json(returnInfo, JsonRequestBehavior.AllowGet);

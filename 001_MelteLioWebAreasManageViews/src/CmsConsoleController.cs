@@ -1,6 +1,9 @@
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
+using Auth = MelteLio.Common.Auth;
+using Helper = MelteLio.Common.Helper;
+using Utils = MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Config;
 using System;

@@ -760,7 +760,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                         string recommendId = arrArg[i];
                         if (!string.IsNullOrEmpty(recommendId))
                         {
-                            MelteLio.Entities.T_Recommend.Recommend(ids, Enums.ModuleMarkName.CmsCustomerServiceItem.ToString(), recommendId.DefaultIsNullOrEmpty(0));
+                            MelteLio.Entities.T_Recommend.Recommend(ids, MelteLio.Common.Enums.ModuleMarkName.CmsCustomerServiceItem.ToString(), recommendId.DefaultIsNullOrEmpty(0));
                         }
                     }
                     break;

@@ -45,9 +45,9 @@ namespace MelteLio.Web.Areas.Manage.Views
         public FileResult List_Excel(List<T_CmsModel> models)
         {
             IList<string> thList = new List<string>();
-            for (int i = 0; i < ListHead.Split(new string[] { "#" }).Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                thList.Add(ListHead.Split(new string[] { "#" })[i]);
+                thList.Add(ListHead.Split('#')[i]);
             }
             //拼接Excel路径
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

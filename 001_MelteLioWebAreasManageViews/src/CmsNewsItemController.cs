@@ -248,8 +248,8 @@ namespace MelteLio.Web.Areas.Manage.Views
         {
             #region 权限设置
             IList<string> headName = new List<string>();
-            for (int i = 0; i < ListHead.Split("#").Length; i++)
-            { headName.Add(ListHead.Split("#")[i]); }
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
+            { headName.Add(ListHead.Split('#')[i]); }
             #endregion
 
             #region //导出模式二（EXCEL模式）

@@ -302,9 +302,9 @@ namespace MelteLio.Web.Areas.Manage.Views
         public FileResult List_Excel(List<T_CmsProduct> models)
         {
             IList<string> headerList = new List<string>();
-            for (int i = 0; i < this.ListHead.Split("#").Length; i++)
+            for (int i = 0; i < this.ListHead.Split('#').Length; i++)
             {
-                headerList.Add(this.ListHead.Split("#")[i]);
+                headerList.Add(this.ListHead.Split('#')[i]);
             }
             string getfile_name = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string filepath = Server.MapPath("/upload/") + getfile_name;

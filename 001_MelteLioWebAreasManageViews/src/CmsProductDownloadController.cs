@@ -237,7 +237,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         public FileResult List_Excel(List<T_CmsProductDownload> models)
         {
             IList<string> item_Head = new List<string>();
-            for (int j1 = 0; j1 < ListHead.Split("#").Length; j1++) item_Head.Add(ListHead.Split("#")[j1]);
+            for (int j1 = 0; j1 < ListHead.Split('#').Length; j1++) item_Head.Add(ListHead.Split('#')[j1]);
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string path = Server.MapPath("/upload/") + filename;
 

@@ -362,9 +362,9 @@ namespace MelteLio.Web.Areas.Manage.Views
 
             #region -- 生成临时文件 --
             IList<string> heads = new List<string>();
-            for (int i = 0; i < ListHead.Split(new string[] { "#" }).Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                heads.Add(ListHead.Split(new string[] { "#" })[i]);
+                heads.Add(ListHead.Split('#')[i]);
             }
 			
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

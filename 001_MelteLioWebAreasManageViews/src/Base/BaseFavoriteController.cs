@@ -252,9 +252,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             IList<String> heads = new List<String>();
             //填充表头-传入
-            for (int i = 0; i < ListHead.Split(new string[] { "#" }).Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                heads.Add(ListHead.Split(new string[] { "#" })[i]);
+                heads.Add(ListHead.Split('#')[i]);
             }
             //创建临时本地文件
             String FileName = "BaseFavorite_"+DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

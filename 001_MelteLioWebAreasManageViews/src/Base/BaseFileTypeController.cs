@@ -215,9 +215,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public FileResult List_Excel(List<T_BaseFileType> models)
         {
             IList<string> heads = new List<string>();
-            for (int i = 0; i < ListHead.Split("#").Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                heads.Add(ListHead.Split("#")[i]);
+                heads.Add(ListHead.Split('#')[i]);
             }
 
             string filename_ModuleName = "BaseFileType_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

@@ -252,9 +252,9 @@ models[i].F_Logo,50,50), "", "", "", 80);
         public FileResult List_Excel(List<T_BaseImageType> models)
         {
             IList<string> excelHeader = new List<string>();
-            for (int i = 0; i < ListHead.Split(new string[] { "#" }).Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                excelHeader.Add(ListHead.Split(new string[] { "#" })[i]);
+                excelHeader.Add(ListHead.Split('#')[i]);
             }
             string filename = "BaseImageType_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string url = Server.MapPath("/upload/") + filename;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.Mvc;
 using MelteLio.Entities.Config;
-using MelteLio.Common.Model;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;

@@ -171,7 +171,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             rowsres.rows = res.Data;
 
-            AjaxModelNewVersion.AjaxModel ajaxModel = BaseAdmin.succ();
+            MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel ajaxModel = BaseAdmin.succ();
             ajaxModel.Data = rowsres;
 
             // Only the payload is serialized, not the ajaxModel wrapper, so the client receives

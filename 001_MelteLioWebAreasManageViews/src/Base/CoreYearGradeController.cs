@@ -12,7 +12,6 @@ using MelteLio.Common;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using XCode;
 using Model = MelteLio.Entities.T_CoreYearGrade;

@@ -276,9 +276,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public FileResult List_Excel(List<T_FunctionAction> models)
         {
             IList<string> ListHead_C = new List<string>();
-            for (int j = 0; j < ListHead.Split(new string[] { "#" }).Length; j++)
+            for (int j = 0; j < ListHead.Split('#').Length; j++)
             {
-                ListHead_C.Add(ListHead.Split(new string[] { "#" })[j]);
+                ListHead_C.Add(ListHead.Split('#')[j]);
             }
             string FileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string path = Server.MapPath("/upload/") + FileName;

@@ -395,9 +395,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public FileResult List_Excel(List<T_Function> models)
         {
             IList<string> heads = new List<string>();
-            for (int i = 0; i < ListHead.Split("#").Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                heads.Add((ListHead.Split("#")[i]));
+                heads.Add((ListHead.Split('#')[i]));
             }
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string filePath = Server.MapPath("/upload/") + fileName;

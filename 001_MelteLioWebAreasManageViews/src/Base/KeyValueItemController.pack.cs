@@ -332,9 +332,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public FileResult List_Excel(List<T_KeyValueItem> models)
         {
             IList<string> ListHeadList = new List<string>();
-            for (int i = 0; i < ListHead.Split(new String[] { "#" }).Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                ListHeadList.Add(ListHead.Split(new String[] { "#" })[i]);
+                ListHeadList.Add(ListHead.Split('#')[i]);
             }
             //========================
             string excelFileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

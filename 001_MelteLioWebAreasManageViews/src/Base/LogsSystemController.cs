@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Helper;

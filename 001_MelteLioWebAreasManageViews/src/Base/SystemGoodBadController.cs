@@ -134,7 +134,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             data.total = pager.rowCount;
             data.timeOut = pager.timeUse;
             data.rows = pager.Data;
-            AjaxModelNewVersion.AjaxModel MdBase = BaseAdmin.succ();
+            MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel MdBase = BaseAdmin.succ();
             MdBase.Data = data;
             return Content(MelteLio.Common.Helper.Json.ToJson(MdBase.Data, false));
         }

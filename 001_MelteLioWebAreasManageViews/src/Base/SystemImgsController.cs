@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Model;
 using MelteLio.Entities;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common;

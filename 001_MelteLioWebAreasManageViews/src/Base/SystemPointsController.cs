@@ -2,7 +2,6 @@ using MelteLio.Common.Enums;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;

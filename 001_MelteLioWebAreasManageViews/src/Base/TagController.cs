@@ -7,6 +7,7 @@ using System.Web.Mvc;
 using System.Drawing;
 using MelteLio.Common.Model;
 using MelteLio.Common.Expand;
+using MelteLio.Entities.Model.Common;
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {
     public class TagController : BaseSystemAdmin
@@ -327,9 +328,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             #region 列表头部
             IList<string> head = new List<string>();
-            for (int i = 0; i < ListHead.Split("#").Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                head.Add(ListHead.Split("#")[i]);
+                head.Add(ListHead.Split('#')[i]);
             }
             #endregion
             #region Excel文档

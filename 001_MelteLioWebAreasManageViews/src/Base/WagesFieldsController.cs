@@ -15,7 +15,6 @@ using System.Web.Mvc;
 
 using MelteLio.Common;
 using MelteLio.Entities;
-using MelteLio.Common.Model;
 using MelteLio.Common.Helper;
 using XCode;
 using MelteLio.Common.Expand;

@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
-using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Utils;
