@@ -36,7 +36,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         [AdminAuthorize("List", "", true)]
         public ActionResult List()
         {
-            string actions = GetActions("BasePage", "[支持模块页面]");
+            var actions = GetActions("BasePage", "[支持模块页面]");
             ViewData["actions"] = actions;
             string permit = T_User.GetFunctionActionStringByUserId(GetUserId());
             ViewData["permit"] = permit;
