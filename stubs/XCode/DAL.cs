@@ -58,22 +58,24 @@ namespace XCode.DataAccessLayer
         /// <summary>Rises on every write, so caches know when to reload.</summary>
         internal Int32 Version { get { return _version; } }
 
-        /// <summary>Runs a query; the result table takes the given name. A column's type is that of its values.</summary>
+        /// <summary>Runs a query (or a batch of them); each result table takes the next given name. A column's type is that of its values.</summary>
         public DataSet Select(String sql, params String[] tableNames)
         {
-            String[] names;
-            var rows = Query(sql, null, out names);
-            var dt = new DataTable(tableNames != null && tableNames.Length > 0 ? tableNames[0] : "Table");
-            for (var c = 0; c < names.Length; c++)
-            {
-                var types = rows.Select(r => r[c]).Where(v => v != DBNull.Value).Select(v => v.GetType()).Distinct().ToList();
-                var name = names[c];
-                for (var n = 1; dt.Columns.Contains(name); n++) name = names[c] + n;
-                dt.Columns.Add(name, types.Count == 1 ? types[0] : typeof(Object));
-            }
-            foreach (var row in rows) dt.Rows.Add(row);
             var ds = new DataSet();
-            ds.Tables.Add(dt);
+            foreach (var result in Query(sql, null, true))
+            {
+                var n = ds.Tables.Count;
+                var dt = new DataTable(tableNames != null && n < tableNames.Length ? tableNames[n] : n == 0 ? "Table" : "Table" + n);
+                for (var c = 0; c < result.Names.Length; c++)
+                {
+                    var types = result.Rows.Select(r => r[c]).Where(v => v != DBNull.Value).Select(v => v.GetType()).Distinct().ToList();
+                    var name = result.Names[c];
+                    for (var i = 1; dt.Columns.Contains(name); i++) name = result.Names[c] + i;
+                    dt.Columns.Add(name, types.Count == 1 ? types[0] : typeof(Object));
+                }
+                foreach (var row in result.Rows) dt.Rows.Add(row);
+                ds.Tables.Add(dt);
+            }
             return ds;
         }
 
@@ -124,27 +126,35 @@ namespace XCode.DataAccessLayer
             });
         }
 
-        /// <summary>Runs a query; returns its rows and column names.</summary>
-        internal List<Object[]> Query(String sql, Object[] values, out String[] names)
+        /// <summary>The column names and rows of one query result.</summary>
+        internal class Result
         {
-            String[] columns = null;
-            var rows = Run(sql, values, cmd =>
+            public String[] Names;
+            public List<Object[]> Rows = new List<Object[]>();
+        }
+
+        /// <summary>Runs a query; returns its first result, or all results of a batch.</summary>
+        internal List<Result> Query(String sql, Object[] values, Boolean all = false)
+        {
+            return Run(sql, values, cmd =>
             {
-                var list = new List<Object[]>();
+                var results = new List<Result>();
                 using (var reader = cmd.ExecuteReader())
                 {
-                    columns = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray();
-                    while (reader.Read())
+                    do
                     {
-                        var row = new Object[columns.Length];
-                        for (var c = 0; c < row.Length; c++) row[c] = ReadValue(reader, c);
-                        list.Add(row);
-                    }
+                        var result = new Result { Names = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray() };
+                        while (reader.Read())
+                        {
+                            var row = new Object[result.Names.Length];
+                            for (var c = 0; c < row.Length; c++) row[c] = ReadValue(reader, c);
+                            result.Rows.Add(row);
+                        }
+                        results.Add(result);
+                    } while (all && reader.NextResult());
                 }
-                return list;
+                return results;
             });
-            names = columns;
-            return rows;
         }
 
         T Run<T>(String sql, Object[] values, Func<SqliteCommand, T> action)

@@ -155,8 +155,9 @@ namespace XCode
         /// <summary>Runs a select and makes an entity of each row; columns that are no field stay readable through the indexer.</summary>
         static EntityList<TEntity> Load(String sql, Object[] values)
         {
-            String[] names;
-            var rows = Meta.DBO.Query(sql, values, out names);
+            var result = Meta.DBO.Query(sql, values)[0];
+            var names = result.Names;
+            var rows = result.Rows;
             var table = Meta.Table;
             var fields = names.Select(n => table.FindByName(n)).ToArray();
             var list = new EntityList<TEntity>();
@@ -243,7 +244,7 @@ namespace XCode
             if (table.Identity != null)
                 isNew = Convert.ToInt64(this[table.Identity.Name]) == 0;
             else
-                isNew = Convert.ToInt32(Meta.DBO.Query("select count(*) from [" + table.TableName + "]" + KeyWhere(0), KeyValues(), out _)[0][0]) == 0;
+                isNew = Meta.DBO.Query("select 1 from [" + table.TableName + "]" + KeyWhere(0), KeyValues())[0].Rows.Count == 0;
             return isNew ? Insert() : Update();
         }
 

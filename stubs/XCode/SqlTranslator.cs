@@ -37,6 +37,7 @@ namespace XCode.DataAccessLayer
             code = Call(code, "charindex", a => "instr(" + a[1] + ", " + a[0] + ")");
             code = Call(code, "datediff", a => Regex.IsMatch(a[0], @"^\s*(day|dd|d)\s*$", I)
                 ? "cast(julianday(date(" + a[2] + ")) - julianday(date(" + a[1] + ")) as integer)" : null);
+            code = Batches(code);
             code = Selects(code);
             code = UpdateFrom(code);
 
@@ -75,7 +76,7 @@ namespace XCode.DataAccessLayer
                 var c = code[i];
                 if (c == '(') depth++;
                 else if (c == ')' && depth-- == 0) return i;
-                else if (depth == 0 && IsWord(code, i, "union")) return i;
+                else if (depth == 0 && (c == ';' || IsWord(code, i, "union"))) return i;
                 else if (depth == 0 && from < 0 && IsWord(code, i, "from")) from = i;
             }
             return code.Length;
@@ -88,6 +89,20 @@ namespace XCode.DataAccessLayer
         }
 
         static Boolean IsIdent(Char c) { return Char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '\u0002'; }
+
+        /// <summary>A batch of selects one after another becomes statements separated by ";".</summary>
+        static String Batches(String code)
+        {
+            var depth = 0;
+            for (var i = 0; i < code.Length; i++)
+            {
+                if (code[i] == '(') depth++;
+                else if (code[i] == ')') depth--;
+                else if (depth == 0 && IsWord(code, i, "select")
+                    && !Regex.IsMatch(code.Substring(0, i), @"(^|;|\bunion|\ball)\s*$", I)) code = code.Insert(i++, "; ");
+            }
+            return code;
+        }
 
         /// <summary>Per select (innermost first): top N -> limit N, name = expr -> expr as name, for xml path('') -> group_concat.</summary>
         static String Selects(String code)
