@@ -186,8 +186,8 @@ namespace XCode.DataAccessLayer
             var conn = new SqliteConnection(cs.ConnectionString);
             conn.Open();
             _conn = conn;
-            // As XCode does, the tables of all entity classes exist before the first statement runs.
-            foreach (var table in EntityTables()) EnsureTable(table);
+            // As XCode does, the tables of all entity classes of this database exist before the first statement runs.
+            foreach (var table in EntityTables().Where(t => Create(t.ConnName) == this)) EnsureTable(table);
             return conn;
         }
 
