@@ -61,11 +61,6 @@ namespace NewLife.CommonEntity
         [DataObjectField(true, true, false, 10)]
         [BindColumn(1, "ID", "编号", null, "int", 10, 0, false)]
         public Int32 ID { get { return _ID; } set { if (OnPropertyChanging("ID", value)) { _ID = value; OnPropertyChanged("ID"); } } }
-
-        String _Name;
-        [DataObjectField(false, false, false, 50)]
-        [BindColumn(2, "Name", "名称", null, "nvarchar(50)", 0, 0, false)]
-        public String Name { get { return _Name; } set { if (OnPropertyChanging("Name", value)) { _Name = value; OnPropertyChanged("Name"); } } }
     }
 
     /// <summary>Menu.</summary>
@@ -76,11 +71,6 @@ namespace NewLife.CommonEntity
         [DataObjectField(true, true, false, 10)]
         [BindColumn(1, "ID", "编号", null, "int", 10, 0, false)]
         public Int32 ID { get { return _ID; } set { if (OnPropertyChanging("ID", value)) { _ID = value; OnPropertyChanged("ID"); } } }
-
-        String _Name;
-        [DataObjectField(false, false, false, 50)]
-        [BindColumn(2, "Name", "名称", null, "nvarchar(50)", 0, 0, false)]
-        public String Name { get { return _Name; } set { if (OnPropertyChanging("Name", value)) { _Name = value; OnPropertyChanged("Name"); } } }
     }
 
     /// <summary>Which role sees which menu.</summary>
@@ -91,16 +81,6 @@ namespace NewLife.CommonEntity
         [DataObjectField(true, true, false, 10)]
         [BindColumn(1, "ID", "编号", null, "int", 10, 0, false)]
         public Int32 ID { get { return _ID; } set { if (OnPropertyChanging("ID", value)) { _ID = value; OnPropertyChanged("ID"); } } }
-
-        Int32 _RoleID;
-        [DataObjectField(false, false, false, 10)]
-        [BindColumn(2, "RoleID", "角色", null, "int", 10, 0, false)]
-        public Int32 RoleID { get { return _RoleID; } set { if (OnPropertyChanging("RoleID", value)) { _RoleID = value; OnPropertyChanged("RoleID"); } } }
-
-        Int32 _MenuID;
-        [DataObjectField(false, false, false, 10)]
-        [BindColumn(3, "MenuID", "菜单", null, "int", 10, 0, false)]
-        public Int32 MenuID { get { return _MenuID; } set { if (OnPropertyChanging("MenuID", value)) { _MenuID = value; OnPropertyChanged("MenuID"); } } }
     }
 
     /// <summary>Operation log.</summary>
