@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
@@ -88,10 +89,11 @@ namespace XCode
         /// <summary>A whole select statement (run as given), else a where clause.</summary>
         public static EntityList<TEntity> FindAll(String sqlOrWhere)
         {
-            if (sqlOrWhere != null && sqlOrWhere.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase))
-                return Load(sqlOrWhere, null);
+            if (IsSelect(sqlOrWhere)) return Load(sqlOrWhere, null);
             return FindAll(sqlOrWhere, null, null, 0, 0);
         }
+
+        static Boolean IsSelect(String sql) { return sql != null && Regex.IsMatch(sql, @"^\s*select\b", RegexOptions.IgnoreCase); }
 
         /// <summary>Rows by where clause and order; maximumRows 0 means all rows from startRowIndex on.</summary>
         public static EntityList<TEntity> FindAll(String where, String order, String selects = null, Int64 startRowIndex = 0, Int64 maximumRows = 0)
@@ -116,8 +118,7 @@ namespace XCode
         /// <summary>The first row of a where clause (or of a whole select statement).</summary>
         public static TEntity Find(String whereClause)
         {
-            if (whereClause != null && whereClause.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase))
-                return FindAll(whereClause).FirstOrDefault();
+            if (IsSelect(whereClause)) return FindAll(whereClause).FirstOrDefault();
             return FindAll(whereClause, null, null, 0, 1).FirstOrDefault();
         }
 
