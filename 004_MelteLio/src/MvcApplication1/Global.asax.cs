@@ -33,8 +33,11 @@ namespace MvcApplication1
         {
             AreaRegistration.RegisterAllAreas();
 
+            WebApplication1.FilterConfig.RegisterGlobalFilters(GlobalFilters.Filters);
             RegisterGlobalFilters(GlobalFilters.Filters);
+            WebApplication1.RouteConfig.RegisterRoutes(RouteTable.Routes);
             RegisterRoutes(RouteTable.Routes);
+            WebApplication1.BundleConfig.RegisterBundles(System.Web.Optimization.BundleTable.Bundles);
         }
 
         protected void Application_End(object sender, EventArgs e)

@@ -42,6 +42,7 @@ namespace WebApplication1
             // This URL is a literal path segment, so it matches a request path of that text, not
             // the host name.
             routes.MapRoute("Site.www.campus-portal.example", "www.campus-portal.example", new { controller = "Default1", action = "Index" }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.www.campus-site.example", "www.campus-site.example", new { Controller = "Default1", action = "Index" }, new[] { "MelteLio.Web" });
             routes.MapRoute("Site.Default", "default.html", new { controller = "Default", action = "Index" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.BaiduMap", "baidumap.html", new { controller = "Default", action = "BaiduMap" }, new string[] { "MelteLio.Web" });
             #endregion
@@ -216,6 +217,48 @@ namespace WebApplication1
             routes.MapRoute("Site.Products.Detail.GuestBook.List", "products/{productName}/guestbook/list-{pageindex}/", new { controller = "Default", action = "ProductGuestBook", pageindex = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
             #endregion
             #endregion
+
+            #region 名片系统
+
+            // A single-segment literal. It must come before the Default route, which would
+            // otherwise read it as a controller name with action Index.
+            routes.MapRoute("NameCard.System.RegNameCardSystem", "RegNameCardSystem", new { Controller = "NameCard", action = "RegNameCardSystem" }, new[] { "MelteLio.Web" });
+            // Goes to the NameCard controller, not Default.
+            routes.MapRoute("NameCard.NameCard.Detail", "namecard/{id}.html",
+                new { Controller = "NameCard", action = "NameCardDetail", id = @"[\d]{1,11}" }, new[] { "MelteLio.Web" });
+
+            #endregion 名片系统
+
+            #region 宿舍展示
+
+            //宿舍新闻
+            routes.MapRoute("Site.Dormitory.News.List", "Dormitory/News/index.html",
+                new { Controller = "Dormitory", action = "DormitoryNewsList", pageindex = 1, pagesize = 10 }, new[] { "MelteLio.Web" });
+            // Dormitory lists take pageindex from the URL and keep pagesize fixed at 10, matching
+            // the page-1 route above.
+            routes.MapRoute("Site.Dormitory.News.ListPage", "Dormitory/News/list-{pageindex}/",
+                new { Controller = "Dormitory", action = "DormitoryNewsList", pageindex = @"[\d]{1,11}", pagesize = 10 }, new[] { "MelteLio.Web" });
+            // This must stay after "Dormitory/News/index.html", because {id}.html would also match
+            // index.html.
+            routes.MapRoute("Site.Dormitory.News.Detail", "Dormitory/News/{id}.html",
+                new { Controller = "Dormitory", action = "DormitoryNewsDetail", id = @"[\d]{1,11}" }, new[] { "MelteLio.Web" });
+            //宿舍照片
+            routes.MapRoute("Site.Dormitory.Imgs.List", "Dormitory/Imgs/index.html",
+                new { Controller = "Dormitory", action = "DormitoryImgsList", pageindex = 1, pagesize = 10 }, new[] { "MelteLio.Web" });
+            // Paging for dormitory photos, page size 10.
+            routes.MapRoute("Site.Dormitory.Imgs.ListPage", "Dormitory/Imgs/list-{pageindex}/",
+                new { Controller = "Dormitory", action = "DormitoryImgsList", pageindex = @"[\d]{1,11}", pagesize = 10 }, new[] { "MelteLio.Web" });
+            // This must stay after the Imgs index.html route, for the same first-match reason.
+            routes.MapRoute("Site.Dormitory.Imgs.Detail", "Dormitory/Imgs/{id}.html",
+                new { Controller = "Dormitory", action = "DormitoryImgsDetail", id = @"[\d]{1,11}" }, new[] { "MelteLio.Web" });
+            //系统公告
+            routes.MapRoute("Site.Dormitory.RegDormitorySystem", "RegDormitorySystem", new { Controller = "Dormitory", action = "RegDormitorySystem" }, new[] { "MelteLio.Web" });
+            // A literal page. It must precede the Default route, whose {controller}/{action}
+            // pattern would otherwise take "Dormitory/Abouts.html" as an action named
+            // "Abouts.html".
+            routes.MapRoute("Site.Dormitory.Abouts", "Dormitory/Abouts.html", new { Controller = "Dormitory", action = "Abouts" }, new[] { "MelteLio.Web" });
+
+            #endregion 宿舍展示
 
             //默认路由
             routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Home", action = "Index", id = UrlParameter.Optional });
