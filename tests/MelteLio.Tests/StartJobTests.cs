@@ -2,6 +2,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace MelteLio.Tests
@@ -13,17 +14,17 @@ namespace MelteLio.Tests
         public StartJobTests(ProgramFixture app) { this.app = app; }
 
         [Fact]
-        public void RequestReachesMvcAndLicenceServerRefuses()
+        public async Task RequestReachesMvcAndLicenceServerRefuses()
         {
-            var page = app.Http.GetAsync("Home/Index").Result;
+            var page = await app.Http.GetAsync("Home/Index");
             Assert.Equal(HttpStatusCode.NotFound, page.StatusCode);
-            Assert.Contains("The controller for path &#39;/Home/Index&#39; was not found", page.Content.ReadAsStringAsync().Result);
+            Assert.Contains("The controller for path &#39;/Home/Index&#39; was not found", await page.Content.ReadAsStringAsync());
 
             // Outgoing HTTP goes to the proxy named in Web.config: the licence stand-in, which refuses.
             var config = File.ReadAllText(Path.Combine(app.Repo, "004_MelteLio/src/MelteLio/Web/Web.config"));
             var proxy = new WebProxy(Regex.Match(config, "proxyaddress=\"([^\"]+)\"").Groups[1].Value);
             using (var vendor = new HttpClient(new HttpClientHandler { Proxy = proxy }))
-                Assert.Equal("false", vendor.GetStringAsync("http://www.vendor.example/auth/FirstCheck").Result);
+                Assert.Equal("false", await vendor.GetStringAsync("http://www.vendor.example/auth/FirstCheck"));
         }
     }
 }
