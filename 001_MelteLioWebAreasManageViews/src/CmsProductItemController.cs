@@ -1,4 +1,5 @@
 using MelteLio.Common;
+using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;

@@ -4,6 +4,8 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
+using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
 using System;

@@ -3,6 +3,7 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
 using System;

@@ -2,6 +2,7 @@ using MelteLio.Entities;
 using MelteLio.Entities.Enum;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Common.Model;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Expand;

@@ -12,6 +12,7 @@ using MelteLio.Common;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using XCode;
 using Model = MelteLio.Entities.T_CoreYearGrade;

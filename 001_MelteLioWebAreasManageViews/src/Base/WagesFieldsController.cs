@@ -22,6 +22,7 @@ using MelteLio.Entities.Enum;
 using MelteLio.Common.Enums;
 using System.Linq.Expressions;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

@@ -6,6 +6,7 @@ using System.Web.Mvc;
 using MelteLio.Entities;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Helper;
