@@ -299,9 +299,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             IList<string> heads = new List<string>();//表头信息
 
             //=============取得列表的头部信息并添加到数组里=================
-            for (int i = 0; i < System.StringHelper.Split(ListHead, "#").Length; i++)
+            for (int i = 0; i < MelteLio.Common.Utils.StringHelper.Split(ListHead, "#").Length; i++)
             {
-                heads.Add(System.StringHelper.Split(ListHead, "#")[i]);
+                heads.Add(MelteLio.Common.Utils.StringHelper.Split(ListHead, "#")[i]);
             }
 
             string xlsname = "BaseVedio_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

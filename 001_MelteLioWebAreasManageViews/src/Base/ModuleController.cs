@@ -290,8 +290,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
 
         public FileResult List_Excel(List<T_Module> models) {
             IList<string> strListHead = new List<string>();
-            for (var i = 0; i < System.StringHelper.Split(ListHead, new[] { "#" }).Length; i++) {
-                strListHead.Add(System.StringHelper.Split(ListHead, new[] { "#" })[i]);
+            for (var i = 0; i < MelteLio.Common.Utils.StringHelper.Split(ListHead, new[] { "#" }).Length; i++) {
+                strListHead.Add(MelteLio.Common.Utils.StringHelper.Split(ListHead, new[] { "#" })[i]);
             }
 
             var tmpFile = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

@@ -291,12 +291,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 		public FileResult List_Excel(List<T_Post> models)
 		{
 			IList<string> list = new List<string>();
-			for (int i = 0; i < System.StringHelper.Split(this.ListHead, new string[]
+			for (int i = 0; i < MelteLio.Common.Utils.StringHelper.Split(this.ListHead, new string[]
 			{
 				"#"
 			}).Length; i++)
 			{
-				list.Add(System.StringHelper.Split(this.ListHead, new string[]
+				list.Add(MelteLio.Common.Utils.StringHelper.Split(this.ListHead, new string[]
 				{
 					"#"
 				})[i]);

@@ -295,9 +295,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public FileResult List_Excel(List<Entities.T_Recommend> models)
         {
             IList<string> head = new List<string>();
-            for (int i = 0; i < System.StringHelper.Split(ListHead, "#").Length; i++)
+            for (int i = 0; i < MelteLio.Common.Utils.StringHelper.Split(ListHead, "#").Length; i++)
             {
-                head.Add(System.StringHelper.Split(ListHead, "#")[i]);
+                head.Add(MelteLio.Common.Utils.StringHelper.Split(ListHead, "#")[i]);
             }
             String fileName =sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
            

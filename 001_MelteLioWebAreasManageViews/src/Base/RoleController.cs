@@ -316,9 +316,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public FileResult List_Excel(List<T_Role> models)
         {
             IList<string> headers = new List<string>();
-            for (int i = 0; i < System.StringHelper.Split(ListHead, new string[] { "#" }).Length; i++)
+            for (int i = 0; i < MelteLio.Common.Utils.StringHelper.Split(ListHead, new string[] { "#" }).Length; i++)
             {
-                headers.Add(System.StringHelper.Split(ListHead, new string[] { "#" })[i]);
+                headers.Add(MelteLio.Common.Utils.StringHelper.Split(ListHead, new string[] { "#" })[i]);
             }
             string sampleName = sign + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string localFilename = Server.MapPath("/upload/") + sampleName;
