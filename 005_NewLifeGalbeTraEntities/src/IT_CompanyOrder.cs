@@ -66,6 +66,11 @@ namespace NewLife.GalbeTra.Entities
 
         /// <summary>订单时间</summary>
         String F_OrderEvent { get; set; }
+
+        /// <summary>已重载。</summary>
+        /// <param name="name">名称</param>
+        /// <returns></returns>
+        Object this[String name] { get; set; }
         #endregion
     }
 }

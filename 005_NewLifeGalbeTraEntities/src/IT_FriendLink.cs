@@ -2,10 +2,6 @@ using System;
 using System.Web.Script.Serialization;
 using System.Xml.Serialization;
 using NewLife;
-using NewLife.Collections;
-using NewLife.Log;
-using NewLife.Reflection;
-using NewLife.Security;
 using NewLife.Web;
 using XCode;
 using XCode.Cache;
@@ -15,7 +11,7 @@ using XCode.DataAccessLayer;
 namespace NewLife.GalbeTra.Entities
 {
     /// <summary>友情链接</summary>
-    public interface IT_FriendLink
+    public partial interface IT_FriendLink
     {
         #region 获取/设置 字段值
         /// <summary>ID</summary>

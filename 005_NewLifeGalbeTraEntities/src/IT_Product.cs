@@ -5,7 +5,6 @@ using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
 using NewLife;
-using NewLife.Reflection;
 
 namespace NewLife.GalbeTra.Entities
 {
@@ -150,6 +149,11 @@ namespace NewLife.GalbeTra.Entities
 
         /// <summary>添加人</summary>
         Int32 F_UserId { get; set; }
+
+        /// <summary>已重载。</summary>
+        /// <param name="name">名称</param>
+        /// <returns></returns>
+        Object this[String name] { get; set; }
         #endregion
         
 		#region 扩展属性

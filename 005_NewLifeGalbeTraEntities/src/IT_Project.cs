@@ -51,6 +51,11 @@ namespace NewLife.GalbeTra.Entities
 
         /// <summary>分析需求</summary>
         Boolean F_IsDoNeed { get; set; }
+
+        /// <summary>已重载。</summary>
+        /// <param name="name">名称</param>
+        /// <returns></returns>
+        Object this[String name] { get; set; }
         #endregion
 
         #region 扩展属性

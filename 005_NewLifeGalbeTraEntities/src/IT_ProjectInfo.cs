@@ -24,6 +24,11 @@ namespace NewLife.GalbeTra.Entities
 
         /// <summary>链接</summary>
         String F_Url { get; set; }
+
+        /// <summary>已重载。</summary>
+        /// <param name="name">名称</param>
+        /// <returns></returns>
+        Object this[String name] { get; set; }
         #endregion
 
         #region 扩展属性

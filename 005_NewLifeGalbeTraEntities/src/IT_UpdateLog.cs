@@ -24,6 +24,15 @@ namespace NewLife.GalbeTra.Entities
 
         /// <summary>添加日期</summary>
         DateTime F_Date { get; set; }
+
+        /// <summary>
+        /// 获取/设置 字段值。
+        /// 一个索引，基类使用反射实现。
+        /// 派生实体类可重写该索引，以避免反射带来的性能损耗
+        /// </summary>
+        /// <param name="name">字段名</param>
+        /// <returns></returns>
+        object this[string name] { get; set; }
         #endregion
 
         #region 扩展属性

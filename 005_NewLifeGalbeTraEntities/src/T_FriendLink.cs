@@ -360,40 +360,8 @@ namespace NewLife.GalbeTra.Entities
     }
 
     /// <summary>t朋友链接接口</summary>
-    public interface IT_FriendLink
+    public partial interface IT_FriendLink
     {
-        #region 属性
-        /// <summary>序号</summary>
-        Int32 F_Id { get; set; }
-
-        /// <summary>标题</summary>
-        String F_Name { get; set; }
-
-        /// <summary>链接</summary>
-        String F_Url { get; set; }
-
-        /// <summary>图像</summary>
-        String F_Logo { get; set; }
-
-        /// <summary>排序</summary>
-        Int32 F_SortOrder { get; set; }
-
-        /// <summary>语言</summary>
-        Int32 F_LanguageTypeId { get; set; }
-
-        /// <summary>添加日期</summary>
-        DateTime F_Date { get; set; }
-
-        /// <summary>添加人</summary>
-        Int32 F_UserId { get; set; }
-
-        /// <summary>说明</summary>
-        String F_Info { get; set; }
-
-        /// <summary>类别</summary>
-        Int32 F_TypeId { get; set; }
-        #endregion
-
         #region 关系映射
         /// <summary>t语言类别(F_LanguageTypeId=>T_LanguageType.F_Id)</summary>
         T_LanguageType T_LanguageType { get; }

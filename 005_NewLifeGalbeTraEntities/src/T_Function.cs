@@ -6,8 +6,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife.Log;
-using NewLife.Reflection;
 
 namespace NewLife.GalbeTra.Entities
 {

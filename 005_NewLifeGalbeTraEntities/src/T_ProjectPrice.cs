@@ -6,7 +6,6 @@ using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
 using NewLife;
-using NewLife.Reflection;
 
 namespace NewLife.GalbeTra.Entities 
 {

@@ -4,7 +4,6 @@ using XCode;
 using System.ComponentModel;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Exceptions;
 
 namespace NewLife.GalbeTra.Entities
 {

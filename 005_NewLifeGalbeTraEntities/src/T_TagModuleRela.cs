@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Xml.Serialization;
 using NewLife;
-using NewLife.Reflection;
 using NewLife.Web;
 using NewLife.GalbeTra;
 using XCode;
