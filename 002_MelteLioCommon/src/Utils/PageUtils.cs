@@ -4,7 +4,7 @@ using System.Web;
 
 namespace MelteLio.Common.Utils
 {
-    public class PageUtils
+    public static class PageUtils
     {
         /// <summary>
         /// 获取其他用于分页的参数
@@ -308,7 +308,7 @@ namespace MelteLio.Common.Utils
         /// </summary>
         /// <param name="pageSize">默认条数-1会使用用户本地设置，否则重新设置本地值</param>
         /// <returns></returns>
-        public static int PageSizeCookie(int pageSize)
+        public static int PageSizeCookie(this int pageSize)
         {
             //首先使用cookies记录条数   
             string p = CookieHelper.GetCookieValue("pageItemCount");

@@ -8,6 +8,7 @@ namespace MelteLio.Common.Utils.Net
         /// </summary>
         Post,
         Get,
-        Put
+        Put,
+        POST = Post
     }
 }
