@@ -403,7 +403,41 @@ namespace MelteLio.Common.Enums
         /// when the values are compared.
         /// </summary>
         asks = 3,
-        baikes = 4
+        baikes = 4,
+
+        /// <summary>
+        /// The names some controllers log their module under; each has its own number so that
+        /// ToString() gives the name as written.
+        /// </summary>
+        Edu_CmsFriendLink = 301,
+        GB_CoreClass = 302,
+        Articles = 303,
+        Base_CoreYearInPage = 304,
+        T_CoreClassCource_课程 = 305,
+        _01BaseSystemPoints = 306,
+        _226 = 307,
+        工作计划 = 308,
+        操作员设置 = 309,
+        Cms资讯 = 310,
+        Enterprise_Recommend = 311,
+        系统公共日志 = 312,
+        内容模块_CmsTeacher = 313,
+        cmsVideoItem = 314,
+        _CmsGuestBook = 315,
+        User_User = 316,
+        T_Title = 317,
+        T_CmsProductDownload = 318,
+        T_CmsHire = 319,
+        T_BasePage = 320,
+        T_BaseImageType = 321,
+        T_BaseImage = 322,
+        T_BaseFavorite = 323,
+        Product = 324,
+        F_Type = 325,
+        F_Tags = 326,
+        EntityTableName_KeyValueItem = 327,
+        Cms_CustomerService = 328,
+        BaseArticle = 329
 
     }
 

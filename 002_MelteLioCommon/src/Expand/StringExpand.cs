@@ -57,6 +57,11 @@ namespace MelteLio.Common.Expand
             return DefaultIsNullOrEmpty(value, false);
         }
 
+        public static string HtmlEncoding(this string text)
+        {
+            return System.Web.HttpUtility.HtmlEncode(text);
+        }
+
         /// <summary>
         /// The text with its HTML tags removed and entities decoded, for summaries in lists.
         /// </summary>

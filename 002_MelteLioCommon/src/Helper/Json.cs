@@ -17,7 +17,7 @@ namespace MelteLio.Common.Helper
             };
         }
 
-        public static string ToJson(object obj, bool indented = false)
+        public static string ToJson(this object obj, bool indented = false)
         {
             return JsonConvert.SerializeObject(obj, Settings(indented));
         }

@@ -15,6 +15,7 @@ using System.Web;
 using System.Web.Mvc;
 using MelteLio.Common.Data;
 using MelteLio.Common.Utils;
+using MelteLio.Entities.Model.Common;
 using System.Web.Routing;
 using System.Web.UI;
 
