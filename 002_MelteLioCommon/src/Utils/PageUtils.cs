@@ -304,6 +304,14 @@ namespace MelteLio.Common.Utils
         }
 
         /// <summary>
+        /// The text of an HTML fragment (tags removed, entities decoded).
+        /// </summary>
+        public static string NoHTML(string html)
+        {
+            return MelteLio.Common.Expand.StringExpand.RemoveHTML(html);
+        }
+
+        /// <summary>
         /// 获取用户设置的分页条数
         /// </summary>
         /// <param name="pageSize">默认条数-1会使用用户本地设置，否则重新设置本地值</param>
