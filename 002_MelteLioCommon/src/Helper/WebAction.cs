@@ -107,11 +107,11 @@ namespace MelteLio.Common.Helper
        {
            string loginlogoPath = "/img/backLogo.png";
            T_SystemConfig systemConfig = T_SystemConfig.FindByF_Id(1);
-           // An empty or blank F_Logo keeps the default logo path; otherwise every '|' is
+           // An empty or blank F_CopyRight keeps the default logo path; otherwise every '|' is
            // removed from it.
-           if (systemConfig != null && systemConfig.F_Logo.Trim() != "")
+           if (systemConfig != null && systemConfig.F_CopyRight.Trim() != "")
                {
-                   loginlogoPath = systemConfig.F_Logo.Replace("|", "");
+                   loginlogoPath = systemConfig.F_CopyRight.Replace("|", "");
                }
             string userIp =HttpContext.Current.Request.UserHostAddress;
             // Needs Session["UserId"] to be set and to name an existing user; otherwise this line
