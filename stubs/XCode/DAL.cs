@@ -41,13 +41,14 @@ namespace XCode.DataAccessLayer
         /// </summary>
         public static DAL Create(String connName)
         {
-            var cs = ConfigurationManager.ConnectionStrings[connName ?? "MelteLio"] ?? ConfigurationManager.ConnectionStrings["MelteLio"];
-            if (cs == null) throw new InvalidOperationException("The config has no connection string named '" + connName + "' or 'MelteLio'.");
             lock (_dals)
             {
                 DAL dal;
+                if (_dals.TryGetValue(connName ?? "MelteLio", out dal)) return dal;
+                var cs = ConfigurationManager.ConnectionStrings[connName ?? "MelteLio"] ?? ConfigurationManager.ConnectionStrings["MelteLio"];
+                if (cs == null) throw new InvalidOperationException("The config has no connection string named '" + connName + "' or 'MelteLio'.");
                 if (!_dals.TryGetValue(cs.Name, out dal)) _dals[cs.Name] = dal = new DAL(cs.ConnectionString);
-                return dal;
+                return _dals[connName ?? "MelteLio"] = dal;
             }
         }
 
