@@ -383,13 +383,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if (fi != null)
                     {
                         //还原还是清空
-                        if (fi.F_MarkStatus != (int)CmsMarkStatus.状态删除)
+                        if (fi.F_MarkStatus != (int)MarkStatus.已删除)
                         {
                             //记录日志
                             T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
                                 , ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
                             //已经是状态
-                            fi.F_MarkStatus = (int)CmsMarkStatus.状态删除;
+                            fi.F_MarkStatus = (int)MarkStatus.已删除;
                             fi.Update();
                         }
                         else

@@ -44,7 +44,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             pageSize = PageUtils.PageSizeCookie(pageSize);//记住客户端每页显示条数
             T_SystemImgsParams param = new T_SystemImgsParams();
             param.F_TypeId = Request.Form["SearchClassID"].DefaultIsNullOrEmpty(17059);
-            param.F_MarkStatus = Request.Form["SearchMarkStatus"].DefaultIsNullOrEmpty(Enum2._9999);
+            param.F_MarkStatus = Request.Form["SearchMarkStatus"].DefaultIsNullOrEmpty((int)MarkStatus.未设置);
             //扩展模块
             param.F_ModuleInfoId = Request.QueryString["ModuleInfoId"].DefaultIsNullOrEmpty(0);
             param.F_ModuleMarkName = Request.QueryString["ModuleMarkName"].DefaultIsNullOrEmpty("");
