@@ -1,3 +1,13 @@
+using System.Xml.Serialization;
+using NewLife;
+using NewLife.Reflection;
+using NewLife.Security;
+using NewLife.CommonEntity;
+using MelteLio.Common;
+using MelteLio.Common.Caching;
+using MelteLio.Entities;
+using System.Web;
+using Newtonsoft.Json;
 using System;
 using System.Web.Mvc;
 using MelteLio.Common.Utils;

@@ -1,3 +1,9 @@
+using System;
+using NewLife;
+using NewLife.Log;
+using NewLife.Threading;
+using XCode.Accessors;
+using XCode.Cache;
 using NewLife.Data;
 using XCode;
 
@@ -8,5 +14,97 @@ namespace MelteLio.Entities
     /// </summary>
     public partial interface IT_Department
     {
+
+        /// <summary>编号</summary>
+        Int32 F_Id { get; set; }
+
+        /// <summary>唯一标识</summary>
+        Guid F_Guid { get; set; }
+
+        /// <summary>所属分类</summary>
+        Int32 F_TypeId { get; set; }
+
+        /// <summary>分类路径</summary>
+        String F_TypeIds { get; set; }
+
+        /// <summary>搜索优化标题</summary>
+        String F_SeoTitle { get; set; }
+
+        /// <summary>搜索优化关键词</summary>
+        String F_SeoKeyWord { get; set; }
+
+        /// <summary>搜索优化描述</summary>
+        String F_SeoDescription { get; set; }
+
+        /// <summary>名称</summary>
+        String F_Name { get; set; }
+
+        /// <summary>次标题</summary>
+        String F_SubTitle { get; set; }
+
+        /// <summary>Logo</summary>
+        String F_Logo { get; set; }
+
+        /// <summary>文件列表</summary>
+        String F_Imgs { get; set; }
+
+        /// <summary>文件</summary>
+        String F_Files { get; set; }
+
+        /// <summary>标签</summary>
+        Int32 F_MarkStatus { get; set; }
+
+        /// <summary>标签</summary>
+        String F_MarkName { get; set; }
+
+        /// <summary>父项</summary>
+        Int32 F_FatherId { get; set; }
+
+        /// <summary>TreePath</summary>
+        String F_Path { get; set; }
+
+        /// <summary>排序</summary>
+        Int32 F_SortOrder { get; set; }
+
+        /// <summary>项目数量</summary>
+        Int32 F_ItemCount { get; set; }
+
+        /// <summary>包含下级项目总数</summary>
+        Int32 F_ItemAllCount { get; set; }
+
+        /// <summary>Tag标签</summary>
+        String F_Tags { get; set; }
+
+        /// <summary>详细介绍</summary>
+        String F_Info { get; set; }
+
+        /// <summary>浏览量</summary>
+        Int32 F_ViewNum { get; set; }
+
+        /// <summary>留言量</summary>
+        Int32 F_GuestBookNum { get; set; }
+
+        /// <summary>赞成量</summary>
+        Int32 F_GoodNum { get; set; }
+
+        /// <summary>反对量</summary>
+        Int32 F_BadNum { get; set; }
+
+        /// <summary>添加日期</summary>
+        DateTime F_AddDate { get; set; }
+
+        /// <summary>添加人</summary>
+        Int32 F_AddUserId { get; set; }
+
+        /// <summary>更新日期</summary>
+        DateTime F_UpdateDate { get; set; }
+
+        /// <summary>更新人</summary>
+        Int32 F_UpdateUserId { get; set; }
+
+        /// <summary>获取/设置 字段值</summary>
+        /// <param name="name"></param>
+        /// <returns></returns>
+        Object this[String name] { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using System.Data;
+using System.Web;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

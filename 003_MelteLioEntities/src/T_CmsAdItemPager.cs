@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 namespace MelteLio.Entities
 {
     public class T_CmsAdItemPager

@@ -14,7 +14,7 @@ namespace MelteLio.Entities
             F_SearchDateType = "";
             // Mark status defaults to -100 rather than 0, so a zero status stays distinct from the
             // default.
-            F_MarkStatus = -100;
+            F_MarkStatus = 9999;
             F_TypeId = 0;
             F_CmsAdId = 0;
             F_AllData = false;

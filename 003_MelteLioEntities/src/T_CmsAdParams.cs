@@ -1,3 +1,4 @@
+using XCode.Membership;
 using System;
 
 namespace MelteLio.Entities

@@ -21,7 +21,7 @@ namespace MelteLio.Entities
             this.F_SearchDateType = "";
             // -100 lies outside the listed status codes (-2 to 2), so a new instance names no real
             // status.
-            this.F_MarkStatus = -100;
+            this.F_MarkStatus = 9999;
             this.F_TypeId = 0;
             // The three scope flags are separate; nothing here stops more than one from being
             // true.

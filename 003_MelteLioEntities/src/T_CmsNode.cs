@@ -1,3 +1,8 @@
+using System.Collections;
+using System.Linq;
+using System.Web;
+using XCode.Accessors;
+using XCode.Cache;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -1148,5 +1153,317 @@ select count(f_id) from T_CmsNode where f_path like'%{0}%'
             public const string F_UpdateUserId = "F_UpdateUserId";
         }
         #endregion
+        /// <summary>全部数据,缓存</summary>
+        public static List<T_CmsNode> AllData;
+
+        /// <summary>标识</summary>
+        public const String sign = "T_CmsNode_";
+
+        public T_CmsModel_Show T_CmsModel_Show
+        {
+            get
+            {
+                return new T_CmsModel_Show(T_CmsModel);
+            }
+        }
+
+        public T_Type_Show T_Type_Show
+        {
+            get
+            {
+                return new T_Type_Show(T_Type);
+            }
+        }
+
+        public T_User_Show T_User_Show_AddUser
+        {
+            get
+            {
+                return new T_User_Show(T_AddUser);
+            }
+        }
+
+        public T_User_Show T_User_Show_UpdateUser
+        {
+            get
+            {
+                return new T_User_Show(T_UpdateUser);
+            }
+        }
+
+        /// <summary>
+        /// Filled only by ToTree, and reset to null at the start of every ToTree call.
+        /// </summary>
+        [JsonIgnore]
+        public IList children { get; set; }
+
+
+
+
+        /// <summary>
+        /// 只保留数字编号组成的ID列表
+        /// </summary>
+        /// <param name="ids"></param>
+        /// <returns></returns>
+        private static string ToIdList(string ids)
+        {
+            return string.Join(",", ids.Split(',').Select(s => s.Trim()).Where(s => { int n; return int.TryParse(s, out n); }));
+        }
+
+        /// <summary>
+        /// 根据ID进行批量转移操作
+        /// </summary>
+        /// <param name="ids"></param>
+        /// <param name="markstatus"></param>
+        public static void Change_MarkStatus(string ids,int markstatus )
+        {
+            // Returns without touching the database when the list is null or blank, or when no
+            // numeric id survives filtering.
+            ids = ids.DefaultIsNullOrEmpty("");
+            if(string.IsNullOrWhiteSpace(ids)){return;}
+            ids = ToIdList(ids);
+            if (ids == "") { return; }
+            string sql = @"
+
+update T_CmsNode set f_markstatus={0} where f_id in({1})
+
+";
+            sql = string.Format(sql, markstatus, ids);
+            T_CmsNode.Meta.Session.Dal.Execute(sql);
+        }
+
+        /// <summary>
+        /// 根据ID进行批量转移操作
+        /// </summary>
+        /// <param name="ids"></param>
+        /// <param name="typeid"></param>
+        public static void Change_Type(string ids, int typeid)
+        {
+            ids = ids.DefaultIsNullOrEmpty("");
+            if (string.IsNullOrWhiteSpace(ids)) { return; }
+            ids = ToIdList(ids);
+            if (ids == "") { return; }
+            string sql = @"
+
+update T_CmsNode set f_typeid={0} where f_id in({1})
+
+";
+            sql = string.Format(sql, typeid, ids);
+            T_CmsNode.Meta.Session.Dal.Execute(sql);
+        }
+        /// <summary>
+        /// Writes the same typeids text to every listed node. Quotes are doubled so the value stays
+        /// one SQL string literal.
+        /// </summary>
+        public static void Change_Types(string ids, string typeids)
+        {
+            ids = ids.DefaultIsNullOrEmpty("");
+            if (string.IsNullOrWhiteSpace(ids)) { return; }
+            ids = ToIdList(ids);
+            if (ids == "") { return; }
+            string sql = @"
+
+update T_CmsNode set f_typeids='{0}' where f_id in({1})
+
+";
+            sql = string.Format(sql, typeids == null ? null : typeids.Replace("'", "''"), ids);
+            T_CmsNode.Meta.Session.Dal.Execute(sql);
+        }
+
+
+        /// <summary>
+        /// 全部数据缓存 必要的时候进行初始化
+        /// </summary>
+        /// <returns></returns>
+        public static List<T_CmsNode> Get_Static_AllData()
+        {
+            string key = sign + "Get_Static_AllData";
+            
+            if (CacheHelper.Get(key) != null && AllData != null) { return AllData; }
+            AllData = T_CmsNode.FindAll().ToList();
+
+            CacheHelper.Insert(key, DateTime.Now.ToString(), ConfigHelper.cacheTime);          
+            return AllData;
+
+        }
+
+        /// <summary>
+        /// 这个方法如果创建了父节点的属性，在构建３级菜单的时候可能有用
+        /// </summary>
+        /// <param name="parentId"></param>
+        /// <returns></returns>
+        public static List<T_CmsNode> GetListTreeByParentId(int parentId, bool isThis = false,bool isAllStatus=false)
+        {
+            // Nodes come from the shared AllData list, so building a tree rewrites the children of
+            // those shared objects.
+            List<T_CmsNode> Items = ToTree(parentId, T_CmsNode.Get_Static_AllData(),isThis, isAllStatus);
+            if (Items == null)
+            {
+                return null;
+            }
+
+            return Items;
+        }
+
+        /// <summary>
+        /// Links nodes to their parents through a dictionary. Each node's children list is cleared
+        /// first, so repeated calls do not pile up children. Without isAllStatus, only status 0
+        /// nodes take part. isThis returns the ParentID node itself with its subtree, and otherwise
+        /// its direct children are returned.
+        /// </summary>
+        public static List<T_CmsNode> ToTree(int ParentID, List<T_CmsNode> List, bool isThis = false, bool isAllStatus=false)
+        {
+            // 时间复杂度 O(n) 
+            Dictionary<int, T_CmsNode> Cache = new Dictionary<int, T_CmsNode>(List.Count);
+
+            if (!isAllStatus)
+            {
+                List = List.Where<T_CmsNode>(t => t.F_MarkStatus == 0).ToList<T_CmsNode>();
+            }
+
+            // 初始化所有节点 
+            foreach (T_CmsNode x in List)
+            {
+                // A duplicate id replaces the earlier entry, so the last occurrence wins.
+                if (Cache.Keys.Contains(x.F_Id))   // 根节点 
+                {
+                    Cache.Remove(x.F_Id);
+                }
+
+                x.children = null;
+                Cache.Add(x.F_Id, x);
+            }
+            foreach (T_CmsNode x in Cache.Values)
+            {
+                if (Cache.ContainsKey(x.F_FatherId))  // 找到父节点 FatherId 
+                {
+                    if (Cache[x.F_FatherId].children == null)
+                    {
+                        Cache[x.F_FatherId].children = new List<T_CmsNode>();
+                    }
+                    // This check keeps a node from being added to the same parent twice.
+                    if (!Cache[x.F_FatherId].children.Contains(x))
+                    {
+                        Cache[x.F_FatherId].children.Add(x);   // 添加到父节点的 children List。 
+                    }
+                }
+            }
+
+            //如果该值为True，那么给表示仅仅遍历当前节点
+            if(isThis){
+                return Cache.Values.Where<T_CmsNode>(t => t.F_Id == ParentID).ToList(); // 根据需要返回的父节点 时间复杂度 O(n) 
+            }
+
+            return Cache.Values.Where<T_CmsNode>(t => t.F_FatherId == ParentID).ToList(); // 根据需要返回的父节点 时间复杂度 O(n) 
+        }
+
+        /// <summary>
+        /// 自动列表构建装载
+        /// </summary>
+        /// <param name="classList"></param>
+        /// <returns></returns>
+        public static List<object> Child_List_Loop(IList classList, bool IsShowID = false, string markName = "ALL")
+        {
+            List<object> ItemList = new List<object>();
+            if (classList != null)
+            {
+                foreach (var entity in classList)
+                {
+                    if (markName != null)
+                        switch (markName)
+                        {
+                            case "ALL":
+                                ItemList.Add(new
+                                {
+                                    id = (entity as T_CmsNode).F_Id,
+                                    name = (IsShowID ? "[" + (entity as T_CmsNode).F_Id.ToString() + "]" : "") + (entity as T_CmsNode).F_Name,
+                                    state = (entity as T_CmsNode).F_ItemCount == 0 ? "" : "closed",
+                                    children = Child_List_Loop((entity as T_CmsNode).children, IsShowID, markName)
+                                });
+                                break;
+                            case "VALUE":
+                                ItemList.Add(new
+                                {
+                                    guid = (entity as T_CmsNode).F_Guid,
+                                    id = (entity as T_CmsNode).F_Id,
+                                    n = (entity as T_CmsNode).F_Name,
+                                    name = (IsShowID ? "[" + (entity as T_CmsNode).F_Id.ToString() + "]" : "") + (entity as T_CmsNode).F_Name,
+                                    state = (entity as T_CmsNode).F_ItemCount == 0 ? "" : "closed",
+                                    children = Child_List_Loop((entity as T_CmsNode).children, IsShowID, markName)
+                                });
+                                break;
+                            default:
+                                ItemList.Add(new
+                                {
+                                    id = (entity as T_CmsNode).F_Id,
+                                    name = (IsShowID ? "[" + (entity as T_CmsNode).F_Id.ToString() + "]" : "") + (entity as T_CmsNode).F_Name,
+                                    state = (entity as T_CmsNode).F_ItemCount == 0 ? "" : "closed",
+                                    children = Child_List_Loop((entity as T_CmsNode).children, IsShowID, markName)
+                                });
+                                break;
+                        }
+                }
+            }
+            return ItemList;
+        }
+
+        /// <summary>
+        /// 根据父节点的CODE获取子节点集合
+        /// </summary>
+        /// <param name="fatherCode"></param>
+        /// <param name="count">获取的数量</param>
+        /// <param name="orderName">排序字段</param>
+        /// <returns></returns>
+        public static List<T_CmsNode> GetListByDirectFatherCode(int fatherCode, int count = 8, string orderName = "")
+        {
+            if (orderName.DefaultIsNullOrEmpty("") != "")
+            {
+                var orderField = Meta.Table.FindByName(orderName.Trim());
+                orderName = orderField == null ? "" : " order by " + orderField.ColumnName + " desc ";
+            }
+
+            string sql = @"
+
+select top {1} * from T_CmsNode where f_fatherid={0} and f_markstatus=0 {2} order by f_sortorder
+
+";
+
+            try
+            {
+                return T_CmsNode.FindAll(string.Format(sql, fatherCode.ToString(), count, orderName)).ToList();
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+
+
+
+        /// <summary>
+        /// 获取一个节点的级别 自动获取
+        /// </summary>
+        /// <param name="model"></param>
+        /// <returns></returns>
+        public static int GetNodeLevel(T_CmsNode model)
+        {
+            return model.F_Path.DefaultIsNullOrEmpty("").Split(',').Length - 2;
+        }
+
+
+        /// <summary>根据序号查找</summary>
+        /// <param name="id">序号</param>
+        /// <returns></returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_CmsNode FindByID(Int32 id)
+        {
+            // With 1000 or more rows, the lookup goes through the per-id single-entity cache.
+            // Smaller tables are searched in the full entity cache.
+            if (Meta.Count >= 1000)
+                return Meta.SingleCache[id];
+            else
+                return Meta.Cache.Find(e => e.F_Id == id);
+        }
     }
 }

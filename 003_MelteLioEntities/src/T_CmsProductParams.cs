@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 
 namespace MelteLio.Entities
@@ -20,7 +21,7 @@ namespace MelteLio.Entities
             this.F_SearchDateType = "";
             // Starts at -100 rather than 0, so an unset status can be told apart from a status of
             // 0.
-            this.F_MarkStatus = -100;
+            this.F_MarkStatus = 9999;
             this.F_TypeId = 0;
             this.F_AllData = false;
             this.F_PersonalData = false;

@@ -1,3 +1,9 @@
+using System.Collections;
+using System.Data.Common;
+using NewLife.Data;
+using XCode.Cache;
+using Newtonsoft.Json;
+using MelteLio.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -1151,5 +1157,287 @@ update T_Department set f_typeids='{0}' where f_id in({1})
             public const String F_UpdateUserId = "F_UpdateUserId";
         }
         #endregion
+
+        public T_Department_Show T_Department_Show
+        {
+            get
+            {
+                // Built each time from the father, which may be null for top-level nodes.
+                return new T_Department_Show(this.T_FatherDepartment);
+            }
+        }
+
+        public T_Type_Show T_Type_Show
+        {
+            get
+            {
+                return new T_Type_Show(this.T_Type);
+            }
+        }
+
+        public T_User_Show T_User_Show_AddUser
+        {
+            get
+            {
+                return new T_User_Show(this.T_AddUser);
+            }
+        }
+
+        public T_User_Show T_User_Show_UpdateUser
+        {
+            get
+            {
+                return new T_User_Show(this.T_UpdateUser);
+            }
+        }
+        /// <summary>
+        /// Filled only by ToTree; left null for leaves and for rows loaded any other way.
+        /// </summary>
+        [JsonIgnore]
+        public IList children { get; set; }
+
+
+        /// <summary>
+        /// 获取内容类全局数据
+        /// </summary>
+        /// <returns></returns>
+        public static List<T_Department> Get_Static_AllData()
+        {
+            // The cache entry only acts as an expiry flag; the list itself sits in the static
+            // AllData field and is reloaded once the flag runs out.
+            string key = sign + "Get_Static_AllData";
+            // Both tests are needed: after a restart the flag can outlive the empty static field,
+            // and the reverse happens once the flag expires.
+            if (CacheHelper.Get(key) != null && AllData != null)
+            {
+                //如果key存在，则证明缓存未超时
+                return AllData;
+            }
+            //如果key不存在，则缓存超时
+            AllData = FindAll().ToList();
+            CacheHelper.Insert(key, DateTime.Now.ToString(), ConfigHelper.cacheTime);
+            return AllData;
+        }
+
+        /// <summary>
+        /// 获取树形结构列表
+        /// </summary>
+        /// <param name="parentId"></param>
+        /// <returns></returns>
+        public static List<T_Department> GetListTreeByParentId(int parentId, bool isThis = false, bool isAllStatus = false)
+        {
+            // Works on the shared static list, so the children it sets are seen by every caller of
+            // the cache.
+            List<T_Department> list = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+            if (list == null)
+            {
+                return null;
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 获取树形结构
+        /// </summary>
+        /// <param name="ParentID">要生成树开始的父ID</param>
+        /// <returns></returns>
+        public static List<T_Department> ToTree(int ParentID, List<T_Department> List, bool isThis = false,
+             bool isAllStatus = false)
+        {
+            // Sized to the input count as an upper bound on distinct ids.
+            Dictionary<int, T_Department> dict = new Dictionary<int, T_Department>(List.Count);
+
+            if (isAllStatus == false)
+            {
+                // By default keeps only rows with status 0, sorted by mark name descending then by
+                // sort order; with all statuses the incoming order is kept.
+                List = List.Where(t => t.F_MarkStatus == 0).OrderByDescending(t => t.F_MarkName).ThenBy(t => t.F_SortOrder).ToList();
+            }
+
+
+            foreach (var item in List)
+            {
+                // A later duplicate id replaces an earlier one, so the last copy wins.
+                if (dict.Keys.Contains(item.F_Id))
+                {
+                    dict.Remove(item.F_Id);
+                }
+                // The shared cached objects are reused, so old children lists must be cleared or
+                // each call would stack children on earlier results.
+                item.children = null;
+                dict.Add(item.F_Id, item);
+            }
+
+            // Nodes whose parent is filtered out or missing get no parent here and only show up if
+            // they match the start id below.
+            foreach (var item in dict.Values)
+            {
+                if (dict.ContainsKey(item.F_FatherId))
+                {
+                    if (dict[item.F_FatherId].children == null)
+                    {
+                        dict[item.F_FatherId].children = new List<T_Department>();
+                    }
+                    // Guards against adding the same child twice when the same object is linked
+                    // again.
+                    if (!dict[item.F_FatherId].children.Contains(item))
+                        dict[item.F_FatherId].children.Add(item);
+                }
+            }
+            // With isThis the start node itself is the root of the result; otherwise its direct
+            // children are returned.
+            if (isThis)
+            {
+                return dict.Values.Where(t => t.F_Id == ParentID).ToList();
+            }
+            else
+            {
+                return dict.Values.Where(t => t.F_FatherId == ParentID).ToList();
+            }
+        }
+
+
+        /// <summary>
+        /// 递归获取child节点 
+        /// </summary>
+        /// <param name="classList"></param>
+        /// <param name="IsShowID"></param>
+        /// <param name="markName">ALL,DEFAULT,VALUE</param>
+        /// <returns></returns>
+        public static List<object> Child_List_Loop(IList classList, bool IsShowID = false, string markName = "ALL")
+        {
+            // Converts the tree to anonymous objects for the UI tree widget; a null list gives an
+            // empty list, which also ends the recursion.
+            List<object> basicTree = new List<object>();
+
+            if (classList != null)
+            {
+                foreach (var _class in classList)
+                {
+
+                    if (string.IsNullOrEmpty(markName) == false)
+                    {
+                        // Any mark name other than "VALUE" takes the default shape; "VALUE" adds
+                        // the guid and the plain name.
+                        switch (markName)
+                        {
+                            case "ALL":
+                            default:
+                                basicTree.Add(new
+                                {
+                                    id = (_class as T_Department).F_Id,
+                                    text = (IsShowID ? "[" + (_class as T_Department).F_Id.ToString() + "]" : "") + (_class as T_Department).F_Name,
+                                    state = (_class as T_Department).F_ItemCount == 0 ? "" : "closed",
+                                    children = Child_List_Loop((_class as T_Department).children, IsShowID, markName)
+                                });
+                                break;
+                            case "VALUE":
+                                basicTree.Add(new
+                                {
+                                    value = (_class as T_Department).F_Guid,
+                                    id = (_class as T_Department).F_Id,
+                                    name = (_class as T_Department).F_Name,
+                                    text = (IsShowID ? "[" + (_class as T_Department).F_Id.ToString() + "]" : "") + (_class as T_Department).F_Name,
+                                    state = (_class as T_Department).F_ItemCount == 0 ? "" : "closed",
+                                    children = Child_List_Loop((_class as T_Department).children, IsShowID, markName)
+                                });
+                                break;
+                        }
+                    }
+                    else
+                    {
+                        basicTree.Add(new
+                        {
+                            id = (_class as T_Department).F_Id,
+                            text = (IsShowID ? "[" + (_class as T_Department).F_Id.ToString() + "]" : "") + (_class as T_Department).F_Name,
+                            state = (_class as T_Department).F_ItemCount == 0 ? "" : "closed",
+                            children = Child_List_Loop((_class as T_Department).children, IsShowID, markName)
+                        });
+                    }
+
+                }
+            }
+
+            return basicTree;
+        }
+
+
+        /// <summary>
+        /// 只保留逗号分隔的整数编号
+        /// </summary>
+        /// <param name="ids"></param>
+        /// <returns></returns>
+        private static string ToIdList(string ids)
+        {
+            // Keeps only the parts that parse as integers, e.g. "3, x,5," gives "3,5", so the IN
+            // list holds only numbers.
+            return string.Join(",", ids.Split(',').Select(s => s.Trim()).Where(s => { int n; return int.TryParse(s, out n); }));
+        }
+
+        /// <summary>
+        /// 数据统计 
+        /// </summary>
+        /// <param name="begin"></param>
+        /// <param name="end"></param>
+        /// <returns></returns>
+        public static DataTable Report_Count_By_Department(string begin, string end)
+        {
+
+            string wherestr = @" ";
+            // A null begin or end string passes this test and is then turned into an empty bound,
+            // giving a match against an empty date string.
+            if (begin != "")
+            {
+                wherestr += " and F_AddDate>='" + begin.DefaultIsNullOrEmpty("").Replace("'", "''") + "' ";
+            }
+            if (end != "")
+            {
+                wherestr += " and F_AddDate<='" + end.DefaultIsNullOrEmpty("").Replace("'", "''") + "' ";
+            }
+
+            string sql = @"
+SELECT
+	 [F_Id]
+	,[F_Name]
+	,[F_Num]=(select count(1) from T_User where F_DepartmentId=department.F_Id)
+FROM 
+	[T_Department] department
+where 
+	1=1
+	and	F_MarkStatus=0 
+	and F_ItemCount=0
+    {0}
+";
+
+            return Meta.Session.Dal.Select(string.Format(sql, wherestr)).Tables[0];
+        }
+
+        /// <summary>根据编号查找</summary>
+        /// <param name="id">编号</param>
+        /// <returns>实体对象</returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_Department FindByID(Int32 id)
+        {
+            return Find(_.F_Id, id);
+        }
+
+        /// <summary>根据编号查找</summary>
+		/// <remarks>当总记录数小于1000时采用静态缓存，否则采用单对象缓存</remarks>
+        /// <param name="id">编号</param>
+        /// <returns>实体对象</returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_Department FindByID_Cache(Int32 id)
+        {
+            // At 1000 rows or more the single-object cache is used; below that the whole-table
+            // cache is searched.
+            if (Meta.Count >= 1000)
+            {
+                return Meta.SingleCache[id];
+            }
+            else
+            {
+                return Meta.Cache.Find(e => e.F_Id == id);
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -1288,5 +1289,320 @@ order by F_SortOrder
             public const String F_UpdateDate = "F_UpdateDate";
         }
         #endregion
+        public static List<T_Function> AllData = null;
+
+        public const string sign = "T_Function_";
+
+        public T_Function_Show T_Function_Show
+        {
+            get
+            {
+                return new T_Function_Show(T_FatherFunction);
+            }
+        }
+
+        public T_Type_Show T_Type_Show
+        {
+            get
+            {
+                return new T_Type_Show(this.T_Type);
+            }
+        }
+
+        public T_User_Show T_User_Show_AddUser
+        {
+            get
+            {
+                return new T_User_Show(T_AddUser);
+            }
+        }
+
+        public T_User_Show T_User_Show_UpdateUser
+        {
+            get
+            {
+                return new T_User_Show(T_UpdateUser);
+            }
+        }
+
+        [Newtonsoft.Json.JsonIgnore]
+        public IList children
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 获得所有数据
+        /// </summary>
+        /// <returns></returns>
+        public static List<T_Function> GetAllData(bool isCache)
+        {
+            string val = EncryptHelper.Sha1EnCode("T_Function_GetAllData_" + Newtonsoft.Json.JsonConvert.SerializeObject(isCache));
+            if (isCache)
+            {
+                List<T_Function> _List = CacheHelper.Get(val) as List<T_Function>;
+                if (_List != null)
+                {
+                    return _List;
+                }
+            }
+
+            List<T_Function> List = T_Function.FindAll(@"
+select * from T_Function where f_markstatus=0 order by f_path,f_sortorder
+").ToList<T_Function>();
+            if (isCache)
+            {
+                CacheHelper.Insert(val, List, ConfigHelper.cacheTime);
+            }
+            return List;
+        }
+
+        /// <summary>
+        /// 获得所有数据_缓存
+        /// </summary>
+        /// <returns></returns>
+        public static List<T_Function> GetAllData_Cache()
+        {
+            return GetAllData(true);
+        }
+
+        /// <summary>
+        /// 获得所有数据_不带缓存
+        /// </summary>
+        /// <returns></returns>
+        public static List<T_Function> GetAllData_NoCache()
+        {
+            return GetAllData(false);
+        }
+
+        /// <summary>
+        /// 获得静态变量中的所有数据_永久缓存
+        /// </summary>
+        /// <returns></returns>
+        public static List<T_Function> Get_Static_AllData()
+        {
+            string sign = "T_Function_Get_Static_AllData";
+            if (CacheHelper.Get(sign) != null && AllData != null)
+            {
+                return AllData;
+            }
+            AllData = T_Function.FindAll().ToList<T_Function>();
+            CacheHelper.Insert(sign, DateTime.Now.ToString(), ConfigHelper.cacheTime);
+            return AllData;
+        }
+
+        public static List<T_Function> GetListTreeByParentId(int parentId, bool isThis = false, bool isAllStatus = false)
+        {
+            var list = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+            if (list == null) return null;
+            return list;
+        }
+
+        /// <summary>
+        /// 转换获得树形数据列表的方法
+        /// </summary>
+        /// <param name="ParentID"></param>
+        /// <param name="List"></param>
+        /// <returns></returns>
+        public static List<T_Function> ToTree(int ParentID, List<T_Function> List, bool isThis = false, bool isAllStatus = false)
+        {
+            Dictionary<int, T_Function> spc = new Dictionary<int, T_Function>(List.Count);
+
+            if (!isAllStatus)
+            {
+                List = List.Where(t => t.F_MarkStatus == 0).OrderByDescending(t => t.F_MarkName).ThenBy(t => t.F_SortOrder).ToList();
+            }
+
+            foreach (T_Function sp in List)
+            {
+                if (spc.Keys.Contains(sp.F_Id))
+                    spc.Remove(sp.F_Id);
+                sp.children = null;
+                spc.Add(sp.F_Id, sp);
+            }
+
+            foreach (T_Function sp in spc.Values)
+            {
+                if (spc.ContainsKey(sp.F_FatherId))
+                {
+                    if (spc[sp.F_FatherId].children == null)
+                    {
+                        spc[sp.F_FatherId].children = new List<T_Function>();
+                    }
+                    if (!spc[sp.F_FatherId].children.Contains(sp))
+                    {
+                        spc[sp.F_FatherId].children.Add(sp);
+                    }
+                }
+            }
+
+            if (isThis)
+            {
+                return spc.Values.Where(t => (t.F_Id == ParentID)).ToList();
+            }
+
+            return spc.Values.Where(t => (t.F_FatherId == ParentID)).ToList();
+        }
+
+        public static List<object> Child_List_Loop(IList classList, bool IsShowID = false, string markName = "ALL")
+        {
+            List<object> list = new List<object>();
+            if (classList != null)
+            {
+                foreach (T_Function entity in classList)
+                {
+                    if (markName != null)
+                    {
+                        switch (markName)
+                        {
+                            case "ALL":
+                                list.Add(new { id = entity.F_Id, text = (IsShowID ? "[" + entity.F_Id.ToString() + "]" : "") + entity.F_Name, state = (entity.F_MidItemCount == 0 ? "" : "closed"), children = Child_List_Loop(entity.children, IsShowID, markName) });
+                                break;
+                            case "VALUE":
+                                list.Add(new { guid = entity.F_Guid, id = entity.F_Id, val = entity.F_Name, text = (IsShowID ? "[" + entity.F_Id.ToString() + "]" : "") + entity.F_Name, state = (entity.F_MidItemCount == 0 ? "" : "closed"), children = Child_List_Loop(entity.children, IsShowID, markName) });
+                                break;
+                            default:
+                                list.Add(new { id = entity.F_Id, text = (IsShowID ? "[" + entity.F_Id.ToString() + "]" : "") + entity.F_Name, state = (entity.F_MidItemCount == 0 ? "" : "closed"), children = Child_List_Loop(entity.children, IsShowID, markName) });
+                                break;
+                        }
+                    }
+                    else
+                    {
+                        list.Add(new { id = entity.F_Id, text = (IsShowID ? "[" + entity.F_Id.ToString() + "]" : "") + entity.F_Name, state = (entity.F_MidItemCount == 0 ? "" : "closed"), children = Child_List_Loop(entity.children, IsShowID, markName) });
+                    }
+                }
+            }
+            return list;
+        }
+
+        public static void Cache_Clear()
+        {
+            CacheHelper.RemoveByStartsWith(sign);
+        }
+
+        public static bool ConfirmSystemName(string name)
+        {
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Function where f_name='" + name.Trim().Replace("'", "''") + "' and F_Level=5").Tables[0].Rows.Count > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public static T_Function GetSystemByName(string name)
+        {
+            var models = T_Function.FindAll("select top 1 F_Id from T_Function where f_name='" + name.Trim().Replace("'", "''") + "' and F_Level=5").ToList();
+            if (models.Count > 0)
+            {
+                return models[0];
+            }
+            return new T_Function();
+        }
+
+        /// <summary>
+        /// 给所有父节的目录打上-1标记
+        /// </summary>
+        public static void initDeleteInfo()
+        {
+            IList<T_Function> list = T_Function.FindAll("select * from [T_Function] where F_MarkStatus=-1");
+            foreach (var model in list)
+            {
+                string sql = "update [T_Function] set f_markstatus=-1 where f_path like'%," + model.F_Id.ToString() + ",%'";
+                Meta.Session.Execute(sql);
+            }
+        }
+
+        /// <summary>
+        /// 重新设置目标节点的树属性
+        /// </summary>
+        /// <param name="model"></param>
+        public static void ReSetTreeByModel(T_Function model)
+        {
+            model.F_Path = T_Function.GetUpdatePath(model);
+            model.F_Level = T_Function.GetUpdateLevel(model.F_Path);
+            model.F_MidItemCount = T_Function.GetDirectItemCount(model.F_Id);
+            model.F_ItemAllCount = T_Function.GetAllItemCount(model.F_Id);
+            model.F_ItemCount = T_Function.GetActionCountByFunctionId(model.F_Id);
+            model.Update();
+        }
+
+        /// <summary>
+        /// 暂时菜单获取函数
+        /// </summary>
+        /// <param name="userid"></param>
+        /// <param name="level"></param>
+        /// <param name="fatherid"></param>
+        /// <returns></returns>
+        public static List<T_Function> Get_Menu_New(int userid, int level, int fatherid)
+        {
+            return T_Function.FindAll(string.Format(@"
+SELECT 
+	*
+FROM dbo.T_Function
+WHERE 
+	1=1
+	AND F_MarkStatus=0
+	AND CHARINDEX(
+		','+CONVERT(NVARCHAR(10),F_Id)+','
+		,
+		(select f_path+','  from [T_Function] where f_id in(
+			SELECT 
+				distinct(F_FunctionId)
+			FROM 
+				[T_RoleFunctionRela] 
+			where 
+				F_RoleId in (SELECT [F_RoleId] FROM [T_UserRoleRela] where f_userid={0})
+
+			) and f_markstatus=0
+		FOR XML PATH(''))
+	)>0
+	AND F_Level={1}
+	AND F_FatherId={2}
+    AND F_IsSystemShow=1
+ORDER BY F_SortOrder asc
+", userid, level, fatherid)).ToList();
+        }
+
+        public static DataTable Report_Count_By_System(int systemFatherId)
+        {
+            string sql = @"
+SELECT 
+	[F_Id]
+	,[F_Name]
+	,[F_Url]
+	,[F_MidItemCount]
+	,[F_ItemAllCount]
+FROM 
+	[Enterprise].[dbo].[T_Function]
+where 
+	f_level=7 
+	and F_MarkStatus=0 
+	and f_path like'%,{0},%'
+";
+            return Meta.Session.Dal.Select(string.Format(sql, systemFatherId)).Tables[0];
+        }
+
+
+
+        /// <summary>根据编号查找</summary>
+        /// <param name="id">编号</param>
+        /// <returns>实体对象</returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_Function FindByID(Int32 id)
+        {
+            return Find(_.F_Id, id);
+        }
+
+        /// <summary>根据编号查找</summary>
+        /// <param name="id">编号</param>
+        /// <returns>实体对象</returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_Function FindByID_Cache(Int32 id)
+        {
+            if (Meta.Count >= 1000) return Meta.SingleCache[id];
+
+            return Meta.Cache.Find(e => e.F_Id == id);
+        }
     }
 }

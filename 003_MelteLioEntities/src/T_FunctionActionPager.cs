@@ -1,3 +1,4 @@
+using XCode;
 using System.Collections.Generic;
 
 namespace MelteLio.Entities

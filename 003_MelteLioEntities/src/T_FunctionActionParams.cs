@@ -1,3 +1,5 @@
+using System;
+using XCode;
 namespace MelteLio.Entities
 {
     /// <summary>
@@ -19,7 +21,7 @@ namespace MelteLio.Entities
             this.F_SearchDateType = "";
             // F_MarkStatus starts at -100 rather than the int default of 0, so a new instance
             // never carries mark status 0 unless a caller sets it.
-            this.F_MarkStatus = -100;
+            this.F_MarkStatus = 9999;
             this.F_TypeId = 0;
 
             // All data-scope flags and the cache flag start off, so a caller must switch each one

@@ -2,6 +2,17 @@ namespace MelteLio.Entities
 {
 
     #region 引用命名空间
+using MelteLio.Common;
+using MelteLio.Common.Helper;
+using MelteLio.Common.Logic;
+using MelteLio.Common.Utils;
+using MelteLio.Entities.Config;
+using MelteLio.Entities.Config.Format;
+using MelteLio.Entities.Views;
+using Newtonsoft.Json;
+using System.Linq;
+using XCode.Cache;
+using XCode.Membership;
     using System;
     using System.Data;
     using System.Collections.Generic;
@@ -1166,5 +1177,248 @@ update T_KeyValueItem set [F_Value]='{SafeSql(value)}' from T_KeyValueItem where
         }
         #endregion
 
+
+        public static int Name_Status = 1032;
+
+        public static int Name_TrueFalse = 1033;
+
+        //当前学期
+        public static int Name_System_Term = 1047;
+
+        //人员类型
+
+        public static int Name_System_UserType = 1048;
+
+        /// <summary>
+        /// 周
+        /// </summary>
+        public static int Name_System_Week = 1052;
+
+        /// <summary>
+        /// 时段
+        /// </summary>
+        public static int Name_System_Section = 1051;
+
+        /// <summary>
+        /// 年级
+        /// </summary>
+        public static int Name_System_Grade = 1053;
+
+        public static int Name_NameCardConfig = 1034;
+
+        public static int Name_WagesConfig = 1059;
+
+        public static int Name_CrmConfig = 1058;
+
+        public static int Name_AppConfig = 1036;
+
+        public static int Name_WeiXinAppConfig = 1037;
+
+
+        /// <summary>
+        /// 宿舍基本设置
+        /// </summary>
+        public static int Name_DormitoryConfig = 1035;
+
+        /// <summary>
+        /// 宿舍房间类型
+        /// </summary>
+        public static int Name_DormitoryRoomType = 1038;
+
+        /// <summary>
+        /// 宿舍用户类型
+        /// </summary>
+        public static int Name_DormitoryUserType = 1039;
+
+        /// <summary>
+        /// 宿舍寝室床
+        /// </summary>
+        public static int Name_DormitoryRoomBedType = 1040;
+
+        /// <summary>
+        /// 宿舍日志标记
+        /// </summary>
+        public static int Name_DormitoryLogsMarkName = 1041;
+
+        /// <summary>
+        /// 宿舍收费类型
+        /// </summary>
+        public static int Name_DormitoryChargeUseToType = 1042;
+
+
+        /// <summary>
+        /// 宿舍费用收取方式
+        /// </summary>
+        public static int Name_DormitoryChargeTimeType = 1043;
+
+        public static int Name_DormitoryChargeUserType = 1045;
+
+        //考试系统
+
+        /// <summary>
+        /// 考试基础数据
+        /// </summary>
+        public static int Name_ExamConfig = 1046;
+
+        /// <summary>
+        /// 考试成绩等级
+        /// </summary>
+        public static int Name_ExamResultGrade = 1049;
+
+        /// <summary>
+        /// 考试类型
+        /// </summary>
+        public static int Name_ExamType = 1050;
+
+        //企业管理	
+
+        /// <summary>
+        /// 企业区域
+        /// </summary>
+        public static int Name_Enterprise_Area = 1054;
+
+        /// <summary>
+        /// 企业生产区跟踪步骤
+        /// </summary>
+        public static int Name_Enterprise_Step = 1055;
+
+        public static int Name_Enterprise_HuXing = 1056;
+
+        public static int Name_Enterprise_FengGe = 1057;
+
+        /// <summary>
+        /// 获取标准数据
+        /// </summary>
+        /// <param name="keyValueId"></param>
+        /// <returns></returns>
+        public static List<T_KeyValueItem> GetListByKeyValueId(int keyValueId)
+        {
+            // Only items with status 0 are returned, in database order.
+            return FindAll("select * from T_KeyValueItem where f_markstatus=0 and f_keyvalueid=" + keyValueId).ToList();
+        }
+
+        /// <summary>
+        /// 获取下拉框的数据
+        /// </summary>
+        /// <param name="keyValueId"></param>
+        /// <returns></returns>
+        public static List<ListItem> DDL_ListData(int keyValueId, bool isNeedMore = true)
+        {
+            List<ListItem> list = new List<ListItem>();
+            // When isNeedMore is set and the dictionary does not exist, this returns null rather
+            // than an empty list.
+            if (isNeedMore)
+            {
+                T_KeyValue dtd = T_KeyValue.FindByID(keyValueId);
+
+                if (dtd != null)
+                {
+                    ListItem item0 = new ListItem();
+                    item0.Name = dtd.F_Name;
+                    item0.Value = "0";
+                    // The leading "全部" entry has value "0" and carries the dictionary name in
+                    // Name.
+                    item0.Text = "全部";
+                    item0.Color = "";
+                    item0.IsShow = true;
+                    list.Add(item0);
+                }
+                else
+                    return null;
+            }
+            // Unlike GetItemList, this list is not cached, so every call reads the database.
+            DataTable dt = Meta.Session.Dal.Select("select F_Value,F_Name,F_EnName from T_KeyValueItem where F_MarkStatus=0 and f_keyvalueid=" + keyValueId + " order by f_sortorder asc").Tables[0];
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                ListItem item = new ListItem();
+                // Name holds F_EnName, while Text holds F_Name.
+                item.Name = dt.Rows[i]["F_EnName"].ToString().Trim();
+                item.Text = dt.Rows[i]["F_Name"].ToString().Trim();
+                item.Value = dt.Rows[i]["F_Value"].ToString();
+                item.Color = "";
+                item.IsShow = true;
+                list.Add(item);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 转义SQL字符串中的单引号
+        /// </summary>
+        private static string SqlText(string text)
+        {
+            // A null value stays null. Single quotes are doubled, so a'b becomes a''b.
+            return text == null ? null : text.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// 只保留逗号分隔的整数编号
+        /// </summary>
+        private static string SqlIds(string ids)
+        {
+            if (ids == null)
+            {
+                return "";
+            }
+            // Tokens are trimmed and kept only if they parse as integers, for example " 1, 2,abc"
+            // becomes "1,2".
+            return string.Join(",", ids.Split(',').Select(x => x.Trim()).Where(x => { int id; return int.TryParse(x, out id); }));
+        }
+        public T_KeyValue_Show T_KeyValue_Show
+        {
+            get
+            {
+                // A new wrapper is built on every read.
+                return new T_KeyValue_Show(this.T_KeyValue);
+            }
+        }
+        public T_Type_Show T_Type_Show
+        {
+            get
+            {
+                return new T_Type_Show(this.T_Type);
+            }
+        }
+        public T_User_Show T_User_Show_AddUser
+        {
+            get
+            {
+                return new T_User_Show(this.T_AddUser);
+            }
+        }
+        public T_User_Show T_User_Show_UpdateUser
+        {
+            get
+            {
+                return new T_User_Show(this.T_UpdateUser);
+            }
+        }
+
+
+        /// <summary>
+        /// 根据ID查找
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_KeyValueItem FindByID(Int32 id)
+        {
+            return Find(_.F_Id, id);
+        }
+        /// <summary>
+        /// 根据ID查找（有缓存）
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_KeyValueItem FindByID_Cache(Int32 id)
+        {
+            // With 1000 or more rows, the single-entity cache is used. Below that, the whole-table
+            // cache is searched.
+            if (Meta.Count >= 1000)
+                return Meta.SingleCache[id];
+            else
+                return Meta.Cache.Find(e => e.F_Id == id);
+        }
     }
 }

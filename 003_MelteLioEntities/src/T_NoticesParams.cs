@@ -21,7 +21,7 @@ namespace MelteLio.Entities
             this.F_Guid = "";
             this.F_SearchDateType = "";
             // Status defaults to -100, not 0, so an unset status never looks like a status of 0.
-            this.F_MarkStatus = -100;
+            this.F_MarkStatus = 9999;
             this.F_TypeId = 0; //栏目ID
             // The all, personal and new-record flags start off.
             this.F_AllData = false;

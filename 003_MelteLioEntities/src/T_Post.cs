@@ -1,3 +1,10 @@
+using System.Collections;
+using MelteLio.Common.Utils;
+using Newtonsoft.Json;
+using NewLife;
+using NewLife.Log;
+using XCode.Membership;
+using System.Data.Common;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -1031,5 +1038,301 @@ update T_Post set f_typeids='{0}' where f_id in({1})
             public const String F_UpdateUserId = "F_UpdateUserId";
         }
         #endregion
+
+        /// <summary>父节点展开类型</summary>
+        public T_Post_Show T_Post_Show
+        {
+            get
+            {
+                // The parent may be null here for top-level posts, so the wrapper is built with
+                // whatever the lookup returned.
+                return new T_Post_Show(T_FatherPost);
+            }
+        }
+
+        /// <summary>分类展开类型</summary>
+        public T_Type_Show T_Type_Show
+        {
+            get
+            {
+                return new T_Type_Show(this.T_Type);
+            }
+        }
+
+        /// <summary>添加人展开类型</summary>
+        public T_User_Show T_User_Show_AddUser
+        {
+            get
+            {
+                return new T_User_Show(T_AddUser);
+            }
+        }
+
+        /// <summary>更新人展开类型</summary>
+        public T_User_Show T_User_Show_UpdateUser
+        {
+            get
+            {
+                return new T_User_Show(T_UpdateUser);
+            }
+        }
+
+
+        /// <summary>
+        /// This is the process-wide copy of the whole table, filled and refreshed only through
+        /// Get_Static_AllData.
+        /// </summary>
+        public static List<T_Post> AllData;
+
+        public const string sign = "T_Post_";
+
+        /// <summary>获取表的所有数据</summary>
+        /// <returns></returns>
+        public static List<T_Post> Get_Static_AllData()
+        {
+            string signItem = "T_Post_Get_Static_AllData";
+
+            // The cache entry only marks freshness and its timestamp value is never read. The list
+            // is reloaded when that marker has expired or the static list was never filled, so
+            // both must be present for the cached copy to be reused.
+            if (CacheHelper.Get(signItem) == null || AllData == null)
+            {
+                // Every caller gets this same list instance, and ToTree rewrites the children of
+                // these shared objects. A tree built earlier is rebuilt in place by the next call.
+                AllData = FindAll().ToList<T_Post>();
+
+                CacheHelper.Insert(signItem, DateTime.Now.ToString(), ConfigHelper.cacheTime);
+            }
+
+            return AllData;
+        }
+        [JsonIgnore]
+        public System.Collections.IList children { get; set; }
+
+        /// <summary>根据父节点，获取树，无法访问不显示</summary>
+        /// <param name="parentId">父节点，0表示全部</param>
+        /// <param name="isThis">是否返回本身节点，默认不返回</param>
+        /// <param name="isAllStatus">是否全部显示，包括锁定及密码保护。默认不显示。</param>
+        /// <returns></returns>
+        public static List<T_Post> GetListTreeByParentId(int parentId, bool isThis = false, bool isAllStatus = false)
+        {
+            List<T_Post> newTree = new List<T_Post>();
+
+            // With parentId 0 the result is the top-level posts, each holding its descendants in
+            // children.
+            newTree = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+
+            if (newTree == null)
+                return null;
+            else
+                return newTree;
+        }
+
+        /// <summary>根据父节点，实体类转换成树状集合
+        /// 注意：保证ParentID的节点上的实体是在List中存在的，父节点越是在往上层的节点，就是处于List的越先
+        /// 比如：一个实体结构是
+        /// 实体1               实体2
+        /// 实体2 parentId实体1  实体3 parentId实体2
+        /// 实体2               实体3
+        /// 实体3 parentId实体2  实体1 parentId实体1
+        /// 但是，不能 实体1 实体3 实体2 这样子，不能保证parentId存在节点就是处于前面的，不能保证不为0
+        /// </summary>
+        /// <param name="ParentID">父节点，为0表示所有处于0位置的节点</param>
+        /// <param name="List">集合列表</param>
+        /// <param name="isThis">是否返回本身节点，默认不返回</param>
+        /// <param name="isAllStatus">是否全部显示，包括锁定及密码保护。默认不显示。</param>
+        /// <returns></returns>
+        public static List<T_Post> ToTree(int ParentID, List<T_Post> List, bool isThis = false, bool isAllStatus = false)
+        {
+            // The input list must list each parent before its children only in the sense that
+            // every F_FatherId to be linked must be present in the list. Nodes whose parent is
+            // absent are kept in the dictionary but attached to nothing.
+            Dictionary<int, T_Post> hash = new Dictionary<int, T_Post>(List.Count);
+
+            // When locked rows are excluded, the list is also reordered, first by F_MarkName
+            // descending and then by F_SortOrder. That order decides the order of children in the
+            // tree. With isAllStatus the caller's order is kept.
+            if (!isAllStatus)
+                List = List.Where(t => t.F_MarkStatus == 0).OrderByDescending(t => t.F_MarkName).ThenBy(t => t.F_SortOrder).ToList<T_Post>();
+
+            foreach (T_Post tp in List)
+            {
+                // If an id appears twice, the later instance wins and the earlier one is dropped
+                // from the tree.
+                if (hash.Keys.Contains(tp.F_Id))
+                    hash.Remove(tp.F_Id);
+
+                // Children are cleared first because these objects are reused across calls.
+                // Without this, links from an earlier build would stay and nodes would appear
+                // twice.
+                tp.children = null;
+                hash.Add(tp.F_Id, tp);
+            }
+            foreach (T_Post tp in hash.Values)
+            {
+                // A node whose parent was filtered out, for example a locked parent, is not linked
+                // anywhere. It is returned only if its F_FatherId equals ParentID.
+                if (hash.ContainsKey(tp.F_FatherId))
+                {
+                    if (hash[tp.F_FatherId].children == null)
+                    {
+                        hash[tp.F_FatherId].children = new List<T_Post>();
+                    }
+                    // This guard keeps a node from being added twice to the same parent's
+                    // children.
+                    if (!hash[tp.F_FatherId].children.Contains(tp))
+                    {
+                        hash[tp.F_FatherId].children.Add(tp);
+                    }
+                }
+            }
+            // With isThis, the result is the single node ParentID with its subtree, or an empty
+            // list if that id is not present. Otherwise it is the direct children of ParentID.
+            if (isThis)
+                return hash.Values.Where(t => t.F_Id == ParentID).ToList<T_Post>();
+            else
+                return hash.Values.Where(t => t.F_FatherId == ParentID).ToList<T_Post>();
+        }
+
+        /// <summary>循环子节点集合</summary>
+        /// <param name="classList">子节点集合</param>
+        /// <param name="IsShowID">是否显示ID</param>
+        /// <param name="markName">输出格式</param>
+        /// <returns></returns>
+        public static List<object> Child_List_Loop(System.Collections.IList classList, bool IsShowID = false, string markName = "ALL")
+        {
+            // Each node becomes an anonymous object for a JSON tree control. A null or empty
+            // classList gives an empty list, which ends the recursion.
+            List<object> list = new List<object>();
+            if (classList != null)
+            {
+                foreach (var item in classList)
+                {
+                    // A null markName, or any value other than "ALL" and "VALUE", falls through to
+                    // the plain id/text/state shape below.
+                    if (markName != null)
+                    {
+                        switch (markName)
+                        {
+                            case "ALL":
+                                // state is taken from the stored F_ItemCount rather than from
+                                // children. A node shows as "closed" (expandable) whenever that
+                                // count is non-zero, even if its children were filtered out.
+                                list.Add(new
+                                {
+                                    id = (item as T_Post).F_Id,
+                                    text = (IsShowID ? "[" + ((item as T_Post).F_Id).ToString() + "]" : "") + (item as T_Post).F_Name,
+                                    state = ((item as T_Post).F_ItemCount == 0 ? "" : "closed"),
+                                    children = Child_List_Loop((item as T_Post).children, IsShowID, markName)
+                                });
+                                // continue skips the fallback Add at the bottom, so each item is
+                                // added exactly once.
+                                continue;
+                            case "VALUE":
+                                // The "VALUE" shape adds the Guid as value and the numeric id as
+                                // key, for controls that bind on the Guid.
+                                list.Add(new
+                                {
+                                    value = (item as T_Post).F_Guid,
+                                    key = (item as T_Post).F_Id,
+                                    name = (item as T_Post).F_Name,
+                                    text = (IsShowID ? "[" + ((item as T_Post).F_Id).ToString() + "]" : "") + (item as T_Post).F_Name,
+                                    state = ((item as T_Post).F_ItemCount == 0 ? "" : "closed"),
+                                    children = Child_List_Loop((item as T_Post).children, IsShowID, markName)
+                                });
+                                // continue skips the fallback Add at the bottom, so each item is
+                                // added exactly once.
+                                continue;
+                            default:
+                                break;
+                        }
+                    }
+                    list.Add(new
+                    {
+                        id = (item as T_Post).F_Id,
+                        text = (IsShowID ? "[" + ((item as T_Post).F_Id).ToString() + "]" : "") + (item as T_Post).F_Name,
+                        state = ((item as T_Post).F_ItemCount == 0 ? "" : "closed"),
+                        children = Child_List_Loop((item as T_Post).children, IsShowID, markName)
+                    });
+                }
+            }
+            return list;
+        }
+
+        /// <summary>只保留逗号分隔的整数编号</summary>
+        private static string ToIdList(string ids)
+        {
+            // Only tokens that parse as int are kept, with spaces removed. For example, "1, x ,3"
+            // gives "1,3". Null or all-invalid input gives "".
+            return string.Join(",", (ids ?? "").Split(',').Select(s => s.Trim()).Where(s => { int n; return int.TryParse(s, out n); }));
+        }
+
+        /// <summary> 获取模块统计数据
+        /// </summary>
+        /// <param name="begin"></param>
+        /// <param name="end"></param>
+        /// <returns></returns>
+        public static System.Data.DataTable Report_Count_By_Post(string begin, string end)
+        {
+            // The date filters are appended to this fragment. An empty string leaves the report
+            // unfiltered by date.
+            string SqlWhere = "  ";
+            // Only unlocked leaf posts (F_ItemCount 0) are reported. F_Num counts the users whose
+            // F_PostId is that post.
+            string returnSql = @"
+SELECT
+	 [F_Id]
+	,[F_Name]
+	,[F_Num]=(select count(1) from T_User where F_PostId=post.F_Id)
+FROM 
+	[T_Post] post
+where 
+	1=1
+	and	F_MarkStatus=0 
+	and F_ItemCount=0
+    {0}
+";
+            if (begin != "")
+            {
+                // The date text is compared as a string literal with its quotes doubled, so SQL
+                // Server parses its format.
+                SqlWhere += " and F_AddDate>='" + StringExpand.DefaultIsNullOrEmpty<string>(begin, "").Replace("'", "''") + "' ";
+            }
+            if (end != "")
+            {
+                SqlWhere += " and F_AddDate<='" + StringExpand.DefaultIsNullOrEmpty<string>(end, "").Replace("'", "''") + "' ";
+            }
+            return Meta.Session.Dal.Select(string.Format(returnSql, SqlWhere)).Tables[0];
+        }
+
+        /// <summary>根据序号查找</summary>
+        /// <param name="id">序号</param>
+        /// <returns></returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_Post FindByID(int id)
+        {
+            return Find(_.F_Id, id);
+        }
+
+        /// <summary>根据序号查找（缓存）</summary>
+        /// <param name="id">序号</param>
+        /// <returns></returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_Post FindByID_Cache(int id)
+        {
+            // Above 1000 rows the per-id cache is used instead of scanning the full cached list.
+            if (Meta.Count >= 1000)
+                return ((ISingleEntityCache<Object, T_Post>)Meta.SingleCache)[id];
+            else
+                return Meta.Cache.Find(e => e.F_Id == id);
+        }
+
+        /// <summary>构造搜索条件</summary>
+        /// <param name="key">关键字</param>
+        /// <returns></returns>
+        private static string SearchWhere(string key)
+        {
+            return SearchWhereByKeys(key, null, null);
+        }
     }
 }

@@ -2172,5 +2172,192 @@ where
             public const String F_UpdateUserId = "F_UpdateUserId";
         }
         #endregion
+
+        /// <summary>部门Show</summary>
+        public T_Department_Show T_Department_Show
+        {
+            get
+            {
+                return new T_Department_Show(T_Department);
+            }
+        }
+
+        /// <summary>岗位Show</summary>
+        public T_Post_Show T_Post_Show
+        {
+            get
+            {
+                return new T_Post_Show(T_Post);
+            }
+        }
+
+        /// <summary>类型Show</summary>
+        public T_Type_Show T_Type_Show
+        {
+            get
+            {
+                return new T_Type_Show(T_Type);
+            }
+        }
+ 
+        /// <summary>添加人Show</summary>
+        public T_User_Show T_User_Show_AddUser
+        {
+            get
+            {
+                return new T_User_Show(T_AddUser);
+            }
+        }
+ 
+        /// <summary>更新人Show</summary>
+        public T_User_Show T_User_Show_UpdateUser
+        {
+            get
+            {
+                return new T_User_Show(T_UpdateUser);
+            }
+        }
+        /// <summary>
+        /// 首页统计
+        /// </summary>
+        /// <returns></returns>
+        public static DataTable Get_Page_Index_CountInfo(int userId)
+        {
+            string sql = string.Format(@"
+SELECT 
+*
+,info.num_login/info.num_user AS num_perlogin
+,(SELECT F_LoginNum FROM [dbo].[T_User] WHERE F_Id={0}) AS num_userlogin
+FROM (
+	SELECT 
+	(SELECT COUNT(1) FROM [dbo].[T_User] WHERE F_MarkStatus=0) AS num_user
+	,(SELECT SUM(F_LoginNum) FROM [dbo].[T_User] WHERE F_MarkStatus=0) AS num_login
+) info
+",userId);
+            DataTable dt = T_User.Meta.Session.Dal.Select(sql).Tables[0];
+            return dt;
+        }
+
+        /// <summary>
+        /// 控制总览统计
+        /// </summary>
+        /// <returns></returns>
+        public static DataTable Get_System_ControlPanel_CountInfo(bool isThisMonth=false)
+        {
+            string sqlThisMonth = " ";
+            if (isThisMonth)
+            {
+                sqlThisMonth = " and DATEDIFF(DAY,f_adddate,getdate())<=30 ";
+            }
+            string sql = @"
+SELECT
+
+
+ num_User=(SELECT COUNT(1) FROM dbo.T_User where f_markstatus=0 {0}) 
+,num_Role=(SELECT COUNT(1) FROM dbo.T_Role where f_markstatus=0 {0}) 
+,num_Department=(SELECT COUNT(1) FROM dbo.T_Department where f_markstatus=0 {0}) 
+,num_Post=(SELECT COUNT(1) FROM dbo.T_Post where f_markstatus=0 {0}) 
+
+
+,num_LogsBusiness=(SELECT COUNT(1) FROM dbo.T_LogsBusiness WHERE F_SystemMarkName='system' and f_markstatus=0 {0}) 
+,num_LogsSystem=(SELECT COUNT(1) FROM dbo.T_LogsSystem WHERE F_SystemMarkName='system' and f_markstatus=0 {0}) 
+
+
+,num_Notices=(SELECT COUNT(1) FROM dbo.T_Notices where f_markstatus=0 {0}) 
+,num_WorkPlan=(SELECT COUNT(1) FROM dbo.T_WorkPlan where f_markstatus=0 {0}) 
+
+
+,num_systemnews=(SELECT COUNT(1) FROM dbo.T_SystemNews where f_markstatus=0 {0}) 
+,num_systemfiles=(SELECT COUNT(1) FROM dbo.T_SystemFiles where f_markstatus=0 {0}) 
+,num_SystemGoodBad=(SELECT COUNT(1) FROM dbo.T_SystemGoodBad where f_markstatus=0 {0}) 
+,num_SystemImgs=(SELECT COUNT(1) FROM dbo.T_SystemImgs where f_markstatus=0)
+,num_SystemPoints=(SELECT COUNT(1) FROM dbo.T_SystemPoints where f_markstatus=0 {0}) 
+,num_SystemVideos=(SELECT COUNT(1) FROM dbo.T_SystemVideos where f_markstatus=0 {0}) 
+
+
+,num_function=(SELECT COUNT(1) FROM dbo.T_Function where f_markstatus=0 {0}) 
+,num_functionaction=(SELECT COUNT(1) FROM dbo.T_FunctionAction where f_markstatus=0 {0}) 
+
+
+,num_keyvalue=(SELECT COUNT(1) FROM dbo.T_KeyValue where f_markstatus=0 {0}) 
+,num_keyvalueitem=(SELECT COUNT(1) FROM dbo.T_KeyValueItem where f_markstatus=0 {0}) 
+";
+
+            DataTable dt = T_User.Meta.Session.Dal.Select(string.Format(sql,sqlThisMonth)).Tables[0];
+            return dt;
+        }
+
+
+        /// <summary>
+        /// 报表3 统计班级学员登录数
+        /// </summary>
+        /// <returns></returns>
+        public static DataTable Report_Count_By_Login(int departmentid, int postid)
+        {
+            string sqlWhere = @"  ";
+
+            if (departmentid != 0)
+            {
+                sqlWhere += " and F_DepartmentId=" + departmentid + " ";
+            }
+
+            if (postid != 0)
+            {
+                sqlWhere += " and F_PostId=" + postid + " ";
+            }
+
+            string sql = @"
+SELECT
+    top 100
+	[F_Id]
+	,[F_Name]
+	,[F_LoginNum] as F_Num
+FROM 
+	[Enterprise].[dbo].[T_User]
+where 
+	1=1 
+	and F_MarkStatus=0
+    {0}
+";
+
+            DataTable dt = T_User.Meta.Session.Dal.Select(string.Format(sql, sqlWhere)).Tables[0];
+
+            return dt;
+        }
+
+        /// <summary>根据Id查找</summary>
+        /// <param name="id">Id</param>
+        /// <returns></returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_User FindByID(int id)
+        {
+            return Find(__.F_Id, id);
+        }
+
+        /// <summary>根据Id查找（缓存）</summary>
+        /// <param name="id">Id</param>
+        /// <returns></returns>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static T_User FindByID_Cache(int id)
+        {
+            if (Meta.Count >= 1000)
+            {
+                return Meta.SingleCache[id];
+            }
+
+            return Meta.Cache.Find(e => e.F_Id == id);
+        }
+
+        private string _F_NameCard;
+        /// <summary>二维码名片</summary>
+        [DisplayName("二维码名片")]
+        [Description("二维码名片")]
+        [DataObjectField(false, false, true, 200)]
+        [BindColumn(26, "F_NameCard", "二维码名片", null, "nvarchar(200)", 0, 0, true)]
+        public virtual string F_NameCard
+        {
+            get { return _F_NameCard; }
+            set { if (OnPropertyChanging(__.F_NameCard, value)) { _F_NameCard = value; OnPropertyChanged(__.F_NameCard); } }
+        }
     }
 }

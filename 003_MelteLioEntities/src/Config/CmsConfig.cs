@@ -309,5 +309,10 @@ namespace MelteLio.Entities.Config
         /// 系统配置缓存标识
         /// </summary>
         public static string cacheSign = CacheKeys.Cache_CmsConfig.Config;
+
+        /// <summary>
+        /// 网站关闭后的显示信息
+        /// </summary>
+        public string Site_IsOpenInfo { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using MelteLio.Common.Cache;
 using SysEnum = MelteLio.CommonEntity.Enums;
@@ -310,5 +311,41 @@ namespace MelteLio.Entities.Config
         /// 系统配置缓存标识
         /// </summary>
         public static string cacheSign = CacheKeys.Cache_SystemConfig.Config;
+
+        /// <summary>
+        /// 网站地图
+        /// </summary>
+        public string System_Site_BaiduMap { get; set; }
+
+        /// <summary>
+        /// 关闭站点时的提示信息
+        /// </summary>
+        public string System_IsOpenSiteViewInfo { get; set; }
+
+        /// <summary>
+        /// 第一秘钥(入口密码,当前窗口有效)
+        /// </summary>
+        public string Site_First_Key { get; set; }
+
+        /// <summary>
+        /// 第二秘钥(功能密码,全局有效)
+        /// </summary>
+        public string Site_Second_Key { get; set; }
+
+        /// <summary>
+        /// 上次检查日期(有问题报警)
+        /// </summary>
+        public DateTime Site_LastCheckDate { get; set; }
+
+
+        /// <summary>
+        /// 当前学年
+        /// </summary>
+        public int System_ThisYear { get; set; }
+
+        /// <summary>
+        /// 当前学期
+        /// </summary>
+        public string System_ThisTerm { get; set; }
     }
 }
