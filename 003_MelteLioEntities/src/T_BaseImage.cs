@@ -482,22 +482,22 @@ namespace MelteLio.Entities
                 if (para.F_BasePageTypeId != 0)
                 {
                     if (strWhere.Trim() != "") { strWhere += " and"; }
-                    strWhere += " F_BasePageTypeId=" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_BasePageTypeId, "0") + " ";
+                    strWhere += " F_BasePageTypeId=" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_BasePageTypeId, "0") + " ";
                 }
                 if (para.F_ModuleInfoId != 0)
                 {
                     if (strWhere.Trim() != "") { strWhere += " and"; }
-                    strWhere += " F_ModuleInfoId=" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_ModuleInfoId, "0") + " ";
+                    strWhere += " F_ModuleInfoId=" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_ModuleInfoId, "0") + " ";
                 }
                 if (para.F_ModuleInfoGuid != "")
                 {
                     if (strWhere.Trim() != "") { strWhere += " and"; }
-                    strWhere += " F_ModuleInfoGuid='" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_ModuleInfoGuid, "").Replace("'", "''") + "' ";
+                    strWhere += " F_ModuleInfoGuid='" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_ModuleInfoGuid, "").Replace("'", "''") + "' ";
                 }
                 if (para.F_ModuleMarkName != "")
                 {
                     if (strWhere.Trim() != "") { strWhere += " and"; }
-                    strWhere += " F_ModuleMarkName='" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_ModuleMarkName, "").Replace("'", "''") + "' ";
+                    strWhere += " F_ModuleMarkName='" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(para.F_ModuleMarkName, "").Replace("'", "''") + "' ";
                 }
                 #endregion
             }
@@ -531,7 +531,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static List<T_BaseImage> Get_TopNumber_List(string moduleMarkName, int infoId, int topnum)
         {
-            return T_BaseImage.GetPager(new T_BaseImageParams() { F_ModuleMarkName = Common.Expand.StringExpand.DefaultIsNullOrEmpty(moduleMarkName, ""), F_ModuleInfoId = Common.Expand.StringExpand.DefaultIsNullOrEmpty(infoId, 0), F_MarkStatus = 0, F_IsCache = true }, "", "", 1, topnum).Data;
+            return T_BaseImage.GetPager(new T_BaseImageParams() { F_ModuleMarkName = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(moduleMarkName, ""), F_ModuleInfoId = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(infoId, 0), F_MarkStatus = 0, F_IsCache = true }, "", "", 1, topnum).Data;
         }
         public static List<T_BaseImage> Get_TopNumber_Product_List(int infoId)
         {
@@ -559,7 +559,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName(string name, int id)
         {
-            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_id<>" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0);
+            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_id<>" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0);
             if (T_BaseImage.Meta.DBO.Select(sql).Tables[0].Rows.Count > 0)
             {
                 return true;
@@ -568,7 +568,7 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmModuleName(string name, string moduleName)
         {
-            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_moduleMarkName='" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(moduleName, "").Replace("'", "''") + "'";
+            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_moduleMarkName='" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(moduleName, "").Replace("'", "''") + "'";
             if (T_BaseImage.Meta.DBO.Select(sql).Tables[0].Rows.Count > 0)
             {
                 return true;
@@ -577,7 +577,7 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmModuleName(string name, string moduleName, int id)
         {
-            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_moduleMarkName='" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(moduleName, "").Replace("'", "''") + "' and f_id<>" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0);
+            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_moduleMarkName='" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(moduleName, "").Replace("'", "''") + "' and f_id<>" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0);
             if (T_BaseImage.Meta.DBO.Select(sql).Tables[0].Rows.Count > 0)
             {
                 return true;
@@ -605,7 +605,7 @@ namespace MelteLio.Entities
         /// <param name="markstatus"></param>
         public static void Change_MarkStatus(string ids,int markstatus)
         {
-            ids = Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
+            ids = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
             if (string.IsNullOrWhiteSpace(ids))
             {
                 return;
@@ -622,7 +622,7 @@ update T_BaseImage set f_markstatus={0} where f_id in({1})
         }
         public static void Change_Type(string ids, int typeid)
         {
-            ids = Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
+            ids = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
             if (string.IsNullOrWhiteSpace(ids))
             {
                 return;
@@ -639,7 +639,7 @@ update T_BaseImage set f_typeid={0} where f_id in({1})
         }
         public static void Change_Types(string ids, string typeids)
         {
-            ids = Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
+            ids = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
             if (string.IsNullOrWhiteSpace(ids))
             {
                 return;

@@ -425,7 +425,7 @@ namespace MelteLio.Entities
 					}
 					catch (Exception ex)
 					{
-						Common.Utils.Log4netHelper.Error(ex.Message, ex);
+						MelteLio.Common.Utils.Log4netHelper.Error(ex.Message, ex);
 					}
 				}
 				if (para.F_MarkStatus != -100)

@@ -39,7 +39,7 @@ namespace MelteLio.Entities
 				{
 					// This reads the backing field, so setting F_TypeId after the first access
 					// does not reload T_Type.
-					_T_Type = Entities.T_Type.FindByF_Id(this._F_TypeId);
+					_T_Type = MelteLio.Entities.T_Type.FindByF_Id(this._F_TypeId);
 					Dirtys["T_Type"] = true;
 				}
 				return _T_Type;
@@ -55,7 +55,7 @@ namespace MelteLio.Entities
                 // happen once per instance.
                 if (_T_AddUser == null && F_Id > 0 && !Dirtys.ContainsKey("T_AddUser"))
                 {
-                    _T_AddUser = Entities.T_User.FindByF_Id(_F_AddUserId);
+                    _T_AddUser = MelteLio.Entities.T_User.FindByF_Id(_F_AddUserId);
                     Dirtys["T_AddUser"] = true;
                 }
                 return _T_AddUser;
@@ -70,7 +70,7 @@ namespace MelteLio.Entities
                 // Works the same way as T_Type, keyed on F_UpdateUserId.
                 if (_T_UpdateUser == null && F_Id > 0 && !Dirtys.ContainsKey("T_UpdateUser"))
                 {
-                    _T_UpdateUser = Entities.T_User.FindByF_Id(_F_UpdateUserId);
+                    _T_UpdateUser = MelteLio.Entities.T_User.FindByF_Id(_F_UpdateUserId);
                     Dirtys["T_UpdateUser"] = true;
                 }
                 return _T_UpdateUser;
@@ -359,7 +359,7 @@ namespace MelteLio.Entities
                     #region 取得子栏目
                     // This finds categories whose path contains the id as text. For example, id 3
                     // also matches paths that contain 13 or 30.
-                    List<T_Type> typelist = Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    List<T_Type> typelist = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
                     string typeids = "";
                     for (int i = 0; i < typelist.Count; i++)
                     {

@@ -258,7 +258,7 @@ namespace MelteLio.Entities
                 list.Add(item);
             }
 
-            List<Entities.T_CmsProductItem> _List = FindAll(" select * from T_CmsProductItem where F_MarkStatus=0").ToList();
+            List<MelteLio.Entities.T_CmsProductItem> _List = FindAll(" select * from T_CmsProductItem where F_MarkStatus=0").ToList();
             for (int i = 0; i < _List.Count; i++)
             {
                 SelectListItem item = new SelectListItem();

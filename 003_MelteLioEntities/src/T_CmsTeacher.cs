@@ -139,7 +139,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
                 }
                 catch (Exception e)
                 {
-                    Common.Utils.Log4netHelper.Error(e.Message, e);
+                    MelteLio.Common.Utils.Log4netHelper.Error(e.Message, e);
                 }
             }
             if (para.F_MarkStatus != 9999)
@@ -245,7 +245,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
 
         if (para.F_IsCache)
         {
-            T_CmsTeacherPager obj = Common.Utils.CacheHelper.Get(cacheKey) as T_CmsTeacherPager;
+            T_CmsTeacherPager obj = MelteLio.Common.Utils.CacheHelper.Get(cacheKey) as T_CmsTeacherPager;
             if (obj != null)
             {
                 return obj;
@@ -263,7 +263,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
 
             if (para.F_IsCache)
             {
-                Common.Utils.CacheHelper.Insert(cacheKey, pager, Common.Utils.ConfigHelper.cacheTime);
+                MelteLio.Common.Utils.CacheHelper.Insert(cacheKey, pager, MelteLio.Common.Utils.ConfigHelper.cacheTime);
             }
         }
 
@@ -355,7 +355,7 @@ order by
     /// <returns></returns>
     public static bool ConfirmName(string name, int id)
     {
-        if (T_CmsTeacher.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeacher where f_name='" + SqlSafe(name.Trim()) + "' and f_id<>" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0)).Tables[0].Rows.Count > 0)
+        if (T_CmsTeacher.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeacher where f_name='" + SqlSafe(name.Trim()) + "' and f_id<>" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0)).Tables[0].Rows.Count > 0)
         {
             return true;
         }
@@ -545,11 +545,11 @@ where
 ";
         if (begin != "")
         {
-            where += " and F_AddDate>='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
+            where += " and F_AddDate>='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
         }
         if (end != "")
         {
-            where += " and F_AddDate<='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
+            where += " and F_AddDate<='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
         }
 
         if (userId != 0)
@@ -589,11 +589,11 @@ from (
 
         if (begin != "")
         {
-            where += " and F_AddDate>='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
+            where += " and F_AddDate>='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
         }
         if (end != "")
         {
-            where += " and F_AddDate<='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
+            where += " and F_AddDate<='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
         }
 
 

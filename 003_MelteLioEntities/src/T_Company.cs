@@ -109,29 +109,29 @@ namespace MelteLio.Entities
                 T_Role roleUser = T_Role.RoleUserInit(id);
                 T_RoleFunctionRela.RoleFunctionRelaUserInit(id, roleUser.F_Id);
                 //添加USER
-                T_User u = Entities.T_User.UserInit(id, dpt.F_Id, post.F_Id, "Aa123456");
+                T_User u = MelteLio.Entities.T_User.UserInit(id, dpt.F_Id, post.F_Id, "Aa123456");
                 //USER授权
                 T_UserRoleRela.UserRoleRelaInit(u.F_Id, role.F_Id);
                 //添加企业新闻栏目
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010203);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010203);
                 //采购管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010211);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010211);
                 //销售管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010202);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010202);
                 //仓库管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010220);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010220);
                 //委外管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010231);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010231);
                 //维修管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010386);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010386);
                 //领用管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010387);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010387);
                 //报废管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010388);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010388);
                 //客户管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010544);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010544);
                 //供应商管理
-                Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010587);
+                MelteLio.Entities.T_Type.NewsTypeInit(company.F_Name, company.F_Id, 1000010587);
                 //标记
                 company.F_Bak1 = "1";
                 // The flag is saved only after every step above has succeeded. If any step throws,
@@ -537,7 +537,7 @@ namespace MelteLio.Entities
                 // F_Id 0 or less never load.
                 if(_T_User == null && F_Id > 0 && !Dirtys.ContainsKey("T_User"))
                 {
-                    _T_User = Entities.T_User.FindByF_Id(_F_UserId);
+                    _T_User = MelteLio.Entities.T_User.FindByF_Id(_F_UserId);
                     // This key is only a "loaded" marker and does not match any mapped column.
                     Dirtys["T_User"] = true;
                 }
@@ -561,7 +561,7 @@ namespace MelteLio.Entities
                 // This uses the same once-only lazy load as T_User, with the "T_Type" marker key.
                 if(_T_Type == null && F_Id > 0 && !Dirtys.ContainsKey("T_Type"))
                 {
-                    _T_Type = Entities.T_Type.FindByF_Id(_F_TypeId);
+                    _T_Type = MelteLio.Entities.T_Type.FindByF_Id(_F_TypeId);
                     Dirtys["T_Type"] = true;
                 }
                 return _T_Type;

@@ -116,7 +116,7 @@ namespace MelteLio.Entities
             {
                 // This selects every category whose F_Path text contains the requested id and
                 // collects their ids into an IN list.
-                List<T_Type> tt = Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0).ToList();
+                List<T_Type> tt = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0).ToList();
 
                 string strSearchIds = "";
                 for (int i = 0; i < tt.Count; i++)
@@ -188,7 +188,7 @@ namespace MelteLio.Entities
 
                 // strOrder must not be null, because it is trimmed here. resultPage and rowCount
                 // come back from the paged query.
-                tp.Data = Entities.T_Message.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
+                tp.Data = MelteLio.Entities.T_Message.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 tp.resultPage = resultPage; tp.rowCount = rowCount; tp.currentPage = currentPage; tp.pageSize = pageSize;
                 if (para.F_IsCache == true)     //如果使用缓存
                 {

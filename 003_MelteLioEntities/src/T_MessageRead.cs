@@ -88,7 +88,7 @@ namespace MelteLio.Entities
 		/// <returns></returns>
 		public static T_MessageReadPager GetPager(T_MessageReadParams para, String strWhere, String strOrder, Int32 currentPage, Int32 pageSize)
 		{
-			String strCacheKey = Common.Utils.EncryptHelper.Sha1EnCode("T_MessageRead_List_" + Newtonsoft.Json.JsonConvert.SerializeObject(para)) + Newtonsoft.Json.JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString());
+			String strCacheKey = MelteLio.Common.Utils.EncryptHelper.Sha1EnCode("T_MessageRead_List_" + Newtonsoft.Json.JsonConvert.SerializeObject(para)) + Newtonsoft.Json.JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString());
 
             if (para.F_TypeId != 0)
             {
@@ -140,7 +140,7 @@ namespace MelteLio.Entities
 
 			if (para.F_IsCache)
 			{
-				var cacheObj = Common.Utils.CacheHelper.Get(strCacheKey) as T_MessageReadPager;
+				var cacheObj = MelteLio.Common.Utils.CacheHelper.Get(strCacheKey) as T_MessageReadPager;
 				if (cacheObj != null)
 				{
 					return cacheObj as T_MessageReadPager;
@@ -154,7 +154,7 @@ namespace MelteLio.Entities
                 pager.pageSize = pageSize;
                 if (para.F_IsCache)
                 {
-                    Common.Utils.CacheHelper.Insert(strCacheKey, pager, Common.Utils.ConfigHelper.cacheTime);
+                    MelteLio.Common.Utils.CacheHelper.Insert(strCacheKey, pager, MelteLio.Common.Utils.ConfigHelper.cacheTime);
                 }
             } 
             return pager;

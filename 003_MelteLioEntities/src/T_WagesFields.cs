@@ -124,7 +124,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static T_WagesFieldsPager GetPager(T_WagesFieldsParams para, string strWhere, string strOrder, int currentPage, int pageSize)
         {
-            string cacheKey = ("T_WagesFields_List_" + Common.Utils.EncryptHelper.Sha1EnCode(JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString()));
+            string cacheKey = ("T_WagesFields_List_" + MelteLio.Common.Utils.EncryptHelper.Sha1EnCode(JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString()));
             DateTime start_time = DateTime.Now;
             if (para.F_NoneData == true)
             {
@@ -172,7 +172,7 @@ namespace MelteLio.Entities
                     }
                     catch (Exception ex)
                     {
-                        Common.Utils.Log4netHelper.Error(ex.Message, ex);
+                        MelteLio.Common.Utils.Log4netHelper.Error(ex.Message, ex);
                     }
                 }
 
@@ -290,7 +290,7 @@ namespace MelteLio.Entities
             if (para.F_IsCache == true)
             {
                 //获取缓存
-                var cache = Common.Utils.CacheHelper.Get(cacheKey) as T_WagesFieldsPager;
+                var cache = MelteLio.Common.Utils.CacheHelper.Get(cacheKey) as T_WagesFieldsPager;
                 if (cache != null)
                 {
                     return cache;
@@ -310,7 +310,7 @@ namespace MelteLio.Entities
                 if (para.F_IsCache == true)
                 {
                     //设置缓存
-                    Common.Utils.CacheHelper.Insert(cacheKey, pager, Common.Utils.ConfigHelper.cacheTime);
+                    MelteLio.Common.Utils.CacheHelper.Insert(cacheKey, pager, MelteLio.Common.Utils.ConfigHelper.cacheTime);
                 }
             }
             return pager;
@@ -352,7 +352,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static Boolean ConfirmName(string name, int id)
         {
-            string strSql = "select top 1 F_Id from T_WagesFields where f_name='" + name.Trim().Replace("'", "''") + "' and f_id<>" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0).ToString() + "";
+            string strSql = "select top 1 F_Id from T_WagesFields where f_name='" + name.Trim().Replace("'", "''") + "' and f_id<>" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0).ToString() + "";
             if (Meta.Session.Dal.Select(strSql).Tables[0].Rows.Count > 0)
             {
                 return true;
@@ -432,7 +432,7 @@ namespace MelteLio.Entities
         /// <param name="markstatus">状态</param>
         public static void Change_MarkStatus(string ids, int markstatus)
         {
-            ids = Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
+            ids = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
             ids = string.Join(",", ids.Split(',').Select(x => x.Trim()).Where(x => x.Length > 0 && x.All(char.IsDigit)));
             if (string.IsNullOrWhiteSpace(ids))
             {
@@ -456,7 +456,7 @@ update T_WagesFields set f_markstatus={0} where f_id in({1})
         /// <param name="typeid">分类ID</param>
         public static void Change_Type(string ids, int typeid)
         {
-            ids = Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
+            ids = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
             ids = string.Join(",", ids.Split(',').Select(x => x.Trim()).Where(x => x.Length > 0 && x.All(char.IsDigit)));
             if (string.IsNullOrWhiteSpace(ids))
             {
@@ -480,7 +480,7 @@ update T_WagesFields set f_typeid={0} where f_id in({1})
         /// <param name="typeids">相关分类 ,号分割</param>
         public static void Change_Types(string ids, string typeids)
         {
-            ids = Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
+            ids = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ids, "");
             ids = string.Join(",", ids.Split(',').Select(x => x.Trim()).Where(x => x.Length > 0 && x.All(char.IsDigit)));
             if (string.IsNullOrWhiteSpace(ids))
             {

@@ -19,12 +19,12 @@ namespace MelteLio.Entities.Config
         /// </summary>
         public static WeiXinAppConfig Config()
         {
-            WeiXinAppConfig clientInfo = Common.Utils.CacheHelper.Get(cacheSign) as WeiXinAppConfig;
+            WeiXinAppConfig clientInfo = MelteLio.Common.Utils.CacheHelper.Get(cacheSign) as WeiXinAppConfig;
             if (clientInfo == null)
             {
                 clientInfo = new WeiXinAppConfig();
                 //插入缓存
-                Common.Utils.CacheHelper.Insert(cacheSign, clientInfo, Common.Utils.ConfigHelper.cacheTime);
+                MelteLio.Common.Utils.CacheHelper.Insert(cacheSign, clientInfo, MelteLio.Common.Utils.ConfigHelper.cacheTime);
             }
             return clientInfo;
         }
@@ -34,7 +34,7 @@ namespace MelteLio.Entities.Config
         public static void Remove()
         {
             // Call after the stored settings change so the next Config() call reloads them.
-            Common.Utils.CacheHelper.Remove(cacheSign);
+            MelteLio.Common.Utils.CacheHelper.Remove(cacheSign);
         }
         public WeiXinAppConfig()
         {
@@ -53,15 +53,15 @@ namespace MelteLio.Entities.Config
                     switch (items[i].Text)
                     {
                         case "Site_First_Key":
-                            this.Site_First_Key = Common.Expand.StringExpand.DefaultIsNullOrEmpty(items[i].Value, "");
+                            this.Site_First_Key = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(items[i].Value, "");
                             break;
                         case "Site_Second_Key":
-                            this.Site_Second_Key = Common.Expand.StringExpand.DefaultIsNullOrEmpty(items[i].Value, "");
+                            this.Site_Second_Key = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(items[i].Value, "");
                             break;
                         case "Site_LastCheckDate":
                             // When the stored value is null or empty, the date falls back to two
                             // days before the moment of loading.
-                            this.Site_LastCheckDate = Common.Expand.StringExpand.DefaultIsNullOrEmpty(items[i].Value, DateTime.Now.AddDays(-2));
+                            this.Site_LastCheckDate = MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(items[i].Value, DateTime.Now.AddDays(-2));
                             break;
 
                     }

@@ -38,7 +38,7 @@ namespace MelteLio.Entities.Helper.WeiXin
             //缓存Token
             var cache_Access_token = "workAaccessToken_" + appId;
             // Per-app token cache; the key includes appId so each app keeps its own token.
-            var cache_Result = Common.Utils.CacheHelper.Get(cache_Access_token);
+            var cache_Result = MelteLio.Common.Utils.CacheHelper.Get(cache_Access_token);
             if (cache_Result != null)
             {
                 return cache_Result as AccessTokenResult;
@@ -47,7 +47,7 @@ namespace MelteLio.Entities.Helper.WeiXin
             // The corp ID passed here is a fixed literal, and appKey is sent as the secret.
             result = CommonApi.GetToken("YOUR_CORP_ID", appKey);
             //缓存60分钟
-            Common.Utils.CacheHelper.Insert(cache_Access_token, result, 60 * 60);
+            MelteLio.Common.Utils.CacheHelper.Insert(cache_Access_token, result, 60 * 60);
             return result;
         }
 
@@ -94,7 +94,7 @@ namespace MelteLio.Entities.Helper.WeiXin
             catch (Exception ex)
             {
                 result = ex.Message;
-                Common.Utils.Log4netHelper.Error(ex.Message, ex);
+                MelteLio.Common.Utils.Log4netHelper.Error(ex.Message, ex);
             }
             return result;
         }
@@ -114,7 +114,7 @@ namespace MelteLio.Entities.Helper.WeiXin
             catch (Exception ex)
             {
                 result = ex.Message;
-                Common.Utils.Log4netHelper.Error(ex.Message, ex);
+                MelteLio.Common.Utils.Log4netHelper.Error(ex.Message, ex);
             }
             return result;
         }
@@ -145,7 +145,7 @@ namespace MelteLio.Entities.Helper.WeiXin
             catch (Exception ex)
             {
                 result = ex.Message;
-                Common.Utils.Log4netHelper.Error(ex.Message, ex);
+                MelteLio.Common.Utils.Log4netHelper.Error(ex.Message, ex);
             }
             return result;
         }

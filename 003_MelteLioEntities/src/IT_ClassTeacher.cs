@@ -1,0 +1,64 @@
+using System;
+
+namespace MelteLio.Entities
+{
+    /// <summary>ClassTeacher接口</summary>
+    public partial interface IT_ClassTeacher
+    {
+        #region 属性
+        /// <summary>获取/设置 序号</summary>
+        Int32 F_Id { get; set; }
+
+        /// <summary>获取/设置 类别</summary>
+        Int32 F_TypeId { get; set; }
+
+        /// <summary>获取/设置 年制</summary>
+        Int32 F_YearNumId { get; set; }
+
+        /// <summary>获取/设置 年届</summary>
+        Int32 F_YearInId { get; set; }
+
+        /// <summary>获取/设置 班级</summary>
+        Int32 F_ClassId { get; set; }
+
+        /// <summary>获取/设置 课程</summary>
+        Int32 F_CourseId { get; set; }
+
+        /// <summary>获取/设置 教师</summary>
+        Int32 F_TeacherId { get; set; }
+
+        /// <summary>获取/设置 备注</summary>
+        String F_Name { get; set; }
+
+        /// <summary>获取/设置 添加日期</summary>
+        DateTime F_AddDate { get; set; }
+
+        /// <summary>获取/设置 更新日期</summary>
+        DateTime F_UpdateDate { get; set; }
+
+        /// <summary>获取/设置 添加人</summary>
+        Int32 F_UserId { get; set; }
+
+        /// <summary>获取/设置 备注字段</summary>
+        String F_Bak1 { get; set; }
+
+        /// <summary>获取/设置 备注字段</summary>
+        String F_Bak2 { get; set; }
+
+        /// <summary>获取/设置 备注字段</summary>
+        String F_Bak3 { get; set; }
+
+        /// <summary>获取/设置 备注字段</summary>
+        String F_Bak4 { get; set; }
+
+        /// <summary>获取/设置 备注字段</summary>
+        String F_Bak5 { get; set; }
+        #endregion
+
+        #region 获取/设置 字段值
+        /// <summary>获取/设置 字段值。</summary>
+        /// <value>Object</value>
+        Object this[String name] { get; set; }
+        #endregion
+    }
+}

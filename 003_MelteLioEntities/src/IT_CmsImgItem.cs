@@ -1,0 +1,106 @@
+using System;
+
+namespace MelteLio.Entities
+{
+    /// <summary>相册图片接口</summary>
+    public partial interface IT_CmsImgItem
+    {
+        #region 属性
+        /// <summary>Id</summary>
+        Int32 F_Id { get; set; }
+
+        /// <summary>Guid</summary>
+        Guid F_Guid { get; set; }
+
+        /// <summary>分类</summary>
+        Int32 F_TypeId { get; set; }
+
+        /// <summary>相关分类</summary>
+        String F_TypeIds { get; set; }
+
+        /// <summary>案例ID</summary>
+        Int32 F_CmsImgId { get; set; }
+
+        /// <summary>案例Guid</summary>
+        Guid F_CmsImgGuid { get; set; }
+
+        /// <summary>标题</summary>
+        String F_SeoTitle { get; set; }
+
+        /// <summary>关键字</summary>
+        String F_SeoKeyWord { get; set; }
+
+        /// <summary>描述</summary>
+        String F_SeoDescription { get; set; }
+
+        /// <summary>标题</summary>
+        String F_Name { get; set; }
+
+        /// <summary>副标题</summary>
+        String F_SubTitle { get; set; }
+
+        /// <summary>图片</summary>
+        String F_Img { get; set; }
+
+        /// <summary>文件附件</summary>
+        String F_File { get; set; }
+
+        /// <summary>宽度（px）</summary>
+        Decimal F_Width { get; set; }
+
+        /// <summary>高度（px）</summary>
+        Decimal F_Height { get; set; }
+
+        /// <summary>文件大小</summary>
+        Decimal F_FileSize { get; set; }
+
+        /// <summary>REG颜色</summary>
+        String F_RegColor { get; set; }
+
+        /// <summary>HTML颜色</summary>
+        String F_HtmlColor { get; set; }
+
+        /// <summary>状态</summary>
+        Int32 F_MarkStatus { get; set; }
+
+        /// <summary>扩展分类标识</summary>
+        String F_MarkName { get; set; }
+
+        /// <summary>排序</summary>
+        Int32 F_SortOrder { get; set; }
+
+        /// <summary>详情</summary>
+        String F_Info { get; set; }
+
+        /// <summary>浏览次数</summary>
+        Int32 F_ViewNum { get; set; }
+
+        /// <summary>留言次数</summary>
+        Int32 F_GuestBookNum { get; set; }
+
+        /// <summary>点赞次数</summary>
+        Int32 F_GoodNum { get; set; }
+
+        /// <summary>差评次数</summary>
+        Int32 F_BadNum { get; set; }
+
+        /// <summary>添加日期</summary>
+        DateTime F_AddDate { get; set; }
+
+        /// <summary>添加人</summary>
+        Int32 F_AddUserId { get; set; }
+
+        /// <summary>更新日期</summary>
+        DateTime F_UpdateDate { get; set; }
+
+        /// <summary>更新人</summary>
+        Int32 F_UpdateUserId { get; set; }
+        #endregion
+
+        #region 获取/设置 字段值
+        /// <summary>获取/设置 字段值。</summary>
+        /// <value>Object</value>
+        Object this[String name] { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+
+namespace MelteLio.Entities
+{
+    /// <summary>OaTask接口</summary>
+    public partial interface IT_OaTask
+    {
+        #region 属性
+        /// <summary>序号</summary>
+        Int32 F_Id { get; set; }
+
+        /// <summary>分类</summary>
+        Int32 F_TypeId { get; set; }
+
+        /// <summary>企业</summary>
+        Int32 F_CompanyId { get; set; }
+
+        /// <summary>任务名称</summary>
+        String F_Name { get; set; }
+
+        /// <summary>开始日期</summary>
+        DateTime F_BeginDate { get; set; }
+
+        /// <summary>结束日期</summary>
+        DateTime F_EndDate { get; set; }
+
+        /// <summary>是否开始</summary>
+        Boolean F_IsBegin { get; set; }
+
+        /// <summary>是否完成</summary>
+        Boolean F_IsFinish { get; set; }
+
+        /// <summary>任务说明</summary>
+        String F_Info { get; set; }
+
+        /// <summary>负责部门</summary>
+        Int32 F_DepartmentId { get; set; }
+
+        /// <summary>负责人</summary>
+        Int32 F_ChargeUserId { get; set; }
+
+        /// <summary>添加日期</summary>
+        DateTime F_AddDate { get; set; }
+
+        /// <summary>更新日期</summary>
+        DateTime F_UpdateDate { get; set; }
+
+        /// <summary>部门</summary>
+        Int32 F_AddDepartmentId { get; set; }
+
+        /// <summary>添加人</summary>
+        Int32 F_UserId { get; set; }
+
+        /// <summary>备用字段1</summary>
+        String F_Bak1 { get; set; }
+
+        /// <summary>备用字段2</summary>
+        String F_Bak2 { get; set; }
+
+        /// <summary>备用字段3</summary>
+        String F_Bak3 { get; set; }
+
+        /// <summary>备用字段4</summary>
+        String F_Bak4 { get; set; }
+
+        /// <summary>备用字段5</summary>
+        String F_Bak5 { get; set; }
+        #endregion
+
+        #region 获取/设置 字段值
+        /// <summary>获取/设置 字段值。</summary>
+        /// <value>Object</value>
+        Object this[String name] { get; set; }
+        #endregion
+    }
+}
