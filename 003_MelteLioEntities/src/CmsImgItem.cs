@@ -1,6 +1,4 @@
-using MelteLio.CommonEntity;
 using MelteLio.Common;
-using MelteLio.Core.DataManager;
 using System.Collections.Generic;
 using System;
 using NewLife.CommonEntity;

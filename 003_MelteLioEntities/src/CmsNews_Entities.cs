@@ -1,7 +1,6 @@
 using MelteLio.Common;
 using MelteLio.Entities;
 using Newtonsoft.Json;
-using NewLife.Net;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

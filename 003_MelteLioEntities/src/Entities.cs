@@ -6,19 +6,10 @@ using System.Linq;
 using System.Text;
 using System.Web.Mvc;
 using System.Xml.Serialization;
-using MelteLio.CommonEntity.EnumType;
-using MelteLio.Core;
-using MelteLio.CommonEntity.Common;
-using NewLife;
-using NewLife.Collections;
-using NewLife.Log;
-using NewLife.Reflection;
-using NewLife.Security;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 
 namespace MelteLio.Entities
 {

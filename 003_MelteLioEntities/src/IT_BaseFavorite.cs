@@ -1,10 +1,6 @@
 using System.Xml.Serialization;
-using NewLife;
-using NewLife.Reflection;
-using NewLife.Security;
 using NewLife.CommonEntity;
 using MelteLio.Common;
-using MelteLio.Common.Caching;
 using MelteLio.Entities;
 using System.Web;
 using Newtonsoft.Json;
@@ -12,15 +8,9 @@ using System;
 using System.Web.Mvc;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using MelteLio.CommonEntity;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
-using MelteLio.Common.Cache;
-using MelteLio.Common.ThreadPool;
-using MelteLio.Common.HttpNew;
-using MelteLio.Entities.Ext;
 
 
 namespace MelteLio.Entities

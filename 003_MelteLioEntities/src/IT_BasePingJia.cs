@@ -2,15 +2,9 @@ using System;
 using System.Web.Mvc;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using MelteLio.CommonEntity;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
-using MelteLio.Common.Cache;
-using MelteLio.Common.ThreadPool;
-using MelteLio.Common.HttpNew;
-using MelteLio.Entities.Ext;
 
 
 namespace MelteLio.Entities

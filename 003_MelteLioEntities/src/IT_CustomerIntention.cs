@@ -1,10 +1,5 @@
 using System;
-using NewLife;
-using NewLife.Data;
-using NewLife.Log;
-using NewLife.Threading;
 using XCode;
-using XCode.Accessors;
 using XCode.Cache;
 
 namespace MelteLio.Entities

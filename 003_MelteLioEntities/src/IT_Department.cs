@@ -1,10 +1,5 @@
 using System;
-using NewLife;
-using NewLife.Log;
-using NewLife.Threading;
-using XCode.Accessors;
 using XCode.Cache;
-using NewLife.Data;
 using XCode;
 
 namespace MelteLio.Entities

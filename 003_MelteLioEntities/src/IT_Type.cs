@@ -1,17 +1,9 @@
 using XCode;
 using System;
-using NewLife.Collections;
-using NewLife.Data;
-using NewLife.Reflection;
-using NewLife.Log;
-using NewLife.Serialization;
-using NewLife.Threading;
 using NewLife.Web;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Exceptions;
-using XCode.Membership;
 using System.Web.Script.Serialization;
 
 namespace MelteLio.Entities

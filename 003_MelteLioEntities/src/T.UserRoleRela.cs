@@ -7,7 +7,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using MelteLio.Common.Utils;
 using Newtonsoft.Json;
 

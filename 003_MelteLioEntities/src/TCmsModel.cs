@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Web;
 using XCode;
 using XCode.Configuration;
-using XCode.Membership;
 
 namespace MelteLio.Entities
 {

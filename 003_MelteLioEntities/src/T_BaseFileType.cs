@@ -5,10 +5,8 @@ using System.Data;
 using System.Linq;
 using System.Data.SqlClient;
 using XCode;
-using XCode.Membership;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using MelteLio.Core;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 

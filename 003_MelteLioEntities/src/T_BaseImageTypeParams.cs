@@ -4,7 +4,6 @@ using XCode.Configuration;
 using XCode.DataAccessLayer;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
-using XCode.Membership;
 using MelteLio.Common;
 
 namespace MelteLio.Entities

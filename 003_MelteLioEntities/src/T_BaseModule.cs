@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Web.Mvc;
-using NewLife.Log;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

@@ -1,4 +1,3 @@
-using MelteLio.CommonEntity;
 using System;
 namespace MelteLio.Entities
 {

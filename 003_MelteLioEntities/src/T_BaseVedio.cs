@@ -2,13 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Xml.Serialization;
-using NewLife;
-using NewLife.Reflection;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using MelteLio.CommonEntity;
 
 namespace MelteLio.Entities
 {

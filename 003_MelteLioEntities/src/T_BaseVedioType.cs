@@ -8,17 +8,10 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using MelteLio.CommonEntity;
-using NewLife;
-using NewLife.Configuration;
-using NewLife.Log;
-using NewLife.Reflection;
-using NewLife.Threading;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 
 using MelteLio.Common;
 using Newtonsoft.Json;

@@ -1,5 +1,4 @@
 using System; 
-using MelteLio.Core;
 
 namespace MelteLio.Entities
 {

@@ -7,7 +7,6 @@ using System.Web.Mvc;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife.Reflection;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 using Newtonsoft.Json;

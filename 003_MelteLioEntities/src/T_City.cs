@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.ComponentModel;
 using System.Linq;
-using NewLife;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;

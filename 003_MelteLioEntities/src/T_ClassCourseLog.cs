@@ -7,7 +7,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife;
 
 namespace MelteLio.Entities
 {

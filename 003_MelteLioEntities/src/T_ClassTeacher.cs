@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife.Log;
-using NewLife.Reflection;
 
 namespace MelteLio.Entities
 {

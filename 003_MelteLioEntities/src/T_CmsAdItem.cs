@@ -12,8 +12,6 @@ using Newtonsoft.Json;
 using System.Xml.Serialization;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using NewLife.Log;
-using NewLife.Threading;
 
 namespace MelteLio.Entities
 {

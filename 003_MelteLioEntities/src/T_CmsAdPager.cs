@@ -2,7 +2,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using System.Collections.Generic;
 
 namespace MelteLio.Entities

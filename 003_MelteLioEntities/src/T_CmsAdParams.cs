@@ -1,4 +1,3 @@
-using XCode.Membership;
 using System;
 
 namespace MelteLio.Entities

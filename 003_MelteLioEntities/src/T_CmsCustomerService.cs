@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using MelteLio.Common.Expand;
 using System.Linq;
 using MelteLio.Common.Utils;
-using NewLife.Log;
 using Newtonsoft.Json;
 using System.Web.Mvc;
 

@@ -1,5 +1,4 @@
 using System;
-using NewLife.Reflection;
 
 namespace MelteLio.Entities
 {

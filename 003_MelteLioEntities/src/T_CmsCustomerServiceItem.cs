@@ -1,4 +1,3 @@
-using XCode.Membership;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using MelteLio.Common;
 using System.CodeDom;
 using MelteLio.Entities;
-using MelteLio.Entities.SystemEntities;
 
 namespace MelteLio.Entities
 {

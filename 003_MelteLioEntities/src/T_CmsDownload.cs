@@ -9,7 +9,6 @@ using XCode.Configuration;
 using XCode.DataAccessLayer;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using NewLife.Reflection;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Linq;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using XCode.Cache;
 using MelteLio.Common;
 using MelteLio.Common.Utils;

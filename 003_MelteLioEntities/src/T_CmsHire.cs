@@ -7,7 +7,6 @@ using System.Data;
 using System.Web.Mvc;
 using XCode;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using Newtonsoft.Json;
 using XCode.Configuration;
 using MelteLio.Common;

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using Newtonsoft.Json;
-using NewLife.Reflection;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

@@ -1,6 +1,5 @@
 using XCode;
 using XCode.Cache;
-using XCode.Membership;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
-using MelteLio.CommonEntity;
 using Newtonsoft.Json;
 using XCode;
 using XCode.Configuration;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Linq;
 using System.Web;
-using XCode.Accessors;
 using XCode.Cache;
 using System;
 using System.Collections.Generic;

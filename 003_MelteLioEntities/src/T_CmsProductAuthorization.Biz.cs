@@ -11,7 +11,6 @@ using System.Web.Mvc;
 using Newtonsoft.Json;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
-using Senparc.Weixin.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 using Newtonsoft.Json.Linq;

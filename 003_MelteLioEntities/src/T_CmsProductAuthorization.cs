@@ -7,7 +7,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

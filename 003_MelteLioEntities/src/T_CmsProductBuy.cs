@@ -6,7 +6,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using System.Web.Mvc;
 using MelteLio.Common.Utils;
-using XCode.Membership;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;

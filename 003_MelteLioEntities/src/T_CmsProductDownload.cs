@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using NewLife.Log;
 using MelteLio.Common.Expand;
 using XCode;
 using XCode.Configuration;

@@ -1,5 +1,4 @@
 using MelteLio.Common.Utils;
-using Senparc.Weixin;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

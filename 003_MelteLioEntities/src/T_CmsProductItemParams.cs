@@ -1,14 +1,10 @@
 using System;
-using XCode.Membership;
 using XCode;
-using NewLife.Reflection;
 using System.Web;
 using MelteLio.Common;
 using Newtonsoft.Json;
 using System.Web.Mvc;
-using Senparc.Weixin.Work.AdvancedAPIs.MailList;
 using System.Net.Http;
-using Senparc.NeuChar.App.AppStore;
 
 namespace MelteLio.Entities
 {

@@ -6,7 +6,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -5,9 +5,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
-using MelteLio.CommonEntity; 
-using MelteLio.Core;
 using System.Net.Http;
 
 namespace MelteLio.Entities

@@ -1,7 +1,6 @@
 using MelteLio.Common;
 using System.Dynamic;
 using System.Web.UI.WebControls.WebParts;
-using XCode.Exceptions;
 using System;
 using System.Data;
 using System.Web;
@@ -10,7 +9,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web.Mvc;
-using NewLife.Data;
 using XCode;
 using Newtonsoft.Json;
 using XCode.Cache;

@@ -5,8 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using MelteLio.CommonEntity;
-using NewLife.Reflection;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

@@ -5,17 +5,14 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using MelteLio.Common.Log;
 using MelteLio.Common.Utils;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using System.Web.UI.WebControls;
 using Newtonsoft.Json;
 using MelteLio.Common.Expand;
-using MelteLio.Entities.Query;
 
 namespace MelteLio.Entities
 {

@@ -1,4 +1,3 @@
-using XCode.Membership;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +10,6 @@ using XCode.DataAccessLayer;
 using System.Web.Mvc;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
-using NewLife.Reflection;
 using Newtonsoft.Json;
 using MelteLio.Common.Expand;
 

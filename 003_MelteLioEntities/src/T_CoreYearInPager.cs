@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NewLife.Log;
 namespace MelteLio.Entities
 {
     /// <summary>

@@ -6,8 +6,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
-using XCode.Exceptions;
 using System.Xml.Serialization;
 using System.Web;
 using MelteLio.Common.Utils;

@@ -3,7 +3,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using MelteLio.Common.Utils;
 using System.Web;
 

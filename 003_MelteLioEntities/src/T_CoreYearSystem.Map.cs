@@ -6,9 +6,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Events;
-using XCode.Membership;
-using XCode.Model;
 
 namespace MelteLio.Entities
 {

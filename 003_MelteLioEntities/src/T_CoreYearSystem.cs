@@ -10,8 +10,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
-using XCode.Exceptions;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using MelteLio.Common;
-using NewLife.Log;
 using System;
 using System.Collections.Generic;
 

@@ -6,7 +6,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife.Configuration;
 
 namespace MelteLio.Entities
 {

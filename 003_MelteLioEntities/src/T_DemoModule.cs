@@ -1,7 +1,6 @@
 using System.Data;
 using System.ComponentModel;
 using System.Linq;
-using MelteLio;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;

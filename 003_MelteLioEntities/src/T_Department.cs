@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Data.Common;
-using NewLife.Data;
 using XCode.Cache;
 using Newtonsoft.Json;
 using MelteLio.Common.Utils;

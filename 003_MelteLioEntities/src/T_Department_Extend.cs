@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using System.Data.Common;
 
-using NewLife.Data;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

@@ -1,6 +1,5 @@
 using System;
 using XCode;
-using XCode.Membership;
 
 
 namespace MelteLio.Entities

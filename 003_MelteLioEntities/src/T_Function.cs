@@ -15,7 +15,6 @@ using XCode.DataAccessLayer;
 using System.Linq;
 using System.Web.Mvc;
 using System.Linq.Expressions;
-using NewLife.Reflection;
 using System.Text.RegularExpressions;
 using System.Web;
 

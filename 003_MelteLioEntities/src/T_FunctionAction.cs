@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 using XCode;
 using XCode.Cache;
 using XCode.DataAccessLayer;
-using NewLife.Log;
-using NewLife;
 using System.ComponentModel;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;

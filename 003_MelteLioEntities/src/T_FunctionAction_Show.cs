@@ -1,5 +1,4 @@
 using System;
-using NewLife.Log;
 using MelteLio.Common;
 
 namespace MelteLio.Entities

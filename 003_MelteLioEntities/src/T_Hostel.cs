@@ -9,7 +9,6 @@ using System.Web.Mvc;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Exceptions;
 namespace MelteLio.Entities
 {
     /// <summary>宿舍楼</summary>

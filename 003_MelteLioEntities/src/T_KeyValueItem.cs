@@ -12,7 +12,6 @@ using MelteLio.Entities.Views;
 using Newtonsoft.Json;
 using System.Linq;
 using XCode.Cache;
-using XCode.Membership;
     using System;
     using System.Data;
     using System.Collections.Generic;
@@ -21,11 +20,9 @@ using XCode.Membership;
     using XCode;
     using XCode.Configuration;
     using XCode.DataAccessLayer;
-    using NewLife.Reflection;
     using MelteLio.Entities;
     using MelteLio.Common.Expand;
     using System.ComponentModel;
-    using NewLife.Log;
     #endregion
 
     /// <summary>字典项</summary>

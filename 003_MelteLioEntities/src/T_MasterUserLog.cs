@@ -5,7 +5,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife.Configuration;
 
 namespace MelteLio.Entities
 {

@@ -8,18 +8,12 @@ using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
 using System.Linq;
-using XCode.Membership;
 using System.Web.Mvc;
 using Newtonsoft.Json;
 using MelteLio.Common.Utils;
 
 
-using MelteLio.CommonEntity.PublicEnum;
-using MelteLio.Core.AutoCornJob;
 using MelteLio.Common.Expand;
-using MelteLio.CommonEntity.DtoModel;
-using MelteLio.CommonEntity.DtoParam;
-using MelteLio.CommonEntity.TreeState;
 using MelteLio.Entities;
 
 using System.Web.UI;

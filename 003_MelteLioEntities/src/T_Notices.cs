@@ -7,13 +7,11 @@ using XCode.Configuration;
 using XCode.DataAccessLayer;
 using System.Web.Mvc;
 using System.Collections.Generic;
-using MelteLio.Common.ASPNet;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using System.Data;
 using Newtonsoft.Json;
 using System.Linq;
-using XCode.Membership;
 
 
 namespace MelteLio.Entities

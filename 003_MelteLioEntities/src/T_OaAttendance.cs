@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Xml.Serialization;
-using NewLife;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

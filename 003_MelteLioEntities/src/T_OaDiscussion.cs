@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using NewLife.Reflection;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;

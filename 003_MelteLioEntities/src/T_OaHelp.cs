@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using NewLife.Reflection;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

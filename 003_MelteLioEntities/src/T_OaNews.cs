@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Web.UI;
 using System.Xml.Serialization;
-using NewLife;
-using NewLife.Reflection;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

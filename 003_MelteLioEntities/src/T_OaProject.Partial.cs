@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using MelteLio.Core;
 using XCode;
 using XCode.Configuration;
 

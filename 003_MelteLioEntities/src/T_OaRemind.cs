@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Runtime.Serialization.Json;
 using System.Web.Script.Serialization;
 using XCode;
-using NewLife.Reflection;
 using System.ComponentModel;
 using XCode.Configuration;
 

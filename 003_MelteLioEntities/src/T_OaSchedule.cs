@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using XCode;
 using System.Collections.Generic;
-using NewLife.Reflection;
 using System.Data;
-using NewLife;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
 namespace MelteLio.Entities

@@ -7,7 +7,6 @@ namespace MelteLio.Entities
     using XCode.Cache;
     using XCode.Configuration;
     using XCode.DataAccessLayer;
-    using NewLife.Reflection;
 
     /// <summary>工作流</summary>
     [Serializable]

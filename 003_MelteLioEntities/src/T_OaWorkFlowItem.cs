@@ -6,14 +6,11 @@ using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Xml.Serialization;
-using NewLife;
-using NewLife.Reflection;
 using NewLife.Web;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 
 namespace MelteLio.Entities
 {

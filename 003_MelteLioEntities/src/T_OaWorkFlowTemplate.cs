@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.IO;
 using System.Web.Mvc;
 using System.Xml.Serialization;
-using NewLife;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

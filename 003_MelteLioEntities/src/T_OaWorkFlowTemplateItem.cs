@@ -5,13 +5,10 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Xml.Serialization;
 using System.Data;
-using NewLife;
-using NewLife.Reflection;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Exceptions;
 
 namespace MelteLio.Entities
 {

@@ -1,9 +1,6 @@
 using System.Collections;
 using MelteLio.Common.Utils;
 using Newtonsoft.Json;
-using NewLife;
-using NewLife.Log;
-using XCode.Membership;
 using System.Data.Common;
 using System;
 using System.ComponentModel;

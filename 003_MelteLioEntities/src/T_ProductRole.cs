@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Web.Mvc;
 using System.Xml.Serialization;
-using NewLife.Data;
-using NewLife.Reflection;
 using NewLife.Web;
 using XCode;
 using XCode.Cache;

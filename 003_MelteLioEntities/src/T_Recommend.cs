@@ -8,7 +8,6 @@ using System.Data;
 using Newtonsoft.Json;
 using XCode;
 using XCode.Configuration;
-using XCode.Membership;
 using XCode.Cache;
 using XCode.DataAccessLayer;
 using MelteLio.Common.Expand;

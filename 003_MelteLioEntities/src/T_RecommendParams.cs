@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using Newtonsoft.Json;
 using XCode;
 using XCode.Configuration;
-using XCode.Membership;
 using XCode.Cache;
 using XCode.DataAccessLayer;
 using MelteLio.Common.Expand;

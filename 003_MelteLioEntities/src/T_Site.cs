@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Web.Mvc;
-using NewLife;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

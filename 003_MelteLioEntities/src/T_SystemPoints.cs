@@ -8,13 +8,11 @@ using System.Data;
 using NewLife.Web;
 using XCode;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using XCode.Configuration;
 using Newtonsoft.Json;
 using System.Text.RegularExpressions;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using NewLife.Log;
 
 namespace MelteLio.Entities
 {

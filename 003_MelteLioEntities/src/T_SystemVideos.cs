@@ -10,11 +10,9 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using System.Linq;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using NewLife.Log;
 
 namespace MelteLio.Entities
 {

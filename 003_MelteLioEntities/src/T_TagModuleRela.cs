@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using NewLife;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;

@@ -12,8 +12,6 @@ using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Exceptions;
-using XCode.Membership;
 using System.Web.Mvc;
 
 namespace MelteLio.Entities {

@@ -4,18 +4,10 @@ using System.ComponentModel;
 using System.Web.Mvc;
 using System.Xml.Serialization;
 using XCode;
-using XCode.Accessor;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife;
-using NewLife.Configuration;
-using NewLife.Log;
-using NewLife.Model;
-using NewLife.Reflection;
-using NewLife.Threading;
 using NewLife.Web;
-using NewLife.Xml;
 
 namespace MelteLio.Entities
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using XCode;
-using XCode.Membership;
 using XCode.DataAccessLayer;
 using System.Linq;
 using System.ComponentModel;
@@ -13,7 +12,6 @@ using System.Web.Mvc;
 using System.Web;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using MelteLio.Entities.Common;
 using Newtonsoft.Json;
 
 namespace MelteLio.Entities

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using NewLife;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
@@ -11,7 +10,6 @@ using MelteLio.Common.Utils;
 using System.Text.RegularExpressions;
 using MelteLio.Common.Expand;
 using Newtonsoft.Json;
-using MelteLio.CommonEntity;
 using System.Web.Mvc;
 using MelteLio.Entities;
 namespace MelteLio.Entities

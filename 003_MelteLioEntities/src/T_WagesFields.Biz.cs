@@ -1,6 +1,5 @@
 using MelteLio.Common;
 using MelteLio.Entities.Config;
-using NewLife.Log;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -7,7 +7,6 @@ using System.Linq;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
-using XCode.Membership;
 using XCode.DataAccessLayer;
 using System.Web.Mvc;
 

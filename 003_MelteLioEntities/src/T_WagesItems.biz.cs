@@ -4,7 +4,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities.Config;
 using MelteLio.Entities.Enum;
 using MelteLio.Entities.Helper.WeiXin;
-using NewLife.Log;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using XCode.Membership;
 using XCode;
 
 namespace MelteLio.Entities

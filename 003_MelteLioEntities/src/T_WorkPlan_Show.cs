@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using XCode.Membership;
 using XCode;
 
 namespace MelteLio.Entities

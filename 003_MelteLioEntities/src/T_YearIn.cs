@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using MelteLio.BLL;
 using MelteLio.Entities;
 using System.Data;
 using System.Web.Mvc;

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web;
 using System.Xml.Serialization;
-using NewLife.Reflection;
 using XCode;
 using XCode.Configuration;
-using XCode.Membership;
 using XCode.DataAccessLayer;
 using System.Web.Mvc;
-using MelteLio.Core;
 namespace MelteLio.Entities
 {
     /// <summary>年制管理</summary>

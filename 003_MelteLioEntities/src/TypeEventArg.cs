@@ -1,11 +1,8 @@
 using System;
 using XCode;
-using NewLife.Reflection;
 using NewLife.Web;
 using System.Web;
 using MelteLio.Common;
-using MelteLio.Entities.Helper;
-using MelteLio.Common.Interface;
 using Newtonsoft.Json;
 
 namespace MelteLio.Entities

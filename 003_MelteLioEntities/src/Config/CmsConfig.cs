@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MelteLio.Common.Cache;
 using SysEnum = MelteLio.CommonEntity.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Entities;

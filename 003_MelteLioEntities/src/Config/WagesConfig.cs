@@ -1,9 +1,6 @@
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Helper.WeiXin;
-using NewLife.Log;
-using NewLife.Model;
-using Senparc.Weixin.Work;
 using Senparc.Weixin.Work.AdvancedAPIs;
 using System;
 using System.Collections.Generic;
