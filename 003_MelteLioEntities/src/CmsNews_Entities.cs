@@ -220,30 +220,4 @@ namespace MelteLio.Entities
 
     }
 
-    /// <summary>
-    /// One page of news results with the total row count for the whole query.
-    /// </summary>
-    public class T_CmsNewsPager
-    {
-
-        public T_CmsNewsPager()
-        {
-            Data = new List<T_CmsNews>();
-            rowCount = 0;
-            resultPage = 0;
-            // Page size defaults to 10 rows; no lower bound is enforced, so zero or negative
-            // values pass through.
-            pageSize = 10;
-        }
-
-        public List<T_CmsNews> Data { get; set; }
-        public int rowCount { get; set; }
-        public int resultPage { get; set; }
-        /// <summary>
-        /// Not set by the constructor, so it starts at 0 like the other unset ints.
-        /// </summary>
-        public int currentPage { get; set; }
-        public int pageSize { get; set; }
-        public int timeUse { get; set; }
-    }
 }

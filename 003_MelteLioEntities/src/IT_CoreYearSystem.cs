@@ -5,7 +5,7 @@ using XCode.Cache;
 namespace MelteLio.Entities
 {
     /// <summary>学制表</summary>
-    public interface IT_CoreYearSystem
+    public partial interface IT_CoreYearSystem
     {
         #region 属性
 

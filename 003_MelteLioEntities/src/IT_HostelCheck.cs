@@ -21,5 +21,20 @@ namespace MelteLio.Entities
         String F_Name { get; set; }
         Int32 F_TypeId { get; set; }
         Object this[String name] { get; set; }
+
+        /// <summary>操作人</summary>
+        T_User T_User { get; }
+
+        /// <summary>宿舍类型</summary>
+        T_Type T_Type { get; }
+
+        /// <summary>入住人</summary>
+        T_HostelRoomBed T_HostelRoomBed { get; }
+
+        /// <summary>宿舍</summary>
+        T_HostelRoom T_HostelRoom { get; }
+
+        /// <summary>宿舍楼</summary>
+        T_Hostel T_Hostel { get; }
     }
 }

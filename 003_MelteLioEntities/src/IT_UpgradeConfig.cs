@@ -16,5 +16,14 @@ namespace MelteLio.Entities
         DateTime F_Date { get; set; }
         Int32 F_UserId { get; set; }
         Object this[String name] { get; set; }
+
+        /// <summary>年届</summary>
+        T_YearIn T_YearIn { get; }
+
+        /// <summary>学期</summary>
+        T_Term T_Term { get; }
+
+        /// <summary>操作人</summary>
+        T_User T_User { get; }
     }
 }

@@ -623,77 +623,6 @@ namespace MelteLio.Entities
 	}
 
 
-	/// <summary>基础模型</summary>
-	public partial interface IT_BaseModule
-	{
-		#region 属性
-		/// <summary>Id</summary>
-		Int32 F_Id { get; set; }
-
-		/// <summary>Guid</summary>
-		Guid F_Guid { get; set; }
-
-		/// <summary>分类</summary>
-		Int32 F_TypeId { get; set; }
-
-		/// <summary>名称-标题</summary>
-		String F_Name { get; set; }
-
-		/// <summary>相册</summary>
-		String F_Logo { get; set; }
-
-		/// <summary>附件</summary>
-		String F_Files { get; set; }
-
-		/// <summary>简短描述</summary>
-		String F_ShortTitle { get; set; }
-
-		/// <summary>扩展分类标识</summary>
-		String F_MarkName { get; set; }
-
-		/// <summary>状态</summary>
-		Int32 F_MarkStatus { get; set; }
-
-		/// <summary>说明</summary>
-		String F_Info { get; set; }
-
-		/// <summary>浏览次数</summary>
-		Int32 F_ViewNum { get; set; }
-
-		/// <summary>收藏次数</summary>
-		Int32 F_SaveNum { get; set; }
-
-		/// <summary>排序值</summary>
-		Int32 F_SortOrder { get; set; }
-
-		/// <summary>添加日期</summary>
-		DateTime F_AddDate { get; set; }
-
-		/// <summary>添加人</summary>
-		Int32 F_AddUserId { get; set; }
-
-		/// <summary>更新日期</summary>
-		DateTime F_UpdateDate { get; set; }
-
-		/// <summary>更新人</summary>
-		Int32 F_UpdateUserId { get; set; }
-		#endregion
-
-		#region 获取/设置 字段值
-		/// <summary>
-		/// 获取/设置 字段值。
-		/// 一个索引，基类使用反射实现。
-		/// 派生实体类可重写该索引，以避免反射带来的性能损耗
-		/// </summary>
-		/// <param name="name">字段名</param>
-		/// <returns></returns>
-		new object this[string name]
-		{
-			get;
-			set;
-		}
-		#endregion
-	}
 
 	/// <summary>
 	/// 基础模型 查询参数类
@@ -838,58 +767,6 @@ namespace MelteLio.Entities
 		{
 			get;
 			set;
-		}
-	}
-	/// <summary>
-	/// 基础模型 集合 分页控件数据调用
-	/// </summary>
-	public class T_BaseModulePager
-	{
-		/// <summary>
-		/// 数据集合
-		/// </summary>
-		public List<T_BaseModule> Data
-		{
-			get;
-			set;
-		}
-		/// <summary>
-		/// 记录总数
-		/// </summary>
-		public int rowCount
-		{
-			get;
-			set;
-		}
-		/// <summary>
-		/// 总页数
-		/// </summary>
-		public int resultPage
-		{
-			get;
-			set;
-		}
-		/// <summary>
-		/// 当前页
-		/// </summary>
-		public int currentPage { get; set; }
-		/// <summary>
-		/// 每页显示的记录数
-		/// </summary>
-		public int pageSize { get; set; }
-		/// <summary>
-		/// 使用时间
-		/// </summary>
-		public int timeUse { get; set; }
-		/// <summary>
-		/// 初始化
-		/// </summary>
-		public T_BaseModulePager()
-		{
-			Data = new List<T_BaseModule>();
-			rowCount = 0;
-			resultPage = 0;
-			pageSize = 10;
 		}
 	}
 }

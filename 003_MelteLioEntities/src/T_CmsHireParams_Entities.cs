@@ -93,24 +93,4 @@ namespace MelteLio.Entities
         /// </summary>      
         public Int32 F_PersonalUserId { get; set; }
     }
-    public class T_CmsHirePager
-    {
-        public T_CmsHirePager()
-        {
-            // Data starts as an empty list, so an empty result still enumerates without a null
-            // check.
-            Data = new List<T_CmsHire>();
-            rowCount = 0;
-            resultPage = 0;
-            // Ten rows per page unless the caller sets another size; currentPage and timeUse stay
-            // 0 until filled.
-            pageSize = 10;
-        }
-        public List<T_CmsHire> Data { get; set; }
-        public int rowCount { get; set; }
-        public int resultPage { get; set; }
-        public int currentPage { get; set; }
-        public int pageSize { get; set; }
-        public int timeUse { get; set; }
-    }
 }

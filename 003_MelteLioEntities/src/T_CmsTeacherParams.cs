@@ -6,7 +6,7 @@ namespace MelteLio.Entities
     public class T_CmsTeacherParams
     {
         /// <summary>
-        /// String filters start as "" rather than null, and F_MarkStatus starts at -100 rather than
+        /// String filters start as "" rather than null, and F_MarkStatus starts at 9999 (no filter) rather than
         /// 0. The date range stays null and F_PersonalUserId stays 0.
         /// </summary>
         public T_CmsTeacherParams() {
@@ -16,7 +16,7 @@ namespace MelteLio.Entities
             F_MarkName = "";
             F_Guid = "";
             F_SearchDateType = "";
-            F_MarkStatus = -100;
+            F_MarkStatus = 9999;
             F_TypeId = 0;
             F_AllData = false;
             F_PersonalData = false;

@@ -22,7 +22,7 @@ namespace MelteLio.Entities
     [DataObject]
     [Description("部门")]
     [BindIndex("PK__T_Depart__2C6EC7230F4EAA1C", true, "F_Id")]
-    public class T_Department : Entity<T_Department>, IT_Department
+    public partial class T_Department : Entity<T_Department>, IT_Department
     {
         /// <summary>
         /// The four navigation properties below load their related row lazily from the matching id

@@ -352,30 +352,4 @@ namespace MelteLio.Entities
         #endregion
 	}
 	
-	/// <summary>住宿费缴费年份接口</summary>
-    public partial interface IT_HostelYear
-	{
-        #region 属性
-        /// <summary>序号</summary>
-	    Int32 F_Id { get; set; }
-
-        /// <summary>年份名称</summary>
-	    String F_Name { get; set; }
-
-        /// <summary>年份数值</summary>
-	    Int32 F_Value { get; set; }
-
-        /// <summary>添加日期</summary>
-	    DateTime F_AddDate { get; set; }
-
-        /// <summary>更新日期</summary>
-	    DateTime F_UpdateDate { get; set; }
-
-        /// <summary>添加人</summary>
-	    Int32 F_UserId { get; set; }
-
-        /// <summary>类别名称</summary>
-	    Int32 F_TypeId { get; set; }
-		#endregion
-	}
 }

@@ -2302,6 +2302,15 @@ where
 
         #endregion
 
+
+        /// <summary>
+        /// String indexer that reads or writes a field by its name, so a field can be reached by a
+        /// name chosen at run time, such as one of the ten F_PayExt or F_DeductionExt slots.
+        /// Together with the typed properties it lets generic code run over both T_WagesItems and
+        /// T_WagesFields. Any rename of a property also changes the name that callers of this
+        /// indexer must pass, so the two have to be kept in step.
+        /// </summary>
+        Object this[String name] { get; set; }
     }
     #endregion
 }
