@@ -389,6 +389,7 @@ update T_CmsAd set f_typeids='{0}' where f_id in({1})
             // 实体缓存
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsAd FindByF_Id(Int32 id) { return FindByID(id); }
         /// <summary>根据条件构造检索表达式</summary>
         /// <param name="key">关键字</param>
         /// <returns></returns>

@@ -453,6 +453,7 @@ update T_CmsCustomerService set f_typeids='{0}' where f_id in({1})
                 return Meta.SingleCache[id];
             else return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsCustomerService FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
 
         #region 高级查询

@@ -804,6 +804,7 @@ update T_CmsCustomerServiceItem set f_typeids='{0}' where f_id in({1})
             // 实体缓存
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsCustomerServiceItem FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
 
         #region 高级查询

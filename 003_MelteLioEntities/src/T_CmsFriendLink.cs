@@ -531,6 +531,7 @@ update T_CmsFriendLink set f_typeids='{0}' where f_id in({1})
 
             return Meta.Cache.Find(new System.Predicate<T_CmsFriendLink>(delegate (T_CmsFriendLink e) { return e.F_Id == id; }));
         }
+        public static T_CmsFriendLink FindByF_Id(Int32 id) { return FindByID(id); }
 
         #endregion
 

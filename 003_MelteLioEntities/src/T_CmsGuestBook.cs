@@ -617,6 +617,7 @@ update T_CmsGuestBook set f_typeids='{0}' where f_id in({1})
             if (Meta.Count >= 1000) return Meta.SingleCache[id]; // 单对象缓存
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsGuestBook FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
         #endregion
 

@@ -620,6 +620,7 @@ from (
             else
                 return Meta.Cache.Find(e=>e.F_Id == id);
         }
+        public static T_CmsHire FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
 
         #region 高级查询

@@ -30,6 +30,7 @@ namespace MelteLio.Entities
             if (Meta.Count >= 1000) return Meta.SingleCache[id];
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsHireItem FindByF_Id(Int32 id) { return FindByID(id); }
 
         static String SearchWhere(String key)
         {

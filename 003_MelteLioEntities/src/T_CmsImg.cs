@@ -882,6 +882,7 @@ from (
             else
                 return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsImg FindByF_Id(Int32 id) { return FindByID(id); }
 
         private static String SearchWhere(String key)
         {

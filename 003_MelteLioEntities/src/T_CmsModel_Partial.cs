@@ -589,6 +589,7 @@ select
             }
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsModel FindByF_Id(Int32 id) { return FindByID(id); }
 
         private static String SearchWhere(String key)
         {

@@ -886,6 +886,7 @@ from (
             // 实体缓存
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsNews FindByF_Id(Int32 id) { return FindByID(id); }
 
         private static String SearchWhere(String key)
         {

@@ -416,6 +416,7 @@ WHERE f_id IN({1})
 
 			return Meta.Cache.Find(e => e.F_Id == id);
 		}
+		public static T_CmsProduct FindByF_Id(Int32 id) { return FindByID(id); }
 		#endregion
 
 		#region 高级查询

@@ -438,6 +438,7 @@ namespace MelteLio.Entities
             }
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsProductAuthorization FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
 
         #region 关键字查询条件 —— private static string SearchWhere(string key)

@@ -111,6 +111,7 @@ namespace MelteLio.Entities
                 return Meta.SingleCache[id];
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsProductBuy FindByF_Id(Int32 id) { return FindByID(id); }
 
         private static String SearchWhere(String key){
             return SearchWhereByKeys(key, null, null);

@@ -909,6 +909,7 @@ update T_CmsProductDownload set f_typeids='{0}' where f_id in({1})
             // 如果有catch，从中获取实体对象
             return Meta.Cache.Find(delegate (T_CmsProductDownload e) { return e.F_Id == id; });
         }
+        public static T_CmsProductDownload FindByF_Id(Int32 id) { return FindByID(id); }
 
         #endregion
 

@@ -107,6 +107,7 @@ namespace MelteLio.Entities
                 return Meta.Cache.Find(e => e.F_Id == id);
             }
         }
+        public static T_CmsProductItem FindByF_Id(Int32 id) { return FindByID(id); }
        
         /// <summary>搜索</summary>
         /// <param name="key">Key</param>

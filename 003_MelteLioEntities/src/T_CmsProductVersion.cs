@@ -558,6 +558,7 @@ update T_CmsProductVersion set f_typeids='{0}' where f_id in({1})
                 return Meta.SingleCache[id];
             return Meta.Cache.Find(new System.Predicate<T_CmsProductVersion>(delegate(T_CmsProductVersion e) { return e.F_Id == id; }));
         }
+        public static T_CmsProductVersion FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>
         /// 搜索

@@ -607,6 +607,7 @@ from (
 
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsTeachPlan FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
         #region 高级
         /// <summary>

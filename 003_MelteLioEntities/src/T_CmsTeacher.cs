@@ -660,6 +660,7 @@ from (
         }
         return Meta.Cache.Find(e => e.F_Id == id);
     }
+    public static T_CmsTeacher FindByF_Id(Int32 id) { return FindByID(id); }
 
     /// <summary>
     /// 按关键字构造查询条件

@@ -1018,6 +1018,7 @@ from (
 
             return Meta.Cache.Find(item => item.F_Id == id);
         }
+        public static T_CmsVedio FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
         #endregion
 

@@ -548,6 +548,7 @@ update T_DemoModule set f_typeids='{0}' where f_id in({1})
             // 实体缓存
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_DemoModule FindByF_Id(Int32 id) { return FindByID(id); }
 
 
         private static String SearchWhere(String key)

@@ -739,6 +739,7 @@ update T_FunctionAction set f_typeids='{0}' where f_id in({1})
         {
             return Find(_.F_Id, id);
         }
+        public static T_FunctionAction FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>根据序号从缓存查找</summary>
         /// <param name="id">序号</param>

@@ -422,6 +422,7 @@ update T_KeyValue set f_typeids='{0}' where f_id in({1})
         {
             return Find(_.F_Id, id);
         }
+        public static T_KeyValue FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>
         /// 根据ID查找

@@ -101,6 +101,7 @@ namespace MelteLio.Entities
 
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_Message FindByF_Id(Int32 id) { return FindByID(id); }
 
         private static String SearchWhere(String key) { return (String)(Expression)SearchWhereByKeys(key, null, null); }
 

@@ -69,6 +69,7 @@ namespace MelteLio.Entities
 		    if (Meta.Count >= 1000) return Meta.SingleCache[id];
 			return Meta.Cache.Find(e => e.F_Id == id);
 		}
+		public static T_MessageRead FindByF_Id(Int32 id) { return FindByID(id); }
 
 		
 		private static String SearchWhere(String key)

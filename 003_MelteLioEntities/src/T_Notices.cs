@@ -525,6 +525,7 @@ group by
         {
             return Find(_.F_Id, id);
         }
+        public static T_Notices FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>
         /// 根据编号查找,带系统缓存

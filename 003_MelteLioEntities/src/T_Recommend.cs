@@ -745,6 +745,7 @@ delete from T_Recommend where f_markname='{0}' and F_InfoId in({1}) and f_typeid
         {
             return Find(_.F_Id, id);
         }
+        public static T_Recommend FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>根据ID查询【带有缓存】</summary>
         /// <param name="id"></param>

@@ -525,6 +525,7 @@ where
 
             return Find(__.F_Id, id);
         }
+        public static T_Role FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>
         /// 根据主键查找

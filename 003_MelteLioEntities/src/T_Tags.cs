@@ -428,6 +428,7 @@ update T_Tags set f_typeids='{0}' where f_id in({1})
         {
             return Find(_.F_Id, id);
         }
+        public static T_Tags FindByF_Id(Int32 id) { return FindByID(id); }
         /// <summary>
         /// 根据序号查找
         /// </summary>

@@ -1242,6 +1242,7 @@ where
         {
             return Find(_.F_Id, id);
         }
+        public static T_Type FindByF_Id(Int32 id) { return FindByID(id); }
         /// <summary>
         /// 根据编号查找
         /// </summary>
