@@ -4,7 +4,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Common.Model;
 using MelteLio.Common.Expand;
 using XCode;
-using MelteLio.Common.Extend;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using MelteLio.Common.Expand;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using MelteLio.Common.Extend;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Linq;

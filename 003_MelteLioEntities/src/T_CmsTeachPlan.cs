@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Net.Http.Headers;
 using System.Web;
-using System.Web.Http;
 using System.Web.Mvc;
 using System.ComponentModel;
 using MelteLio.Common;

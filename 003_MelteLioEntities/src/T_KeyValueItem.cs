@@ -4,11 +4,8 @@ namespace MelteLio.Entities
     #region 引用命名空间
 using MelteLio.Common;
 using MelteLio.Common.Helper;
-using MelteLio.Common.Logic;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Config;
-using MelteLio.Entities.Config.Format;
-using MelteLio.Entities.Views;
 using Newtonsoft.Json;
 using System.Linq;
 using XCode.Cache;

@@ -9,6 +9,7 @@ using System.Web.Script.Serialization;
 using XCode;
 using System.ComponentModel;
 using XCode.Configuration;
+using XCode.DataAccessLayer;
 
 namespace MelteLio.Entities
 {

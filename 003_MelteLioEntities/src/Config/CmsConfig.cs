@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SysEnum = MelteLio.CommonEntity.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
