@@ -1116,6 +1116,11 @@ select count(f_id) from [T_Type] where [F_FatherId]={0}", _T_Types[i].F_Id.ToStr
         }
 
         /// <summary>
+        /// 重建树：刷新所有的path和子项数
+        /// </summary>
+        public static void ReSetTree() { ReSetPath(); ReSetTypeItemNum(); }
+
+        /// <summary>
         /// 刷新所有的path
         /// </summary>
         public static void ReSetPath()

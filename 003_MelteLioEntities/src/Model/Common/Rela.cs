@@ -11,6 +11,8 @@ namespace MelteLio.Entities.Model.Common
         public int F_Id { get; set; }
         public string F_ModuleName { get; set; }
         public List<RelaInfoItem> F_Items { get; set; }
+        public bool F_IsFunction { get; set; }
+        public bool F_IsCheck { get; set; }
     }
     public class RelaInfoItem
     {
