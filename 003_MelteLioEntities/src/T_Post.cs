@@ -1331,5 +1331,41 @@ where
         {
             return SearchWhereByKeys(key, null, null);
         }
+
+        /// <summary>
+        /// 获取分页列表：按查询参数拼接条件（-100 为不限状态），F_FatherId 取直接下级
+        /// </summary>
+        public static T_PostPager GetPager(T_PostParams para, string strWhere, string strOrder, int currentPage, int pageSize)
+        {
+            string cacheName = EncryptHelper.Sha1EnCode("T_Post_List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString());
+            if (para.F_IsCache && CacheHelper.Get(cacheName) is T_PostPager cached) return cached;
+            DateTime beginTime = DateTime.Now;
+            List<string> where = new List<string>();
+            if (!string.IsNullOrEmpty(strWhere) && strWhere.Trim() != "") where.Add(strWhere);
+            if (para.F_NoneData) where.Add("1<>1");
+            if (para.F_PersonalData) where.Add("F_AddUserId=" + para.F_PersonalUserId);
+            if (para.F_FatherId != 0) where.Add("F_FatherId=" + para.F_FatherId);
+            if (para.F_MarkStatus != -100) where.Add("F_MarkStatus=" + para.F_MarkStatus);
+            switch ((para.F_SearchType ?? "").Trim().ToLower())
+            {
+                case "name": if (!string.IsNullOrEmpty(para.F_Name)) where.Add("F_Name like '%" + para.F_Name.Trim().Replace("'", "''") + "%'"); break;
+                case "markname": if (!string.IsNullOrEmpty(para.F_MarkName)) where.Add("F_MarkName='" + para.F_MarkName.Trim().Replace("'", "''") + "'"); break;
+                case "id": if (para.F_Id != 0) where.Add("F_Id=" + para.F_Id); break;
+                case "guid": if (!string.IsNullOrEmpty(para.F_Guid)) where.Add("F_Guid='" + para.F_Guid.Replace("'", "''") + "'"); break;
+            }
+            string dateField = (para.F_SearchDateType ?? "").Trim().ToLower() == "updatedate" ? "F_UpdateDate" : (para.F_SearchDateType ?? "").Trim().ToLower() == "addtime" ? "F_AddDate" : null;
+            if (dateField != null && para.F_DateBegin.HasValue) where.Add(dateField + ">='" + para.F_DateBegin.Value.ToString("yyyy-MM-dd HH:mm:ss") + "'");
+            if (dateField != null && para.F_DateEnd.HasValue) where.Add(dateField + "<='" + para.F_DateEnd.Value.ToString("yyyy-MM-dd HH:mm:ss") + "'");
+            T_PostPager pager = new T_PostPager();
+            int pageCount = 0, rowCount = 0;
+            pager.Data = FindAllByPage(string.Join(" and ", where), (strOrder ?? "").Trim(), "*", currentPage, pageSize, out pageCount, out rowCount);
+            pager.resultPage = pageCount;
+            pager.rowCount = rowCount;
+            pager.currentPage = currentPage;
+            pager.pageSize = pageSize;
+            pager.timeUse = (DateTime.Now - beginTime).Milliseconds;
+            if (para.F_IsCache) CacheHelper.Insert(cacheName, pager, ConfigHelper.cacheTime);
+            return pager;
+        }
     }
 }
