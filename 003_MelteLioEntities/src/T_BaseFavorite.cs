@@ -80,7 +80,7 @@ namespace MelteLio.Entities
             // The filters come only from para, and para is already serialized into the hash. The
             // paging values are joined as plain text, so strWhere "", strOrder "F_Id desc", page 2
             // and size 10 give "F_Id desc210".
-            string cacheName = Utils.EncryptHelper.Sha1EnCode("T_BaseFavorite_List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage + pageSize);
+            string cacheName = MelteLio.Common.Utils.EncryptHelper.Sha1EnCode("T_BaseFavorite_List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage + pageSize);
             DateTime dt1 = DateTime.Now;
 
             #region 判断查询条件
@@ -138,7 +138,7 @@ namespace MelteLio.Entities
                     catch (Exception exp)
                     {
 
-                        Utils.Log4netHelper.Error(exp.Message, exp);
+                        MelteLio.Common.Utils.Log4netHelper.Error(exp.Message, exp);
                     }
                 }
 
@@ -288,7 +288,7 @@ namespace MelteLio.Entities
             // timeUse. The count query is then skipped entirely.
             if (para.F_IsCache)
             {
-                T_BaseFavoritePager cachePager = Utils.CacheHelper.Get(cacheName) as T_BaseFavoritePager;
+                T_BaseFavoritePager cachePager = MelteLio.Common.Utils.CacheHelper.Get(cacheName) as T_BaseFavoritePager;
                 if (cachePager != null)
                     return cachePager;
             }
@@ -297,7 +297,7 @@ namespace MelteLio.Entities
             {
                 // currentPage and pageSize go to XCode paging unchanged. count and mPageCount are
                 // filled by reference.
-                pager.Data = T_BaseFavorite.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref count, ref mPageCount);
+                pager.Data = T_BaseFavorite.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out count, out mPageCount);
                 pager.resultPage = count;
                 pager.rowCount = mPageCount;
                 pager.currentPage = currentPage;
@@ -309,7 +309,7 @@ namespace MelteLio.Entities
                 {
                     // Only freshly queried pages are cached, under the key computed at the top and
                     // for the configured cache time.
-                    Utils.CacheHelper.Insert(cacheName, pager, Utils.ConfigHelper.cacheTime);
+                    MelteLio.Common.Utils.CacheHelper.Insert(cacheName, pager, MelteLio.Common.Utils.ConfigHelper.cacheTime);
                 }
             }
 

@@ -875,7 +875,7 @@ namespace MelteLio.Entities
             }
             if (RST)
             {
-                pager.Data = T_BaseFile.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref _pageCount, ref _totalRows);
+                pager.Data = T_BaseFile.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out _pageCount, out _totalRows);
                 pager.resultPage = _pageCount;
                 pager.rowCount = _totalRows;
                 pager.currentPage = currentPage;

@@ -331,7 +331,7 @@ namespace MelteLio.Entities
             {
                 // FindAllByPage fills pagecount and rowsCount through ref parameters. They stay 0
                 // until it returns.
-                _p.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref pagecount, ref rowsCount);
+                _p.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out pagecount, out rowsCount);
                 _p.resultPage = pagecount;
                 _p.rowCount = rowsCount;
                 _p.currentPage = currentPage;

@@ -511,7 +511,7 @@ namespace MelteLio.Entities
             }
             if (isShowData)
             {
-                pager.Data = T_BaseImage.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref pageCounts, ref recordCount);
+                pager.Data = T_BaseImage.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out pageCounts, out recordCount);
                 pager.resultPage = pageCounts;
                 pager.rowCount = recordCount;
                 pager.currentPage = currentPage;

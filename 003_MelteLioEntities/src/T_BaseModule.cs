@@ -536,7 +536,7 @@ namespace MelteLio.Entities
 			//如果执行条件存在
 			if (isExecute)
 			{
-				pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+				pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
 				pager.resultPage = resultPage;
 				pager.rowCount = rowCount;
 				pager.currentPage = currentPage;

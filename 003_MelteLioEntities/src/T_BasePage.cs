@@ -901,7 +901,7 @@ namespace MelteLio.Entities
 
             if (isSuceess)
             {
-                res.Data = FindAllByPage(strWhere, strOrder.Trim(),"*", currentPage, pageSize, ref resultPage, ref rowCount);
+                res.Data = FindAllByPage(strWhere, strOrder.Trim(),"*", currentPage, pageSize, out resultPage, out rowCount);
                 res.resultPage = resultPage;
                 res.rowCount = rowCount;
                 res.currentPage = currentPage;

@@ -323,7 +323,7 @@ namespace MelteLio.Entities
             #endregion
             if (isHasRowOfPer)
             {
-                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref resultRowCount);
+                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out resultRowCount);
                 pager.resultPage = Convert.ToInt32(resultPage);
                 pager.rowCount = Convert.ToInt32(resultRowCount);
                 pager.currentPage = currentPage;

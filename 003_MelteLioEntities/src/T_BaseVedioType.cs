@@ -602,7 +602,7 @@ namespace MelteLio.Entities
             //是否进行分页数据搜索
             if (isSelectData)
             {
-                p.Data = T_BaseVedioType.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                p.Data = T_BaseVedioType.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 p.resultPage = resultPage;
                 p.rowCount = rowCount;
                 p.currentPage = currentPage;

@@ -299,7 +299,7 @@ namespace MelteLio.Entities
             }
             if (needfindData)
             {
-                result.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                result.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 result.resultPage = resultPage;
                 result.rowCount = rowCount;
                 result.currentPage = currentPage;

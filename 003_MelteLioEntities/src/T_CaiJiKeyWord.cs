@@ -316,7 +316,7 @@ namespace MelteLio.Entities
 
             if (reader)
             {
-                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref recordCount, ref resultPage);
+                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out recordCount, out resultPage);
                 pager.resultPage = recordCount;
                 pager.rowCount = resultPage;
                 pager.currentPage = currentPage;

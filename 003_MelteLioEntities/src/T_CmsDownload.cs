@@ -249,7 +249,7 @@ namespace MelteLio.Entities
             if (run)
             {
                 //查询
-                page.Data = T_CmsDownload.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                page.Data = T_CmsDownload.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 page.resultPage = resultPage;
                 page.rowCount = rowCount;
                 page.currentPage = currentPage;

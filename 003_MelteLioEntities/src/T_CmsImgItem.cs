@@ -377,7 +377,7 @@ namespace MelteLio.Entities
             if (flag)
             {
                 // resultPage and rowCount are filled by the paging call through ref.
-                pager.Data = Entity<T_CmsImgItem>.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                pager.Data = Entity<T_CmsImgItem>.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 pager.resultPage = resultPage;
                 pager.rowCount = rowCount;
                 pager.currentPage = currentPage;

@@ -222,7 +222,7 @@ namespace MelteLio.Entities
             }
             if (cacheExpireTime)
             {
-                p.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                p.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 p.resultPage = resultPage;
                 p.rowCount = rowCount;
                 p.currentPage = currentPage;

@@ -11,7 +11,6 @@ using XCode.Configuration;
 using XCode.DataAccessLayer;
 using Newtonsoft.Json;
 using System.Web.Mvc;
-using NewLife.Linq;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
@@ -316,7 +315,7 @@ namespace MelteLio.Entities
             }
             if (b)
             {
-                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 pager.resultPage = resultPage;
                 pager.rowCount = rowCount;
                 pager.currentPage = currentPage;

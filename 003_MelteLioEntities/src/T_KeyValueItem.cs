@@ -902,7 +902,7 @@ using XCode.Cache;
             if (IsFindData == true)
             {
                 //执行数据适配器
-                pager.Data = T_KeyValueItem.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                pager.Data = T_KeyValueItem.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
 
                 //加入分页内容
                 pager.resultPage = resultPage;

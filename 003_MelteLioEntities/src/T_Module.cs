@@ -280,7 +280,7 @@ namespace MelteLio.Entities
             {
                 // The order text is trimmed, and all columns are fetched. FindAllByPage fills in
                 // the total page count and the row count through its ref arguments.
-                _ret.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref _resultPage, ref _rowCount);
+                _ret.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out _resultPage, out _rowCount);
                 _ret.resultPage = _resultPage; _ret.rowCount = _rowCount;
                 _ret.currentPage = currentPage; _ret.pageSize = pageSize;
                 // Milliseconds is the milliseconds component of the elapsed span, from 0 to 999.

@@ -498,7 +498,7 @@ namespace MelteLio.Entities
             //判断是否继续执行
             if (isNext)
             {
-                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 pager.resultPage = resultPage;
                 pager.rowCount = rowCount;
                 pager.currentPage = currentPage;

@@ -480,7 +480,7 @@ namespace MelteLio.Entities
                 if (flag)
                 {
                     //开始取数据
-                    PagerModel.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                    PagerModel.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                     PagerModel.resultPage = resultPage;
                     PagerModel.rowCount = rowCount;
                     PagerModel.currentPage = currentPage;
@@ -1994,6 +1994,8 @@ where
 
             ///<summary>备注</summary>
             public static readonly Field F_Remark = FindByName(__.F_Remark);
+            public static readonly Field F_NameCard = FindByName(__.F_NameCard);
+            public static readonly Field F_CompanyId = FindByName(__.F_CompanyId);
 
             ///<summary>浏览次数</summary>
             public static readonly Field F_ViewNum = FindByName(__.F_ViewNum);
@@ -2139,6 +2141,8 @@ where
 
             /// <summary>备注</summary>
             public const String F_Remark = "F_Remark";
+            public const String F_NameCard = "F_NameCard";
+            public const String F_CompanyId = "F_CompanyId";
 
             /// <summary>浏览次数</summary>
             public const String F_ViewNum = "F_ViewNum";
@@ -2351,6 +2355,32 @@ where
         {
             get { return _F_NameCard; }
             set { if (OnPropertyChanging(__.F_NameCard, value)) { _F_NameCard = value; OnPropertyChanged(__.F_NameCard); } }
+        }
+
+        private Int32 _F_CompanyId;
+        /// <summary>企业编号</summary>
+        [DisplayName("企业编号")]
+        [Description("企业编号")]
+        [DataObjectField(false, false, false, 10)]
+        [BindColumn(27, "F_CompanyId", "企业编号", null, "int", 10, 0, false)]
+        public virtual Int32 F_CompanyId
+        {
+            get { return _F_CompanyId; }
+            set { if (OnPropertyChanging(__.F_CompanyId, value)) { _F_CompanyId = value; OnPropertyChanged(__.F_CompanyId); } }
+        }
+
+        [JsonIgnore]
+        private T_Company _T_Company;
+        /// <summary>企业</summary>
+        [JsonIgnore]
+        public T_Company T_Company
+        {
+            get
+            {
+                if (_T_Company == null && F_CompanyId > 0 && !Dirtys.Contains("T_Company")) { _T_Company = MelteLio.Entities.T_Company.FindByF_Id(_F_CompanyId); Dirtys["T_Company"] = true; }
+                return _T_Company;
+            }
+            set { _T_Company = value; }
         }
     }
 }

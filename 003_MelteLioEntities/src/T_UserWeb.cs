@@ -303,7 +303,7 @@ namespace MelteLio.Entities
             {
                 // The built strWhere is passed as is, and strOrder must not be null because it is
                 // trimmed. resultPage and rowCount are filled by reference.
-                pager.Data = T_UserWeb.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                pager.Data = T_UserWeb.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 pager.resultPage = resultPage;
                 pager.rowCount = rowCount;
                 pager.currentPage = currentPage;
