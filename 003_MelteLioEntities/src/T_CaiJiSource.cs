@@ -524,7 +524,7 @@ namespace MelteLio.Entities
                 // A null strOrder throws here, and so does a null strWhere on the earlier Trim
                 // calls.
                 pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize,
-                    ref resultPage, ref rowCount);
+                    out resultPage, out rowCount);
                 pager.resultPage = resultPage;
                 pager.rowCount = rowCount;
                 pager.currentPage = currentPage;

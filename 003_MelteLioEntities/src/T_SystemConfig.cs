@@ -9,6 +9,7 @@ using XCode.DataAccessLayer;
 using System.Linq;
 using NewLife.CommonEntity;
 using MelteLio.Common.Utils;
+using MelteLio.Common.Enums;
 using MelteLio.Entities;
 using Newtonsoft.Json;
 using System.Web;
