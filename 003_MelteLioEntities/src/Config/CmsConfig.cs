@@ -55,112 +55,60 @@ namespace MelteLio.Entities.Config
         }
 
         /// <summary>
-        /// 初始化数据
+        /// 不缓存方法。
         /// </summary>
         public void initData()
         {
-            // The constructor sets no defaults. A key absent from the store leaves its string
-            // property null, Site_IsOpen and Site_Ip_Permit_IsOpen false, and Site_LastCheckDate
-            // at DateTime.MinValue. The fallbacks below apply only when the key is present.
-            var list = T_KeyValueItem.GetItemList(T_KeyValueItem.Name_CmsConfig, true);
-            // A null list leaves the properties as they are. Because initData is public it can
-            // rerun on an existing instance, and then it overwrites only the keys present in the
-            // store.
-            if (list != null)
+            // Items are matched by their Text, which must equal the property name exactly, since
+            // each case uses nameof. Renaming a property without renaming its stored item silently
+            // leaves it unloaded.
+            List<System.Web.Mvc.SelectListItem> itemList = T_KeyValueItem.GetItemList(T_KeyValueItem.Name_CmsConfig, true);
+            // A null list leaves every property at its type default and throws nothing.
+            if (itemList != null)
             {
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < itemList.Count; i++)
                 {
-                    // Keys match exactly and case-sensitively. Unknown keys are skipped, and when
-                    // a key appears twice the later item wins.
-                    switch (list[i].Text)
+                    // If the same name appears twice, the later item wins, because each match
+                    // simply overwrites the property.
+                    switch (itemList[i].Text)
                     {
-                        case "Site_Name":
-                            this.Site_Name = list[i].Value.DefaultIsNullOrEmpty("");
+                        case nameof(Site_Name): Site_Name = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Right): Site_Right = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_BeiAn): Site_BeiAn = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        // A blank value keeps the site open. Only a stored value reading false
+                        // closes it.
+                        case nameof(Site_IsOpen): Site_IsOpen = ((string)itemList[i].Value).DefaultIsNullOrEmpty(true); break;
+                        case nameof(Site_IsOpenInfo): Site_IsOpenInfo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Url): Site_Url = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Logo): Site_Logo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Contract_User): Site_Contract_User = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Contract_Email): Site_Contract_Email = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Contract_Phone): Site_Contract_Phone = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Contract_MobilePhone): Site_Contract_MobilePhone = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Contract_Address): Site_Contract_Address = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Baidu): Site_Baidu = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Seo_Title): Site_Seo_Title = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Seo_KeyWord): Site_Seo_KeyWord = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Seo_Description): Site_Seo_Description = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Code_Share_Baidu): Site_Code_Share_Baidu = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Code_TongJi): Site_Code_TongJi = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Code_Other): Site_Code_Other = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        // A blank value leaves the IP permit check off.
+                        case nameof(Site_Ip_Permit_IsOpen): Site_Ip_Permit_IsOpen = ((string)itemList[i].Value).DefaultIsNullOrEmpty(false); break;
+                        case nameof(Site_Ip_NoAllow_Info): Site_Ip_NoAllow_Info = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Ip_DescriptionInfo): Site_Ip_DescriptionInfo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_First_Key): Site_First_Key = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Second_Key): Site_Second_Key = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        // A blank value gives a time two days before this load. For example,
+                        // loading at noon gives noon two days earlier, so anything comparing
+                        // against it already sees the last check as past.
+                        case nameof(Site_LastCheckDate): Site_LastCheckDate = ((string)itemList[i].Value).DefaultIsNullOrEmpty(DateTime.Now.AddDays(-2)); break;
+                        case nameof(Site_XiaoXun): Site_XiaoXun = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_LiNian): Site_LiNian = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_YuRenMuBiao): Site_YuRenMuBiao = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        // Items whose Text matches no property are ignored.
+                        default:
                             break;
-                        case "Site_Right":
-                            this.Site_Right = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_BeiAn":
-                            this.Site_BeiAn = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_IsOpen":
-                            // The true fallback covers only a present key. With no Site_IsOpen
-                            // item at all, the property stays false.
-                            this.Site_IsOpen = list[i].Value.DefaultIsNullOrEmpty(true);
-                            break;
-                        case "Site_Url":
-                            this.Site_Url = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Logo":
-                            this.Site_Logo = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Contract_User":
-                            this.Site_Contract_User = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Contract_Email":
-                            this.Site_Contract_Email = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Contract_Phone":
-                            this.Site_Contract_Phone = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Contract_MobilePhone":
-                            this.Site_Contract_MobilePhone = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Contract_Address":
-                            this.Site_Contract_Address = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Baidu":
-                            this.Site_Baidu = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Seo_Title":
-                            this.Site_Seo_Title = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Seo_KeyWord":
-                            this.Site_Seo_KeyWord = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Seo_Description":
-                            this.Site_Seo_Description = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Code_Share_Baidu":
-                            this.Site_Code_Share_Baidu = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Code_TongJi":
-                            this.Site_Code_TongJi = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Code_Other":
-                            this.Site_Code_Other = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Ip_Permit_IsOpen":
-                            this.Site_Ip_Permit_IsOpen = list[i].Value.DefaultIsNullOrEmpty(false);
-                            break;
-                        case "Site_Ip_NoAllow_Info":
-                            this.Site_Ip_NoAllow_Info = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Ip_DescriptionInfo":
-                            this.Site_Ip_DescriptionInfo = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_First_Key":
-                            this.Site_First_Key = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_Second_Key":
-                            this.Site_Second_Key = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_LastCheckDate":
-                            // The fallback is computed at load time. Loaded at 12:00, it gives
-                            // 12:00 two days earlier, and that value stays fixed for as long as
-                            // the instance is cached.
-                            this.Site_LastCheckDate = list[i].Value.DefaultIsNullOrEmpty(DateTime.Now.AddDays(-2));
-                            break;
-                        case "Site_XiaoXun":
-                            this.Site_XiaoXun = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_LiNian":
-                            this.Site_LiNian = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "Site_YuRenMuBiao":
-                            this.Site_YuRenMuBiao = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-
                     }
                 }
             }

@@ -85,96 +85,61 @@ namespace MelteLio.Entities.Config
         }
 
         /// <summary>
-        /// 初始化数据
+        /// 不缓存方法。
         /// </summary>
         public void initData()
         {
-            var list = T_KeyValueItem.GetItemList(T_KeyValueItem.Name_SystemConfig, true);
-            if (list != null)
+            // Item Text must match a property name exactly, because the cases are nameof; an
+            // unmatched name keeps its constructor default.
+            List<System.Web.Mvc.SelectListItem> itemList = T_KeyValueItem.GetItemList(T_KeyValueItem.Name_SystemConfig, true);
+            // A null list leaves every value at the constructor defaults.
+            if (itemList != null)
             {
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < itemList.Count; i++)
                 {
-                    // Keys match exactly and case-sensitively. Unknown keys are ignored, and for a
-                    // repeated key the last item wins.
-                    switch (list[i].Text)
+                    switch (itemList[i].Text)
                     {
-                        case "System_Site_Right":
-                            this.System_Site_Right = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Site_Url":
-                            this.System_Site_Url = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Site_Address":
-                            this.System_Site_Address = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Site_BeiAn":
-                            this.System_Site_BeiAn = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Site_Second_Password":
-                            this.System_Site_Second_Password = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Site_Logo":
-                            this.System_Site_Logo = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Site_Name":
-                            this.System_Site_Name = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Ip_Permit_IsOpen":
-                            this.System_Ip_Permit_IsOpen = list[i].Value.DefaultIsNullOrEmpty(false);
-                            break;
-                        case "System_Ip_Info":
-                            this.System_Ip_Info = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Ip_NoAllow_Info":
-                            this.System_Ip_NoAllow_Info = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_Ip_DescriptionInfo":
-                            this.System_Ip_DescriptionInfo = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_LoginErrorLockNum":
-                            this.System_LoginErrorLockNum = list[i].Value.DefaultIsNullOrEmpty(5);
-                            break;
-                        case "System_IsLoginValidateCode":
-                            // bool.Parse accepts only "true" or "false", in any case and with
-                            // surrounding spaces. Any other stored text, here or in the log and
-                            // site switches below, throws FormatException and aborts the whole
-                            // load.
-                            this.System_IsLoginValidateCode = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("true"));
-                            break;
-                        case "System_IsAddLog":
-                            this.System_IsAddLog = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_IsEditLog":
-                            this.System_IsEditLog = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_IsEditViewLog":
-                            this.System_IsEditViewLog = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_IsSoftDeleteLog":
-                            this.System_IsSoftDeleteLog = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_IsTrueDeleteLog":
-                            this.System_IsTrueDeleteLog = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_IsJustViewLog":
-                            this.System_IsJustViewLog = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_IsListViewLog":
-                            this.System_IsListViewLog = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_IsOpenSite":
-                            this.System_IsOpenSite = bool.Parse(list[i].Value.DefaultIsNullOrEmpty("false"));
-                            break;
-                        case "System_SiteViewCode":
-                            this.System_SiteViewCode = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_SiteShareCode":
-                            this.System_SiteShareCode = list[i].Value.DefaultIsNullOrEmpty("");
-                            break;
-                        case "System_UserBackCacheTime":
-                            // int.Parse throws on non-numeric text or on a value outside the Int32
-                            // range, for example "2147483648". The whole load then fails.
-                            this.System_UserBackCacheTime = int.Parse(list[i].Value.DefaultIsNullOrEmpty("600"));
+                        case nameof(System_Site_Right): System_Site_Right = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Site_BaiduMap): System_Site_BaiduMap = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Site_Url): System_Site_Url = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Site_Address): System_Site_Address = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Site_BeiAn): System_Site_BeiAn = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Site_Second_Password): System_Site_Second_Password = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Site_Logo): System_Site_Logo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Site_Name): System_Site_Name = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Ip_Permit_IsOpen): System_Ip_Permit_IsOpen = ((string)itemList[i].Value).DefaultIsNullOrEmpty(false); break;
+                        case nameof(System_Ip_Info): System_Ip_Info = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Ip_NoAllow_Info): System_Ip_NoAllow_Info = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_Ip_DescriptionInfo): System_Ip_DescriptionInfo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        // A blank value gives a lock count of 5, not the constructor's 6.
+                        case nameof(System_LoginErrorLockNum): System_LoginErrorLockNum = ((string)itemList[i].Value).DefaultIsNullOrEmpty(5); break;
+                        // bool.Parse accepts only true or false text, ignoring case and
+                        // surrounding spaces. Any other stored text throws here and stops the
+                        // whole load, so the instance is never built or cached.
+                        case nameof(System_IsLoginValidateCode): System_IsLoginValidateCode = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("true")); break;
+                        case nameof(System_IsAddLog): System_IsAddLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        case nameof(System_IsEditLog): System_IsEditLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        case nameof(System_IsEditViewLog): System_IsEditViewLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        case nameof(System_IsSoftDeleteLog): System_IsSoftDeleteLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        case nameof(System_IsTrueDeleteLog): System_IsTrueDeleteLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        case nameof(System_IsJustViewLog): System_IsJustViewLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        case nameof(System_IsListViewLog): System_IsListViewLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        // A blank stored value parses as false and closes the site, even though
+                        // the constructor default is open.
+                        case nameof(System_IsOpenSite): System_IsOpenSite = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        case nameof(System_IsOpenSiteViewInfo): System_IsOpenSiteViewInfo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_SiteViewCode): System_SiteViewCode = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(System_SiteShareCode): System_SiteShareCode = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        // int.Parse throws on non-numeric text, and that stops the load just as a
+                        // bad bool does.
+                        case nameof(System_UserBackCacheTime): System_UserBackCacheTime = int.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("600")); break;
+                        case nameof(System_ThisYear): System_ThisYear = int.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("2020")); break;
+                        case nameof(Site_First_Key): Site_First_Key = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        case nameof(Site_Second_Key): Site_Second_Key = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
+                        // A blank value gives a time two days before this load.
+                        case nameof(Site_LastCheckDate): Site_LastCheckDate = ((string)itemList[i].Value).DefaultIsNullOrEmpty(DateTime.Now.AddDays(-2)); break;
+                        case nameof(System_ThisTerm): System_ThisTerm = ((string)itemList[i].Value).DefaultIsNullOrEmpty("shangxueqi"); break;
+                        default:
                             break;
                     }
                 }
