@@ -283,6 +283,18 @@ namespace MelteLio.Entities
             get { return _F_UpdateUserId; }
             set { if (OnPropertyChanging(__.F_UpdateUserId, value)) { _F_UpdateUserId = value; OnPropertyChanged(__.F_UpdateUserId); } }
         }
+
+        /// <summary>版权（登录页标志图路径）</summary>
+        private string _F_CopyRight;
+        [DisplayName("版权")]
+        [Description("版权")]
+        [BindColumn(22, "F_CopyRight", "版权", null, "nvarchar(500)", 0, 0, true)]
+        [DataObjectField(false, false, true, 500)]
+        public virtual string F_CopyRight
+        {
+            get { return _F_CopyRight; }
+            set { if (OnPropertyChanging(__.F_CopyRight, value)) { _F_CopyRight = value; OnPropertyChanged(__.F_CopyRight); } }
+        }
         #endregion
 
         #region 获取/设置 字段值
@@ -626,6 +638,7 @@ namespace MelteLio.Entities
 
             ///<summary>更新时间</summary>
             public static readonly Field F_UpdateUserId = FindByName("F_UpdateUserId");
+            public static readonly Field F_CopyRight = FindByName("F_CopyRight");
             static Field FindByName(String name) { return Meta.Table.FindByName(name); }
         }
 
@@ -694,6 +707,7 @@ namespace MelteLio.Entities
 
             ///<summary>更新时间</summary>
             public const String F_UpdateUserId = "F_UpdateUserId";
+            public const String F_CopyRight = "F_CopyRight";
         }
         #endregion
     }
