@@ -7,8 +7,6 @@ using MelteLio.Common.Expand;
 using XCode;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using NewLife.Reflection;
-using MelteLio.Common.Extend;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Linq;
@@ -325,7 +323,7 @@ namespace MelteLio.Entities
             #endregion
             if (isHasRowOfPer)
             {
-                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref resultRowCount);
+                pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out resultRowCount);
                 pager.resultPage = Convert.ToInt32(resultPage);
                 pager.rowCount = Convert.ToInt32(resultRowCount);
                 pager.currentPage = currentPage;

@@ -7,13 +7,11 @@ using XCode.Configuration;
 using XCode.DataAccessLayer;
 using System.Web.Mvc;
 using System.Collections.Generic;
-using MelteLio.Common.ASPNet;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using System.Data;
 using Newtonsoft.Json;
 using System.Linq;
-using XCode.Membership;
 
 
 namespace MelteLio.Entities
@@ -527,6 +525,7 @@ group by
         {
             return Find(_.F_Id, id);
         }
+        public static T_Notices FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>
         /// 根据编号查找,带系统缓存

@@ -7,9 +7,9 @@ using System.Data.OleDb;
 using System.Runtime.Serialization.Json;
 using System.Web.Script.Serialization;
 using XCode;
-using NewLife.Reflection;
 using System.ComponentModel;
 using XCode.Configuration;
+using XCode.DataAccessLayer;
 
 namespace MelteLio.Entities
 {
