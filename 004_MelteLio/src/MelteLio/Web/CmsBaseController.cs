@@ -144,24 +144,24 @@ namespace MelteLio.Web
 
         public void initData()
         {
-            string urlString = HttpContext.Current.Request.Url.ToString().ToLower();
+            string urlString = System.Web.HttpContext.Current.Request.Url.ToString().ToLower();
 
             if (CmsConfig.Config().Site_IsOpen == false && !urlString.Contains("/manage/") && !urlString.Contains("/app_scripts/") && !urlString.Contains("/index/") && !urlString.Contains("login.aspx") && !urlString.Contains("code.aspx"))
             {
-                HttpContext.Current.Response.ContentType = "text/html";
-                HttpContext.Current.Response.AddHeader("Content-Type", "text/html;charset=UTF-8");
-                HttpContext.Current.Response.Charset = "UTF-8";
-                HttpContext.Current.Response.Write(CmsConfig.Config().Site_IsOpenInfo);
-                HttpContext.Current.Response.End();
+                System.Web.HttpContext.Current.Response.ContentType = "text/html";
+                System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/html;charset=UTF-8");
+                System.Web.HttpContext.Current.Response.Charset = "UTF-8";
+                System.Web.HttpContext.Current.Response.Write(CmsConfig.Config().Site_IsOpenInfo);
+                System.Web.HttpContext.Current.Response.End();
             }
 
             if (CmsConfig.Config().Site_Ip_Permit_IsOpen == true && CmsConfig.Config().Site_Ip_NoAllow_Info.Contains(""))
             {
-                HttpContext.Current.Response.ContentType = "text/html";
-                HttpContext.Current.Response.AddHeader("Content-Type", "text/html;charset=UTF-8");
-                HttpContext.Current.Response.Charset = "UTF-8";
-                HttpContext.Current.Response.Write(CmsConfig.Config().Site_Ip_DescriptionInfo);
-                HttpContext.Current.Response.End();
+                System.Web.HttpContext.Current.Response.ContentType = "text/html";
+                System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/html;charset=UTF-8");
+                System.Web.HttpContext.Current.Response.Charset = "UTF-8";
+                System.Web.HttpContext.Current.Response.Write(CmsConfig.Config().Site_Ip_DescriptionInfo);
+                System.Web.HttpContext.Current.Response.End();
             }
              
 

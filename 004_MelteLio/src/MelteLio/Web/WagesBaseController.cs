@@ -41,7 +41,7 @@ namespace MelteLio.Web
                 Guid guid = Guid.Parse(siteFirKey);
                 string sssd = EncryptHelper.DesKey.Replace("com", siteFirKey.Substring(0,3));
 
-                AuthInfo authInfo = Json
+                AuthInfo authInfo = MelteLio.Common.Helper.Json
                     .ToObject<AuthInfo>(
                         EncryptHelper.DesDeCode(WagesConfig.Site_Second_Key,
                         sssd));

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Mvc;
 using MelteLio.Common.Expand;
 using MelteLio.Entities;
-using XCode.Membership;
 
 
 namespace MelteLio.Web
