@@ -39,7 +39,7 @@ namespace MelteLio.Web
                                     user.T_Company == null ? "" : user.T_Company.F_Name.Trim(),
                                     user.F_Phone == null ? "" : user.F_Phone.Trim(),
                                     user.F_HomePhone == null ? "" : user.F_HomePhone.Trim(),
-                                    user.F_Address == null ? "" : user.F_Address.Trim(),
+                                    user.F_HomeAddress == null ? "" : user.F_HomeAddress.Trim(),
                                     "http://www.vcard-portal.example/PhoneSite/userIndex.aspx?companyId="+user.F_CompanyId.ToString()+"&userId="+user.F_Id.ToString()+"&in=1",
                                     
 

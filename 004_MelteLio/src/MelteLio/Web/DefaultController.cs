@@ -832,7 +832,7 @@ namespace MelteLio.Web
                 cmsvedios.models.Add(indexModel);
             }
             ViewData["cmsvedios"] = cmsvedios;
-            return View(SkinPath + "Index/Index.cshtml");
+            return View(SkinPath + "/Index/Index.cshtml");
         }
         #endregion
 
@@ -840,7 +840,7 @@ namespace MelteLio.Web
         [OutputCache(CacheProfile = "Cache_Basic")]
         public ActionResult BaiduMap()
         {
-            return View(SkinPath + "Module/CmsBaiduMap/Map.cshtml");
+            return View(SkinPath + "/Module/CmsBaiduMap/Map.cshtml");
         }
         #endregion
 
