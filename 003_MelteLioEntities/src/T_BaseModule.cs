@@ -1,10 +1,12 @@
+using Newtonsoft.Json;
+using System.Data;
+using System.Web;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Web.Mvc;
-using NewLife.Log;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
@@ -422,7 +424,7 @@ namespace MelteLio.Entities
 					}
 					catch (Exception ex)
 					{
-						Common.Utils.Log4netHelper.Error(ex.Message, ex);
+						MelteLio.Common.Utils.Log4netHelper.Error(ex.Message, ex);
 					}
 				}
 				if (para.F_MarkStatus != -100)
@@ -534,7 +536,7 @@ namespace MelteLio.Entities
 			//如果执行条件存在
 			if (isExecute)
 			{
-				pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+				pager.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
 				pager.resultPage = resultPage;
 				pager.rowCount = rowCount;
 				pager.currentPage = currentPage;
@@ -621,77 +623,6 @@ namespace MelteLio.Entities
 	}
 
 
-	/// <summary>基础模型</summary>
-	public partial interface IT_BaseModule
-	{
-		#region 属性
-		/// <summary>Id</summary>
-		Int32 F_Id { get; set; }
-
-		/// <summary>Guid</summary>
-		Guid F_Guid { get; set; }
-
-		/// <summary>分类</summary>
-		Int32 F_TypeId { get; set; }
-
-		/// <summary>名称-标题</summary>
-		String F_Name { get; set; }
-
-		/// <summary>相册</summary>
-		String F_Logo { get; set; }
-
-		/// <summary>附件</summary>
-		String F_Files { get; set; }
-
-		/// <summary>简短描述</summary>
-		String F_ShortTitle { get; set; }
-
-		/// <summary>扩展分类标识</summary>
-		String F_MarkName { get; set; }
-
-		/// <summary>状态</summary>
-		Int32 F_MarkStatus { get; set; }
-
-		/// <summary>说明</summary>
-		String F_Info { get; set; }
-
-		/// <summary>浏览次数</summary>
-		Int32 F_ViewNum { get; set; }
-
-		/// <summary>收藏次数</summary>
-		Int32 F_SaveNum { get; set; }
-
-		/// <summary>排序值</summary>
-		Int32 F_SortOrder { get; set; }
-
-		/// <summary>添加日期</summary>
-		DateTime F_AddDate { get; set; }
-
-		/// <summary>添加人</summary>
-		Int32 F_AddUserId { get; set; }
-
-		/// <summary>更新日期</summary>
-		DateTime F_UpdateDate { get; set; }
-
-		/// <summary>更新人</summary>
-		Int32 F_UpdateUserId { get; set; }
-		#endregion
-
-		#region 获取/设置 字段值
-		/// <summary>
-		/// 获取/设置 字段值。
-		/// 一个索引，基类使用反射实现。
-		/// 派生实体类可重写该索引，以避免反射带来的性能损耗
-		/// </summary>
-		/// <param name="name">字段名</param>
-		/// <returns></returns>
-		new object this[string name]
-		{
-			get;
-			set;
-		}
-		#endregion
-	}
 
 	/// <summary>
 	/// 基础模型 查询参数类
@@ -836,58 +767,6 @@ namespace MelteLio.Entities
 		{
 			get;
 			set;
-		}
-	}
-	/// <summary>
-	/// 基础模型 集合 分页控件数据调用
-	/// </summary>
-	public class T_BaseModulePager
-	{
-		/// <summary>
-		/// 数据集合
-		/// </summary>
-		public List<T_BaseModule> Data
-		{
-			get;
-			set;
-		}
-		/// <summary>
-		/// 记录总数
-		/// </summary>
-		public int rowCount
-		{
-			get;
-			set;
-		}
-		/// <summary>
-		/// 总页数
-		/// </summary>
-		public int resultPage
-		{
-			get;
-			set;
-		}
-		/// <summary>
-		/// 当前页
-		/// </summary>
-		public int currentPage { get; set; }
-		/// <summary>
-		/// 每页显示的记录数
-		/// </summary>
-		public int pageSize { get; set; }
-		/// <summary>
-		/// 使用时间
-		/// </summary>
-		public int timeUse { get; set; }
-		/// <summary>
-		/// 初始化
-		/// </summary>
-		public T_BaseModulePager()
-		{
-			Data = new List<T_BaseModule>();
-			rowCount = 0;
-			resultPage = 0;
-			pageSize = 10;
 		}
 	}
 }

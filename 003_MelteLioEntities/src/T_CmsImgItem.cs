@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using Newtonsoft.Json;
-using NewLife.Reflection;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
@@ -378,7 +377,7 @@ namespace MelteLio.Entities
             if (flag)
             {
                 // resultPage and rowCount are filled by the paging call through ref.
-                pager.Data = Entity<T_CmsImgItem>.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                pager.Data = Entity<T_CmsImgItem>.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 pager.resultPage = resultPage;
                 pager.rowCount = rowCount;
                 pager.currentPage = currentPage;

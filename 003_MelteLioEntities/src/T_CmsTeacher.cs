@@ -1,3 +1,6 @@
+using MelteLio.Common;
+using System.Dynamic;
+using System.Web.UI.WebControls.WebParts;
 using System;
 using System.Data;
 using System.Web;
@@ -6,7 +9,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web.Mvc;
-using NewLife.Data;
 using XCode;
 using Newtonsoft.Json;
 using XCode.Cache;
@@ -135,7 +137,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
                 }
                 catch (Exception e)
                 {
-                    Common.Utils.Log4netHelper.Error(e.Message, e);
+                    MelteLio.Common.Utils.Log4netHelper.Error(e.Message, e);
                 }
             }
             if (para.F_MarkStatus != 9999)
@@ -241,7 +243,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
 
         if (para.F_IsCache)
         {
-            T_CmsTeacherPager obj = Common.Utils.CacheHelper.Get(cacheKey) as T_CmsTeacherPager;
+            T_CmsTeacherPager obj = MelteLio.Common.Utils.CacheHelper.Get(cacheKey) as T_CmsTeacherPager;
             if (obj != null)
             {
                 return obj;
@@ -259,7 +261,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
 
             if (para.F_IsCache)
             {
-                Common.Utils.CacheHelper.Insert(cacheKey, pager, Common.Utils.ConfigHelper.cacheTime);
+                MelteLio.Common.Utils.CacheHelper.Insert(cacheKey, pager, MelteLio.Common.Utils.ConfigHelper.cacheTime);
             }
         }
 
@@ -351,7 +353,7 @@ order by
     /// <returns></returns>
     public static bool ConfirmName(string name, int id)
     {
-        if (T_CmsTeacher.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeacher where f_name='" + SqlSafe(name.Trim()) + "' and f_id<>" + Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0)).Tables[0].Rows.Count > 0)
+        if (T_CmsTeacher.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeacher where f_name='" + SqlSafe(name.Trim()) + "' and f_id<>" + MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(id, 0)).Tables[0].Rows.Count > 0)
         {
             return true;
         }
@@ -541,11 +543,11 @@ where
 ";
         if (begin != "")
         {
-            where += " and F_AddDate>='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
+            where += " and F_AddDate>='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
         }
         if (end != "")
         {
-            where += " and F_AddDate<='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
+            where += " and F_AddDate<='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
         }
 
         if (userId != 0)
@@ -585,11 +587,11 @@ from (
 
         if (begin != "")
         {
-            where += " and F_AddDate>='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
+            where += " and F_AddDate>='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(begin, "")) + "' ";
         }
         if (end != "")
         {
-            where += " and F_AddDate<='" + SqlSafe(Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
+            where += " and F_AddDate<='" + SqlSafe(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(end, "")) + "' ";
         }
 
 
@@ -658,6 +660,7 @@ from (
         }
         return Meta.Cache.Find(e => e.F_Id == id);
     }
+    public static T_CmsTeacher FindByF_Id(Int32 id) { return FindByID(id); }
 
     /// <summary>
     /// 按关键字构造查询条件
@@ -671,4 +674,31 @@ from (
 
     #endregion
 }
+    /// <summary>
+    /// 讲师
+    /// </summary>
+    public class T_CmsTeacher_Show
+    {
+        /// <summary>
+        /// Copies only id, unique key and name; a null model leaves Id at 0, Guid empty and Name
+        /// null instead of throwing.
+        /// </summary>
+        public T_CmsTeacher_Show(T_CmsTeacher model) {
+            if (model != null) {
+                this.F_Id = model.F_Id;
+                this.F_Guid = model.F_Guid;
+                this.F_Name = model.F_Name;
+            }
+        }
+        /// <summary>
+        /// F_Id
+        /// </summary>		
+        public int F_Id { get; set; }
+
+        public Guid F_Guid { get; set; }
+        /// <summary>
+        /// F_Name
+        /// </summary>		
+        public string F_Name { get; set; }
+    }
 }

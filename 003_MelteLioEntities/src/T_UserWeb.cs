@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using NewLife;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
@@ -11,7 +10,6 @@ using MelteLio.Common.Utils;
 using System.Text.RegularExpressions;
 using MelteLio.Common.Expand;
 using Newtonsoft.Json;
-using MelteLio.CommonEntity;
 using System.Web.Mvc;
 using MelteLio.Entities;
 namespace MelteLio.Entities
@@ -305,7 +303,7 @@ namespace MelteLio.Entities
             {
                 // The built strWhere is passed as is, and strOrder must not be null because it is
                 // trimmed. resultPage and rowCount are filled by reference.
-                pager.Data = T_UserWeb.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                pager.Data = T_UserWeb.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 pager.resultPage = resultPage;
                 pager.rowCount = rowCount;
                 pager.currentPage = currentPage;
