@@ -38,6 +38,7 @@ namespace MvcApplication1
             WebApplication1.RouteConfig.RegisterRoutes(RouteTable.Routes);
             RegisterRoutes(RouteTable.Routes);
             WebApplication1.BundleConfig.RegisterBundles(System.Web.Optimization.BundleTable.Bundles);
+            ControllerBuilder.Current.DefaultNamespaces.Add("MelteLio.Web");
         }
 
         protected void Application_End(object sender, EventArgs e)
