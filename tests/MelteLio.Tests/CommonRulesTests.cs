@@ -1,6 +1,7 @@
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Utils.Pager;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace MelteLio.Tests
@@ -34,6 +35,19 @@ namespace MelteLio.Tests
             Assert.Contains("<span class=\"disabled\">«上一页</span>", html);
             Assert.Equal("", PagerHelper.OutPageList(10, 1, 9, "/list?page=__id__", 5));
             Assert.Equal("/list?a=x+y", PagerHelper.CombUrlTxt("/list", "a={0}&b={1}", "x y", "0"));
+        }
+
+        [Fact]
+        public void ReturnInfoGivesTheStatusAndForwardThePagesRead()
+        {
+            var done = JObject.Parse(JsonHelper.Serializable(ReturnInfo.successForward("添加成功", "/Manage/CmsNode/Edit?F_Id=1", "Tag_List_Info_1")));
+            Assert.Equal("200", (string)done["statusCode"]);
+            Assert.Equal("forward", (string)done["callbackType"]);
+            Assert.Equal("/Manage/CmsNode/Edit?F_Id=1", (string)done["forwardUrl"]);
+            Assert.Equal("Tag_List_Info_1", (string)done["navTabId"]);
+            var failed = JObject.Parse(JsonHelper.Serializable(ReturnInfo.field("添加失败")));
+            Assert.Equal("300", (string)failed["statusCode"]);
+            Assert.Equal("添加失败", (string)failed["message"]);
         }
     }
 }
