@@ -19,9 +19,10 @@ namespace MelteLio.Common.Utils
         public const string tablePrefix = "T_";
 
         /// <summary>
-        /// Seconds a cached config or list is kept.
+        /// Seconds a cached config or list is kept (saving a config drops its copy at once; a
+        /// cached list of the site shows an edit once this time has passed).
         /// </summary>
-        public static readonly int cacheTime = App("cacheTime", 600);
+        public static readonly int cacheTime = App("cacheTime", 60);
         public static readonly int cacheTime_UserCenter_Permit = App("cacheTime_UserCenter_Permit", 600);
         public static readonly bool SystemDebug = App("SystemDebug", false);
         public static readonly string Resource_Version = App("Resource_Version", "1.0");
