@@ -7,7 +7,6 @@ using System.Data;
 using System.Web.Mvc;
 using XCode;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 using Newtonsoft.Json;
 using XCode.Configuration;
 using MelteLio.Common;
@@ -621,6 +620,7 @@ from (
             else
                 return Meta.Cache.Find(e=>e.F_Id == id);
         }
+        public static T_CmsHire FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
 
         #region 高级查询

@@ -11,7 +11,6 @@ using System.Web.Mvc;
 using Newtonsoft.Json;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
-using Senparc.Weixin.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
 using Newtonsoft.Json.Linq;
@@ -439,6 +438,7 @@ namespace MelteLio.Entities
             }
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsProductAuthorization FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
 
         #region 关键字查询条件 —— private static string SearchWhere(string key)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using XCode;
-using XCode.Membership;
 using XCode.DataAccessLayer;
 using System.Linq;
 using System.ComponentModel;
@@ -13,7 +12,6 @@ using System.Web.Mvc;
 using System.Web;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using MelteLio.Entities.Common;
 using Newtonsoft.Json;
 
 namespace MelteLio.Entities
@@ -1118,6 +1116,11 @@ select count(f_id) from [T_Type] where [F_FatherId]={0}", _T_Types[i].F_Id.ToStr
         }
 
         /// <summary>
+        /// 重建树：刷新所有的path和子项数
+        /// </summary>
+        public static void ReSetTree() { ReSetPath(); ReSetTypeItemNum(); }
+
+        /// <summary>
         /// 刷新所有的path
         /// </summary>
         public static void ReSetPath()
@@ -1244,6 +1247,7 @@ where
         {
             return Find(_.F_Id, id);
         }
+        public static T_Type FindByF_Id(Int32 id) { return FindByID(id); }
         /// <summary>
         /// 根据编号查找
         /// </summary>

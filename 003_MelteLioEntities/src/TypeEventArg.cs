@@ -1,167 +1,16 @@
 using System;
 using XCode;
-using NewLife.Reflection;
 using NewLife.Web;
 using System.Web;
 using MelteLio.Common;
-using MelteLio.Entities.Helper;
-using MelteLio.Common.Interface;
 using Newtonsoft.Json;
 
 namespace MelteLio.Entities
 {
     #region 系统审计日志
-    /// <summary>
-    /// 系统审计日志接口
-    /// </summary>
-    public partial interface IT_AuditLog
-    {
-        #region 属性
-        /// <summary>编号</summary>
-        Int32 F_Id { get; set; }
-
-        /// <summary>Guid</summary>
-        Guid F_Guid { get; set; }
-
-        /// <summary>类型</summary>
-        Int32 F_TypeId { get; set; }
-
-        /// <summary>标题</summary>
-        String F_Name { get; set; }
-
-        /// <summary>管理员权限标识</summary>
-        String F_MarkName { get; set; }
-
-        /// <summary>状态</summary>
-        Int32 F_MarkStatus { get; set; }
-
-        /// <summary>添加时间</summary>
-        DateTime F_AddDate { get; set; }
-
-        /// <summary>添加者</summary>
-        Int32 F_AddUserId { get; set; }
-
-        /// <summary>修改时间</summary>
-        DateTime F_UpdateDate { get; set; }
-
-        /// <summary>修改者</summary>
-        Int32 F_UpdateUserId { get; set; }
-
-        /// <summary>操作Url</summary>
-        String F_Arg_Url { get; set; }
-
-        /// <summary>操作Post</summary>
-        String F_Arg_Post { get; set; }
-
-        /// <summary>修改前的信息</summary>
-        String F_Arg_Edit_Old { get; set; }
-
-        /// <summary>操作用户</summary>
-        Int32 F_UserId { get; set; }
-
-        /// <summary>控制器名</summary>
-        String F_ControllerName { get; set; }
-
-        /// <summary>执行者名</summary>
-        String F_ActionName { get; set; }
-
-        /// <summary>开始时间</summary>
-        DateTime F_BeginTime { get; set; }
-
-        /// <summary>结束时间</summary>
-        DateTime F_EndTime { get; set; }
-
-        /// <summary>操作用时(毫秒)</summary>
-        Int32 F_TimeUse { get; set; }
-
-        /// <summary>触发审计日志的请求的Guid</summary>
-        String F_RequestGuid { get; set; }
-
-        /// <summary>触发审计日志的请求的Url</summary>
-        String F_RequestUrl { get; set; }
-
-        /// <summary>触发审计日志的请求的RequestReferurl</summary>
-        String F_RequestReferurl { get; set; }
-
-        /// <summary>触发审计日志的请求的浏览器信息</summary>
-        String F_BrowserInfo { get; set; }
-        #endregion
-
-        #region 获取/设置 字段值
-        /// <summary>获取/设置 字段值</summary>
-        /// <param name="name">字段名</param>
-        /// <returns></returns>
-        new object this[string name] { get; set; }
-        #endregion
-    }
     #endregion
 
     #region 模块管理
-    /// <summary>
-    /// 模块管理接口
-    /// </summary>
-    public partial interface IT_BaseModule
-    {
-        #region 属性
-        /// <summary>编号</summary>
-        Int32 F_Id { get; set; }
-
-        /// <summary>Guid</summary>
-        Guid F_Guid { get; set; }
-
-        /// <summary>类型</summary>
-        Int32 F_TypeId { get; set; }
-
-        /// <summary>标题</summary>
-        String F_Name { get; set; }
-
-        /// <summary>图片</summary>
-        String F_Logo { get; set; }
-
-        /// <summary>相关资料</summary>
-        String F_Files { get; set; }
-
-        /// <summary>短标题</summary>
-        String F_ShortTitle { get; set; }
-
-        /// <summary>模块权限标识</summary>
-        String F_MarkName { get; set; }
-
-        /// <summary>状态</summary>
-        Int32 F_MarkStatus { get; set; }
-
-        /// <summary>备注</summary>
-        String F_Info { get; set; }
-
-        /// <summary>查看数量</summary>
-        Int32 F_ViewNum { get; set; }
-
-        /// <summary>收藏量</summary>
-        Int32 F_SaveNum { get; set; }
-
-        /// <summary>排序</summary>
-        Int32 F_SortOrder { get; set; }
-
-        /// <summary>添加时间</summary>
-        DateTime F_AddDate { get; set; }
-
-        /// <summary>添加者</summary>
-        Int32 F_AddUserId { get; set; }
-
-        /// <summary>修改时间</summary>
-        DateTime F_UpdateDate { get; set; }
-
-        /// <summary>修改者</summary>
-        Int32 F_UpdateUserId { get; set; }
-        #endregion
-
-        #region 获取/设置 字段值
-        /// <summary>获取/设置 字段值</summary>
-        /// <param name="name">字段名</param>
-        /// <returns></returns>
-        new object this[string name] { get; set; }
-        #endregion
-    }
     #endregion
 
     #region 广告
