@@ -56,11 +56,11 @@ namespace MelteLio.Web.Areas.Manage.Views
          {
              if ((filterContext.RouteData.Values["action"].ToString() + filterContext.RouteData.Values["controller"].ToString()).ToLower() == "indexindex")
              {
-                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { BaseLoginPage = "LoginUser" })); //返回登录页面
+                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { controller = "LoginUser", action = "BaseLoginPage" })); //返回登录页面
              }
              else
              {
-                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { BaseLogin = "LoginUser" }));
+                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { controller = "LoginUser", action = "BaseLogin" }));
              }
          }
          else

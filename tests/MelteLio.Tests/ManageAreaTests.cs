@@ -26,7 +26,7 @@ namespace MelteLio.Tests
         [Theory]
         [InlineData("~/Manage/CmsNews/List", "CmsNews", "BaseLogin")]
         [InlineData("~/Manage/Index/Index", "Index", "BaseLoginPage")]
-        public void AnonymousManageRequestIsSentToSignIn(string url, string controller, string loginKey)
+        public void AnonymousManageRequestIsSentToSignIn(string url, string controller, string loginAction)
         {
             var routes = new RouteCollection();
             new ManageAreaRegistration().RegisterArea(new AreaRegistrationContext("Manage", routes));
@@ -41,7 +41,8 @@ namespace MelteLio.Tests
 
             var result = Assert.IsType<RedirectToRouteResult>(filterContext.Result);
             Assert.Equal("Default", result.RouteName);
-            Assert.Equal("LoginUser", result.RouteValues[loginKey]);
+            Assert.Equal("LoginUser", result.RouteValues["controller"]);
+            Assert.Equal(loginAction, result.RouteValues["action"]);
         }
 
         class Req : HttpRequestBase
