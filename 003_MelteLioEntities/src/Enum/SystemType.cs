@@ -36,6 +36,33 @@ namespace MelteLio.Entities.Enum
         /// 职场场景
         /// </summary>
         [Description("职场场景")]
-        Wages = 500
+        Wages = 500,
+
+        // The names the Manage controllers log their actions under (only their names are stored).
+        Admin,
+        AdminSystem_Web,
+        Base,
+        CMS,
+        Data,
+        Default,
+        Enterprise,
+        EnterpriseManage,
+        FrameWork_Manage,
+        IndividualOffice,
+        InfoApiConfig,
+        Logs,
+        LogsModel,
+        Manage,
+        ManageCenter,
+        ManageSystem,
+        ManageWeb,
+        MelteLio,
+        Platform,
+        SYS,
+        Web,
+        WebEnterprise,
+        _100,
+        初始化,
+        管理端
     }
 }
