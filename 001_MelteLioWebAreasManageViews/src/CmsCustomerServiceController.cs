@@ -706,7 +706,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                         string strRecommend = strRecommends[i];
                         if(!string.IsNullOrEmpty(strRecommend))
                         {
-                            T_Recommend.Recommend(ids, ModuleMarkName.CmsCustomerService.ToString(), strRecommend.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(ids, ModuleMarkName.Cms_CustomerService.ToString(), strRecommend.DefaultIsNullOrEmpty(0));
                         }
                     }
                     break;

@@ -634,7 +634,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                             string rarg = ss[i];
                             if (!string.IsNullOrEmpty(rarg))
                             {
-                                MelteLio.Entities.T_Recommend.Recommend(ids, ModuleMarkName.CmsGuestBook.ToString(), StringExpand.DefaultIsNullOrEmpty(rarg, 0));
+                                MelteLio.Entities.T_Recommend.Recommend(ids, ModuleMarkName._CmsGuestBook.ToString(), StringExpand.DefaultIsNullOrEmpty(rarg, 0));
                             }
                         }
                         break;

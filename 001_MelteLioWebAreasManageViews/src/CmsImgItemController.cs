@@ -656,7 +656,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     foreach (string rid in recommendIds)
                     {
                         if (!string.IsNullOrEmpty(rid))
-                            T_Recommend.Recommend(ids, ModuleMarkName.CmsImgItem.ToString(), StringExpand.DefaultIsNullOrEmpty(rid, 0));
+                            T_Recommend.Recommend(ids, ModuleMarkName.cmsVideoItem.ToString(), StringExpand.DefaultIsNullOrEmpty(rid, 0));
                     }
                     break;
             }

@@ -589,7 +589,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     for (int i = 0; i < str.Length; i++) {
                         string item = str[i];
                         if (!string.IsNullOrEmpty(item)) {
-                            T_Recommend.Recommend(ids, (ModuleMarkName.CmsProduct).ToString(), item.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(ids, (ModuleMarkName.Product).ToString(), item.DefaultIsNullOrEmpty(0));
                         }
                     }
                     break;

@@ -566,7 +566,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                         if (string.IsNullOrEmpty(targetIds)) continue;
                         //全部进行推荐
                         T_Recommend.Recommend(ids,
-                            ModuleMarkName.CmsProductDownload.ToString(),
+                            ModuleMarkName.T_CmsProductDownload.ToString(),
                             StringExpand.DefaultIsNullOrEmpty(targetIds, 0));
                     }
                     break;

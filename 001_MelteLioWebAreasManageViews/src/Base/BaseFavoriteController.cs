@@ -625,7 +625,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         if (!string.IsNullOrEmpty(item))
                         {
-                            T_Recommend.Recommend(ids, Common.Enums.ModuleMarkName.BaseFavorite.ToString(), item.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(ids, Common.Enums.ModuleMarkName.T_BaseFavorite.ToString(), item.DefaultIsNullOrEmpty(0));
                         }
                     }; break;  
             }

@@ -530,7 +530,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         string rId = rIds[i];
                         if (!string.IsNullOrEmpty(rId))
-                            T_Recommend.Recommend(ids, ModuleMarkName.BaseImage.ToString(), StringExpand.DefaultIsNullOrEmpty(rId, 0));
+                            T_Recommend.Recommend(ids, ModuleMarkName.T_BaseImage.ToString(), StringExpand.DefaultIsNullOrEmpty(rId, 0));
                     }
                     break;
             }

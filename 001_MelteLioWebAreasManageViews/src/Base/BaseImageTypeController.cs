@@ -636,7 +636,7 @@ int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_SortOrder"], ""));
                         string recUserId = idarry[i];
                         if (!string.IsNullOrEmpty(recUserId))
                         {
-                            T_Recommend.Recommend(ids, ModuleMarkName.BaseImageType.ToString(), StringExpand.DefaultIsNullOrEmpty(recUserId, 0));
+                            T_Recommend.Recommend(ids, ModuleMarkName.T_BaseImageType.ToString(), StringExpand.DefaultIsNullOrEmpty(recUserId, 0));
                         }
                     }
                     break;

@@ -566,7 +566,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string curRecommendTypeIdInfo = ArrayId[i];
                         if (string.IsNullOrEmpty(curRecommendTypeIdInfo)==false)
                         {
-                            T_Recommend.Recommend(ids, MelteLio.Common.Enums.ModuleMarkName.BasePage.ToString(), StringExpand.DefaultIsNullOrEmpty(curRecommendTypeIdInfo, 0));
+                            T_Recommend.Recommend(ids, MelteLio.Common.Enums.ModuleMarkName.T_BasePage.ToString(), StringExpand.DefaultIsNullOrEmpty(curRecommendTypeIdInfo, 0));
                         }
                     }
                     break;

@@ -767,7 +767,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             string varactionArg = actionArgs[i];
                             if (!string.IsNullOrEmpty(varactionArg))
                             {
-                                T_Recommend.Recommend(ids, ModuleMarkName.BaseVedio.ToString(), StringExpand.DefaultIsNullOrEmpty(varactionArg, 0));
+                                T_Recommend.Recommend(ids, ModuleMarkName.BaseArticle.ToString(), StringExpand.DefaultIsNullOrEmpty(varactionArg, 0));
                             }
                         }
                     }

@@ -39,7 +39,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/CmsDownload/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
 
-            T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.ListView.ToString(), GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.loadList.ToString(), GetUser().F_Name);
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
 
@@ -136,7 +136,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             //获取数据结果集
             T_CmsDownloadPager pager = T_CmsDownload.GetPager(SearchParams, whereExpr, orderByExpr, Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize);
 
-            T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.ListData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(SearchParams) + "第" + @Request.Form["page"].DefaultIsNullOrEmpty(1) + "页，每页" + pageSize + "条。");
+            T_LogsBusiness.Logs_Data_ListData(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.loadList.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(SearchParams) + "第" + @Request.Form["page"].DefaultIsNullOrEmpty(1) + "页，每页" + pageSize + "条。");
             dynamic viewState = new System.Dynamic.ExpandoObject();
             viewState.total = pager.rowCount;
             viewState.timeOut = pager.timeUse;
@@ -190,7 +190,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     return Content(page_return_message("信息不存在。", "red"));
                 }
 
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.EditView.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.loadEditForm.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
                 //唯一参数校验：
                 if (entity.F_Guid.ToString().ToLower() != HttpContext.Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
                 {
@@ -208,7 +208,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 entity.F_AddDate = DateTime.Now;
                 entity.F_UpdateDate = DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.AddView.ToString(), GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actAdd.ToString(), GetUser().F_Name);
             }
 
             ViewData.Model = entity;
@@ -296,7 +296,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     entity.Save();
 
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.AddAction.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actAdd.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
 
                     if (entity != null)
                     {
@@ -318,7 +318,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     entity.Update();
 
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.EditAction.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actEdit.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
                     return Content(succ_message("更新成功"));
                 }
                 catch (Exception ex)
@@ -351,14 +351,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         // Ids that match no item are skipped without an error.
                         if (entity.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.softDel.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
 
                             entity.F_MarkStatus = -1;
                             entity.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.Deleted.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.trueDel.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
 
                             entity.Delete();
                         }
@@ -394,7 +394,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "MarkStatus":
 
                     T_CmsDownload.Change_MarkStatus(InfoID, actionArg.DefaultIsNullOrEmpty(0));
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, InfoID, actionArg.DefaultIsNullOrEmpty(0).ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actBtnSwitchStatus.ToString(), GetUser().F_Name, InfoID, actionArg.DefaultIsNullOrEmpty(0).ToString());
 
                     return Content(succ_message("切换状态成功"));
                 case "ClassID":
@@ -404,14 +404,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if (actionArg.DefaultIsNullOrEmpty(0) != 0)
                     {
                         T_CmsDownload.Change_Type(InfoID, actionArg.DefaultIsNullOrEmpty(0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, InfoID, actionArg.DefaultIsNullOrEmpty(0).ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actBtnChangeClass.ToString(), GetUser().F_Name, InfoID, actionArg.DefaultIsNullOrEmpty(0).ToString());
                     }
 
                     return Content(succ_message("更换类别成功"));
                 case "ClassIDS":
 
                     T_CmsDownload.Change_Types(InfoID, actionArg.DefaultIsNullOrEmpty(""));
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, InfoID, actionArg.DefaultIsNullOrEmpty(0).ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actBtnChangeClasses.ToString(), GetUser().F_Name, InfoID, actionArg.DefaultIsNullOrEmpty(0).ToString());
 
                     return Content(succ_message("更换相关类别成功"));
                 case "RecommendAdd":
@@ -432,7 +432,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                     // The log gets the raw actionArg list. The second value is actionArg read as a
                     // single int, which becomes 0 when the list holds more than one entry.
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg.DefaultIsNullOrEmpty(""), actionArg.DefaultIsNullOrEmpty(0).ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actBtnRecommendAdd.ToString(), GetUser().F_Name, actionArg.DefaultIsNullOrEmpty(""), actionArg.DefaultIsNullOrEmpty(0).ToString());
 
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
@@ -447,7 +447,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.RecommendRemove(InfoID, ModuleMarkName.CmsDownload.ToString(), aa.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg.DefaultIsNullOrEmpty(""), actionArg.DefaultIsNullOrEmpty(0).ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.actBtnRecommendRemove.ToString(), GetUser().F_Name, actionArg.DefaultIsNullOrEmpty(""), actionArg.DefaultIsNullOrEmpty(0).ToString());
 
                     return Content(succ_message("移除推荐成功"));
 
@@ -484,7 +484,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             ViewData.Model = entity;
 
-            T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.WebEnterprise.ToString(), ModuleMarkName.CmsDownload.ToString(), ModuleMarkName.CmsDownload.ToString(), ModelActionType.loadDetailView.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
 
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }

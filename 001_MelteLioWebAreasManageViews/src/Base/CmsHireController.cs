@@ -49,7 +49,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["ExtendFunctionName"] = StringExpand.DefaultIsNullOrEmpty(StringExpand.DefaultIsNullOrEmpty(Request.QueryString["ExtendFunctionName"], "").Split(',')[0], "");
             ViewData["dataTreeUrl"] = "/Manage/CmsHire/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
-            T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.ListView.ToString(), this.GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.LIST.ToString(), this.GetUser().F_Name);
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
 
@@ -153,7 +153,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             #endregion 查询
 
             // The logged text is the filter serialised as JSON plus the page number and page size.
-            T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.ListData.ToString(), this.GetUser().F_Name, Common.Helper.Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Common.Expand.StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), pageSize));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.LIST.ToString(), this.GetUser().F_Name, Common.Helper.Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Common.Expand.StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), pageSize));
 
             #region -----------进行json返回-----------
 
@@ -226,7 +226,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     return Content(page_return_message("信息不存在。", "red"));
                 }
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.EditView.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.UPDATE.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
 
                 // Editing needs both F_Id and the matching F_Guid in the query. The comparison
                 // ignores case. An id alone, or a Guid from another record, ends with a message
@@ -250,7 +250,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 // its own dates when saving.
                 m.F_AddDate = DateTime.Now;
                 m.F_UpdateDate = DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.AddView.ToString(), this.GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.CREATE.ToString(), this.GetUser().F_Name);
             }
             ViewData.Model = m;
             return View(basepath + ViewData["Template"] + "/Edit.cshtml");
@@ -341,7 +341,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     m.Save();
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.AddAction.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.CREATE.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
                     if (m != null)
                     {
                         return Content(succ_message("添加成功"));
@@ -363,7 +363,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     m.Update();
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.EditAction.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.UPDATE_ACTION.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
                     return Content(succ_message("更新成功"));
                 }
                 catch (Exception ex)
@@ -399,13 +399,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         // stage is logged before the change is made.
                         if (u.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.DeleteSoft.ToString(), this.GetUser().F_Name, u.F_Id, u.F_Guid, u.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.DELETE.ToString(), this.GetUser().F_Name, u.F_Id, u.F_Guid, u.F_Name);
                             u.F_MarkStatus = -1;
                             u.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.Deleted.ToString(), this.GetUser().F_Name, u.F_Id, u.F_Guid, u.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.DELETE_REMOVE.ToString(), this.GetUser().F_Name, u.F_Id, u.F_Guid, u.F_Name);
                             u.Delete();
                         }
                     }
@@ -449,7 +449,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 case "MarkStatus":
                     T_CmsHire.Change_MarkStatus(InfoID, actionArg_int);
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), this.GetUser().F_Name, InfoID, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchMarkStatus.ToString(), this.GetUser().F_Name, InfoID, actionArg_int.ToString());
                     return Content(succ_message("切换状态成功"));
                 case "ClassID":
                     // A target category of 0, or one that does not parse, is skipped. The success
@@ -457,12 +457,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if (actionArg_int != 0)
                     {
                         T_CmsHire.Change_Type(InfoID, Common.Expand.StringExpand.DefaultIsNullOrEmpty(actionArg, 0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchAction_ClassID.ToString(), this.GetUser().F_Name, InfoID, actionArg_int.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchClassID.ToString(), this.GetUser().F_Name, InfoID, actionArg_int.ToString());
                     }
                     return Content(succ_message("更换类别成功"));
                 case "ClassIDS":
                     T_CmsHire.Change_Types(InfoID, Common.Expand.StringExpand.DefaultIsNullOrEmpty(actionArg, ""));
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), this.GetUser().F_Name, InfoID, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchClassIDS.ToString(), this.GetUser().F_Name, InfoID, actionArg_int.ToString());
                     return Content(succ_message("更换相关类别成功"));
 
                 case "RecommendAdd":
@@ -478,7 +478,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.Recommend(InfoID, ModuleMarkName.CmsHire.ToString(), Common.Expand.StringExpand.DefaultIsNullOrEmpty(recommendForMarkName, 0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), this.GetUser().F_Name, actionArg, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchRecommendAdd.ToString(), this.GetUser().F_Name, actionArg, actionArg_int.ToString());
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
 
@@ -493,7 +493,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.RecommendRemove(InfoID, ModuleMarkName.CmsHire.ToString(), Common.Expand.StringExpand.DefaultIsNullOrEmpty(recommendForMarkName, 0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), this.GetUser().F_Name, actionArg, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.BatchRecommendRemove.ToString(), this.GetUser().F_Name, actionArg, actionArg_int.ToString());
                     return Content(succ_message("移除推荐成功"));
                 default:
                     break;
@@ -531,7 +531,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             ViewData.Model = m;
-            T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.Detail.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.Enterprise.ToString(), ModuleMarkName.CmsHire.ToString(), ModuleMarkName.CmsHire.ToString(), ModelActionType.DETAIL.ToString(), this.GetUser().F_Name, m.F_Id, m.F_Guid, m.F_Name);
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }
         #endregion 详细

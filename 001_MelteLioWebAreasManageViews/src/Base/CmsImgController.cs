@@ -33,8 +33,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/CmsImg/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
             //记录日志
-            MelteLio.Entities.T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                , ModelActionType.ListView.ToString(), GetUser().F_Name);
+            MelteLio.Entities.T_LogsBusiness.Logs_Data_ListView(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                , ModelActionType.GetAllData.ToString(), GetUser().F_Name);
 
             
             // The view path joins the skin folder with the Template value that List_Arg_Pre puts
@@ -144,8 +144,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             var result = T_CmsImg.GetPager(wheres, orderfield, orderdirection, Request.Form["page"].DefaultIsNullOrEmpty(1), rows);
 
             //记录日志
-            MelteLio.Entities.T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                , ModelActionType.ListData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(wheres, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
+            MelteLio.Entities.T_LogsBusiness.Logs_Data_ListData(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                , ModelActionType.GetAllData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(wheres, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
 
             #region end
             //easyui 指定了datagrid的总条数
@@ -203,8 +203,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 //修改
                 wheres = T_CmsImg.FindByID(thisid);
                 //记录日志
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                    , ModelActionType.EditView.ToString(), GetUser().F_Name, wheres.F_Id, wheres.F_Guid, wheres.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                    , ModelActionType.UpdateUI.ToString(), GetUser().F_Name, wheres.F_Id, wheres.F_Guid, wheres.F_Name);
                 //防止修改的时候报错
                 if (wheres.F_Guid.ToString().ToLower() != (Request.QueryString["F_Guid"] + "").DefaultIsNullOrEmpty("").ToLower())
                 { return Content(page_return_message("安全参数：唯一参数校验失败，终止访问。", "red")); }
@@ -228,8 +228,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 wheres.F_UpdateDate = DateTime.Now;
 
                 //记录日志
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                , ModelActionType.AddView.ToString(), GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                , ModelActionType.CreateDo.ToString(), GetUser().F_Name);
 
 
             }
@@ -327,8 +327,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     fi.Save();
                     
                     //记录日志
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                        , ModelActionType.AddAction.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                        , ModelActionType.CreateDo.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
 
                     if (fi != null)
                     {
@@ -353,8 +353,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     fi.Update();
 
                     //记录日志
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                        , ModelActionType.EditAction.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                        , ModelActionType.UpdateDo.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
 
                     return Content(succ_message("更新成功"));
                 }
@@ -386,7 +386,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (fi.F_MarkStatus != (int)MarkStatus.已删除)
                         {
                             //记录日志
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
                                 , ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
                             //已经是状态
                             fi.F_MarkStatus = (int)MarkStatus.已删除;
@@ -395,8 +395,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             //记录日志
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                                , ModelActionType.Deleted.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                                , ModelActionType.DeleteRemove.ToString(), GetUser().F_Name, fi.F_Id, fi.F_Guid, fi.F_Name);
                             fi.Delete();
                         }
                     }
@@ -436,8 +436,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "MarkStatus":
                     T_CmsImg.Change_MarkStatus(thisInfoID, thismyactionArg);
                     //记录日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                        , ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, thisInfoID, thismyactionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                        , ModelActionType.BatchSwitchStatus.ToString(), GetUser().F_Name, thisInfoID, thismyactionArg.ToString());
                     return Content(succ_message("切换状态成功"));
                 case "ClassID":
                     // A target type of 0 is skipped, and the reply still reports success.
@@ -445,8 +445,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         T_CmsImg.Change_Type(thisInfoID, (thisactionArg + "").DefaultIsNullOrEmpty(0));
                         //记录日志
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                            , ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, thisInfoID, thismyactionArg.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                            , ModelActionType.BatchChangeType.ToString(), GetUser().F_Name, thisInfoID, thismyactionArg.ToString());
                     }
                     return Content(succ_message("更换类别成功"));
                 case "ClassIDS":
@@ -454,8 +454,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     // intact.
                     T_CmsImg.Change_Types(thisInfoID, (thisactionArg + "").DefaultIsNullOrEmpty(""));
                     //记录日志
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                        , ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, thisInfoID, thismyactionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                        , ModelActionType.BatchChangeTypes.ToString(), GetUser().F_Name, thisInfoID, thismyactionArg.ToString());
                     return Content(succ_message("更换相关类别成功"));
                 case "RecommendAdd":
                     if (true)
@@ -472,8 +472,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             }
                         }
                         //记录日志
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                            , ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, (thisactionArg + ""), thismyactionArg.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                            , ModelActionType.BatchAddRecommend.ToString(), GetUser().F_Name, (thisactionArg + ""), thismyactionArg.ToString());
                     }
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
@@ -488,8 +488,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             }
                         }
                         //记录日志
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                            , ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, (thisactionArg + ""), thismyactionArg.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                            , ModelActionType.BatchRemoveRecommend.ToString(), GetUser().F_Name, (thisactionArg + ""), thismyactionArg.ToString());
                     }
                     return Content(succ_message("移除推荐成功"));
                 default:
@@ -521,8 +521,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             ViewData.Model = wheres;
             //记录日志
-            T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
-                , ModelActionType.Detail.ToString(), GetUser().F_Name, wheres.F_Id, wheres.F_Guid, wheres.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
+                , ModelActionType.ViewDetail.ToString(), GetUser().F_Name, wheres.F_Id, wheres.F_Guid, wheres.F_Name);
             
             
             return View(basepath + ViewData["Template"] + "/View.cshtml");

@@ -392,7 +392,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         var sigStr = actionArgArr[i];
                         if (!string.IsNullOrEmpty(sigStr))
                         {
-                            T_Recommend.Recommend(InfoIDS, ModuleMarkName.CmsNews.ToString(), sigStr.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(InfoIDS, ModuleMarkName.Cms资讯.ToString(), sigStr.DefaultIsNullOrEmpty(0));
                         }
                     }
                     return Content(BaseAdmin.succ_message("推荐成功"));
@@ -403,7 +403,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         var sigStr = actionArgArr2[i];
                         if (!string.IsNullOrEmpty(sigStr))
                         {
-                            T_Recommend.RecommendRemove(InfoIDS, ModuleMarkName.CmsNews.ToString(), sigStr.DefaultIsNullOrEmpty(0));
+                            T_Recommend.RecommendRemove(InfoIDS, ModuleMarkName.Cms资讯.ToString(), sigStr.DefaultIsNullOrEmpty(0));
                         }
                     }
                     return Content(BaseAdmin.succ_message("移除推荐成功"));

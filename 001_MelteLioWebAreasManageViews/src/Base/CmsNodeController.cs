@@ -35,7 +35,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             //相关逻辑功能
             ViewData["dataTreeUrl"] = "/Manage/CmsNode/Action_GetCmsNodeTree?id=" + ViewData["MvcClassID"].ToString() + "&typeid=" + ViewData["MvcClassID"].ToString() + "&isroot=true";
 
-            T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.ListView.ToString(), GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.查看列表.ToString(), GetUser().F_Name);
 
             return View(basepath + ViewData["Template"].ToString() + "/List.cshtml");
         }
@@ -133,7 +133,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             // With no usable sort column, the list falls back to ascending F_SortOrder.
             var resultPage = T_CmsNode.GetPager(searchJson, strWhere, strOrderBy_JQDataTable.DefaultIsNullOrEmpty(" f_sortorder asc "), TotalPageNum, PageSize);
 
-            T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.ListData.ToString(), GetUser().F_Name, Common.Helper.Json.ToJson(searchJson, false) + string.Format("第{0}页，每页{1}条。", TotalPageNum, PageSize));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.查看列表.ToString(), GetUser().F_Name, Common.Helper.Json.ToJson(searchJson, false) + string.Format("第{0}页，每页{1}条。", TotalPageNum, PageSize));
 
             dynamic p = new System.Dynamic.ExpandoObject();
             p.total = resultPage.rowCount;
@@ -184,7 +184,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     return Content(page_return_message("信息不存在。", "red"));
                 }
 
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.EditView.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//编辑记录LOG
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.编辑查看.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//编辑记录LOG
 
                 // An existing node opens only when the caller also supplies its Guid
                 // (case-insensitive), so a bare id is not enough.
@@ -204,7 +204,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 entity.F_AddDate = DateTime.Now;
                 entity.F_UpdateDate = DateTime.Now;
 
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.AddView.ToString(), GetUser().F_Name);//添加记录LOG
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.添加信息.ToString(), GetUser().F_Name);//添加记录LOG
             }
 
 
@@ -368,7 +368,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             break;
                     }
 
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.AddAction.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//创建记录LOG
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.添加信息.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//创建记录LOG
 
                     if (entity != null)
                     {
@@ -393,7 +393,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     entity.Update();
                     entity.F_Path = T_CmsNode.GetUpdatePath(entity);
                     entity.Update();
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.EditAction.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//更新记录LOG
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.更新信息.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//更新记录LOG
                     return Content(succ_message("更新成功"));
                 }
                 catch (Exception ex)
@@ -423,13 +423,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         // removes the row.
                         if (entity.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//软删除记录LOG
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.软删除.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//软删除记录LOG
                             entity.F_MarkStatus = -1;
                             entity.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.Deleted.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//物理删除记录LOG
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.物理删除.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//物理删除记录LOG
                             entity.Delete();
                         }
                     }
@@ -463,7 +463,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         T_CmsNode.Change_MarkStatus(InfoID, intActionArg);//需要有默认行为写死，不然传什么是什么
 
-                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, InfoID, intActionArg.ToString());//切换状态记录LOG
+                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.批量切换状态.ToString(), GetUser().F_Name, InfoID, intActionArg.ToString());//切换状态记录LOG
 
                         return Content(succ_message("切换状态成功"));
                     }
@@ -474,7 +474,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (intActionArg != 0)
                         {
                             T_CmsNode.Change_Type(InfoID, strActionArg.DefaultIsNullOrEmpty(0));
-                            T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, InfoID, intActionArg.ToString());//切换类别记录LOG
+                            T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.批量切换类别.ToString(), GetUser().F_Name, InfoID, intActionArg.ToString());//切换类别记录LOG
                         }
                         return Content(succ_message("更换类别成功"));
                     }
@@ -482,7 +482,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "ClassIDS"://批量序列化更改某个值，比如逗号包围的系列，比如参数特征
                     {
                         T_CmsNode.Change_Types(InfoID, strActionArg.DefaultIsNullOrEmpty(""));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, InfoID, intActionArg.ToString());//切换更多类别记录LOG
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.批量切换更多类别.ToString(), GetUser().F_Name, InfoID, intActionArg.ToString());//切换更多类别记录LOG
                         return Content(succ_message("更换相关类别成功"));
                     }
 
@@ -499,7 +499,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                                 T_Recommend.Recommend(InfoID, ModuleMarkName.CmsNode.ToString(), item.DefaultIsNullOrEmpty(0));
                             }
                         }
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, strActionArg, intActionArg.ToString());//推荐信息记录LOG
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.批量推荐信息.ToString(), GetUser().F_Name, strActionArg, intActionArg.ToString());//推荐信息记录LOG
                         return Content(succ_message("推荐成功"));
                     }
                 case "RecommendRemove"://取消推荐，此代码说明支持多个ID做推荐
@@ -513,7 +513,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                                 T_Recommend.RecommendRemove(InfoID, ModuleMarkName.CmsNode.ToString(), item.DefaultIsNullOrEmpty(0));
                             }
                         }
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, strActionArg, intActionArg.ToString());//取消推荐记录LOG
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.批量取消推荐.ToString(), GetUser().F_Name, strActionArg, intActionArg.ToString());//取消推荐记录LOG
                         return Content(succ_message("移除推荐成功"));
                     }
 
@@ -550,7 +550,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             ViewData.Model = entity;
 
-            T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//查看记录LOG
+            T_LogsBusiness.Logs_Data_View(SystemType.Logs.ToString(), ModuleMarkName.CmsNode.ToString(), ModuleMarkName.CmsNode.ToString(), ModelActionType.查看信息.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);//查看记录LOG
 
             return View(basepath + ViewData["Template"].ToString() + "/View.cshtml");
         }

@@ -32,7 +32,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["ExtendFunctionName"] = ((Request.QueryString["ExtendFunctionName"] ?? "").Split(',')[0]).DefaultIsNullOrEmpty("");
             ViewData["dataTreeUrl"] = "/Manage/CmsTeachPlan/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
-            T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.ListView.ToString(), this.GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.查看列表.ToString(), this.GetUser().F_Name);
 
 
             return View(basepath + ViewData["Template"] + "/List.cshtml");
@@ -140,7 +140,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_CmsTeachPlanPager p = T_CmsTeachPlan.GetPager(p_Search_ORM, Condition_Dynamic, OrderByString, Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize);
 
             //业务日志
-            T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.ListData.ToString(), this.GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(p_Search_ORM, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.查看列表.ToString(), this.GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(p_Search_ORM, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
 
             // The grid expects the fields total and rows. timeOut carries the time the query took.
             dynamic p_easyuidataExpand = new ExpandoObject();
@@ -197,7 +197,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
 
                 //业务日志
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.EditView.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.更新视图.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
 
                 //唯一性校验，防止篡改
                 if (p_Model.F_Guid.ToString().ToLower() != (Request.QueryString["F_Guid"] ?? "").DefaultIsNullOrEmpty("").ToLower())
@@ -222,7 +222,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 p_Model.F_UpdateDate = DateTime.Now;
 
                 //业务日志
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.AddView.ToString(), this.GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.添加.ToString(), this.GetUser().F_Name);
             }
 
 
@@ -336,7 +336,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     p_Model.Save();
 
                     //业务日志
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.AddAction.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.添加.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
 
 
 
@@ -366,7 +366,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     p_Model.Update();
 
                     //业务日志
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.EditAction.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.更新.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
 
                     return Content(succ_message("更新成功"));
                 }
@@ -401,7 +401,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (t.F_MarkStatus != -1)
                         {
                             //业务日志
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.DeleteSoft.ToString(), this.GetUser().F_Name, t.F_Id, t.F_Guid, t.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.软删除.ToString(), this.GetUser().F_Name, t.F_Id, t.F_Guid, t.F_Name);
 
                             t.F_MarkStatus = -1;
                             t.Update();
@@ -410,7 +410,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             //业务日志
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.Deleted.ToString(), this.GetUser().F_Name, t.F_Id, t.F_Guid, t.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.物理删除.ToString(), this.GetUser().F_Name, t.F_Id, t.F_Guid, t.F_Name);
 
                             t.Delete();
                         }
@@ -456,7 +456,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
                     //业务日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), this.GetUser().F_Name, ids, intActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.批量更换状态.ToString(), this.GetUser().F_Name, ids, intActionArg.ToString());
 
 
                     return Content(succ_message("切换状态成功"));
@@ -471,7 +471,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
                         //业务日志
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.BatchAction_ClassID.ToString(), this.GetUser().F_Name, ids, intActionArg.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.批量更换类型.ToString(), this.GetUser().F_Name, ids, intActionArg.ToString());
                     }
                     return Content(succ_message("更换类别成功"));
 
@@ -481,7 +481,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
                     //业务日志
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), this.GetUser().F_Name, ids, intActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.批量更换相关类型.ToString(), this.GetUser().F_Name, ids, intActionArg.ToString());
 
 
                     return Content(succ_message("更换相关类别成功"));
@@ -501,7 +501,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
 
                     //业务日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), this.GetUser().F_Name, strActionArg, intActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.批量推荐.ToString(), this.GetUser().F_Name, strActionArg, intActionArg.ToString());
 
                     return Content(succ_message("推荐成功"));
 
@@ -517,7 +517,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
 
                     //业务日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), this.GetUser().F_Name, strActionArg, intActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.取消推荐.ToString(), this.GetUser().F_Name, strActionArg, intActionArg.ToString());
                     return Content(succ_message("移除推荐成功"));
 
 
@@ -562,7 +562,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             this.ViewData.Model = p_Model;
 
             //业务日志
-            T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.Detail.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModuleMarkName.CmsTeachPlan.ToString(), ModelActionType.查看.ToString(), this.GetUser().F_Name, p_Model.F_Id, p_Model.F_Guid, p_Model.F_Name);
 
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }

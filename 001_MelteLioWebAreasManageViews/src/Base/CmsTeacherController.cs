@@ -32,7 +32,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             // The tree shown on the list is rooted at the current class.
             ViewData["dataTreeUrl"] = "/Manage/CmsTeacher/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";//树状结构数据源
-			T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.ListView.ToString(), GetUser().F_Name);
+			T_LogsBusiness.Logs_Data_ListView(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.View.ToString(), GetUser().F_Name);
 
 			return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
@@ -128,7 +128,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			// The page number defaults to 1 when "page" is not posted.
 			T_CmsTeacherPager _CmsTeacherPager = T_CmsTeacher.GetPager(_CmsTeacherParams, orderstrord, indexstrord, Request.Form["page"].DefaultIsNullOrEmpty(1), intpagesize);
 
-			T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.ListData.ToString(), GetUser().F_Name, _CmsTeacherParams.ToJson() + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), intpagesize));
+			T_LogsBusiness.Logs_Data_ListData(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.View.ToString(), GetUser().F_Name, _CmsTeacherParams.ToJson() + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), intpagesize));
 
 			dynamic data = new ExpandoObject();
 			data.total = _CmsTeacherPager.rowCount;
@@ -174,7 +174,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			if (getF_Id != 0)
 			{
 				_T_CmsTeacher = T_CmsTeacher.FindByID(getF_Id);
-				T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.EditView.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
+				T_LogsBusiness.Logs_Data_Update_View(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Edit.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
 				// Both the id and its guid must match before the record opens. The guid check
 				// ignores case, so a guessed id on its own is refused.
 				if (_T_CmsTeacher.F_Guid.ToString().ToLower() != Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
@@ -193,7 +193,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				// again when it is saved.
 				_T_CmsTeacher.F_AddDate = System.DateTime.Now;
 				_T_CmsTeacher.F_UpdateDate = System.DateTime.Now;
-				T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.AddView.ToString(), GetUser().F_Name);
+				T_LogsBusiness.Logs_Data_Add_View(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Add.ToString(), GetUser().F_Name);
 			}
 			ViewData.Model = _T_CmsTeacher;
 			return View(basepath + ViewData["Template"] + "/Edit.cshtml");
@@ -298,7 +298,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				{
 					//单条记录不需要启用事务，直接保存数据即可。             
 					_T_CmsTeacher.Save();
-					T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.AddAction.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
+					T_LogsBusiness.Logs_Data_Add_Action(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Add.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
 					// This check comes after Save() and after the log call, which has already read
 					// fields from the record.
 					if (_T_CmsTeacher != null)
@@ -319,7 +319,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				{
 					//单条记录不需要启用事务，直接保存数据即可。             
 					_T_CmsTeacher.Update();
-					T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.EditAction.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
+					T_LogsBusiness.Logs_Data_Update_Action(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Update.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
 					return Content(succ_message("更新成功"));
 				}
 				catch (Exception ex) { return Content(error_message("更新失败，错误信息：" + ex.Message.ToString())); }
@@ -351,7 +351,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         {
                             // The log call runs before the status changes, so it records the item
                             // as it was before the soft delete.
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.SoftDelete.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
                             _T_CmsTeacher.F_MarkStatus = -1;
                             _T_CmsTeacher.Update();
                         }
@@ -359,7 +359,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         {
                             // Logging happens before Delete(), while the id, guid and name can
                             // still be read from a live record.
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Deleted.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Delete.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
                             _T_CmsTeacher.Delete();
                         }
                     }
@@ -389,7 +389,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			{
 				case "MarkStatus":
 					T_CmsTeacher.Change_MarkStatus(infoid, int_actionArg);
-					T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, infoid, int_actionArg.ToString());
+					T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, infoid, int_actionArg.ToString());
 					return Content(succ_message("切换状态成功"));
 				case "ClassID":
 					// A target class of 0 skips the change and the log, yet the reply still says
@@ -397,12 +397,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 					if (int_actionArg != 0)
 					{
 						T_CmsTeacher.Change_Type(infoid, actionArg.DefaultIsNullOrEmpty(0));
-						T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, infoid, int_actionArg.ToString());
+						T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, infoid, int_actionArg.ToString());
 					}
 					return Content(succ_message("更换类别成功"));
 				case "ClassIDS":
 					T_CmsTeacher.Change_Types(infoid, actionArg.DefaultIsNullOrEmpty(""));
-					T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, infoid, int_actionArg.ToString());
+					T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, infoid, int_actionArg.ToString());
 					return Content(succ_message("更换相关类别成功"));
 				case "RecommendAdd":
 					// Every recommendation id in actionArg is applied to the whole id list. Empty
@@ -416,7 +416,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 							T_Recommend.Recommend(infoid, ModuleMarkName.CmsTeacher.ToString(), item.DefaultIsNullOrEmpty(0));	
 						}
 					}
-					T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, int_actionArg.ToString());
+					T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, int_actionArg.ToString());
 					return Content(succ_message("推荐成功"));
 				case "RecommendRemove":
 					string[] rows_array2 = actionArg.DefaultIsNullOrEmpty("").Split(',');
@@ -428,7 +428,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 							T_Recommend.RecommendRemove(infoid, ModuleMarkName.CmsTeacher.ToString(), item.DefaultIsNullOrEmpty(0));
 						}
 					}
-					T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, int_actionArg.ToString());
+					T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, int_actionArg.ToString());
 					return Content(succ_message("移除推荐成功"));
 				default:
 					break;
@@ -459,7 +459,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				return Content(page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red"));
 			}
 			ViewData.Model = _T_CmsTeacher;
-			T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
+			T_LogsBusiness.Logs_Data_View(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
 			return View(basepath + ViewData["Template"] + "/View.cshtml");
 		}
 

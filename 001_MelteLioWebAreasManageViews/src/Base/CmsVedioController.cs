@@ -44,7 +44,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/CmsVedio/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
             //记录日志
-            T_LogsBusiness.Logs_Data_ListView(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.ListView.ToString(), base.GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.List.ToString(), base.GetUser().F_Name);
             return View(basepath + ViewData["Template"].ToString() + "/List.cshtml");
         }
 
@@ -129,7 +129,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             //记录日志
             string logParams = MelteLio.Common.Helper.Json.ToJson(pm, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), PageSize);
-            T_LogsBusiness.Logs_Data_ListData(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.ListData.ToString(), base.GetUser().F_Name, logParams);
+            T_LogsBusiness.Logs_Data_ListData(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.List.ToString(), base.GetUser().F_Name, logParams);
 
             dynamic datajson = new System.Dynamic.ExpandoObject();
             datajson.total = p.rowCount;
@@ -176,7 +176,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
 
                 //记录日志
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.EditView.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Update_View.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
 
                 // The view is logged before the Guid check, so a refused request still appears in
                 // the log. The id alone is not enough to open an entry; the Guid from the query
@@ -200,7 +200,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 p.F_UpdateDate = DateTime.Now;
 
                 //记录日志
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.AddView.ToString(), base.GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Add_Action.ToString(), base.GetUser().F_Name);
             }
 
             //绑定模型
@@ -284,7 +284,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     p.Save();
                     //记录日志
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.AddAction.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Add_Action.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
                     if (p != null)
                         return Content(BaseAdmin.succ_message("添加成功"));
                     return Content(BaseAdmin.error_message("添加失败"));
@@ -301,7 +301,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     p.Update();
 
                     //记录日志
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.EditAction.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Update_Action.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
                     return Content(BaseAdmin.succ_message("更新成功"));
                 }
                 catch (Exception ex)
@@ -331,14 +331,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (p.F_MarkStatus != -1)
                         {
                             //记录日志
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.DeleteSoft.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Delete_Soft.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
                             p.F_MarkStatus = -1;
                             p.Update();
                         }
                         else
                         {
                             //记录日志
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Deleted.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Delete_Remove.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
                             p.Delete();
                         }
                     }
@@ -373,7 +373,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_CmsVedio.Change_MarkStatus(InfoID_Params, actionArg_int);
                     
                     //记录日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), base.GetUser().F_Name, InfoID_Params, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), base.GetUser().F_Name, InfoID_Params, actionArg_int.ToString());
                     
                     return Content(BaseAdmin.succ_message("切换状态成功"));
                 case "ClassID":
@@ -383,7 +383,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         T_CmsVedio.Change_Type(InfoID_Params, actionArg.DefaultIsNullOrEmpty(0));
                         
                         //记录日志
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_ClassID.ToString(), base.GetUser().F_Name, InfoID_Params, actionArg_int.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_ClassID.ToString(), base.GetUser().F_Name, InfoID_Params, actionArg_int.ToString());
 
                     }
                     return Content(BaseAdmin.succ_message("更换类别成功"));
@@ -394,7 +394,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_CmsVedio.Change_Types(InfoID_Params, actionArg.DefaultIsNullOrEmpty(""));
                     
                     //记录日志
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), base.GetUser().F_Name, InfoID_Params, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), base.GetUser().F_Name, InfoID_Params, actionArg_int.ToString());
                     
                     return Content(BaseAdmin.succ_message("更换相关类别成功"));
 
@@ -412,7 +412,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
 
                     //记录日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), base.GetUser().F_Name, actionArg, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), base.GetUser().F_Name, actionArg, actionArg_int.ToString());
 
                     return Content(BaseAdmin.succ_message("推荐成功"));
 
@@ -430,7 +430,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
 
                     //记录日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), base.GetUser().F_Name, actionArg, actionArg_int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), base.GetUser().F_Name, actionArg, actionArg_int.ToString());
 
                     return Content(BaseAdmin.succ_message("移除推荐成功"));
 
@@ -467,7 +467,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData.Model = p;
 
             //记录日志
-            T_LogsBusiness.Logs_Data_View(SystemType.Cms.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.Detail.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.CMS.ToString(), ModuleMarkName.CmsVedio.ToString(), ModuleMarkName.CmsVedio.ToString(), ModelActionType.View.ToString(), base.GetUser().F_Name, p.F_Id, p.F_Guid, p.F_Name);
 
             return View(basepath + ViewData["Template"].ToString() + "/View.cshtml");
         }

@@ -44,8 +44,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             // current category.
             this.ViewData["dataTreeUrl"] = "/Manage/CoreClass/Action_GetType_V2?id=" + this.ViewData["MvcClassID"].ToString() + "&typeid=" + this.ViewData["MvcClassID"].ToString() + "&isroot=true";
 
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-              ModuleMarkName.CoreClass.ToString(), ModelActionType.ListView.ToString(),
+            T_LogsBusiness.Logs_Data_ListView(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+              ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Data_ListData.ToString(),
               T_User.FindByID(WebAction.GetUserId()).F_Name);
 
 
@@ -159,8 +159,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 Request.Form["page"].DefaultIsNullOrEmpty(1), pagerows);
             // The log records the search parameters as JSON followed by the page number and page
             // size.
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                ModuleMarkName.CoreClass.ToString(), ModelActionType.ListData.ToString(),
+            T_LogsBusiness.Logs_Data_ListData(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Data_ListData.ToString(),
                 T_User.FindByID(WebAction.GetUserId()).F_Name,
               MelteLio.Common.Helper.Json.ToJson(para, false)
               + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pagerows));
@@ -227,8 +227,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 r = MelteLio.Entities.T_CoreClass.FindByID(Id);
                 // The view is logged before the Guid check, so a rejected request still leaves a
                 // log entry.
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                                ModuleMarkName.CoreClass.ToString(), ModelActionType.EditView.ToString(),
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                                ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Update_EidtView.ToString(),
                                 T_User.FindByID(WebAction.GetUserId()).F_Name
                                  , r.F_Id, r.F_Guid, r.F_Name);
                 // The id alone is not enough to open a record; the Guid passed alongside it must
@@ -249,8 +249,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 r.F_AddDate = DateTime.Now;
                 r.F_UpdateDate = DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                                ModuleMarkName.CoreClass.ToString(), ModelActionType.AddView.ToString(),
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                                ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Add_EidtView.ToString(),
                                 T_User.FindByID(WebAction.GetUserId()).F_Name);
             }
 
@@ -342,8 +342,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     // leaves no add log.
                     r.Save();
 
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                               ModuleMarkName.CoreClass.ToString(), ModelActionType.AddAction.ToString(),
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                               ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Add_EidtView.ToString(),
                                T_User.FindByID(WebAction.GetUserId()).F_Name, r.F_Id, r.F_Guid, r.F_Name);
 
                     if (r != null)
@@ -366,8 +366,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     // The update log likewise follows a successful Update.
                     r.Update();
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                                        ModuleMarkName.CoreClass.ToString(), ModelActionType.EditAction.ToString(),
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                                        ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Update_UpdataAction.ToString(),
                                         T_User.FindByID(WebAction.GetUserId()).F_Name
                                          , r.F_Id, r.F_Guid, r.F_Name);
                     return Content(BaseAdmin.succ_message("更新成功"));
@@ -406,8 +406,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (r.F_MarkStatus != -1)
                         {
                             // Each stage is logged before the change is applied.
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                                                ModuleMarkName.CoreClass.ToString(), ModelActionType.DeleteSoft.ToString(),
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                                                ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Delete_DeleteAction_Soft.ToString(),
                                                 T_User.FindByID(WebAction.GetUserId()).F_Name
                                                  , r.F_Id, r.F_Guid, r.F_Name);
                             r.F_MarkStatus = -1;
@@ -415,8 +415,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                                                ModuleMarkName.CoreClass.ToString(), ModelActionType.Deleted.ToString(),
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                                                ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Delete_DeleteAction_Remove.ToString(),
                                                 T_User.FindByID(WebAction.GetUserId()).F_Name,
                                                 r.F_Id, r.F_Guid, r.F_Name);
                             r.Delete();
@@ -460,7 +460,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     // MarkStatus applies actionArg as given. A missing or non-numeric argument
                     // becomes 0 and is applied as 0.
                     T_CoreClass.Change_MarkStatus(sn, actionArg);
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus((SystemType.System).ToString(), ModuleMarkName.CoreClass.ToString(), (ModuleMarkName.CoreClass).ToString(), (ModelActionType.BatchAction_MarkStatus).ToString(),
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus((SystemType.AdminSystem_Web).ToString(), ModuleMarkName.GB_CoreClass.ToString(), (ModuleMarkName.GB_CoreClass).ToString(), (ModelActionType.Data_BatchAction_ChangeMark).ToString(),
                                                      T_User.FindByID(WebAction.GetUserId()).F_Name, sn, actionArg.ToString()
                         );
                     return Content(BaseAdmin.succ_message("切换状态成功"));
@@ -471,7 +471,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if (actionArg != 0)
                     {
                         T_CoreClass.Change_Type(sn, actionArgstr.DefaultIsNullOrEmpty(0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID((SystemType.System).ToString(), ModuleMarkName.CoreClass.ToString(), (ModuleMarkName.CoreClass).ToString(), (ModelActionType.BatchAction_ClassID).ToString(),
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID((SystemType.AdminSystem_Web).ToString(), ModuleMarkName.GB_CoreClass.ToString(), (ModuleMarkName.GB_CoreClass).ToString(), (ModelActionType.Data_BatchAction_ClassID).ToString(),
                                                         T_User.FindByID(WebAction.GetUserId()).F_Name, sn, actionArg.ToString()
                                     );
                     }
@@ -479,7 +479,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "ClassIDS":
                     // ClassIDS passes the raw argument string on, not the integer parse of it.
                     T_CoreClass.Change_Types(sn, actionArgstr.DefaultIsNullOrEmpty(""));
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS((SystemType.System).ToString(), ModuleMarkName.CoreClass.ToString(), (ModuleMarkName.CoreClass).ToString(), (ModelActionType.BatchAction_ClassIDS).ToString(),
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS((SystemType.AdminSystem_Web).ToString(), ModuleMarkName.GB_CoreClass.ToString(), (ModuleMarkName.GB_CoreClass).ToString(), (ModelActionType.Data_BatchAction_ClassIDS).ToString(),
                                                          T_User.FindByID(WebAction.GetUserId()).F_Name, sn, actionArg.ToString()
                         );
                     return Content(BaseAdmin.succ_message("更换相关类别成功"));
@@ -497,14 +497,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             ModuleMarkName modulename;
                             // Parsing the enum's own name returns the same member, so modulename
                             // is always GB_CoreClass.
-                            Enum.TryParse<ModuleMarkName>(ModuleMarkName.CoreClass.ToString(), out modulename);
+                            Enum.TryParse<ModuleMarkName>(ModuleMarkName.GB_CoreClass.ToString(), out modulename);
                             T_Recommend.Recommend(sn
                                 , modulename.ToString()
                                 , temp.DefaultIsNullOrEmpty(0));
                         }
                     }
                     // This log records the recommendation list rather than the record ids.
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd((SystemType.System).ToString(), ModuleMarkName.CoreClass.ToString(), (ModuleMarkName.CoreClass).ToString(), (ModelActionType.BatchAction_RecommendAdd).ToString(),
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd((SystemType.AdminSystem_Web).ToString(), ModuleMarkName.GB_CoreClass.ToString(), (ModuleMarkName.GB_CoreClass).ToString(), (ModelActionType.Data_BatchAction_RecommendAdd).ToString(),
                                                          T_User.FindByID(WebAction.GetUserId()).F_Name, actionArgstr, actionArg.ToString()
                     );
                     return Content(BaseAdmin.succ_message("推荐成功"));
@@ -520,13 +520,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (!string.IsNullOrEmpty(temp))
                         {
                             ModuleMarkName modulename;
-                            Enum.TryParse<ModuleMarkName>(ModuleMarkName.CoreClass.ToString(), out modulename);
+                            Enum.TryParse<ModuleMarkName>(ModuleMarkName.GB_CoreClass.ToString(), out modulename);
                             T_Recommend.RecommendRemove(sn
                                 , modulename.ToString()
                                 , temp.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove((SystemType.System).ToString(), ModuleMarkName.CoreClass.ToString(), (ModuleMarkName.CoreClass).ToString(), (ModelActionType.BatchAction_RecommendRemove).ToString(),
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove((SystemType.AdminSystem_Web).ToString(), ModuleMarkName.GB_CoreClass.ToString(), (ModuleMarkName.GB_CoreClass).ToString(), (ModelActionType.Data_BatchAction_RecommendRemove).ToString(),
                                                          T_User.FindByID(WebAction.GetUserId()).F_Name, actionArgstr, actionArg.ToString()
                     );
                     return Content(BaseAdmin.succ_message("移除推荐成功"));
@@ -569,8 +569,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             ViewData.Model = r;
             // Viewing is logged only after both checks pass.
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.CoreClass.ToString(),
-                                ModuleMarkName.CoreClass.ToString(), ModelActionType.Detail.ToString(),
+            T_LogsBusiness.Logs_Data_View(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
+                                ModuleMarkName.GB_CoreClass.ToString(), ModelActionType.Data_ViewData.ToString(),
                                 T_User.FindByID(WebAction.GetUserId()).F_Name
                                  , r.F_Id, r.F_Guid, r.F_Name);
 

@@ -35,7 +35,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             // Only the first comma-separated value of ExtendFunctionName is used.
             ViewData["ExtendFunctionName"] = (Request.QueryString["ExtendFunctionName"] ?? "").Split(',')[0].DefaultIsNullOrEmpty("");
             ViewData["dataTreeUrl"] = "/Manage/CoreClassCource/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.列表.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
 
@@ -127,7 +127,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_CoreClassCourcePager ModelPager = T_CoreClassCource.GetPager(p, BSort, OS.DefaultIsNullOrEmpty(" f_sortorder asc "), Request.Form["page"].DefaultIsNullOrEmpty(1), rows);
 
 
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.列表.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
 
             dynamic ndata = new ExpandoObject();
             ndata.total = ModelPager.rowCount;
@@ -178,7 +178,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     return this.Content(BaseAdmin.page_return_message("信息不存在。", "red"));
                 }
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.修改.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
 
                 // The Guid in the query string must match the record, so an edit link works only
                 // when both its id and Guid are right.
@@ -199,7 +199,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 m.F_AddDate = System.DateTime.Now;
                 m.F_UpdateDate = System.DateTime.Now;
                 m.F_CoreClassId = Request.QueryString["ModuleInfoId"].DefaultIsNullOrEmpty(0);
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.添加_添加数据.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             }
             ViewData.Model = m;
             return View(basepath + ViewData["Template"] + "/Edit.cshtml");
@@ -280,7 +280,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     // ResetNum runs after every successful save or update so the class's stored
                     // count follows its slots.
                     T_CoreClass.ResetNum(m.F_CoreClassId);
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.添加_添加数据.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
                     if (m != (T_CoreClassCource)null)
                     {
                         return this.Content(BaseAdmin.succ_message("添加成功"));
@@ -307,7 +307,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     m.Update();
                     T_CoreClass.ResetNum(m.F_CoreClassId);
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.修改_修改数据.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
                     return this.Content(BaseAdmin.succ_message("更新成功"));
                 }
                 catch (Exception e)
@@ -340,13 +340,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         // Delete twice on an id purges it.
                         if (R.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, R.F_Id, R.F_Guid, R.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.删除_移除到回收站.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, R.F_Id, R.F_Guid, R.F_Name);
                             R.F_MarkStatus = -1;
                             R.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, R.F_Id, R.F_Guid, R.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.删除_移除回收站.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, R.F_Id, R.F_Guid, R.F_Name);
                             R.Delete();
                         }
                     }
@@ -380,19 +380,19 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 case "MarkStatus":
                     T_CoreClassCource.Change_MarkStatus(InfoIds, NewTypeID);
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIds, NewTypeID.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.批量操作_修改状态.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIds, NewTypeID.ToString());
                     return this.Content(BaseAdmin.succ_message("切换状态成功"));
                 case "ClassID":
                     // A change of type to 0 is ignored, yet it still reports success.
                     if (NewTypeID != 0)
                     {
                         T_CoreClassCource.Change_Type(InfoIds, ActionArg.DefaultIsNullOrEmpty(0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIds, NewTypeID.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.批量操作_修改类别.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIds, NewTypeID.ToString());
                     }
                     return this.Content(BaseAdmin.succ_message("更换类别成功"));
                 case "ClassIDS":
                     T_CoreClassCource.Change_Types(InfoIds, ActionArg.DefaultIsNullOrEmpty(""));
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIds, NewTypeID.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.批量操作_修改相关类别.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIds, NewTypeID.ToString());
                     return this.Content(BaseAdmin.succ_message("更换相关类别成功"));
                 case "RecommendAdd":
                     string[] RecommendListToAdd = (ActionArg).DefaultIsNullOrEmpty("").Split(',');
@@ -403,10 +403,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string tempTopicID = (RecommendListToAdd[i]);
                         if (!String.IsNullOrEmpty(tempTopicID))
                         {
-                            T_Recommend.Recommend(InfoIds, ModuleMarkName.CoreClassCource.ToString(), tempTopicID.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(InfoIds, ModuleMarkName.T_CoreClassCource_课程.ToString(), tempTopicID.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, ActionArg, NewTypeID.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.批量操作_推荐.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, ActionArg, NewTypeID.ToString());
                     return this.Content(BaseAdmin.succ_message("推荐成功"));
                 case "RecommendRemove":
                     string[] RecommendListToRemove = (ActionArg).DefaultIsNullOrEmpty("").Split(',');
@@ -415,10 +415,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string tempTopicID = (RecommendListToRemove[i]);
                         if (!String.IsNullOrEmpty(tempTopicID))
                         {
-                            T_Recommend.RecommendRemove(InfoIds, ModuleMarkName.CoreClassCource.ToString(), tempTopicID.DefaultIsNullOrEmpty(0));
+                            T_Recommend.RecommendRemove(InfoIds, ModuleMarkName.T_CoreClassCource_课程.ToString(), tempTopicID.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, ActionArg, NewTypeID.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.批量操作_移除推荐.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, ActionArg, NewTypeID.ToString());
                     return this.Content(BaseAdmin.succ_message("移除推荐成功"));
                 default:
                     break;
@@ -448,7 +448,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return this.Content(BaseAdmin.page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red"));
             }
             ViewData.Model = m;
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModuleMarkName.CoreClassCource.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.查看_查看内容.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, m.F_Id, m.F_Guid, m.F_Name);
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }
         #endregion

@@ -25,7 +25,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             List_Arg_Pre();
             ViewData["ExtendFunctionName"] = (Request.QueryString["ExtendFunctionName"] ?? "").Split(',')[0].DefaultIsNullOrEmpty("");
             ViewData["dataTreeUrl"] = "/Manage/CoreClassTeacher/Action_GetType_V2?id="+ViewData["MvcClassID"]+"&typeid="+ViewData["MvcClassID"]+"&isroot=true";
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Base.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
         [HttpPost]
@@ -92,7 +92,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             var pager = T_CoreClassTeacher.GetPager(condition, OrderByCondition, OrderByConditionFormat.DefaultIsNullOrEmpty(" f_sortorder asc "), (Request.Form["page"]).DefaultIsNullOrEmpty(1), pageSize);
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(condition,false) + string.Format("第{0}页，每页{1}条。", (Request.Form["page"]).DefaultIsNullOrEmpty(1), pageSize));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Base.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(condition,false) + string.Format("第{0}页，每页{1}条。", (Request.Form["page"]).DefaultIsNullOrEmpty(1), pageSize));
             dynamic result = new System.Dynamic.ExpandoObject();
             result.total = pager.rowCount;
             result.timeOut = pager.timeUse;
@@ -133,7 +133,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     return Content(page_return_message("信息不存在。", "red"));
                 }
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Edit.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                 if (model.F_Guid.ToString().ToLower() != (Request.QueryString["F_Guid"] ?? "").DefaultIsNullOrEmpty("").ToLower())
                 {
                     return Content(page_return_message("安全参数：唯一参数校验失败，终止访问。", "red"));
@@ -151,7 +151,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 model.F_UpdateDate = DateTime.Now;
 
                 model.F_CoreClassId = (Request.QueryString["ModuleInfoId"]).DefaultIsNullOrEmpty(0);
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Add.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
 
             }
 
@@ -218,7 +218,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     model.Save();
                     T_CoreClass.ResetNum(model.F_CoreClassId);
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Add.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                     if (model != null)
                     {
                         return Content(succ_message("添加成功"));
@@ -243,7 +243,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     model.Update();
                     T_CoreClass.ResetNum(model.F_CoreClassId);
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Update.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                     return Content(succ_message("更新成功"));
                 }
                 catch (Exception exp)
@@ -267,13 +267,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         if (model.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Delete.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                             model.F_MarkStatus = -1; //软删除
                             model.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Remove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                             model.Delete();
                         }
                     }
@@ -305,18 +305,18 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 case "MarkStatus":
                     T_CoreClassTeacher.Change_MarkStatus(ids, actionParm);
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_MarkStatus.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, ids, actionParm.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(MelteLio.Entities.Enum.SystemType.Base.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.MarkStatus.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, ids, actionParm.ToString());
                     return Content(succ_message("切换状态成功"));
                 case "ClassID":
                     if (actionParm != 0)
                     {
                         T_CoreClassTeacher.Change_Type(ids, actionArg.DefaultIsNullOrEmpty(0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_ClassID.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, ids, actionParm.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(MelteLio.Entities.Enum.SystemType.Base.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.ClassID.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, ids, actionParm.ToString());
                     }
                     return Content(succ_message("更换类别成功"));
                 case "ClassIDS":
                     T_CoreClassTeacher.Change_Types(ids, actionArg.DefaultIsNullOrEmpty(""));
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_ClassIDS.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, ids, actionParm.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(MelteLio.Entities.Enum.SystemType.Base.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.ClassIDS.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, ids, actionParm.ToString());
                     return Content(succ_message("更换相关类别成功"));
                 case "RecommendAdd":
                     string[] RecommendArr = actionArg.DefaultIsNullOrEmpty("").Split(',');
@@ -328,7 +328,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.Recommend(ids, MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), RecommendArrStr.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_RecommendAdd.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArg, actionParm.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(MelteLio.Entities.Enum.SystemType.Base.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.RecommendAdd.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArg, actionParm.ToString());
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
                     string[] RecommendRemoveArr = actionArg.DefaultIsNullOrEmpty("").Split(',');
@@ -340,7 +340,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.RecommendRemove(ids, MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), RecommendRemoveArrStr.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_RecommendRemove.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArg, actionParm.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(MelteLio.Entities.Enum.SystemType.Base.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Common.Enums.ModuleMarkName.CoreClassTeacher.ToString(), MelteLio.Entities.Enum.ModelActionType.RecommendRemove.ToString(), MelteLio.Entities.T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArg, actionParm.ToString());
                     return Content(succ_message("移除推荐成功"));
                 default:
                     return Json(succ_message("操作成功"));
@@ -364,7 +364,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red"));
             }
             ViewData.Model = model;
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.View.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }
         #endregion

@@ -29,7 +29,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             List_Arg_Pre();
             ViewData["ExtendFunctionName"] = Request.QueryString["ExtendFunctionName"].DefaultIsNullOrEmpty("").Split(',')[0].DefaultIsNullOrEmpty("");
             ViewData["dataTreeUrl"] = "/Manage/CoreStudent/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
-            T_LogsBusiness.Logs_Data_ListView(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Default.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             return View(basepath + ViewData["Template"].ToString() + "/List.cshtml");
         }
 
@@ -96,7 +96,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             }
             T_CoreStudentPager listContent = T_CoreStudent.GetPager(searchParams,orderString, orderString_Search.DefaultIsNullOrEmpty(" f_sortorder asc "), Request.Form["page"].DefaultIsNullOrEmpty(1), rows);
-            T_LogsBusiness.Logs_Data_ListData(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(searchParams, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
+            T_LogsBusiness.Logs_Data_ListData(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Default.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(searchParams, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
             dynamic json = new ExpandoObject();
             json.total = listContent.rowCount;
             json.timeOut = listContent.timeUse;
@@ -133,7 +133,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (F_Id != 0)
             {
                 model = T_CoreStudent.FindByID(F_Id);
-                T_LogsBusiness.Logs_Data_Update_View(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Edit.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                 if (model.F_Guid.ToString().ToLower() != Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
                 {
                     return Content(page_return_message("安全参数：唯一参数校验失败，终止访问。", "red"));
@@ -148,7 +148,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 model.F_AddDate = DateTime.Now;
                 model.F_UpdateDate = DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Add.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             }//有查询到信息ID，则Info不为空。
 
             ViewData.Model = model;//将model输出以供统一处理。
@@ -253,7 +253,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     T_CoreStudent.ActionAdd(model);
-                    T_LogsBusiness.Logs_Data_Add_Action(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Add.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                     if (model != null)
                     {
                         
@@ -281,7 +281,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     T_CoreStudent.ActionEdit(model, oldCoreClassId);
                     
-                    T_LogsBusiness.Logs_Data_Update_Action(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Update.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                     return Content(succ_message("更新成功"));
                 }
                 catch (Exception ee)
@@ -313,7 +313,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (tempInfo.F_MarkStatus != -1)//软删除
                         {
                             //日志记录
-                            T_LogsBusiness.Logs_Data_Delete_Soft(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, tempInfo.F_Id, tempInfo.F_Guid, tempInfo.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Delete.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, tempInfo.F_Id, tempInfo.F_Guid, tempInfo.F_Name);
 
                             tempInfo.F_MarkStatus = -1;
                             tempInfo.Update();
@@ -321,7 +321,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             //日志记录
-                            T_LogsBusiness.Logs_Data_Delete_Remove(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, tempInfo.F_Id, tempInfo.F_Guid, tempInfo.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Remove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, tempInfo.F_Id, tempInfo.F_Guid, tempInfo.F_Name);
 
                             tempInfo.Delete();
                         }
@@ -363,20 +363,20 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 case "MarkStatus":
                     T_CoreStudent.Change_MarkStatus(InfoIDs, actionArgInt);
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDs, actionArgInt.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.MarkStatus.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDs, actionArgInt.ToString());
 
                     return Content(succ_message("切换状态成功"));
                 case "ClassID":
                     if (actionArgInt != 0)
                     {
                         T_CoreStudent.Change_Type(InfoIDs, actionArg.DefaultIsNullOrEmpty(0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDs, actionArgInt.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Change_CoreClass.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDs, actionArgInt.ToString());
 
                     }
                     return Content(succ_message("更换类别成功"));
                 case "ClassIDS":
                     T_CoreStudent.Change_Types(InfoIDs, actionArg.DefaultIsNullOrEmpty(""));
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDs, actionArgInt.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Change_SiteInfoClass.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDs, actionArgInt.ToString());
 
                     return Content(succ_message("更换相关类别成功"));
                 case "RecommendAdd":
@@ -390,7 +390,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         }
                     }
 
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgInt.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgInt.ToString());
 
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
@@ -404,7 +404,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         }
                     }
 
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgInt.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgInt.ToString());
 
                     return Content(succ_message("移除推荐成功"));
             }
@@ -440,7 +440,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             ViewData.Model = info;
-            T_LogsBusiness.Logs_Data_View(MelteLio.Entities.Enum.SystemType.System.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, info.F_Id, info.F_Guid, info.F_Name);
+            T_LogsBusiness.Logs_Data_View(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, info.F_Id, info.F_Guid, info.F_Name);
 
             return View(basepath + ViewData["Template"].ToString() + "/View.cshtml");//View里面为详细信息。
         }

@@ -28,7 +28,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/CoreSubject/Action_GetType_V2?id=" + ViewData["MvcClassID"] +"&typeid=" + ViewData["MvcClassID"] +"&isroot=true";
             // Every handler looks up the current user's name for the log. A missing user throws
             // before the action's result is returned.
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.List.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             return View(basepath + ViewData["Template"] + @"/List.cshtml");
         }
         [HttpPost]
@@ -101,7 +101,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             var data = T_CoreSubject.GetPager(P_Check, SearchTypePara, SearchSortPara.DefaultIsNullOrEmpty(" f_sortorder asc "), Request.Form["page"].DefaultIsNullOrEmpty(1), RowsCount);
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(P_Check, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), RowsCount));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.List.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(P_Check, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), RowsCount));
             dynamic o = new System.Dynamic.ExpandoObject();
             o.total = data.rowCount;
             o.timeOut = data.timeUse;
@@ -139,7 +139,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (InfoID != 0)
             {
                 infoModel = T_CoreSubject.FindByID(InfoID);
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Edit.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
                 // The Guid check runs after the edit-view log entry, so a rejected request is
                 // still logged. A missing record makes infoModel null and throws at the log call.
                 if (infoModel.F_Guid.ToString().ToLower() != (Request.QueryString["F_Guid"] ?? "").DefaultIsNullOrEmpty("").ToLower())
@@ -158,7 +158,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 // sets them again.
                 infoModel.F_AddDate = System.DateTime.Now;
                 infoModel.F_UpdateDate = System.DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Add.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             }
             ViewData.Model = infoModel;
             return View(basepath + ViewData["Template"] + @"/Edit.cshtml");
@@ -234,7 +234,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     infoModel.Save();
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Add.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
                     if (infoModel != null)
                     {
                         return Content(BaseAdmin.succ_message("添加成功"));
@@ -254,7 +254,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     infoModel.Update();
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Update.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
                     return Content(BaseAdmin.succ_message("更新成功"));
                 }
                 catch (Exception E)
@@ -283,13 +283,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         // for good. The log entry is written before the change in both branches.
                         if (delmodel.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, delmodel.F_Id, delmodel.F_Guid, delmodel.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Delete.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, delmodel.F_Id, delmodel.F_Guid, delmodel.F_Name);
                             delmodel.F_MarkStatus = -1;
                             delmodel.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, delmodel.F_Id, delmodel.F_Guid, delmodel.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.DeleteCTB.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, delmodel.F_Id, delmodel.F_Guid, delmodel.F_Name);
                             delmodel.Delete();
                         }
                     }
@@ -332,7 +332,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     case "MarkStatus":
                         T_CoreSubject.Change_MarkStatus(InfoID, actionArgVal);
-                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, actionArgVal.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchSetState.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, actionArgVal.ToString());
                         return Content(BaseAdmin.succ_message("切换状态成功"));
                     case "ClassID":
                         // A target category of 0 skips the change and the log entry, but success
@@ -340,12 +340,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (actionArgVal != 0)
                         {
                             T_CoreSubject.Change_Type(InfoID, actionArg.DefaultIsNullOrEmpty(0));
-                            T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, actionArgVal.ToString());
+                            T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchSetType.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, actionArgVal.ToString());
                         }
                         return Content(BaseAdmin.succ_message("更换类别成功"));
                     case "ClassIDS":
                         T_CoreSubject.Change_Types(InfoID, actionArg.DefaultIsNullOrEmpty(""));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, actionArgVal.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchSetTypeExt.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, actionArgVal.ToString());
                         return Content(BaseAdmin.succ_message("更换相关类别成功"));
                     case "RecommendAdd":
                         // Recommendation ids are comma-separated, and empty entries from stray
@@ -362,7 +362,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         }
                         // The recommendation logs record the argument list, not the affected
                         // record ids.
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgVal.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchRecommend.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgVal.ToString());
                         return Content(BaseAdmin.succ_message("推荐成功"));
                     case "RecommendRemove":
                         string[] opidssB = actionArg.DefaultIsNullOrEmpty("").Split(',');
@@ -374,7 +374,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                                 T_Recommend.RecommendRemove(InfoID, ModuleMarkName.Module.ToString(), thisop.DefaultIsNullOrEmpty(0));
                             }
                         }
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgVal.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.BatchRemoveRecommend.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, actionArgVal.ToString());
                         return Content(BaseAdmin.succ_message("移除推荐成功"));
                     default:
                         break;
@@ -400,7 +400,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(BaseAdmin.page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red"));
             }
             ViewData.Model = infoModel;
-            MelteLio.Entities.T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
+            MelteLio.Entities.T_LogsBusiness.Logs_Data_View(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.View.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
             return View(basepath + ViewData["Template"] + @"/View.cshtml");
         }
         #endregion

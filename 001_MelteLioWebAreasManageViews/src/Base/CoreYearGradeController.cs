@@ -31,7 +31,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             List_Arg_Pre();
             ViewData["ExtendFunctionName"] = (Request.QueryString["ExtendFunctionName"] ?? "").Split(',')[0].DefaultIsNullOrEmpty("");
             ViewData["dataTreeUrl"] = "/Manage/CoreYearGrade/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.列表展示.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
 
@@ -121,7 +121,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             // f_sortorder ascending. The order string passed here is always empty.
             T_CoreYearGradePager p = Model.GetPager(pager, order, sort.DefaultIsNullOrEmpty(" f_sortorder asc "), Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize);
 
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
+            T_LogsBusiness.Logs_Data_ListData(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.列表展示.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
             JSON.ToJson(pager, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
 
             dynamic DataValue = new System.Dynamic.ExpandoObject();
@@ -160,7 +160,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (InfoId != 0)/*如果是编辑信息*/
             {
                 item = Model.FindByID(InfoId);
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.修改类展示.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
                     item.F_Id, item.F_Guid, item.F_Name);
 
                 // When editing, the Guid in the query must match the stored Guid, ignoring case.
@@ -184,7 +184,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 item.F_AddDate = System.DateTime.Now;
                 item.F_UpdateDate = System.DateTime.Now;
                 item.F_CoreYearSystemId = Request.QueryString["ModuleInfoId"].DefaultIsNullOrEmpty(0);
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.添加类展示.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             }
             ViewData.Model = item;
             return View(basepath + ViewData["Template"] + "/Edit.cshtml");
@@ -262,7 +262,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     // grade number follows the grade rows.
                     T_CoreYearSystem.ReSetNum();//自动调整年级数量
 
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.添加类展示.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
                     item.F_Id, item.F_Guid, item.F_Name);
                     // item was created before the try, so this test is always true once Save
                     // returns. A failed save is only reported through the exception path.
@@ -281,7 +281,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     Model.Update(item);
                     T_CoreYearSystem.ReSetNum();//自动调整年级数量
 
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.修改类操作.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
                     item.F_Id, item.F_Guid, item.F_Name);
 
                     return Content(succ_message("更新成功"));
@@ -311,14 +311,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         if (item.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.删除操作.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
                                        item.F_Id, item.F_Guid, item.F_Name);
                             item.F_MarkStatus = -1;//相当于软删除
                             item.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.已删除的删除操作.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
                                        item.F_Id, item.F_Guid, item.F_Name);
                             item.Delete();
                         }
@@ -352,7 +352,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "MarkStatus":
                     {
                         Model.Change_MarkStatus(InfoIDString, actionArg);
-                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDString, actionArg.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.批量操作改变状态.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDString, actionArg.ToString());
                         return Content(succ_message("切换状态成功"));
                     }
                 case "ClassID":
@@ -362,14 +362,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if (actionArg != 0)
                     {
                         Model.Change_Type(InfoIDString, actionArgStr.DefaultIsNullOrEmpty(0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDString, actionArg.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.批量操作更换类别.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDString, actionArg.ToString());
                     }
                     return Content(succ_message("更换类别成功"));
                 case "ClassIDS":
                     Model.Change_Types(InfoIDString, actionArgStr.DefaultIsNullOrEmpty(""));
                     // For ClassIDS the type list is the raw string, so the actionArg logged here
                     // is usually 0 and not the list that was applied.
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDString, actionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.批量操作更换类别组.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoIDString, actionArg.ToString());
                     return Content(succ_message("更换相关类别成功"));
                 case "RecommendAdd":
                     // actionArg holds a comma-separated list of recommend positions, and every
@@ -381,10 +381,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string _InfoRecommendPosition = AddItems[i];
                         if (!string.IsNullOrEmpty(_InfoRecommendPosition))
                         {
-                            T_Recommend.Recommend(InfoIDString, ModuleMarkName.CoreYearGrade.ToString(), _InfoRecommendPosition.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(InfoIDString, ModuleMarkName.操作员设置.ToString(), _InfoRecommendPosition.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArgStr, actionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.批量操作推荐.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArgStr, actionArg.ToString());
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
                     string[] RemoveItems = actionArgStr.DefaultIsNullOrEmpty("").Split(',');
@@ -393,10 +393,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string _InfoRecommendPosition = RemoveItems[i];
                         if (!string.IsNullOrEmpty(_InfoRecommendPosition))
                         {
-                            T_Recommend.RecommendRemove(InfoIDString, ModuleMarkName.CoreYearGrade.ToString(), _InfoRecommendPosition.DefaultIsNullOrEmpty(0));
+                            T_Recommend.RecommendRemove(InfoIDString, ModuleMarkName.操作员设置.ToString(), _InfoRecommendPosition.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArgStr, actionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.批量操作移除推荐.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArgStr, actionArg.ToString());
                     return Content(succ_message("移除推荐成功"));
                 // An unrecognized InfoAction changes nothing, and the request still answers with a
                 // success JSON.
@@ -431,7 +431,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red"));
             }
             ViewData.Model = item;
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModuleMarkName.CoreYearGrade.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
+            T_LogsBusiness.Logs_Data_View(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.详细信息展示.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
                     item.F_Id, item.F_Guid, item.F_Name);
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }

@@ -41,7 +41,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             List_Arg_Pre();
             ViewData["ExtendFunctionName"] = (HttpContext.Request.QueryString["ExtendFunctionName"] ?? "").Split(',')[0].DefaultIsNullOrEmpty("");
             ViewData["dataTreeUrl"] = "/Manage/CoreYearIn/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Data_Base_ListView.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name);
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
 
@@ -114,7 +114,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             T_CoreYearInPager page = T_CoreYearIn.GetPager(ResquestParams, whereClause, orderbyClause.DefaultIsNullOrEmpty(" f_sortorder desc "), HttpContext.Request.Form["page"].DefaultIsNullOrEmpty(1), rows);
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(ResquestParams) + string.Format("第{0}页，每页{1}条。", HttpContext.Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Data_Base_ListView.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(ResquestParams) + string.Format("第{0}页，每页{1}条。", HttpContext.Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
 
             dynamic TempModel = new ExpandoObject();
             TempModel.total = page.rowCount;
@@ -157,7 +157,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     return Content(page_return_message("信息不存在。", "red"));
                 }
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Data_Base_Update_View.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                 if (model.F_Guid.ToString().ToLower() != (HttpContext.Request.QueryString["F_Guid"] ?? "").DefaultIsNullOrEmpty("").ToLower())
                 {
                     return Content(page_return_message("安全参数：唯一参数校验失败，终止访问。", "red"));
@@ -173,7 +173,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 model.F_AddDate = DateTime.Now;
                 model.F_UpdateDate = DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Add_View.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name);
             }
             ViewData.Model = model;
             return View(basepath + ViewData["Template"] + "/Edit.cshtml");
@@ -239,7 +239,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     CoreYearIn.Save();
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.AddAction.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, CoreYearIn.F_Id, CoreYearIn.F_Guid, CoreYearIn.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Add_View.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, CoreYearIn.F_Id, CoreYearIn.F_Guid, CoreYearIn.F_Name);
                     if (CoreYearIn!=null)
                     {
                         return Content(succ_message("添加成功"));
@@ -261,7 +261,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     CoreYearIn.Update();
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name,CoreYearIn.F_Id,CoreYearIn.F_Guid,CoreYearIn.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Update_Action.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name,CoreYearIn.F_Id,CoreYearIn.F_Guid,CoreYearIn.F_Name);
                     return Content(succ_message("更新成功"));
                 }
                 catch (Exception e)
@@ -288,13 +288,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         if (temp.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, temp.F_Id, temp.F_Guid, temp.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Delete_Soft.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, temp.F_Id, temp.F_Guid, temp.F_Name);
                             temp.F_MarkStatus = -1;
                             temp.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, temp.F_Id, temp.F_Guid, temp.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Delete_Remove.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, temp.F_Id, temp.F_Guid, temp.F_Name);
                             temp.Delete();
                         }
                     }
@@ -330,20 +330,20 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "MarkStatus":
                     T_CoreYearIn.Change_MarkStatus(InfoIds, actionArgInt);
                     //批量修改状态，写操作日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, InfoIds, actionArgInt+"");
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Action_MarkStatus.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, InfoIds, actionArgInt+"");
                     return Content(succ_message("切换状态成功"));
                 case "ClassID":
                     if (actionArgInt != 0)
                     {
                         T_CoreYearIn.Change_Type(InfoIds, actionArgStr.DefaultIsNullOrEmpty(0));
                         //批量修改属性，写操作日志
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, InfoIds, actionArgInt + "");
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Action_ClassID.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, InfoIds, actionArgInt + "");
                     }
                     return Content(succ_message("更换类别成功"));
                 case "ClassIDS":
                     T_CoreYearIn.Change_Types(InfoIds, actionArgStr.DefaultIsNullOrEmpty(""));
                     //批量修改相关类别，写操作日志
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, InfoIds, actionArgInt + "");
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Action_ClassIDS.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, InfoIds, actionArgInt + "");
                     return Content(succ_message("更换相关类别成功"));
                 case "RecommendAdd":
                     var RecommendCodeList = actionArgStr.DefaultIsNullOrEmpty("").Split(',');
@@ -352,11 +352,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string RecommendCode = RecommendCodeList[i];
                         if (!string.IsNullOrEmpty(RecommendCode))
                         {
-                            T_Recommend.Recommend(InfoIds, ModuleMarkName.CoreYearIn.ToString(), RecommendCode.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(InfoIds, ModuleMarkName.Base_CoreYearInPage.ToString(), RecommendCode.DefaultIsNullOrEmpty(0));
                             
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArgStr, actionArgInt + "");
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Action_RecommendAdd.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArgStr, actionArgInt + "");
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
                     var RecommendRemoveCodeList = actionArgStr.DefaultIsNullOrEmpty("").Split(',');
@@ -365,11 +365,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string RecommendRemoveCode = RecommendRemoveCodeList[i];
                         if (!string.IsNullOrEmpty(RecommendRemoveCode))
                         {
-                            T_Recommend.RecommendRemove(InfoIds, ModuleMarkName.CoreYearIn.ToString(), RecommendRemoveCode.DefaultIsNullOrEmpty(0));
+                            T_Recommend.RecommendRemove(InfoIds, ModuleMarkName.Base_CoreYearInPage.ToString(), RecommendRemoveCode.DefaultIsNullOrEmpty(0));
                          
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArgStr, actionArgInt + "");
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Action_RecommendRemove.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, actionArgStr, actionArgInt + "");
                     return Content(succ_message("移除推荐成功"));
                 default:
                     break;
@@ -399,7 +399,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red"));
             }
             ViewData.Model = model;
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModuleMarkName.CoreYearIn.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.FrameWork_Manage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModuleMarkName.Base_CoreYearInPage.ToString(), ModelActionType.Action_Admin_Detail.ToString(), T_User.FindByID(MelteLio.Common.Utils.WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }
     }

@@ -36,8 +36,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/CoreYearSystem/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
             #region 写入日志
-            T_LogsBusiness.Logs_Data_ListView(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                Entities.Enum.ModelActionType.ListView.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                Entities.Enum.ModelActionType.Access.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name);
             #endregion
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
@@ -113,8 +113,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_CoreYearSystemPager p = T_CoreYearSystem.GetPager(s, orderbyStr,
                 orderstringStr.DefaultIsNullOrEmpty(" f_sortorder asc "), Request.Form["page"].DefaultIsNullOrEmpty(1), PageSize);
             #region 写入日志
-            T_LogsBusiness.Logs_Data_ListData(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                Entities.Enum.ModelActionType.ListData.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, Common.Helper.Json.ToJson(s, false) + string.Format("第{0}页，每页{1}条。" ,Request.Form["page"].DefaultIsNullOrEmpty(1), PageSize));
+            T_LogsBusiness.Logs_Data_ListData(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                Entities.Enum.ModelActionType.Access.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, Common.Helper.Json.ToJson(s, false) + string.Format("第{0}页，每页{1}条。" ,Request.Form["page"].DefaultIsNullOrEmpty(1), PageSize));
             #endregion
             dynamic returnData = new ExpandoObject();
             returnData.total = p.rowCount;
@@ -158,8 +158,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 k = T_CoreYearSystem.FindByID(F_Id);
                 #region 写入日志
-                T_LogsBusiness.Logs_Data_Update_View(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                    Entities.Enum.ModelActionType.EditView.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                    Entities.Enum.ModelActionType.Modify.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
                 #endregion
                 if (k.F_Guid.ToString().ToLower() != Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
                 {
@@ -177,8 +177,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 k.F_AddDate = DateTime.Now;
                 k.F_UpdateDate = DateTime.Now;
                 #region 写入日志
-                T_LogsBusiness.Logs_Data_Add_View(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                    Entities.Enum.ModelActionType.AddView.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                    Entities.Enum.ModelActionType.Add.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name);
                 #endregion
             }
             #endregion
@@ -249,8 +249,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     T_CoreYearSystem.Save(k);
                     #region 写入日志
-                    T_LogsBusiness.Logs_Data_Add_Action(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                        Entities.Enum.ModelActionType.AddAction.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                        Entities.Enum.ModelActionType.Add.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
                     #endregion
                     if (k != null)
                     {
@@ -273,8 +273,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     T_CoreYearSystem.Update(k);
                     #region 写入日志
-                    T_LogsBusiness.Logs_Data_Update_Action(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                        Entities.Enum.ModelActionType.EditAction.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                        Entities.Enum.ModelActionType.Update.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
                     #endregion
                     return Content(succ_message("更新成功"));
                 }
@@ -303,8 +303,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (k.F_MarkStatus != -1)
                         {
                             #region 写入日志
-                            T_LogsBusiness.Logs_Data_Delete_Soft(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                                Entities.Enum.ModelActionType.DeleteSoft.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                                Entities.Enum.ModelActionType.Delete.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
                             #endregion
                             k.F_MarkStatus = -1;
                             k.Update();
@@ -312,8 +312,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             #region 写入日志
-                            T_LogsBusiness.Logs_Data_Delete_Remove(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                                Entities.Enum.ModelActionType.Deleted.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                                Entities.Enum.ModelActionType.RemoveData.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
                             #endregion
                             k.Delete();
                         }
@@ -351,8 +351,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_CoreYearSystem.Change_MarkStatus(infoids, argValue);
 
                     #region 写入日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                        Entities.Enum.ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, infoids, argValue.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                        Entities.Enum.ModelActionType.BachModifyStatus.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, infoids, argValue.ToString());
                     #endregion
                     return Content(succ_message("切换状态成功"));
 
@@ -363,8 +363,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         T_CoreYearSystem.Change_Type(infoids, actionArg.DefaultIsNullOrEmpty(0));
 
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                            Entities.Enum.ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, infoids, argValue.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                            Entities.Enum.ModelActionType.BachModifyClassID.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, infoids, argValue.ToString());
                     }
                     #endregion
 
@@ -374,8 +374,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_CoreYearSystem.Change_Types(infoids, actionArg.DefaultIsNullOrEmpty(""));
                     #region 写入日志
 
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                        Entities.Enum.ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, infoids, argValue.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                        Entities.Enum.ModelActionType.BachModifyClassIDS.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, infoids, argValue.ToString());
                     #endregion
                     return Content(succ_message("更换相关类别成功"));
 
@@ -391,8 +391,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     #region 写入日志
 
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                        Entities.Enum.ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, actionArg, argValue.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                        Entities.Enum.ModelActionType.Recommend.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, actionArg, argValue.ToString());
                     #endregion
 
                     return Content(succ_message("推荐成功"));
@@ -409,8 +409,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     #region 写入日志
 
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                    Entities.Enum.ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, actionArg, argValue.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                    Entities.Enum.ModelActionType.RecommendRemove.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, actionArg, argValue.ToString());
                     #endregion
 
                     return Content(succ_message("移除推荐成功"));
@@ -442,8 +442,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             ViewData.Model = k;
             #region 写入日志
-            T_LogsBusiness.Logs_Data_View(Entities.Enum.SystemType.System.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
-                Entities.Enum.ModelActionType.Detail.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
+            T_LogsBusiness.Logs_Data_View(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
+                Entities.Enum.ModelActionType.Details.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
             #endregion
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }

@@ -768,7 +768,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string reid = recommend[i];
                         if (!string.IsNullOrEmpty(reid))
                         {
-                            T_Recommend.Recommend(ids, ModuleMarkName.Function.ToString(), StringExpand.DefaultIsNullOrEmpty(reid, 0));
+                            T_Recommend.Recommend(ids, ModuleMarkName.T_Title.ToString(), StringExpand.DefaultIsNullOrEmpty(reid, 0));
                         }
                     }
                     break;

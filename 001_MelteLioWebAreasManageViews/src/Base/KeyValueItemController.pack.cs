@@ -758,7 +758,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     foreach (string RecommendName in RecommendNames)
                     {
                         if (!string.IsNullOrEmpty(RecommendName))
-                            T_Recommend.Recommend(ids, ModuleMarkName.KeyValueItem.ToString(), RecommendName.DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(ids, ModuleMarkName.EntityTableName_KeyValueItem.ToString(), RecommendName.DefaultIsNullOrEmpty(0));
                     }
                     break;
                 #endregion

@@ -388,7 +388,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string moduleInfoGuid = recommendArry[i];
                         if (!string.IsNullOrEmpty(moduleInfoGuid))
                         {
-                            MelteLio.Entities.T_Recommend.Recommend(tmpInfoId, ModuleMarkName.LogsBusiness.ToString(), moduleInfoGuid.DefaultIsNullOrEmpty(0));//推荐项目
+                            MelteLio.Entities.T_Recommend.Recommend(tmpInfoId, ModuleMarkName.Enterprise_Recommend.ToString(), moduleInfoGuid.DefaultIsNullOrEmpty(0));//推荐项目
                         }
 
                     }
@@ -401,7 +401,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string moduleInfoGuid = recommendArry2[i];
                         if (!string.IsNullOrEmpty(moduleInfoGuid))
                         {
-                            MelteLio.Entities.T_Recommend.RecommendRemove(tmpInfoId, ModuleMarkName.LogsBusiness.ToString(), moduleInfoGuid.DefaultIsNullOrEmpty(0));//推荐项目
+                            MelteLio.Entities.T_Recommend.RecommendRemove(tmpInfoId, ModuleMarkName.Enterprise_Recommend.ToString(), moduleInfoGuid.DefaultIsNullOrEmpty(0));//推荐项目
                         }
 
                     }

@@ -426,7 +426,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         string tmpReForm = recids[i];
                         if (!string.IsNullOrEmpty(tmpReForm))
-                            T_Recommend.Recommend(InfoID, ModuleMarkName.LogsSystem.ToString(), (tmpReForm).DefaultIsNullOrEmpty(0));
+                            T_Recommend.Recommend(InfoID, ModuleMarkName.系统公共日志.ToString(), (tmpReForm).DefaultIsNullOrEmpty(0));
                     }
                     return Content(succ_message("推荐成功"));
                 case "RecommendRemove":
@@ -436,7 +436,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         string tmpReForm = recidsRemove[i];
                         if (!string.IsNullOrEmpty(tmpReForm))
-                            T_Recommend.RecommendRemove(InfoID, ModuleMarkName.LogsSystem.ToString(), (tmpReForm).DefaultIsNullOrEmpty(0));
+                            T_Recommend.RecommendRemove(InfoID, ModuleMarkName.系统公共日志.ToString(), (tmpReForm).DefaultIsNullOrEmpty(0));
                     }
                     return Content(succ_message("移除推荐成功"));
             }

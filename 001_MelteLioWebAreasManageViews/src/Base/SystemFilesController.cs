@@ -35,7 +35,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = @"/Manage/SystemFiles/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
             //添加浏览动作
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ListView.ToString(), GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_List_View.ToString(), GetUser().F_Name);
 
             //返回视图
             return View(basepath + ViewData["Template"] + @"/List.cshtml");
@@ -117,7 +117,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             var pager = T_SystemFiles.GetPager(queryParam, sidx, sord, Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize);
 
             //添加常用动作
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ListData.ToString(), GetUser().F_Name, queryParam.ToJson() + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_List_View.ToString(), GetUser().F_Name, queryParam.ToJson() + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
 
             //封装返回数据
             dynamic dynObj = new System.Dynamic.ExpandoObject();
@@ -162,7 +162,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 temp_model = T_SystemFiles.FindByID(id);
                 if (temp_model == null) { return Content(page_return_message("信息不存在。", "red")); }
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.EditView.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Update_View.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
                 if (temp_model.F_Guid.ToString().ToLower() != (Request.QueryString["F_Guid"] ?? "").ToLower())
                 {
                     return Content(page_return_message("安全参数：唯一参数校验失败，终止访问。", "red"));
@@ -185,7 +185,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 //设置日期
                 temp_model.F_AddDate = DateTime.Now;
                 temp_model.F_UpdateDate = DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.AddView.ToString(), GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Add_View.ToString(), GetUser().F_Name);
             }
             ViewData.Model = temp_model;
 
@@ -270,7 +270,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     temp_model.Save();
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.AddAction.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Add_View.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
                     #region 结果类型
                     if (temp_model != null)
                     {
@@ -294,7 +294,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     temp_model.Update();
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.EditAction.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Update_Action.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
                     return Content(succ_message("更新成功"));
                 }
                 catch (Exception ex)
@@ -321,13 +321,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         if (item_model.F_MarkStatus != -1)
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, item_model.F_Id, item_model.F_Guid, item_model.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Delete_Soft.ToString(), GetUser().F_Name, item_model.F_Id, item_model.F_Guid, item_model.F_Name);
                             item_model.F_MarkStatus = -1;
                             item_model.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.Deleted.ToString(), GetUser().F_Name, item_model.F_Id, item_model.F_Guid, item_model.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Delete_Remove.ToString(), GetUser().F_Name, item_model.F_Id, item_model.F_Guid, item_model.F_Name);
                             item_model.Delete();
                         }
                     }
@@ -364,7 +364,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     //状态操作
                     T_SystemFiles.Change_MarkStatus(info_ids, actionArg_Int);
                     //添加日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, info_ids, actionArg_Int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Edit_MarkStatus.ToString(), GetUser().F_Name, info_ids, actionArg_Int.ToString());
                     //返回信息
                     return Content(succ_message("切换状态成功"));
 
@@ -374,7 +374,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         T_SystemFiles.Change_Type(info_ids, actionArg_String.DefaultIsNullOrEmpty(0));
                         //添加日志
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, info_ids, actionArg_Int.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Edit_ClassID.ToString(), GetUser().F_Name, info_ids, actionArg_Int.ToString());
                     }
                     return Content(succ_message("更换类别成功"));
 
@@ -382,7 +382,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     //多类别操作
                     T_SystemFiles.Change_Types(info_ids, actionArg_String.DefaultIsNullOrEmpty(""));
                     //添加日志
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, info_ids, actionArg_Int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Edit_ClassIDS.ToString(), GetUser().F_Name, info_ids, actionArg_Int.ToString());
                     return Content(succ_message("更换相关类别成功"));
 
                 case "RecommendAdd":
@@ -394,7 +394,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (!string.IsNullOrEmpty(comItem)) { T_Recommend.Recommend(info_ids, ModuleMarkName.SystemFiles.ToString(), comItem.DefaultIsNullOrEmpty(0)); }
                     }
                     //添加日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg_String, actionArg_Int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Edit_RecommendAdd.ToString(), GetUser().F_Name, actionArg_String, actionArg_Int.ToString());
                     //返回信息
                     return Content(succ_message("推荐成功"));
 
@@ -407,7 +407,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (!string.IsNullOrEmpty(comItem)) { T_Recommend.RecommendRemove(info_ids, ModuleMarkName.SystemFiles.ToString(), comItem.DefaultIsNullOrEmpty(0)); }
                     }
                     //添加日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg_String, actionArg_Int.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Edit_RecommendRemove.ToString(), GetUser().F_Name, actionArg_String, actionArg_Int.ToString());
                     //返回信息
                     return Content(succ_message("移除推荐成功"));
 
@@ -441,7 +441,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData.Model = temp_model;
 
             //添加浏览动作
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.ManageCenter.ToString(), ModuleMarkName.SystemFiles.ToString(), ModuleMarkName.SystemFiles.ToString(), ModelActionType.ManageCenter_Main_Detail_View.ToString(), GetUser().F_Name, temp_model.F_Id, temp_model.F_Guid, temp_model.F_Name);
 
             //返回视图
             return View(basepath + ViewData["Template"] + @"/View.cshtml");

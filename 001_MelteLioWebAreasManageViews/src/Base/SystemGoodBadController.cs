@@ -36,7 +36,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             // result means no extension field is being operated on.
             ViewData["ExtendFunctionName"] = ((string)Request.QueryString["ExtendFunctionName"] ?? "").Split(',')[0].DefaultIsNullOrEmpty("");//返回值作为已经操作的对象，返回”“表示没有扩展字段
             ViewData["dataTreeUrl"] = "/Manage/SystemGoodBad/Action_GetType_V2?id=" + ViewData["MvcClassID"].ToString() + "&typeid=" + ViewData["MvcClassID"].ToString() + "&isroot=true";
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.ListView.ToString(), base.GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.List.ToString(), base.GetUser().F_Name);
             return View((basepath + ViewData["Template"].ToString() + "/List.cshtml"));
         }
 
@@ -129,7 +129,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             var pager = T_SystemGoodBad.GetPager(Params, RealForId, RealForType, ((string)Request.Form["page"] ?? "").DefaultIsNullOrEmpty(1), rows);
             #endregion
 
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.ListData.ToString(), base.GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(Params, false) + string.Format("第{0}页，每页{1}条。", ((string)Request.Form["page"] ?? "").DefaultIsNullOrEmpty(1), rows));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.List.ToString(), base.GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(Params, false) + string.Format("第{0}页，每页{1}条。", ((string)Request.Form["page"] ?? "").DefaultIsNullOrEmpty(1), rows));
             dynamic data = new ExpandoObject();
             data.total = pager.rowCount;
             data.timeOut = pager.timeUse;
@@ -188,7 +188,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     return Content(BaseAdmin.page_return_message("信息不存在。", "red"));
                 }
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.EditView.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Edit.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
                 // The id alone is not enough to open a record. The F_Guid in the query must match
                 // the stored Guid, compared ignoring case, so an id cannot be guessed and opened
                 // on its own.
@@ -210,7 +210,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 Model.F_ModuleInfoId = ((string)Request.QueryString["ModuleInfoId"] ?? "").DefaultIsNullOrEmpty(0);
                 Model.F_ModuleInfoGuid = ((string)Request.QueryString["ModuleInfoGuid"] ?? "").DefaultIsNullOrEmpty(Guid.Empty);
                 Model.F_AddDate = DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.AddView.ToString(), base.GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Add.ToString(), base.GetUser().F_Name);
             }
             ViewData.Model = Model;
             return View((basepath + ViewData["Template"].ToString() + "/Edit.cshtml"));
@@ -279,7 +279,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     // The audit entry is written after Save, so it records the Id assigned by the
                     // save.
                     Model.Save();
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.AddAction.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Add.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
                     if (Model != null)
                     {
                         return Content(BaseAdmin.succ_message("添加成功"));
@@ -299,7 +299,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 try
                 {
                     Model.Update();
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.EditAction.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Update.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
                     return Content(BaseAdmin.succ_message("更新成功"));
                 }
                 catch (Exception p)
@@ -330,13 +330,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         {
                             // The log is written before the change, so it captures the record's
                             // identity while it still exists.
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.DeleteSoft.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Delete.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
                             Model.F_MarkStatus = -1;
                             Model.Update();
                         }
                         else
                         {
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Deleted.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Remove.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
                             Model.Delete();
                         }
 
@@ -373,7 +373,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 #region
                 case "MarkStatus":
                     T_SystemGoodBad.Change_MarkStatus(ids, hidArgI);
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), base.GetUser().F_Name, ids, hidArgI.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.MarkStatus.ToString(), base.GetUser().F_Name, ids, hidArgI.ToString());
                     return Content(BaseAdmin.succ_message("切换状态成功"));
                 #endregion
                 #region
@@ -382,7 +382,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if (hidArgI != 0)
                     {
                         T_SystemGoodBad.Change_Type(ids, hidArg.DefaultIsNullOrEmpty(0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.BatchAction_ClassID.ToString(), base.GetUser().F_Name, ids, hidArgI.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.ClassID.ToString(), base.GetUser().F_Name, ids, hidArgI.ToString());
                     }
                     return Content(BaseAdmin.succ_message("更换类别成功"));
                 #endregion
@@ -391,7 +391,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_SystemGoodBad.Change_Types(ids, hidArg.DefaultIsNullOrEmpty(""));
                     // The list of related classes is passed as the raw string. hidArgI is only the
                     // log argument here, so a list of several ids is logged as 0.
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), base.GetUser().F_Name, ids, hidArgI.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.ClassIDS.ToString(), base.GetUser().F_Name, ids, hidArgI.ToString());
                     return Content(BaseAdmin.succ_message("更换相关类别成功"));
                 #endregion
                 #region
@@ -408,7 +408,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         }
                     }
                     // For recommendations the log stores the slot list in place of the record ids.
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), base.GetUser().F_Name, hidArg, hidArgI.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.RecommendAdd.ToString(), base.GetUser().F_Name, hidArg, hidArgI.ToString());
                     return Content(BaseAdmin.succ_message("推荐成功"));
                 #endregion
                 #region
@@ -422,7 +422,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.RecommendRemove(ids, ModuleMarkName.SystemGoodBad.ToString(), mRecommendID.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), base.GetUser().F_Name, hidArg, hidArgI.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.RecommendRemove.ToString(), base.GetUser().F_Name, hidArg, hidArgI.ToString());
                     return Content(BaseAdmin.succ_message("移除推荐成功"));
                     #endregion
             }
@@ -457,7 +457,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             ViewData.Model = Model;
             // The view is logged only after the record is found and its Guid check passes.
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.Detail.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.Manage.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModuleMarkName.SystemGoodBad.ToString(), ModelActionType.View.ToString(), base.GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
             return View((basepath + ViewData["Template"].ToString() + "/View.cshtml"));
         }
     }

@@ -32,7 +32,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
             //Log开始
-            T_LogsBusiness.Logs_Data_ListView(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.ListView.ToString(), GetUser().F_Name);//Log
+            T_LogsBusiness.Logs_Data_ListView(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._100.ToString(), GetUser().F_Name);//Log
             //Log结束
 
             return View(basepath + ViewData["Template"].ToString() + "/List.cshtml");
@@ -101,7 +101,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             var pager = T_SystemImgs.GetPager(param, ColumnNum, ColumnSort, Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize);
 
             //Log开始
-            T_LogsBusiness.Logs_Data_ListData(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.ListData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(param, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
+            T_LogsBusiness.Logs_Data_ListData(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._100.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(param, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
             //Log结束
 
             dynamic item = new System.Dynamic.ExpandoObject();
@@ -133,7 +133,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 entity = T_SystemImgs.FindByID(F_Id);
                 //Log开始
-                T_LogsBusiness.Logs_Data_Update_View(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.EditView.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid,entity.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._200.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid,entity.F_Name);
                 //Log结束
                 if (entity.F_Guid.ToString().ToLower() != Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
                 {
@@ -153,7 +153,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 entity.F_AddDate = DateTime.Now;
                 entity.F_UpdateDate = DateTime.Now;
                 //Log开始
-                T_LogsBusiness.Logs_Data_Add_View(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.AddView.ToString(), GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._260.ToString(), GetUser().F_Name);
                 //Log结束
             }
             ViewData.Model = entity;
@@ -227,7 +227,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     entity.Save();
                     //Log开始
-                     T_LogsBusiness.Logs_Data_Add_Action(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.AddAction.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid,entity.F_Name);
+                     T_LogsBusiness.Logs_Data_Add_Action(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._260.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid,entity.F_Name);
                     //Log结束
                     if (entity != null)
                     {
@@ -247,7 +247,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     entity.Update();
                     //Log开始
-                     T_LogsBusiness.Logs_Data_Update_Action(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.EditAction.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid,entity.F_Name);
+                     T_LogsBusiness.Logs_Data_Update_Action(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._210.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid,entity.F_Name);
                     //Log结束
                     return Content(succ_message("更新成功"));
                 }
@@ -270,7 +270,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         if (cm.F_MarkStatus != -1)
                         {//Log开始
-                            T_LogsBusiness.Logs_Data_Delete_Soft(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, cm.F_Id, cm.F_Guid, cm.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._300.ToString(), GetUser().F_Name, cm.F_Id, cm.F_Guid, cm.F_Name);
                             //Log结束
                             cm.F_MarkStatus = -1;
                             cm.Update();
@@ -278,7 +278,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             //Log开始
-                            T_LogsBusiness.Logs_Data_Delete_Remove(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.Deleted.ToString(), GetUser().F_Name, cm.F_Id, cm.F_Guid, cm.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._310.ToString(), GetUser().F_Name, cm.F_Id, cm.F_Guid, cm.F_Name);
                             //Log结束
                             cm.Delete();
                         }
@@ -315,7 +315,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     //业务模块
                     T_SystemImgs.Change_MarkStatus(InfoID, argInt);
                     //Log开始
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, InfoID, argInt.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._500.ToString(), GetUser().F_Name, InfoID, argInt.ToString());
                     //Log结束
 
 
@@ -326,7 +326,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         T_SystemImgs.Change_Type(InfoID, actionArg.DefaultIsNullOrEmpty(0));
 
                         //Log开始
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, InfoID, argInt.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._510.ToString(), GetUser().F_Name, InfoID, argInt.ToString());
                         //Log结束
                     }
                     return Content(succ_message("更换类别成功"));
@@ -334,7 +334,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     //业务模块代码
                     T_SystemImgs.Change_Types(InfoID, actionArg.DefaultIsNullOrEmpty(""));
                     //Log开始
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, InfoID, argInt.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._520.ToString(), GetUser().F_Name, InfoID, argInt.ToString());
                     //Log结束
 
                     return Content(succ_message("更换相关类别成功"));
@@ -348,12 +348,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             arg3 = arg2[i];
                             if (!string.IsNullOrEmpty(arg3))
                             {
-                                T_Recommend.Recommend(InfoID, ModuleMarkName.SystemImgs.ToString(), arg3.DefaultIsNullOrEmpty(0));
+                                T_Recommend.Recommend(InfoID, ModuleMarkName._226.ToString(), arg3.DefaultIsNullOrEmpty(0));
                             }
                         }
 
                         //Log开始
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, argInt.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._530.ToString(), GetUser().F_Name, actionArg, argInt.ToString());
                         //Log结束
                     }
 
@@ -368,12 +368,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             arg3 = arg2[i];
                             if (!string.IsNullOrEmpty(arg3))
                             {
-                                T_Recommend.RecommendRemove(InfoID, ModuleMarkName.SystemImgs.ToString(), arg3.DefaultIsNullOrEmpty(0));
+                                T_Recommend.RecommendRemove(InfoID, ModuleMarkName._226.ToString(), arg3.DefaultIsNullOrEmpty(0));
                             }
                         }
 
                         //Log开始
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, argInt.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._540.ToString(), GetUser().F_Name, actionArg, argInt.ToString());
                         //Log结束
                     }
 
@@ -409,7 +409,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData.Model = context;
 
             //Log开始
-            T_LogsBusiness.Logs_Data_View(Entities.Enum.SystemType.System.ToString(), ModuleMarkName.SystemImgs.ToString(), ModuleMarkName.SystemImgs.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, context.F_Id, context.F_Guid,context.F_Name);
+            T_LogsBusiness.Logs_Data_View(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._400.ToString(), GetUser().F_Name, context.F_Id, context.F_Guid,context.F_Name);
             //Log结束
             return View(basepath + ViewData["Template"].ToString() + "/View.cshtml");
         }

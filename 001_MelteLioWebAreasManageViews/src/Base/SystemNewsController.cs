@@ -45,7 +45,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/SystemNews/Action_GetType_V2?id=" + ViewData["MvcClassID"].ToString() + "&typeid=" + ViewData["MvcClassID"].ToString() + "&isroot=true";
 
             #region 日志
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.ListView.ToString(), GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_ListView.ToString(), GetUser().F_Name);
             #endregion
 
             // ViewData["Template"] must be set by List_Arg_Pre, or ToString throws.
@@ -154,7 +154,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             #region 日志
             // The log line holds the full filter as JSON plus the page number and page size.
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.ListData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(pm) + string.Format("第{0}页，每页{1}条。", StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), rows));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_ListData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(pm) + string.Format("第{0}页，每页{1}条。", StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), rows));
             #endregion
 
             // The shape total/timeOut/rows is what the list grid reads. Only ajaxmd.Data is
@@ -208,7 +208,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
 
                 #region 日志
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.EditView.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_Update_View.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
                 #endregion
 
                 // The Guid in the query must match the stored one, compared without case, before
@@ -237,7 +237,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 editModel.F_UpdateDate = System.DateTime.Now;
 
                 #region 日志
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.AddView.ToString(), GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_Add_View.ToString(), GetUser().F_Name);
                 #endregion
             }
             ViewData.Model = editModel;
@@ -334,7 +334,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     editModel.Save();               //如果主键为自增会自动赋值到主键字段中，手工输入主键值不影响结果
 
                     #region 日志
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.AddAction.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_Add_Action.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
                     #endregion
 
                     if (editModel != null)
@@ -359,7 +359,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     editModel.Update();            //除主键之外的所有属性会更新到数据库，无自增和手工输入时影响结果同Session方法
 
                     #region 日志
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.EditAction.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_Update_Action.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
                     #endregion
 
                     return Content(succ_message("更新成功"));
@@ -395,7 +395,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (editModel.F_MarkStatus != -1)   //判断是否已假删除，如果已假删除，将直接删除（物理删除）。
                         {
                             #region 日志
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_DeleteSoft.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
                             #endregion
 
                             //假删除
@@ -405,7 +405,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             #region 日志
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Deleted.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_DeleteRemove.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
                             #endregion
 
                             editModel.Delete();
@@ -448,7 +448,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_SystemNews.Change_MarkStatus(infoIds, classIDorflag);
 
                     #region 日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, infoIds, classIDorflag.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_BatchAction_MarkStatus.ToString(), GetUser().F_Name, infoIds, classIDorflag.ToString());
                     #endregion
 
                     return Content(succ_message("切换状态成功"));
@@ -463,7 +463,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         T_SystemNews.Change_Type(infoIds, StringExpand.DefaultIsNullOrEmpty(actionArg, 0));
 
                         #region 日志
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, infoIds, classIDorflag.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_BatchAction_ClassID.ToString(), GetUser().F_Name, infoIds, classIDorflag.ToString());
                         #endregion
 
                     }
@@ -478,7 +478,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_SystemNews.Change_Types(infoIds, StringExpand.DefaultIsNullOrEmpty(actionArg, ""));
 
                     #region 日志
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, infoIds, classIDorflag.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_BatchAction_ClassIDS.ToString(), GetUser().F_Name, infoIds, classIDorflag.ToString());
                     #endregion
 
                     return Content(succ_message("更换相关类别成功"));
@@ -500,7 +500,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
 
                     #region 日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, classIDorflag.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, classIDorflag.ToString());
                     #endregion
 
                     return Content(succ_message("推荐成功"));
@@ -519,7 +519,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
 
                     #region 日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, classIDorflag.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, classIDorflag.ToString());
                     #endregion
 
                     return Content(succ_message("移除推荐成功"));
@@ -561,7 +561,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData.Model = editModel;
 
             #region 日志
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.SYS.ToString(), ModuleMarkName.SystemNews.ToString(), ModuleMarkName.SystemNews.ToString(), ModelActionType.Data_View.ToString(), GetUser().F_Name, editModel.F_Id, editModel.F_Guid, editModel.F_Name);
             #endregion
 
             return View(basepath + ViewData["Template"].ToString() + "/View.cshtml");

@@ -33,7 +33,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/SystemPoints/Action_GetType_V2?id=" + ViewData["MvcClassID"].ToString() + "&typeid=" + ViewData["MvcClassID"].ToString() + "&isroot=true";
 
             // 日志记录
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.ListView.ToString(), this.GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_ListView.ToString(), this.GetUser().F_Name);
 
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
@@ -147,7 +147,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_SystemPointsPager listdata = T_SystemPoints.GetPager(pParams, orderby, Sort, ("" + Request.Form["page"]).DefaultIsNullOrEmpty(1), pageSize);
 
             // 日志记录
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.ListData.ToString(), this.GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(pParams) + ("第" + ("" + Request.Form["page"]).DefaultIsNullOrEmpty(1) + "页，每页" + pageSize + "条。"));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_ListView.ToString(), this.GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(pParams) + ("第" + ("" + Request.Form["page"]).DefaultIsNullOrEmpty(1) + "页，每页" + pageSize + "条。"));
 
 
             // 返回JSON数据
@@ -212,7 +212,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
 
                 // 日志记录
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.EditView.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_Update_View.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
 
                 // 实体唯一性判断
                 if (viewData.F_Guid.ToString().ToLower() != ("" + Request.QueryString["F_Guid"]).DefaultIsNullOrEmpty("").ToLower())
@@ -233,7 +233,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 viewData.F_AddDate = DateTime.Now;
 
                 // 日志记录
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.AddView.ToString(), this.GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_Add_View.ToString(), this.GetUser().F_Name);
             }
             ViewData.Model = viewData;
 
@@ -318,7 +318,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_SystemPoints.Save(viewData);
 
                     // 日志记录
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.AddAction.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_Add_View.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
 
                     // viewData was assigned before the save, so this check can only take the
                     // success branch.
@@ -347,7 +347,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_SystemPoints.Update(viewData);
 
                     // 日志记录
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.EditAction.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_Update_Action.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
 
                     return Content(succ_message("更新成功"));
                 }
@@ -385,7 +385,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (delInfo.F_MarkStatus != -1)
                         {
                             // 日志记录
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.DeleteSoft.ToString(), this.GetUser().F_Name, delInfo.F_Id, delInfo.F_Guid, delInfo.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_Delete_Soft.ToString(), this.GetUser().F_Name, delInfo.F_Id, delInfo.F_Guid, delInfo.F_Name);
 
                             delInfo.F_MarkStatus = -1;
                             delInfo.Update();
@@ -393,7 +393,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             // 日志记录
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.Deleted.ToString(), this.GetUser().F_Name, delInfo.F_Id, delInfo.F_Guid, delInfo.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_Delete_Remove.ToString(), this.GetUser().F_Name, delInfo.F_Id, delInfo.F_Guid, delInfo.F_Name);
 
                             delInfo.Delete();
                         }
@@ -442,7 +442,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         T_SystemPoints.Change_MarkStatus(pKeyValues, actionArg_Int);
 
                         // 日志记录
-                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), this.GetUser().F_Name, pKeyValues, actionArg_Int.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_BatchAction_MarkStatus.ToString(), this.GetUser().F_Name, pKeyValues, actionArg_Int.ToString());
                         return Content(succ_message("切换状态成功"));
 
                         
@@ -456,7 +456,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_SystemPoints.Change_Type(pKeyValues, ("" + actionArg_Str).DefaultIsNullOrEmpty(0));
 
                             // 日志记录
-                            T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.BatchAction_ClassID.ToString(), this.GetUser().F_Name, pKeyValues, actionArg_Int.ToString());
+                            T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_BatchAction_ClassID.ToString(), this.GetUser().F_Name, pKeyValues, actionArg_Int.ToString());
 
 
                         }
@@ -470,7 +470,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         T_SystemPoints.Change_Types(pKeyValues, ("" + actionArg_Str).DefaultIsNullOrEmpty(""));
 
                         // 日志记录
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), this.GetUser().F_Name, pKeyValues, actionArg_Int.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_BatchAction_ClassIDS.ToString(), this.GetUser().F_Name, pKeyValues, actionArg_Int.ToString());
 
                         return Content(succ_message("更换相关类别成功"));
                         
@@ -487,12 +487,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             // 推荐
                             if (!string.IsNullOrEmpty(currRecommend))
                             {
-                                T_Recommend.Recommend(pKeyValues, MelteLio.Common.Enums.ModuleMarkName.SystemPoints.ToString(), ("" + currRecommend).DefaultIsNullOrEmpty(0));
+                                T_Recommend.Recommend(pKeyValues, MelteLio.Common.Enums.ModuleMarkName._01BaseSystemPoints.ToString(), ("" + currRecommend).DefaultIsNullOrEmpty(0));
 
                             }
                         }
                         // 日志记录
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), this.GetUser().F_Name, actionArg_Str, actionArg_Int.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_BatchAction_RecommendAdd.ToString(), this.GetUser().F_Name, actionArg_Str, actionArg_Int.ToString());
 
                         return Content(succ_message("推荐成功"));
                         
@@ -507,12 +507,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             // 移除推荐
                             if (!string.IsNullOrEmpty(currRecommend))
                             {
-                                T_Recommend.RecommendRemove(pKeyValues, MelteLio.Common.Enums.ModuleMarkName.SystemPoints.ToString(), ("" + currRecommend).DefaultIsNullOrEmpty(0));
+                                T_Recommend.RecommendRemove(pKeyValues, MelteLio.Common.Enums.ModuleMarkName._01BaseSystemPoints.ToString(), ("" + currRecommend).DefaultIsNullOrEmpty(0));
 
                             }
                         }
                         // 日志记录
-                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), this.GetUser().F_Name, actionArg_Str, actionArg_Int.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_BatchAction_RecommendRemove.ToString(), this.GetUser().F_Name, actionArg_Str, actionArg_Int.ToString());
 
                         return Content(succ_message("移除推荐成功"));
                    
@@ -560,7 +560,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData.Model = viewData;
 
             // 日志记录
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.SystemPoints.ToString(), ModuleMarkName.SystemPoints.ToString(), ModelActionType.Detail.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.ManageSystem.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModuleMarkName._01BaseSystemPoints.ToString(), ModelActionType.Data_View.ToString(), this.GetUser().F_Name, viewData.F_Id, viewData.F_Guid, viewData.F_Name);
 
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }

@@ -36,7 +36,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			// Only the first value of a comma list is used, and a missing value becomes empty.
 			ViewData["ExtendFunctionName"] = ""+("" + Request.QueryString["ExtendFunctionName"]).Split(',')[0].DefaultIsNullOrEmpty("");
 			ViewData["dataTreeUrl"] = @"/Manage/SystemVideos/Action_GetType_V2?id=" +ViewData["MvcClassID"]+ "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
-            T_LogsBusiness.Logs_Data_ListView(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.ListView.ToString(), GetUser().F_Name);
+            T_LogsBusiness.Logs_Data_ListView(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataList.ToString(), GetUser().F_Name);
 
             // The view path is basepath plus the template name set by the pre-step.
             return View(basepath + ViewData["Template"] + "/List.cshtml");
@@ -141,7 +141,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_SystemVideosPager rs = T_SystemVideos.GetPager(obj_T_SystemVideosParams, OrderBySql, OrderByPagerSql, Request.Form["page"].DefaultIsNullOrEmpty(1), PageSize);
 
             // The log stores the filter object as JSON plus the page number and page size used.
-            T_LogsBusiness.Logs_Data_ListData(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.ListData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(obj_T_SystemVideosParams, false) + string.Format("第{0}页，每页{1}条。", @Request.Form["page"].DefaultIsNullOrEmpty(1), @PageSize));
+            T_LogsBusiness.Logs_Data_ListData(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataList.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(obj_T_SystemVideosParams, false) + string.Format("第{0}页，每页{1}条。", @Request.Form["page"].DefaultIsNullOrEmpty(1), @PageSize));
 
 
             //返回结果集
@@ -197,7 +197,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     return Content(page_return_message("信息不存在。", "red"));
                 }
-                T_LogsBusiness.Logs_Data_Update_View(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.EditView.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataEdit.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
 				
                 //安全性校验
                 if (_T_SystemVideos.F_Guid.ToString().ToLower() != ("" + Request.QueryString["F_Guid"]).ToLower())
@@ -222,7 +222,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 // Both dates are only placeholders for the form. The save action sets them again.
                 _T_SystemVideos.F_AddDate = System.DateTime.Now;
                 _T_SystemVideos.F_UpdateDate = System.DateTime.Now;
-                T_LogsBusiness.Logs_Data_Add_View(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.AddView.ToString(), GetUser().F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataAdd.ToString(), GetUser().F_Name);
             }
             ViewData.Model = _T_SystemVideos;
 
@@ -319,7 +319,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     T_SystemVideos.Save(_T_SystemVideos);
                     //安全日志记录写入	
-                    T_LogsBusiness.Logs_Data_Add_Action(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.AddAction.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataAdd.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
 
                     // This check runs only after Save has returned without throwing.
                     if (_T_SystemVideos != null)
@@ -344,7 +344,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     T_SystemVideos.Update(_T_SystemVideos);
                     //安全日志记录写入	
-                    T_LogsBusiness.Logs_Data_Update_Action(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.EditAction.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataUpdate.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
 
                     return Content(succ_message("更新成功"));
 
@@ -382,7 +382,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (_T_SystemVideos.F_MarkStatus != -1)
                         {
                             //冻结
-                            T_LogsBusiness.Logs_Data_Delete_Soft(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataDelete.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
                             // Status -1 marks a frozen record. It is also what the next delete
                             // checks for.
                             _T_SystemVideos.F_MarkStatus = -1;
@@ -391,7 +391,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             //删除
-                            T_LogsBusiness.Logs_Data_Delete_Remove(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.Deleted.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataRemove.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
                             _T_SystemVideos.Delete();
                         }
 
@@ -433,7 +433,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                     T_SystemVideos.Change_MarkStatus(InfoID, int_ActionArg); //批量更新类别
 
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, InfoID, int_ActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataBatchAction.ToString(), GetUser().F_Name, InfoID, int_ActionArg.ToString());
                     return Content(succ_message("切换状态成功"));
 
 
@@ -445,14 +445,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 T_SystemVideos.Change_Type(InfoID, int_ActionArg); //批量更新类别
 
-                T_LogsBusiness.Logs_Data_BatchAction_ClassID(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, InfoID, int_ActionArg.ToString());
+                T_LogsBusiness.Logs_Data_BatchAction_ClassID(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataBatchAction_ClassID.ToString(), GetUser().F_Name, InfoID, int_ActionArg.ToString());
                 }
                 return Content(succ_message("更换类别成功"));
 
                 case "ClassIDS":
                     //额外的类别ID
                     T_SystemVideos.Change_Types(InfoID, "" + actionArg); //批量更新类别
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(MelteLio.Entities.Enum.SystemType.System.ToString(),MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, InfoID, int_ActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(MelteLio.Entities.Enum.SystemType.Manage.ToString(),MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataBatchAction_ClassIDS.ToString(), GetUser().F_Name, InfoID, int_ActionArg.ToString());
                     return Content(succ_message("更换相关类别成功"));
 
                 case "RecommendAdd":
@@ -466,7 +466,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.Recommend(InfoID,MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), str_RecommendID_RecommendAdd.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(MelteLio.Entities.Enum.SystemType.System.ToString(),MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, int_ActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(MelteLio.Entities.Enum.SystemType.Manage.ToString(),MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataBatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, int_ActionArg.ToString());
                     return Content(succ_message("推荐成功"));
 
                 case "RecommendRemove":
@@ -480,7 +480,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_Recommend.RecommendRemove(InfoID, MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), str_RecommendID_RecommendRemove.DefaultIsNullOrEmpty(0));
                         }
                     }
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(MelteLio.Entities.Enum.SystemType.System.ToString(),MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, int_ActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(MelteLio.Entities.Enum.SystemType.Manage.ToString(),MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataBatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, int_ActionArg.ToString());
                     return Content(succ_message("移除推荐成功"));
             }
 
@@ -516,7 +516,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red"));
             }
             ViewData.Model = _T_SystemVideos;
-            T_LogsBusiness.Logs_Data_View(MelteLio.Entities.Enum.SystemType.System.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.Detail.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
+            T_LogsBusiness.Logs_Data_View(MelteLio.Entities.Enum.SystemType.Manage.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Common.Enums.ModuleMarkName.SystemVideos.ToString(), MelteLio.Entities.Enum.ModelActionType.DataDetail.ToString(), GetUser().F_Name, _T_SystemVideos.F_Id, _T_SystemVideos.F_Guid, _T_SystemVideos.F_Name);
 
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }

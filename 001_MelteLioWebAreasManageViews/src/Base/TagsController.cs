@@ -673,7 +673,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             string cateId = aargs[i];
                             if (!string.IsNullOrEmpty(cateId))
                             {
-                                MelteLio.Entities.T_Recommend.Recommend(ids, MelteLio.Common.Enums.ModuleMarkName.Tags.ToString(), MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(cateId, 0));
+                                MelteLio.Entities.T_Recommend.Recommend(ids, MelteLio.Common.Enums.ModuleMarkName.F_Tags.ToString(), MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(cateId, 0));
                             }
                         }
 

@@ -567,7 +567,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             string categoryRefId = categoryRefIdArr[i];
                             if (!string.IsNullOrEmpty(categoryRefId))
                             {
-                                T_Recommend.Recommend(ids, ModuleMarkName.Type.ToString(), categoryRefId.DefaultIsNullOrEmpty(0));
+                                T_Recommend.Recommend(ids, ModuleMarkName.F_Type.ToString(), categoryRefId.DefaultIsNullOrEmpty(0));
                             }
                         }
                         break;

@@ -951,7 +951,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         if (!string.IsNullOrEmpty(ArgArray_item))
                         {
-                            T_Recommend.Recommend(ids, ModuleMarkName.User.ToString(), MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ArgArray_item, 0));
+                            T_Recommend.Recommend(ids, ModuleMarkName.User_User.ToString(), MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(ArgArray_item, 0));
                         }
                     }
                     break;

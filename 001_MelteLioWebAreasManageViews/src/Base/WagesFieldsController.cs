@@ -49,7 +49,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
             //写入系统日志
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
 
             //输出视图
             return View(basepath+ViewData["Template"] + "/List.cshtml");
@@ -117,7 +117,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			T_WagesFieldsPager Data = T_WagesFields.GetPager(p,Wherestr,Orderstr, StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), pageSize);
 
             //写入系统日志
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.ListData.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(p,false) + string.Format("第{0}页，每页{1}条。", StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), pageSize));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(p,false) + string.Format("第{0}页，每页{1}条。", StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), pageSize));
 
             dynamic rows = new ExpandoObject();
             rows.total = Data.rowCount;
@@ -168,7 +168,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (null == entity) { return Content(page_return_message("信息不存在。", "red")); }
 
                 //修改动作系统日志
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_UpdateView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
 
                 //如果Guid与从数据库获得的实体对应guid不一致,则输出错误页面,防止guid不统一的情况出现
                 if (entity.F_Guid.ToString().ToLower() != StringExpand.DefaultIsNullOrEmpty(Request.QueryString["F_Guid"], "").ToLower()) { 
@@ -189,7 +189,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 entity.F_UpdateDate = DateTime.Now;
 
                 //增加动作系统日志
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             }
 
             //返回Model实体
@@ -265,7 +265,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     T_WagesFields.initConfig();
 
                     //增加动作系统日志
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,entity.F_Id, entity.F_Guid, entity.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_AddAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,entity.F_Id, entity.F_Guid, entity.F_Name);
 
                     if (entity != null) { return Content(succ_message("添加成功")); }
                     else { return Content(error_message("添加失败")); }
@@ -286,7 +286,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                    T_WagesFields.initConfig();
 
                     //修改动作系统日志
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,entity.F_Id, entity.F_Guid, entity.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_UpdateAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,entity.F_Id, entity.F_Guid, entity.F_Name);
 
 
                     return Content(succ_message("更新成功"));
@@ -320,14 +320,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (entity.F_MarkStatus != -1)
                         {
                             //写入系统日志
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_DataDelete.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
                             entity.F_MarkStatus = -1;
                             entity.Update();
                         }
                         else
                         {
                             //写入系统日志
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_DataRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
                             entity.Delete();
                         }
                     }
@@ -365,7 +365,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "MarkStatus":
 
                     T_WagesFields.Change_MarkStatus(InfoID, ActionArg);
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(),T_User.FindByID(WebAction.GetUserId()).F_Name,InfoID, ActionArg.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_BahchMarkStatus.ToString(),T_User.FindByID(WebAction.GetUserId()).F_Name,InfoID, ActionArg.ToString());
 
                     return Content(succ_message("切换状态成功"));
 
@@ -375,14 +375,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if ( ActionArg != 0 )
                     {
                         T_WagesFields.Change_Type(InfoID, StringExpand.DefaultIsNullOrEmpty(actionArg, 0));
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(),ModelActionType.BatchAction_ClassID.ToString(),T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, ActionArg.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(),ModelActionType.base_BahchClassID.ToString(),T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, ActionArg.ToString());
                     }
 
                     return Content(succ_message("更换类别成功"));
                 //更换相关类别批量操作
                 case "ClassIDS":
 					T_WagesFields.Change_Types(InfoID, StringExpand.DefaultIsNullOrEmpty(actionArg, ""));
-					T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, ActionArg.ToString());
+					T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_BahchClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, InfoID, ActionArg.ToString());
 
                     return Content(succ_message("更换相关类别成功"));
 				//推荐
@@ -395,7 +395,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 							if (!String.IsNullOrEmpty(Id)) { T_Recommend.Recommend(InfoID, ModuleMarkName.WagesFields.ToString(), StringExpand.DefaultIsNullOrEmpty(Id, 0)); }
 						}
 
-						T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, ActionArg.ToString());
+						T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_BahchRecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, ActionArg.ToString());
 
 						return Content(succ_message("推荐成功"));
 					}
@@ -409,7 +409,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 							if (!String.IsNullOrEmpty(Id)) { T_Recommend.RecommendRemove(InfoID, ModuleMarkName.WagesFields.ToString(), StringExpand.DefaultIsNullOrEmpty(Id, 0)); }
 						}
 
-						T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, ActionArg.ToString());
+						T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_BahchRecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, ActionArg.ToString());
 
 						return Content(succ_message("移除推荐成功"));
 					}
@@ -449,7 +449,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
             //写入系统日志
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.WagesFields.ToString(), ModuleMarkName.WagesFields.ToString(), ModelActionType.base_View.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
 
             //输出视图
             return View(basepath+ViewData["Template"] + "/View.cshtml");

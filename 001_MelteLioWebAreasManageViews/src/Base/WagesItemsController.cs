@@ -29,7 +29,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData["dataTreeUrl"] = "/Manage/WagesItems/Action_GetType_V2?id=" + ViewData["MvcClassID"] + "&typeid=" + ViewData["MvcClassID"] + "&isroot=true";
 
             //添加访问日志
-            T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+            T_LogsBusiness.Logs_Data_ListView(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             return View(basepath + ViewData["Template"] + "/List.cshtml");
         }
 
@@ -119,7 +119,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             //创建Ajax结果集
             //记录访问日志
-            T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(paramObj) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.ListView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(paramObj) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), pageSize));
             dynamic Result = new ExpandoObject();
             Result.total = pager.rowCount;
             Result.timeOut = pager.timeUse;
@@ -157,7 +157,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 paramObj = T_WagesItems.FindByID(F_Id);
                 //添加额外操作日志
-                T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.EditView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, F_Id, paramObj.F_Guid, paramObj.F_Name);
+                T_LogsBusiness.Logs_Data_Update_View(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.UpdateView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, F_Id, paramObj.F_Guid, paramObj.F_Name);
 
                 //加入Guid验证判断，  防止已知ID可编辑情况
                 if (paramObj.F_Guid.ToString().ToLower() != Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
@@ -177,7 +177,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 paramObj.F_UpdateDate = DateTime.Now;
 
                 //添加额外操作日志
-                T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
+                T_LogsBusiness.Logs_Data_Add_View(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name);
             }
 
 
@@ -293,7 +293,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     paramObj.Save();
 
                     //添加额外操作日志
-                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
+                    T_LogsBusiness.Logs_Data_Add_Action(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.AddView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
                     if (paramObj != null)
                     {
 
@@ -318,7 +318,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     paramObj.Update();
 
                     //添加额外操作日志
-                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.EditAction.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
+                    T_LogsBusiness.Logs_Data_Update_Action(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.Update.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
                     return Content(BaseAdmin.succ_message("更新成功"));
 
                 }
@@ -347,7 +347,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         if (paramObj.F_MarkStatus != -1)
                         {
                             //添加额外操作日志
-                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.DeleteSoft.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
 
                             paramObj.F_MarkStatus = -1;
                             paramObj.Update();
@@ -355,7 +355,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         else
                         {
                             //添加额外操作日志
-                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.Deleted.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
+                            T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.DeleteRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
 
                             paramObj.Delete();
                         }
@@ -388,20 +388,20 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 case "MarkStatus":
                     T_WagesItems.Change_MarkStatus(Ids, Target);
                     //添加额外操作日志
-                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Ids, Target.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Ids, Target.ToString());
                     return Content(BaseAdmin.succ_message("切换状态成功"));
                 case "ClassID":
                     if (Target != 0)
                     {
                         T_WagesItems.Change_Type(Ids, actionArg.DefaultIsNullOrEmpty(0));
                         //添加额外操作日志
-                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Ids, Target.ToString());
+                        T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_ClassID.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Ids, Target.ToString());
                     }
                     return Content(BaseAdmin.succ_message("更换类别成功"));
                 case "ClassIDS":
                     T_WagesItems.Change_Types(Ids, actionArg.DefaultIsNullOrEmpty(""));
                     //添加额外操作日志
-                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Ids, Target.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Ids, Target.ToString());
                     return Content(BaseAdmin.succ_message("更换相关类别成功"));
                 case "RecommendAdd":
 
@@ -415,7 +415,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         }
                     }
                     //添加额外操作日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, Target.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, Target.ToString());
                     return Content(BaseAdmin.succ_message("推荐成功"));
                 case "RecommendRemove":
                     string[] strTypeIdRecommendRemove = actionArg.DefaultIsNullOrEmpty("").Split(',');
@@ -428,7 +428,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         }
                     }
                     //添加额外操作日志
-                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, Target.ToString());
+                    T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, actionArg, Target.ToString());
                     return Content(BaseAdmin.succ_message("移除推荐成功"));
                 case "Action_ViewYes":
                     T_WagesItems.Change_View(Ids, 1);
@@ -505,7 +505,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             ViewData.Model = paramObj;
 
             //添加额外操作日志
-            T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.Detail.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
+            T_LogsBusiness.Logs_Data_View(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.View.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, paramObj.F_Id, paramObj.F_Guid, paramObj.F_Name);
             return View(basepath + ViewData["Template"] + "/View.cshtml");
         }
         #endregion

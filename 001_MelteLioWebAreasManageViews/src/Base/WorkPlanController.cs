@@ -39,7 +39,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                List_Arg_Pre();
                ViewData["ExtendFunctionName"] = StringExpand.DefaultIsNullOrEmpty(StringExpand.DefaultIsNullOrEmpty(Request.QueryString["ExtendFunctionName"], "").Split(',')[0], "");
                ViewData["dataTreeUrl"] = "/Manage/WorkPlan/Action_GetType_V2?id=" + ViewData["MvcClassID"].ToString() + "&"+"typeid=" + ViewData["MvcClassID"].ToString() +"&isroot=true";
-               T_LogsBusiness.Logs_Data_ListView(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.ListView.ToString(), GetUser().F_Name);
+               T_LogsBusiness.Logs_Data_ListView(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.访问.ToString(), GetUser().F_Name);
            return View(basepath + ViewData["Template"].ToString() + "/List.cshtml");
            
            #endregion
@@ -110,7 +110,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
               }
               
               T_WorkPlanPager WorkPlanPager = T_WorkPlan.GetPager(Params, F_GroupBy, F_OrderBy, StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), PageSize);
-              T_LogsBusiness.Logs_Data_ListData(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.ListData.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(Params,false)+ string.Format("第{0}页，每页{1}条。", StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), PageSize));
+              T_LogsBusiness.Logs_Data_ListData(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.列示.ToString(), GetUser().F_Name, MelteLio.Common.Helper.Json.ToJson(Params,false)+ string.Format("第{0}页，每页{1}条。", StringExpand.DefaultIsNullOrEmpty(Request.Form["page"], 1), PageSize));
               
               //back page
               dynamic o = new System.Dynamic.ExpandoObject();
@@ -149,7 +149,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
               {
                   Model = T_WorkPlan.FindByID(F_Id);
                   if (Model == null) { return Content(page_return_message("信息不存在。", "red")); }
-                  T_LogsBusiness.Logs_Data_Update_View(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.EditView.ToString(), GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+                  T_LogsBusiness.Logs_Data_Update_View(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.编辑.ToString(), GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
                   //安全验证
                   if (Model.F_Guid.ToString().ToLower() != StringExpand.DefaultIsNullOrEmpty(Request.QueryString["F_Guid"], "").ToLower())
                        return Content(page_return_message("安全参数：唯一参数校验失败，终止访问。", "red"));
@@ -159,7 +159,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                   if (MvcClassID != 0) { Model.F_TypeId = MvcClassID; Model.T_Type = T_Type.FindByID(Model.F_TypeId); }
                   Model.F_AddDate = DateTime.Now;//初始化添加时间
                   Model.F_UpdateDate = DateTime.Now;//初始化更新时间
-                  T_LogsBusiness.Logs_Data_Add_View(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.AddView.ToString(), GetUser().F_Name);
+                  T_LogsBusiness.Logs_Data_Add_View(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.添加.ToString(), GetUser().F_Name);
               }
               ViewData.Model = Model;
               
@@ -228,7 +228,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
               	try
               	{
                   	Cmd.Save();//添加工作计划
-                  	T_LogsBusiness.Logs_Data_Add_Action(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.AddAction.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid, Cmd.F_Name);
+                  	T_LogsBusiness.Logs_Data_Add_Action(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.添加.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid, Cmd.F_Name);
                      if (Cmd != null) { return Content(succ_message("添加成功")); } else { return Content(error_message("添加失败")); }
                 }
                   catch (Exception e)
@@ -241,7 +241,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
               	try
               	{
                      Cmd.Update();//更新工作计划
-                     T_LogsBusiness.Logs_Data_Update_Action(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.EditAction.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid,Cmd.F_Name);
+                     T_LogsBusiness.Logs_Data_Update_Action(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.更新.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid,Cmd.F_Name);
                      return Content(succ_message("更新成功"));
                   }
                   catch (Exception e)
@@ -270,14 +270,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                        //逻辑删除
                       if (Cmd.F_MarkStatus != -1)
                       {
-                          T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.DeleteSoft.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid, Cmd.F_Name);
+                          T_LogsBusiness.Logs_Data_Delete_Soft(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.逻辑删除.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid, Cmd.F_Name);
                          Cmd.F_MarkStatus = -1;
                          Cmd.Update();
                       }
                       else
                       {
                           //物理删除
-                         T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.Deleted.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid, Cmd.F_Name);
+                         T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.物理删除.ToString(), GetUser().F_Name, Cmd.F_Id, Cmd.F_Guid, Cmd.F_Name);
                          Cmd.Delete();
                       }
                      
@@ -310,16 +310,16 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                   //更改状态
                   case "MarkStatus":
                       T_WorkPlan.Change_MarkStatus(InfoID, actionArgInt);
-                      T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.BatchAction_MarkStatus.ToString(), GetUser().F_Name, InfoID, actionArgInt.ToString());
+                      T_LogsBusiness.Logs_Data_BatchAction_MarkStatus(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.状态更改.ToString(), GetUser().F_Name, InfoID, actionArgInt.ToString());
                       return Content(succ_message("切换状态成功"));
                   //批量更换类别
                   case "ClassID":
-                      if (actionArgInt != 0) { T_WorkPlan.Change_Type(InfoID, StringExpand.DefaultIsNullOrEmpty(actionArg, 0)); T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.BatchAction_ClassID.ToString(), GetUser().F_Name, InfoID, actionArgInt.ToString()); }
+                      if (actionArgInt != 0) { T_WorkPlan.Change_Type(InfoID, StringExpand.DefaultIsNullOrEmpty(actionArg, 0)); T_LogsBusiness.Logs_Data_BatchAction_ClassID(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.类别更换.ToString(), GetUser().F_Name, InfoID, actionArgInt.ToString()); }
                       return Content(succ_message("更换类别成功"));
                   //共用类别更换
                   case "ClassIDS":
                       T_WorkPlan.Change_Types(InfoID, StringExpand.DefaultIsNullOrEmpty(actionArg,""));
-                      T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.BatchAction_ClassIDS.ToString(), GetUser().F_Name, InfoID, actionArgInt.ToString());
+                      T_LogsBusiness.Logs_Data_BatchAction_ClassIDS(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.共用类别更换.ToString(), GetUser().F_Name, InfoID, actionArgInt.ToString());
                       return Content(succ_message("更换相关类别成功"));
                   //【推荐】添加推荐
                   case "RecommendAdd":
@@ -329,10 +329,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string modelId = InfoIDarryryAdd[i];
                         if (!string.IsNullOrEmpty(modelId))
                         {
-                            T_Recommend.Recommend(InfoID, ModuleMarkName.WorkPlan.ToString(), StringExpand.DefaultIsNullOrEmpty(modelId,0));
+                            T_Recommend.Recommend(InfoID, ModuleMarkName.工作计划.ToString(), StringExpand.DefaultIsNullOrEmpty(modelId,0));
                         }
                      }
-                     T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.BatchAction_RecommendAdd.ToString(), GetUser().F_Name, actionArg, actionArgInt.ToString());
+                     T_LogsBusiness.Logs_Data_BatchAction_RecommendAdd(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.添加推荐.ToString(), GetUser().F_Name, actionArg, actionArgInt.ToString());
                      return Content(succ_message("推荐成功"));
                   //【推荐】移除推荐
                   case "RecommendRemove":
@@ -342,10 +342,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         string modelId = InfoIDarryryRmov[i];
                         if (!string.IsNullOrEmpty(modelId))
                         { 
-                            T_Recommend.RecommendRemove(InfoID, ModuleMarkName.WorkPlan.ToString(), StringExpand.DefaultIsNullOrEmpty(modelId,0));
+                            T_Recommend.RecommendRemove(InfoID, ModuleMarkName.工作计划.ToString(), StringExpand.DefaultIsNullOrEmpty(modelId,0));
                         }
                      }
-                     T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.BatchAction_RecommendRemove.ToString(), GetUser().F_Name, actionArg, actionArgInt.ToString());
+                     T_LogsBusiness.Logs_Data_BatchAction_RecommendRemove(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.移除推荐.ToString(), GetUser().F_Name, actionArg, actionArgInt.ToString());
                      return Content(succ_message("移除推荐成功"));
                   default:
                      break;
@@ -367,7 +367,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
               if (Model == null) { return Content(page_return_message("信息不存在。", "red")); }
               if (Model.F_Guid.ToString().ToLower() != StringExpand.DefaultIsNullOrEmpty(Request.QueryString["F_Guid"], "").ToLower()) { return Content(page_return_message("安全参数：实体唯一参数校验失败，终止访问。", "red")); }
               ViewData.Model = Model;
-              T_LogsBusiness.Logs_Data_View(SystemType.System.ToString(), ModuleMarkName.WorkPlan.ToString(), ModuleMarkName.WorkPlan.ToString(), ModelActionType.Detail.ToString(), GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
+              T_LogsBusiness.Logs_Data_View(SystemType.初始化.ToString(), ModuleMarkName.工作计划.ToString(), ModuleMarkName.工作计划.ToString(), ModelActionType.查看.ToString(), GetUser().F_Name, Model.F_Id, Model.F_Guid, Model.F_Name);
               return View(basepath + ViewData["Template"].ToString() + "/View.cshtml");
            #endregion
        }
