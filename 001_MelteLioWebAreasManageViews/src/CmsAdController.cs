@@ -3,7 +3,6 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
-using MelteLio.Entities.Enums;
 using System;
 using System.Collections.Generic;
 using System.Web;
@@ -26,7 +25,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// </summary>
         public CmsAdController()
         {
-            baseTypeId = (int)BaseType.CmsAd;
+            baseTypeId = 10405;//CmsAd基础类别ID，同CmsAdTypeController
         }
 
         /// <summary>
