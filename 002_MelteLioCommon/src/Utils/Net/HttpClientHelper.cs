@@ -286,10 +286,14 @@ namespace MelteLio.Common.Utils.Net
         public Stream GetResponse(HttpMethod _httpMethod, string _url, string _urlReffer, byte[] _postData)
         {
             // BeginResponse must run first because EndResponse uses the Request it creates. The
-            // caller owns the returned stream.
+            // body is handed over in memory: Mono keeps the connection busy until the response
+            // stream is closed, and the callers only read it, so it is closed here.
             this.BeginResponse(_httpMethod, _url, _urlReffer);
             this.EndResponse(_postData);
-            return this.Response.GetResponseStream();
+            var body = new MemoryStream();
+            using (var stream = this.Response.GetResponseStream()) stream.CopyTo(body);
+            body.Position = 0;
+            return body;
         }
 
         /// <summary>
