@@ -1,0 +1,230 @@
+-- Initial data of a new database (SQLite), run once after the tables are made from the entities.
+-- Administrator: account admin, password admin123 (stored as unsalted upper-case MD5 hex, as Login.aspx checks it).
+-- Licence keys (Site_First_Key, Site_Second_Key) are left empty.
+
+INSERT INTO T_User (F_Id, F_Guid, F_TypeId, F_Account, F_Password, F_Name, F_IsAdmin, F_DepartmentId, F_IsDepartmentAdmin, F_PostId, F_IsCreateHr, F_IsBackAdd, F_IsAllowLogin, F_Logo, F_MarkStatus, F_LoginNum, F_PasswordErrorNum, F_RegDate, F_LastLoginDate, F_LoginForbidDate, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+VALUES (1, '6b1a2c3d-0000-4000-8000-000000000001', 0, 'admin', '0192023A7BBD73250516F069DF18B500', '系统管理员', 1, 0, 0, 0, 0, 1, 1, '', 0, 0, 0, datetime('now','localtime'), datetime('now','localtime'), datetime('now','localtime'), datetime('now','localtime'), 1, datetime('now','localtime'), 1);
+
+INSERT INTO T_Role (F_Id, F_Guid, F_TypeId, F_Name, F_SubTitle, F_MarkStatus, F_SortOrder, F_ItemFunctionCount, F_ItemFunctionActionCount, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+VALUES (1, lower(hex(randomblob(16))), 0, '系统管理员', '全部权限', 0, 0, 0, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1);
+
+INSERT INTO T_UserRoleRela (F_UserId, F_RoleId, F_Name, F_CreateDate, F_CreateUserId) VALUES (1, 1, '', datetime('now','localtime'), 1);
+
+INSERT INTO T_SystemConfig (F_Id, F_TypeId, F_Name, F_Title, F_KeyWord, F_Description, F_SiteUrl, F_Logo, F_IsOpenSite, F_IsRecordSystemLog, F_UpdateDate, F_UpdateUserId)
+VALUES (1, 0, '学校网站', '学校网站', '', '', '', '', 1, 0, datetime('now','localtime'), 1);
+
+-- Menus: the root (level 1), groups (levels 3 and 5) and one function per Manage page (level 7), F_Path as T_Function.GetUpdatePath writes it.
+INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
+SELECT column1, lower(hex(randomblob(16))), 0, column3, '', 1, '', 0, column2, column4, column5, column1, 1, datetime('now','localtime'), 1, datetime('now','localtime') FROM (VALUES
+(1, 0, '后台菜单', 1, ',1,,1,'),
+(2, 1, '系统管理', 3, ',1,,1,,2,,2,'),
+(3, 1, '内容管理', 3, ',1,,1,,3,,3,'),
+(4, 1, '教务管理', 3, ',1,,1,,4,,4,'),
+(5, 1, '工资管理', 3, ',1,,1,,5,,5,'),
+(10, 2, '用户权限', 5, ',1,,1,,2,,2,,10,,10,'),
+(11, 2, '系统设置', 5, ',1,,1,,2,,2,,11,,11,'),
+(12, 2, '系统数据', 5, ',1,,1,,2,,2,,12,,12,'),
+(13, 3, '内容', 5, ',1,,1,,3,,3,,13,,13,'),
+(14, 3, '产品', 5, ',1,,1,,3,,3,,14,,14,'),
+(15, 4, '教务', 5, ',1,,1,,4,,4,,15,,15,'),
+(16, 5, '工资', 5, ',1,,1,,5,,5,,16,,16,'));
+
+INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
+SELECT m.column1, lower(hex(randomblob(16))), 0, m.column3, '', 1, m.column4, 0, m.column2, 7, p.F_Path || ',' || m.column1 || ',,' || m.column1 || ',', m.column1, 1, datetime('now','localtime'), 1, datetime('now','localtime')
+FROM T_Function p JOIN (VALUES
+(100, 10, 'User', '/Manage/User/List'),
+(101, 10, 'Role', '/Manage/Role/List'),
+(102, 10, 'Department', '/Manage/Department/List'),
+(103, 10, 'Post', '/Manage/Post/List'),
+(104, 10, 'Function', '/Manage/Function/List'),
+(105, 10, 'FunctionAction', '/Manage/FunctionAction/List'),
+(106, 10, 'Module', '/Manage/Module/List'),
+(107, 10, 'Tag', '/Manage/Tag/List'),
+(108, 10, 'UserWeb', '/Manage/UserWeb/List'),
+(109, 11, 'SystemConfig', '/Manage/SystemConfig/List'),
+(110, 11, 'KeyValue', '/Manage/KeyValue/List'),
+(111, 11, 'SystemKeyValue', '/Manage/SystemKeyValue/List'),
+(112, 11, 'HeDiaoKeyValue', '/Manage/HeDiaoKeyValue/List'),
+(113, 11, 'KeyValueItem', '/Manage/KeyValueItem/List'),
+(114, 11, 'Type', '/Manage/Type/List'),
+(115, 11, 'LanguageType', '/Manage/LanguageType/List'),
+(116, 11, 'Site', '/Manage/Site/List'),
+(117, 11, 'FunctionBasePage', '/Manage/FunctionBasePage/List'),
+(118, 11, 'FunctionBasePageType', '/Manage/FunctionBasePageType/List'),
+(119, 11, 'KeyValueBasePage', '/Manage/KeyValueBasePage/List'),
+(120, 11, 'KeyValueBasePageType', '/Manage/KeyValueBasePageType/List'),
+(121, 11, 'SystemCommon', '/Manage/SystemCommon/ControlPanel'),
+(122, 12, 'LogsSystem', '/Manage/LogsSystem/List'),
+(123, 12, 'LogsBusiness', '/Manage/LogsBusiness/List'),
+(124, 12, 'SystemNews', '/Manage/SystemNews/List'),
+(125, 12, 'SystemFiles', '/Manage/SystemFiles/List'),
+(126, 12, 'SystemImgs', '/Manage/SystemImgs/List'),
+(127, 12, 'SystemVideos', '/Manage/SystemVideos/List'),
+(128, 12, 'SystemPoints', '/Manage/SystemPoints/List'),
+(129, 12, 'SystemGoodBad', '/Manage/SystemGoodBad/List'),
+(130, 12, 'WorkPlan', '/Manage/WorkPlan/List'),
+(131, 12, 'Message', '/Manage/Message/List'),
+(132, 12, 'MessageRead', '/Manage/MessageRead/List'),
+(133, 12, 'Notices', '/Manage/Notices/List'),
+(134, 12, 'Recommend', '/Manage/Recommend/List'),
+(135, 12, 'Tags', '/Manage/Tags/List'),
+(136, 12, 'DemoModule', '/Manage/DemoModule/List'),
+(137, 12, 'CaiJiKeyWord', '/Manage/CaiJiKeyWord/List'),
+(138, 12, 'CaiJiKeyWordType', '/Manage/CaiJiKeyWordType/List'),
+(139, 12, 'BaseModule', '/Manage/BaseModule/List'),
+(140, 12, 'BaseFavorite', '/Manage/BaseFavorite/List'),
+(141, 12, 'BaseFile', '/Manage/BaseFile/List'),
+(142, 12, 'BaseFileType', '/Manage/BaseFileType/List'),
+(143, 12, 'BaseImage', '/Manage/BaseImage/List'),
+(144, 12, 'BaseImageType', '/Manage/BaseImageType/List'),
+(145, 12, 'BasePage', '/Manage/BasePage/List'),
+(146, 12, 'BasePageType', '/Manage/BasePageType/List'),
+(147, 12, 'BasePingJia', '/Manage/BasePingJia/List'),
+(148, 12, 'BaseScore', '/Manage/BaseScore/List'),
+(149, 12, 'BaseVedio', '/Manage/BaseVedio/List'),
+(150, 12, 'BaseVedioType', '/Manage/BaseVedioType/List'),
+(151, 12, 'FunctionBaseFavorite', '/Manage/FunctionBaseFavorite/List'),
+(152, 12, 'FunctionBaseFile', '/Manage/FunctionBaseFile/List'),
+(153, 12, 'FunctionBaseFileType', '/Manage/FunctionBaseFileType/List'),
+(154, 12, 'FunctionBaseImage', '/Manage/FunctionBaseImage/List'),
+(155, 12, 'FunctionBaseImageType', '/Manage/FunctionBaseImageType/List'),
+(156, 12, 'FunctionBasePingJia', '/Manage/FunctionBasePingJia/List'),
+(157, 12, 'FunctionBaseScore', '/Manage/FunctionBaseScore/List'),
+(158, 12, 'FunctionBaseVedio', '/Manage/FunctionBaseVedio/List'),
+(159, 12, 'FunctionBaseVedioType', '/Manage/FunctionBaseVedioType/List'),
+(160, 13, 'CmsConsole', '/Manage/CmsConsole/Console'),
+(161, 13, 'CmsCommon', '/Manage/CmsCommon/ControlPanel'),
+(162, 13, 'CmsNode', '/Manage/CmsNode/List'),
+(163, 13, 'CmsModel', '/Manage/CmsModel/List'),
+(164, 13, 'CmsNews', '/Manage/CmsNews/List'),
+(165, 13, 'CmsNewsItem', '/Manage/CmsNewsItem/List'),
+(166, 13, 'CmsImg', '/Manage/CmsImg/List'),
+(167, 13, 'CmsImgItem', '/Manage/CmsImgItem/List'),
+(168, 13, 'CmsTeacher', '/Manage/CmsTeacher/List'),
+(169, 13, 'CmsTeachPlan', '/Manage/CmsTeachPlan/List'),
+(170, 13, 'CmsDownload', '/Manage/CmsDownload/List'),
+(171, 13, 'CmsVedio', '/Manage/CmsVedio/List'),
+(172, 13, 'CmsHire', '/Manage/CmsHire/List'),
+(173, 13, 'CmsHireItem', '/Manage/CmsHireItem/List'),
+(174, 13, 'CmsGuestBook', '/Manage/CmsGuestBook/List'),
+(175, 13, 'CmsAd', '/Manage/CmsAd/List'),
+(176, 13, 'CmsAdItem', '/Manage/CmsAdItem/List'),
+(177, 13, 'CmsFriendLink', '/Manage/CmsFriendLink/List'),
+(178, 13, 'CmsCustomerService', '/Manage/CmsCustomerService/List'),
+(179, 13, 'CmsCustomerServiceItem', '/Manage/CmsCustomerServiceItem/List'),
+(180, 13, 'CmsKeyValue', '/Manage/CmsKeyValue/List'),
+(181, 13, 'CmsType', '/Manage/CmsType/List'),
+(182, 13, 'CmsAdType', '/Manage/CmsAdType/List'),
+(183, 13, 'CmsDownloadType', '/Manage/CmsDownloadType/List'),
+(184, 13, 'CmsGuestBookType', '/Manage/CmsGuestBookType/List'),
+(185, 13, 'CmsHireType', '/Manage/CmsHireType/List'),
+(186, 13, 'CmsImgType', '/Manage/CmsImgType/List'),
+(187, 13, 'CmsTagType', '/Manage/CmsTagType/List'),
+(188, 13, 'CmsTeacherType', '/Manage/CmsTeacherType/List'),
+(189, 13, 'CmsVedioType', '/Manage/CmsVedioType/List'),
+(190, 14, 'CmsProduct', '/Manage/CmsProduct/List'),
+(191, 14, 'CmsProductItem', '/Manage/CmsProductItem/List'),
+(192, 14, 'CmsProductBuy', '/Manage/CmsProductBuy/List'),
+(193, 14, 'CmsProductAuthorization', '/Manage/CmsProductAuthorization/List'),
+(194, 14, 'CmsProductDownload', '/Manage/CmsProductDownload/List'),
+(195, 14, 'CmsProductVersion', '/Manage/CmsProductVersion/List'),
+(196, 14, 'CmsProductType', '/Manage/CmsProductType/List'),
+(197, 14, 'CmsProductBaseImage', '/Manage/CmsProductBaseImage/List'),
+(198, 14, 'CmsProductBasePage', '/Manage/CmsProductBasePage/List'),
+(199, 14, 'CmsProductCommonProblemBasePage', '/Manage/CmsProductCommonProblemBasePage/List'),
+(200, 14, 'CmsProductHandBookBasePage', '/Manage/CmsProductHandBookBasePage/List'),
+(201, 15, 'CoreYearSystem', '/Manage/CoreYearSystem/List'),
+(202, 15, 'CoreYearGrade', '/Manage/CoreYearGrade/List'),
+(203, 15, 'CoreYearIn', '/Manage/CoreYearIn/List'),
+(204, 15, 'CoreClass', '/Manage/CoreClass/List'),
+(205, 15, 'CoreClassCource', '/Manage/CoreClassCource/List'),
+(206, 15, 'CoreClassTeacher', '/Manage/CoreClassTeacher/List'),
+(207, 15, 'CoreStudent', '/Manage/CoreStudent/List'),
+(208, 15, 'CoreSubject', '/Manage/CoreSubject/List'),
+(209, 16, 'WagesCommon', '/Manage/WagesCommon/ControlPanel'),
+(210, 16, 'WagesFields', '/Manage/WagesFields/List'),
+(211, 16, 'WagesItems', '/Manage/WagesItems/List')
+) m ON p.F_Id = m.column2;
+
+-- Tags and modules (GetUserTree): one tag per level-3 group, one module per level-5 group.
+INSERT INTO T_Tag (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_ItemCount, F_MarkStatus, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
+SELECT F_Id, lower(hex(randomblob(16))), 0, F_Name, '', 0, 0, F_Id, 1, datetime('now','localtime'), 1, datetime('now','localtime') FROM T_Function WHERE F_Level = 3;
+INSERT INTO T_Module (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_ItemCount, F_MarkStatus, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
+SELECT F_Id, lower(hex(randomblob(16))), 0, F_Name, '', 0, 0, F_Id, 1, datetime('now','localtime'), 1, datetime('now','localtime') FROM T_Function WHERE F_Level = 5;
+INSERT INTO T_TagModuleRela (F_Name, F_TagId, F_ModuleId, F_IsView, F_SortOrder, F_CreateDate, F_UserId)
+SELECT '', F_FatherId, F_Id, 1, F_Id, datetime('now','localtime'), 1 FROM T_Function WHERE F_Level = 5;
+INSERT INTO T_ModuleFunctionRela (F_ModuleId, F_FunctionId, F_IsView, F_SortOrder, F_Name, F_CreateDate, F_UserId)
+SELECT F_FatherId, F_Id, 1, F_Id, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Level = 7;
+
+-- The actions of each page, as Help/Tool.aspx (btnInitCreateFunctionActions) makes them: <Module>_<suffix>.
+INSERT INTO T_FunctionAction (F_Guid, F_TypeId, F_FunctionId, F_Name, F_Logo, F_MarkName, F_MarkStatus, F_Url, F_Info, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT lower(hex(randomblob(16))), 10427, f.F_Id, a.column2, '', a.column3, 0, substr(f.F_Url, 9, instr(substr(f.F_Url, 9), '/') - 1) || '_' || a.column1, a.column2, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1
+FROM T_Function f, (VALUES ('BatchAction', '批量操作', '操作'), ('List', '列表', '操作'), ('Add', '添加', '操作'), ('Edit', '编辑', '操作'),
+  ('View', '查看详情', '操作'), ('Delete', '删除', '操作'), ('DeleteMore', '多选删除', '操作'), ('ExportPage', '导出当前页', '操作'),
+  ('ExportAll', '导出全部', '操作'), ('PrintPage', '打印当前页', '操作'), ('AllData', '全部数据', '浏览'), ('Personal', '自己数据', '浏览')) a
+WHERE f.F_Level = 7;
+
+-- The other actions the controllers check.
+INSERT INTO T_FunctionAction (F_Guid, F_TypeId, F_FunctionId, F_Name, F_Logo, F_MarkName, F_MarkStatus, F_Url, F_Info, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT lower(hex(randomblob(16))), 10427, f.F_Id, a.column3, '', '操作', 0, a.column1 || '_' || a.column2, a.column3, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1
+FROM T_Function f JOIN (VALUES ('User', 'Config', '配置角色'), ('User', 'Permit', '权限'), ('Role', 'ConfigFunction', '配置功能'),
+  ('Role', 'ConfigFunctionAction', '配置按钮'), ('Role', 'ResetItemCount', '重设数量'), ('Module', 'Config', '配置功能'),
+  ('Module', 'ResetItemCount', '重设数量'), ('Tag', 'Config', '配置模块'), ('Tag', 'ResetItemCount', '重设数量'),
+  ('Function', 'FlushPermitCache', '刷新权限缓存'), ('Function', 'ReSetTree', '重设树'), ('Function', 'ReSetPath', '重设路径'),
+  ('Function', 'ResetItemCount', '重设数量'), ('Function', 'ResetMidItemCount', '重设下级数量'), ('Department', 'ReSetPath', '重设路径'),
+  ('Department', 'ResetItemCount', '重设数量'), ('Post', 'ReSetPath', '重设路径'), ('Post', 'ResetItemCount', '重设数量'),
+  ('CmsNode', 'ReSetPath', '重设路径'), ('CmsNode', 'ResetItemCount', '重设数量')) a ON f.F_Url = '/Manage/' || a.column1 || '/List';
+INSERT INTO T_FunctionAction (F_Guid, F_TypeId, F_FunctionId, F_Name, F_Logo, F_MarkName, F_MarkStatus, F_Url, F_Info, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT lower(hex(randomblob(16))), 10427, f.F_Id, a.column2, '', '操作', 0, substr(f.F_Url, 9, length(f.F_Url) - 13) || '_' || a.column1, a.column2, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1
+FROM T_Function f JOIN (VALUES ('ReSetTree', '重设树', 'Type'), ('RemoveCacheAll', '清除缓存', 'KeyValue'), ('ReSet', '重设', 'KeyValue')) a
+  ON f.F_Url LIKE '%' || a.column3 || '/List' AND f.F_Url NOT LIKE '%Base%';
+
+-- The administrator's role holds every page and action.
+INSERT INTO T_RoleFunctionRela (F_RoleId, F_FunctionId, F_IsView, F_Name, F_CreateDate, F_UserId)
+SELECT 1, F_Id, 1, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Level = 7;
+INSERT INTO T_RoleFunctionActionRela (F_Guid, F_TypeId, F_Name, F_MarkName, F_MarkStatus, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId, F_RoleId, F_FunctionId, F_FunctionAcitonId)
+SELECT lower(hex(randomblob(16))), 0, F_Name, F_MarkName, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1, 1, F_FunctionId, F_Id FROM T_FunctionAction;
+UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela), F_ItemFunctionActionCount = (SELECT count(*) FROM T_RoleFunctionActionRela) WHERE F_Id = 1;
+
+-- Dictionaries the back office reads (T_KeyValueItem.Name_*): the settings groups that SystemConfig (3), CmsConfig (31) and
+-- WagesConfig (1059) read, the control types (2), the list search fields (4, 5) and the action kinds (6).
+INSERT INTO T_KeyValue (F_Id, F_Guid, F_TypeId, F_Name, F_SubTitle, F_Logo, F_IsSystem, F_IsSystemConfig, F_SystemConfigName, F_ItemCount, F_MarkStatus, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT column1, lower(hex(randomblob(16))), 0, column2, '', '', 1, column3, column4, 0, 0, column1, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
+(1, '系统类型', 0, ''), (2, '控件类型', 0, ''), (3, '系统设置', 1, 'SystemConfig'), (4, '列表搜索', 0, ''), (5, '日期搜索', 0, ''),
+(6, '按钮分类', 0, ''), (31, 'CMS设置', 1, 'CmsConfig'), (1059, '工资设置', 1, 'WagesConfig'));
+
+INSERT INTO T_KeyValueItem (F_Guid, F_TypeId, F_KeyValueId, F_Name, F_SubTitle, F_Value, F_Logo, F_MarkStatus, F_MarkName, F_ControlType, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT lower(hex(randomblob(16))), 0, column1, column2, column2, column3, '', 0, '', column4, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
+(2, '是否下拉框', 'trueorfalse', ''), (2, '日期选择', 'date', ''), (2, '时间选择', 'time', ''), (2, '日期时间选择', 'datetime', ''),
+(2, '文本框', 'textinput', ''), (2, '多行文本框', 'textarea', ''), (2, '富文本编辑器', 'htmleditor', ''), (2, '图片上传', 'image', ''),
+(2, '文件上传', 'file', ''), (2, '百度地图', 'baidumap', ''),
+(4, '名称', 'name', ''), (4, '扩展分类', 'markname', ''), (4, '序号', 'id', ''), (4, '唯一标识', 'guid', ''),
+(5, '添加日期', 'addtime', ''), (5, '更新日期', 'updatedate', ''),
+(6, '操作', '操作', ''), (6, '浏览', '浏览', ''),
+(3, 'System_Site_Name', '学校网站', 'textinput'), (3, 'System_Site_Url', '', 'textinput'), (3, 'System_Site_Logo', '', 'image'),
+(3, 'System_Site_Right', '', 'textinput'), (3, 'System_Site_Address', '', 'textinput'), (3, 'System_Site_BeiAn', '', 'textinput'),
+(3, 'System_Site_Second_Password', '', 'textinput'), (3, 'System_Site_BaiduMap', '', 'baidumap'),
+(3, 'System_Ip_Permit_IsOpen', 'false', 'trueorfalse'), (3, 'System_Ip_Info', '', 'textarea'), (3, 'System_Ip_NoAllow_Info', '', 'textarea'),
+(3, 'System_Ip_DescriptionInfo', '', 'textarea'), (3, 'System_LoginErrorLockNum', '6', 'textinput'),
+(3, 'System_IsLoginValidateCode', 'false', 'trueorfalse'), (3, 'System_IsAddLog', 'false', 'trueorfalse'),
+(3, 'System_IsEditLog', 'false', 'trueorfalse'), (3, 'System_IsEditViewLog', 'false', 'trueorfalse'),
+(3, 'System_IsSoftDeleteLog', 'false', 'trueorfalse'), (3, 'System_IsTrueDeleteLog', 'false', 'trueorfalse'),
+(3, 'System_IsJustViewLog', 'false', 'trueorfalse'), (3, 'System_IsListViewLog', 'false', 'trueorfalse'),
+(3, 'System_IsOpenSite', 'true', 'trueorfalse'), (3, 'System_IsOpenSiteViewInfo', '', 'textarea'), (3, 'System_SiteViewCode', '', 'textarea'),
+(3, 'System_SiteShareCode', '', 'textarea'), (3, 'System_UserBackCacheTime', '600', 'textinput'), (3, 'System_ThisYear', '2020', 'textinput'),
+(3, 'System_ThisTerm', 'shangxueqi', 'textinput'), (3, 'Site_First_Key', '', 'textinput'), (3, 'Site_Second_Key', '', 'textinput'),
+(3, 'Site_LastCheckDate', '', 'datetime'),
+(31, 'Site_Name', '学校网站', 'textinput'), (31, 'Site_Right', '', 'textinput'), (31, 'Site_BeiAn', '', 'textinput'),
+(31, 'Site_IsOpen', 'true', 'trueorfalse'), (31, 'Site_Url', '', 'textinput'), (31, 'Site_Logo', '', 'image'),
+(31, 'Site_Contract_User', '', 'textinput'), (31, 'Site_Contract_Email', '', 'textinput'), (31, 'Site_Contract_Phone', '', 'textinput'),
+(31, 'Site_Contract_MobilePhone', '', 'textinput'), (31, 'Site_Contract_Address', '', 'textinput'), (31, 'Site_Baidu', '', 'baidumap'),
+(31, 'Site_Seo_Title', '', 'textinput'), (31, 'Site_Seo_KeyWord', '', 'textinput'), (31, 'Site_Seo_Description', '', 'textarea'),
+(31, 'Site_Code_Share_Baidu', '', 'textarea'), (31, 'Site_Code_TongJi', '', 'textarea'), (31, 'Site_Code_Other', '', 'textarea'),
+(31, 'Site_Ip_Permit_IsOpen', 'false', 'trueorfalse'), (31, 'Site_Ip_NoAllow_Info', '', 'textarea'), (31, 'Site_Ip_DescriptionInfo', '', 'textarea'),
+(31, 'Site_First_Key', '', 'textinput'), (31, 'Site_Second_Key', '', 'textinput'), (31, 'Site_LastCheckDate', '', 'datetime'),
+(31, 'Site_XiaoXun', '', 'textarea'), (31, 'Site_LiNian', '', 'textarea'), (31, 'Site_YuRenMuBiao', '', 'textarea'),
+(1059, 'FitUser', '', 'textinput'), (1059, 'FitUserPhone', '', 'textinput'), (1059, 'FitUserWeiXin', '', 'textinput'),
+(1059, 'QyId', '', 'textinput'), (1059, 'QyKey', '', 'textinput'), (1059, 'QySendDomain', '', 'textinput'),
+(1059, 'QyEnabled', 'false', 'trueorfalse'), (1059, 'Site_First_Key', '', 'textinput'), (1059, 'Site_Second_Key', '', 'textinput'),
+(1059, 'Site_LastCheckDate', '', 'datetime'));
+UPDATE T_KeyValue SET F_ItemCount = (SELECT count(*) FROM T_KeyValueItem i WHERE i.F_KeyValueId = T_KeyValue.F_Id);
