@@ -183,11 +183,15 @@ namespace XCode.DataAccessLayer
             }
             var folder = Path.GetDirectoryName(Path.GetFullPath(cs.DataSource));
             if (!Directory.Exists(folder)) Directory.CreateDirectory(folder);
+            var isNew = !File.Exists(cs.DataSource);
             var conn = new SqliteConnection(cs.ConnectionString);
             conn.Open();
             _conn = conn;
             // As XCode does, the tables of all entity classes of this database exist before the first statement runs.
             foreach (var table in EntityTables().Where(t => Create(t.ConnName) == this)) EnsureTable(table);
+            // A new database gets the initial data of the SQL file of its name beside it (App_Data/MelteLio.sql).
+            var seed = Path.ChangeExtension(cs.DataSource, ".sql");
+            if (isNew && File.Exists(seed)) using (var cmd = conn.CreateCommand()) { cmd.CommandText = File.ReadAllText(seed); cmd.ExecuteNonQuery(); }
             return conn;
         }
 
