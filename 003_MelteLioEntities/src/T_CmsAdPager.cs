@@ -1,3 +1,7 @@
+using XCode;
+using XCode.Cache;
+using XCode.Configuration;
+using XCode.DataAccessLayer;
 using System.Collections.Generic;
 
 namespace MelteLio.Entities

@@ -1,6 +1,5 @@
 using XCode;
 using XCode.Cache;
-using XCode.Membership;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -887,6 +886,7 @@ from (
             // 实体缓存
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsNews FindByF_Id(Int32 id) { return FindByID(id); }
 
         private static String SearchWhere(String key)
         {

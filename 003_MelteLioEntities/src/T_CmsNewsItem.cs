@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
-using MelteLio.CommonEntity;
 using Newtonsoft.Json;
 using XCode;
 using XCode.Configuration;
@@ -223,7 +222,7 @@ namespace MelteLio.Entities
             }
             if (cacheExpireTime)
             {
-                p.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                p.Data = FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 p.resultPage = resultPage;
                 p.rowCount = rowCount;
                 p.currentPage = currentPage;

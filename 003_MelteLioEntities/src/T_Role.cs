@@ -525,6 +525,7 @@ where
 
             return Find(__.F_Id, id);
         }
+        public static T_Role FindByF_Id(Int32 id) { return FindByID(id); }
 
         /// <summary>
         /// 根据主键查找
@@ -1039,139 +1040,8 @@ where
     public partial interface IT_Role
     {
         #region 属性
-
-        /// <summary>
-        /// ID
-        /// </summary>
-        Int32 F_Id { get; set; }
-
-        /// <summary>
-        /// Guid
-        /// </summary>
-        Guid F_Guid { get; set; }
-
-        /// <summary>
-        /// 分类
-        /// </summary>
-        Int32 F_TypeId { get; set; }
-
-        /// <summary>
-        /// 相关分类
-        /// </summary>
-        String F_TypeIds { get; set; }
-
-        /// <summary>
-        /// SeoTitle
-        /// </summary>
-        String F_SeoTitle { get; set; }
-
-        /// <summary>
-        /// SeoKeyWord
-        /// </summary>
-        String F_SeoKeyWord { get; set; }
-
-        /// <summary>
-        /// SeoDescription
-        /// </summary>
-        String F_SeoDescription { get; set; }
-
-        /// <summary>
-        /// 名称
-        /// </summary>
-        String F_Name { get; set; }
-
-        /// <summary>
-        /// 简述
-        /// </summary>
-        String F_SubTitle { get; set; }
-
-        /// <summary>
-        /// 权限guid集合
-        /// </summary>
-        String F_Permits { get; set; }
-
-        /// <summary>
-        /// 封面图
-        /// </summary>
-        String F_Logo { get; set; }
-
-        /// <summary>
-        /// 图片
-        /// </summary>
-        String F_Imgs { get; set; }
-
-        /// <summary>
-        /// 附件
-        /// </summary>
-        String F_Files { get; set; }
-
-        /// <summary>
-        /// 状态
-        /// </summary>
-        Int32 F_MarkStatus { get; set; }
-
-        /// <summary>
-        /// 扩展分类
-        /// </summary>
-        String F_MarkName { get; set; }
-
-        /// <summary>
-        /// 排序
-        /// </summary>
-        Int32 F_SortOrder { get; set; }
-
-        /// <summary>
-        /// 标签
-        /// </summary>
-        String F_Tags { get; set; }
-
-        /// <summary>
-        /// 功能数量
-        /// </summary>
-        Int32 F_ItemFunctionCount { get; set; }
-
-        /// <summary>
-        /// 功能按钮数量
-        /// </summary>
-        Int32 F_ItemFunctionActionCount { get; set; }
-
-        /// <summary>
-        /// 内容
-        /// </summary>
-        String F_Info { get; set; }
-
-        /// <summary>
-        /// 添加日期
-        /// </summary>
-        DateTime F_AddDate { get; set; }
-
-        /// <summary>
-        /// 添加人
-        /// </summary>
-        Int32 F_AddUserId { get; set; }
-
-        /// <summary>
-        /// 更新日期
-        /// </summary>
-        DateTime F_UpdateDate { get; set; }
-
-        /// <summary>
-        /// 更新人
-        /// </summary>
-        Int32 F_UpdateUserId { get; set; }
-
         #endregion
-
         #region 获取/设置 字段值
-
-        /// <summary>
-        /// 获取/设置 字段值。
-        /// 一个索引，基类使用反射实现。
-        /// 派生实体类可重写该索引，以避免反射带来的性能损失
-        /// </summary>
-        /// <param name="name"></param>
-        /// <returns></returns>
-        new Object this[String name] { get; set; }
 
         #endregion
     }

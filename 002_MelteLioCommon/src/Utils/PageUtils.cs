@@ -4,7 +4,7 @@ using System.Web;
 
 namespace MelteLio.Common.Utils
 {
-    public class PageUtils
+    public static class PageUtils
     {
         /// <summary>
         /// 获取其他用于分页的参数
@@ -304,11 +304,19 @@ namespace MelteLio.Common.Utils
         }
 
         /// <summary>
+        /// The text of an HTML fragment (tags removed, entities decoded).
+        /// </summary>
+        public static string NoHTML(string html)
+        {
+            return MelteLio.Common.Expand.StringExpand.RemoveHTML(html);
+        }
+
+        /// <summary>
         /// 获取用户设置的分页条数
         /// </summary>
         /// <param name="pageSize">默认条数-1会使用用户本地设置，否则重新设置本地值</param>
         /// <returns></returns>
-        public static int PageSizeCookie(int pageSize)
+        public static int PageSizeCookie(this int pageSize)
         {
             //首先使用cookies记录条数   
             string p = CookieHelper.GetCookieValue("pageItemCount");
