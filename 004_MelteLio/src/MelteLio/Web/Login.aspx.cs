@@ -78,6 +78,7 @@ namespace MelteLio.Web
             data.F_PasswordErrorNum = 0;
             data.Update();          
             Session["UserId"] = data.F_Id;
+            Session["Admin"] = data.F_IsAdmin ? "admin" : data.F_CompanyId.ToString();
             strData = "登录成功.\\r\\n";
             ScriptManager.RegisterStartupScript(UpdatePanel1, this.GetType(), "updateScript", "<script language='javascript'>alert('" + strData + "');</script>", false);
             Response.Redirect("/Manage/Index");
