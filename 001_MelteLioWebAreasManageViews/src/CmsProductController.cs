@@ -62,7 +62,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         {
             isData = isData.DefaultIsNullOrEmpty("true");
             isAll = isAll.DefaultIsNullOrEmpty("true");
-            pageSize = pageSize.PageSizeCookie();
+            pageSize = PageUtils.PageSizeCookie(pageSize);
 
             T_CmsProductParams wp = new T_CmsProductParams();
             #region 权限(数据权限)
@@ -302,9 +302,9 @@ namespace MelteLio.Web.Areas.Manage.Views
         public FileResult List_Excel(List<T_CmsProduct> models)
         {
             IList<string> headerList = new List<string>();
-            for (int i = 0; i < this.ListHead.Split("#").Length; i++)
+            for (int i = 0; i < this.ListHead.Split('#').Length; i++)
             {
-                headerList.Add(this.ListHead.Split("#")[i]);
+                headerList.Add(this.ListHead.Split('#')[i]);
             }
             string getfile_name = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string filepath = Server.MapPath("/upload/") + getfile_name;
