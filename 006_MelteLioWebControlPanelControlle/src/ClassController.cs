@@ -9,8 +9,8 @@ using System.Data;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
 using System.Web.Security;
-using MelteLio.Common.Utils.Validator;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -9,6 +9,8 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
 using System.Data;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers

@@ -6,8 +6,8 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 using MelteLio.Common.Utils;
-using MelteLio.UserInfo;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -13,6 +13,8 @@ using MelteLio.Entities;
 
 using XCode.DataAccessLayer;
 using XCode.Configuration;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -9,6 +9,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
 	using System.Web;
 	using System.Web.Mvc;
 	using XCode;
+	using MelteLio.Web.Areas.Manage.Views;
+	using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 	[AdminAuthorize]
 	public class ClassTeacherLogController : Controller

@@ -8,6 +8,8 @@ using XCode.DataAccessLayer;
 using System.Web;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

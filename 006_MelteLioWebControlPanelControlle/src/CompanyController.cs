@@ -12,6 +12,8 @@ using System.Data.OleDb;
 using MelteLio.Entities.Model.Common;
 using XCode.DataAccessLayer;
 using System.Text.RegularExpressions;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

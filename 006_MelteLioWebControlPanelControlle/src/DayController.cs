@@ -11,6 +11,8 @@ using MelteLio.Common.Helper;
 using XCode;
 using XCode.DataAccessLayer;
 using System.Data.OleDb;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers

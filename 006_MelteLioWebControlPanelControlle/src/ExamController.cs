@@ -7,12 +7,12 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Web;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Entities.Model.Datatables;
 using System.Data;
 using System.Text;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

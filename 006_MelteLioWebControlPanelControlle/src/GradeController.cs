@@ -9,6 +9,8 @@ using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -4,21 +4,16 @@ using System.Web.Mvc;
 using System.Web.Caching;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
-using MelteLio.UserInfo.BLL;
-using MelteLio.UserInfo.Model.CommonModel;
 using XCode;
 
 using MelteLio.Entities;
-using MelteLio.Entities.SelfDefine;
-using MelteLio.Entities.ToolsObject;
-using MelteLio.Entities.Exceptions;
 using MelteLio.Entities.Helper;
 using MelteLio.Common.Helper;
-using MelteLio.Entities.Logic;
 using accp = MelteLio.Entities.AttachFunctions;
-using MelteLio.Project.Al.Helper;
 using System.Net.Mail;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers

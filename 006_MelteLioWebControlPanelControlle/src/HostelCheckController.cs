@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 
-using MelteLio.Tools;
 using MelteLio.Common;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
-using MelteLio.UserInfo;
 
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

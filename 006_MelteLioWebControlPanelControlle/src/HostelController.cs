@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
-using MelteLio.UserInfo;
-using MelteLio.UserInfo.WebSession;
 using MelteLio.Entities;
 using MelteLio.Common;
 using MelteLio.Entities.Model.Common;
 using XCode;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -6,6 +6,7 @@ using System.Web.Security;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using XCode;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

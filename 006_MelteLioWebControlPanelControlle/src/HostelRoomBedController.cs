@@ -10,6 +10,8 @@ using XCode.DataAccessLayer;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

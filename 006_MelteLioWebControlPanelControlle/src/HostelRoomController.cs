@@ -4,14 +4,11 @@ using System.Web;
 using System.Web.Mvc;
 using XCode;
 using MelteLio;
-using MelteLio.Global;
 using MelteLio.Entities;
-using MelteLio.WebModel;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Web;
-using MelteLio.Common.FileFactory;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -10,6 +10,8 @@ using MelteLio.Entities;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Utils;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

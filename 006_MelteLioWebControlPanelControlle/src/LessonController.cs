@@ -7,15 +7,13 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MelteLio.Common.Helper;
 using System.Web.UI.WebControls.WebParts;
-using MelteLio.UserInfo;
 using MelteLio.Entities;
 using MelteLio.Entities.Model;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Common.DALBase;
 using MelteLio.Common;
 using System.Web.Mvc;
-using MelteLio.Common.Ini;
-using MelteLio.Common.WriteExcel;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

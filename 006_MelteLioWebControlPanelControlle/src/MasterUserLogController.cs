@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using XCode;
-using GBLab;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Entities.Model;
-using System.GBLab.UserInfo;
 using MelteLio.Common.Helper;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

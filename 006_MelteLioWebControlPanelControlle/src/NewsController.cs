@@ -9,6 +9,8 @@ using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
 using System.Web;
 using XCode;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

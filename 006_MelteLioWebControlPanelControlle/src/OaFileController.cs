@@ -8,6 +8,8 @@ using XCode.Accessor;
 using XCode;
 using MelteLio.Common.Helper;
 using System.Web;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

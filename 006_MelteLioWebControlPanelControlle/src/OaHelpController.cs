@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
-using MelteLio.Web.Mvc.Filters;
 using MelteLio.Entities;
 using System.Web.UI;
 using MelteLio.Common;
@@ -15,6 +14,8 @@ using System.Data.OleDb;
 using System.Text.RegularExpressions;
 using XCode;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers

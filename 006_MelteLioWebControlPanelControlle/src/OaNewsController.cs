@@ -7,10 +7,11 @@ using MelteLio.Common;
 using MelteLio.Entities;
 using System.Text;
 using System.Collections.Generic;
-using MelteLio.Entities.Common.Dict;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers

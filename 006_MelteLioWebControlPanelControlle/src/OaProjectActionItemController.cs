@@ -7,7 +7,8 @@ using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
 using System;
 using XCode;
-using MelteLio.Common.BaseData;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

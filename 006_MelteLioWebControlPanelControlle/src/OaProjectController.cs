@@ -9,6 +9,8 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using XCode;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

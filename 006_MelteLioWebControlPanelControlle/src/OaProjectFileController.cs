@@ -12,6 +12,8 @@ using XCode;
 using XCode.Exceptions;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using MelteLio.Entities;
-using MelteLio.Entities.Model.T_Sys;
 using XCode.Membership;
 using MelteLio.Common.Helper;
-using MelteLio.Common.Model;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Entities.Model.T_App;
 using MelteLio.Common.Utils;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -4,13 +4,14 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using MelteLio.EntityHelper;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using System.Data;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

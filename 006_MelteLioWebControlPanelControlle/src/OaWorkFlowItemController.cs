@@ -8,8 +8,9 @@ namespace MelteLio.Web.ControlPanel.Controllers
 	using MelteLio.Entities.Model.Common;
 	using MelteLio.Common.Helper;
 	using MelteLio.Common.Utils;
-	using MelteLio.Common.PrintComm;
 	using XCode;
+	using MelteLio.Web.Areas.Manage.Views;
+	using WebAction = MelteLio.Common.Helper.WebAction;
 
 	/// <summary>
     /// OA工作流流程表

@@ -6,6 +6,8 @@ using MelteLio.Entities.Model.Common;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

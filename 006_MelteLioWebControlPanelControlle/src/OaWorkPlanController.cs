@@ -8,11 +8,11 @@ using System.Web.UI.WebControls;
 using XCode;
 using MelteLio.Common;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Common.LinqToExcel;
-using MelteLio.Common.LINQExpand;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 namespace MelteLio.Web.ControlPanel.Controllers
 {
     [AdminAuthorize]

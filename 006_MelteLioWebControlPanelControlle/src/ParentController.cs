@@ -7,10 +7,10 @@ using MelteLio.Common;
 using System.Web.Script.Serialization;
 using System.Text.RegularExpressions;
 using MelteLio.Entities;
-using MelteLio.Entities.Model.Search;
 using MelteLio.Entities.Model.Common;
 using XCode.Expression;
 using MelteLio.Web.ControlPanel.Controllers;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

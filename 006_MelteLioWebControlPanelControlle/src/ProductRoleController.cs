@@ -8,6 +8,7 @@ using MelteLio.Common.Helper;
 using XCode.Accessor;
 using XCode.DataAccessLayer;
 using XCode;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -7,6 +7,8 @@ using MelteLio.Common;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -3,11 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using MelteLio.Common.Bll;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers

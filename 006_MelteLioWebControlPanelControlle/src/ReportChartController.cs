@@ -6,6 +6,7 @@ using System.Web;
 using System.Web.Mvc;
 using XCode;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

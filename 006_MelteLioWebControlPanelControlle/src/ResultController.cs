@@ -12,12 +12,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
     using Common;
     using Common.Helper;
     using Common.Utils;
-    using MelteLio.Web.Plugins;
     using MelteLio.Common.Helper;
     using MelteLio.Common.Utils;
     using Entities;
     using Entities.Model.Common;
     using System.Web.Mvc;
+    using MelteLio.Web.Areas.Manage.Views;
+    using DroupInfo = MelteLio.Common.Helper.DroupInfo;
     #endregion
 
     [AdminAuthorize]

@@ -13,6 +13,8 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -897,7 +899,7 @@ where
             ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemList("请选择年制", "all");
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfo("请先选择年制和年届");
-            ViewData["DroupInfo_Sex"] = DroupInfo.Get_SexMore();
+            ViewData["DroupInfo_Sex"] = MelteLio.Common.Utils.DroupInfo.Get_SexMore();
             //结束为Droup获取:键值对数据
             return View();
         }
@@ -908,7 +910,7 @@ where
             ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemList("请选择年制", "all");
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfo("请先选择年制和年届");
-            ViewData["DroupInfo_Sex"] = DroupInfo.Get_SexMore();
+            ViewData["DroupInfo_Sex"] = MelteLio.Common.Utils.DroupInfo.Get_SexMore();
             //结束为Droup获取:键值对数据
             return View();
         }
@@ -918,7 +920,7 @@ where
             ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemList("请选择年制", "all");
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfo("请先选择年制和年届");
-            ViewData["DroupInfo_Sex"] = DroupInfo.Get_SexMore();
+            ViewData["DroupInfo_Sex"] = MelteLio.Common.Utils.DroupInfo.Get_SexMore();
             //结束为Droup获取:键值对数据
             return View();
         }

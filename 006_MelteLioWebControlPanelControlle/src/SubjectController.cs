@@ -7,8 +7,8 @@ using MelteLio.Common;
 using MelteLio.Common.Helper;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Web.ControlPanel.Common;
 using MelteLio.Entities.Model;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

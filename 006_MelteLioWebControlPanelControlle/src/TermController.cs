@@ -11,6 +11,8 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Web.ControlPanel.Controllers;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.Mvc;
 using MelteLio.Entities;
 using XCode;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -8,6 +8,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
     using System;
     using System.Collections.Generic;
     using System.Web.Mvc;
+    using MelteLio.Web.Areas.Manage.Views;
+    using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
     [AdminAuthorize]
     public class WeekController : Controller

@@ -7,6 +7,7 @@ using XCode;
 using XCode.DataAccessLayer;
 using MelteLio.Common.Utils;
 using System.Data;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

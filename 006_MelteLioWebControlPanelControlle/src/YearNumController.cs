@@ -10,11 +10,9 @@ using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common;
-using MelteLio.Tools;
 using MelteLio.Common.Helper;
-using MelteLio.Common.CacheHelper;
-using MelteLio.Common.Extension.String;
-using MelteLio.Web.ControlPanel.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -19,6 +19,8 @@ using MelteLio.Common.Utils;
 using System.IO;
 using System.Dynamic;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers
