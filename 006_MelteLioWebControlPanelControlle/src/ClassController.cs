@@ -160,7 +160,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             #region 获取管理列表
 
-            T_User user = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            T_User user = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
             if (!user.F_IsAdmin)
             {
                 string ids = "";
@@ -640,7 +640,7 @@ where
 
             #region 获取管理列表
 
-            T_User user = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            T_User user = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
             if (!user.F_IsAdmin)
             {
                 string ids = "";

@@ -46,11 +46,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 CookieHelper.SetCookie("pageItemCount", pageSize.ToString(), DateTime.Now.AddYears(1));
             if (TypeId.Trim() != "")
             {
-                List<T_Type> list = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
                 TypeId = "";
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += list[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                     TypeId = TypeId.Substring(0, TypeId.Length - 1);

@@ -363,7 +363,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
 
             #region
-            var user = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            var user = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
             if (user.F_IsAdmin == false)
             {
                 string strClassList = "";

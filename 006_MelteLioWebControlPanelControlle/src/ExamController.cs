@@ -60,12 +60,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             // 获取一级类别的信息
             if (TypeId.Trim() != "")
             {
-                List<T_Type> li = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
                 TypeId = "";
 
-                for (int i = 0; i < li.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += li[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                     TypeId = TypeId.Substring(0, TypeId.Length - 1);
@@ -191,7 +191,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
             }
 
-            var userInfo = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            var userInfo = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
 
             // 判断如果为班主任则只显示自己的
             if (!userInfo.F_IsAdmin)

@@ -129,7 +129,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             List<T_Grade> Items = T_Grade.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out F_PageCount, out F_RowCount);
 
-            string tyeId_Url = HttpContext.Current.Request.QueryString["YearNumId"].ToString();//获取前台传入的类型ID
+            string tyeId_Url = System.Web.HttpContext.Current.Request.QueryString["YearNumId"].ToString();//获取前台传入的类型ID
             for (int i = 0; i < Items.Count; i++)
             {
                 json += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";

@@ -9,7 +9,6 @@ using XCode;
 using MelteLio.Entities;
 using MelteLio.Entities.Helper;
 using MelteLio.Common.Helper;
-using accp = MelteLio.Entities.AttachFunctions;
 using System.Net.Mail;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Web.Areas.Manage.Views;

@@ -101,10 +101,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     strWhere += " F_IsIn=0 ";
                 }
             }
-            if (HttpContext.Current.Request.QueryString["id"]!=null)
+            if (System.Web.HttpContext.Current.Request.QueryString["id"]!=null)
             {
                 if (strWhere.Trim() != "") { strWhere += " and"; }
-                strWhere += " F_HostelRoomId=" + int.Parse(HttpContext.Current.Request.QueryString["id"].ToString().Trim());
+                strWhere += " F_HostelRoomId=" + int.Parse(System.Web.HttpContext.Current.Request.QueryString["id"].ToString().Trim());
             }
             #endregion
             string strHtmls = ""; //生成html的载体
@@ -263,14 +263,14 @@ namespace MelteLio.Web.ControlPanel.Controllers
             
             ViewData["DroupInfo_HostelRoom"] = T_HostelRoom.GetItemList();
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemListMore();
-            ViewData["DroupInfo_Student"] = T_Student.GetItemList();
+            ViewData["DroupInfo_Student"] = T_Student.GetItemList("");
             if (model.F_ClassId == 0)
             {
                 ViewData["DroupInfo_Student"] = DroupInfo.Get_Null();
             }
             else
             {
-                ViewData["DroupInfo_Student"] = T_Student.GetItemList(model.F_ClassId);
+                ViewData["DroupInfo_Student"] = T_Student.GetItemList("", model.F_ClassId.ToString());
             }
             if (model.F_YearInId == 0)
             {
@@ -278,7 +278,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             else
             {
-                ViewData["DroupInfo_Class"] = T_Class.GetItemList(model.F_YearInId);
+                ViewData["DroupInfo_Class"] = T_Class.GetItemListByYearNumIdAndYearInId("", model.F_YearInId.ToString(), "");
             }
             int TypeId = 10148;
             try

@@ -267,7 +267,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_Sex"] = DroupInfo.Get_Sex();
             ViewData["DroupInfo_User"] = T_User.GetItemList();
             ViewData["DroupInfo_HostelYear"] = T_HostelYear.GetItemListMore();
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
             ViewData["DroupInfo_Hostel"] = T_Hostel.GetItemListMore();
 
             int typeid=10154;
@@ -287,7 +287,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult List()
         {
 
-            ViewData["DroupInfo_Term"] = MelteLio.Entities.T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = MelteLio.Entities.T_Term.GetItemList("");
             ViewData["DroupInfo_Hostel"] = MelteLio.Entities.T_Hostel.GetItemListMore();
             ViewData["DroupInfo_HostelRoom"] = DroupInfo.Get_NullUserInfo("请选择宿舍");
             ViewData["DroupInfo_HostelRoomBed"] = DroupInfo.Get_NullUserInfo("请选住宿人");

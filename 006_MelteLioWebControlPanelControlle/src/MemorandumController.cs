@@ -52,7 +52,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 catch { }
             }
             if (strWhere.Trim() != "") strWhere = strWhere + " and";//修复 and
-            strWhere = strWhere + " F_UserId=" + HttpContext.Current.Session["UserId"].ToString();            
+            strWhere = strWhere + " F_UserId=" + System.Web.HttpContext.Current.Session["UserId"].ToString();            
             if (strName.Trim() != "")
             {
                 if (strWhere.Trim() != "") strWhere = strWhere + " and";//修复 and
@@ -281,7 +281,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 else
                 {
-                    m_M.F_UserId = int.Parse(HttpContext.Current.Session["UserId"].ToString());
+                    m_M.F_UserId = int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString());
                 }
                 m_M.F_TypeId = int.Parse(Request.Form["F_TypeId"].ToString());
                 m_M.F_Info = Request.Form["F_Info"].ToString();

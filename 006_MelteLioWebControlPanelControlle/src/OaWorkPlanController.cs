@@ -83,11 +83,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 查询
             if (TypeId.Trim() != "")
             {
-                List<T_Type> dt = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
                 TypeId = "";
-                for (int i = 0; i < dt.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += dt[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                 {
@@ -371,11 +371,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 查询
             if (TypeId.Trim() != "")
             {
-                List<T_Type> dt = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
                 TypeId = "";
-                for (int i = 0; i < dt.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += dt[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                 {

@@ -54,7 +54,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             //生成学期下拉列表
 
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
 
             //生成科目下拉
 
@@ -390,7 +390,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
 
             //生成学期下拉列表
 
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
 
             //生成科目下拉
 
@@ -777,7 +777,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
 
             //生成学期下拉列表
 
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
 
             //生成科目下拉
 
@@ -1302,7 +1302,7 @@ From
 
             //生成学期下拉列表
 
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
 
             //生成科目下拉
 
@@ -1737,7 +1737,7 @@ From
 
             //生成学期下拉列表
 
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
 
             //生成科目下拉
 
@@ -2142,7 +2142,7 @@ From
 
             //生成学期下拉列表
 
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
 
             //生成科目下拉
 

@@ -457,7 +457,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
             }
             //限制栏目
-            T_User u = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            T_User u = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
             if(u.F_IsAdmin==false)
             {
                 string sql = @"

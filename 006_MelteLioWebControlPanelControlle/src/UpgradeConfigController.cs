@@ -14,7 +14,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult UpgradeConfig()
         {
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemListMore();
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
             return View();
         }
 
