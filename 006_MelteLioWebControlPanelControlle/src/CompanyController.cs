@@ -410,7 +410,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 intTypeId = 1000010197;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(intTypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(intTypeId);
             return View();
         }
 
@@ -465,7 +465,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 intTypeId = 1000010197;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(intTypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(intTypeId);
             return View();
         }
         

@@ -2099,7 +2099,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Term"] = T_Term.GetItemList("请选择学期");
             ViewData["DroupInfo_CommonExam"] = T_CommonExam.GetItemList("请选择考试类型");
-            ViewData["DroupInfo_User"] = T_User.GetItemListMore();
+            ViewData["DroupInfo_User"] = T_User.GetItemList();
 
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfoWithNoInfo("请先选择年制班级");
             ViewData["DroupInfo_Course"] = DroupInfo.Get_NullInfoWithNoInfo("请先选择年制");

@@ -739,7 +739,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 typeId = 1000010582;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(typeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(typeId);
             ViewData.Model = OaDiscussionItem;
 
             return View();

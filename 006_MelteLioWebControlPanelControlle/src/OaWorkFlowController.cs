@@ -93,7 +93,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
 
 
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(TypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(TypeId);
 
             ViewData.Model = model;
             return View();

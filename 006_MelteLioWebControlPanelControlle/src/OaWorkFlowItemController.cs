@@ -582,7 +582,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 initTypeId = 1000010633;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(initTypeId);//显示分类
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(initTypeId);//显示分类
 
             ViewData["DepartmentIsView"] = isView;
 

@@ -399,7 +399,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 TypeId = 1000010634;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(TypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(TypeId);
 
                 ViewData.Model = (T_OaWorkFlowTemplate)item;
                 return View();

@@ -475,7 +475,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 int_TypeId = 1000010635;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(int_TypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(int_TypeId);
             ViewData.Model = List_FlowTemplateItem;
             return View();
         }

@@ -213,7 +213,7 @@ Model.F_UserId=MelteLio.Common.Helper.WebAction.GetUserId();
             try{
                 _IdInner = Int32.Parse(Request.QueryString["TypeId"].ToString());
             }catch{ _IdInner=1000010198; }
-            ViewData["DroupInfo_Type"] = MelteLio.Entities.T_Type.GetItemListCommonType(_IdInner);
+            ViewData["DroupInfo_Type"] = MelteLio.Entities.T_Type.GetItemList(_IdInner);
             ViewData.Model = Model;
             return View();
             #endregion
