@@ -12,7 +12,7 @@ using MelteLio.Common.Helper;
 using System.Net.Mail;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Web.Areas.Manage.Views;
-using DroupInfo = MelteLio.Common.Utils.DroupInfo;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 
 namespace MelteLio.Web.ControlPanel.Controllers

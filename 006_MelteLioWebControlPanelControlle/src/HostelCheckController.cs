@@ -9,7 +9,6 @@ using MelteLio.Entities.Model.Common;
 
 using MelteLio.Common.Helper;
 using MelteLio.Web.Areas.Manage.Views;
-using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

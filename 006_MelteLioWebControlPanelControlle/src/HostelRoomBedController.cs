@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using System.Web;
 using XCode;
-using XCode.Accessors;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
@@ -11,7 +10,6 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Helper;
 using MelteLio.Web.Areas.Manage.Views;
-using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

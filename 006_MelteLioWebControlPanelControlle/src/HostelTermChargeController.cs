@@ -11,7 +11,7 @@ using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Utils;
 using MelteLio.Web.Areas.Manage.Views;
-using DroupInfo = MelteLio.Common.Utils.DroupInfo;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -13,7 +13,6 @@ using MelteLio.Entities.Model.Common;
 using MelteLio.Common;
 using System.Web.Mvc;
 using MelteLio.Web.Areas.Manage.Views;
-using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

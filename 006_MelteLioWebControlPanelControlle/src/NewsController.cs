@@ -131,9 +131,9 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //清除缓存
             CacheHelper cHelper = new CacheHelper();
             //清除产品缓存
-            cHelper.Remove("obj_Product");
+            CacheHelper.Remove("obj_Product");
             //清除公告缓存
-            cHelper.Remove("obj_News");
+            CacheHelper.Remove("obj_News");
             return "true";
         }
 
@@ -270,9 +270,9 @@ namespace MelteLio.Web.ControlPanel.Controllers
                         //清除缓存
                         CacheHelper cHelper = new CacheHelper();
                         //清除产品缓存
-                        cHelper.Remove("obj_Product");
+                        CacheHelper.Remove("obj_Product");
                         //清除公告缓存
-                        cHelper.Remove("obj_News");
+                        CacheHelper.Remove("obj_News");
                         T_AnswerInfo.message = "添加成功|" + T_News.F_Id.ToString();
                         T_AnswerInfo.statusCode = "200";
                         return Json(T_AnswerInfo, "text/html");

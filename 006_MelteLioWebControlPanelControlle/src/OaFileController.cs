@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
-using XCode.Accessor;
 using XCode;
 using MelteLio.Common.Helper;
 using System.Web;

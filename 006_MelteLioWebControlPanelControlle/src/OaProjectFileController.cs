@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using MelteLio.Common.Helper;
 using MelteLio.Common;
 using XCode; 
-using XCode.Exceptions;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Web.Areas.Manage.Views;

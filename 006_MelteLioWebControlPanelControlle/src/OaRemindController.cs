@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using MelteLio.Entities;
-using XCode.Membership;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Utils;

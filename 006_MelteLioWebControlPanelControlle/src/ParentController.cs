@@ -8,7 +8,6 @@ using System.Web.Script.Serialization;
 using System.Text.RegularExpressions;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
-using XCode.Expression;
 using MelteLio.Web.ControlPanel.Controllers;
 using MelteLio.Web.Areas.Manage.Views;
 

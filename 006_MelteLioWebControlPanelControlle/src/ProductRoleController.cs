@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Helper;
-using XCode.Accessor;
 using XCode.DataAccessLayer;
 using XCode;
 using MelteLio.Web.Areas.Manage.Views;

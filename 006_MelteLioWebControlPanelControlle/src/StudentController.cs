@@ -899,7 +899,7 @@ where
             ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemList("请选择年制", "all");
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfo("请先选择年制和年届");
-            ViewData["DroupInfo_Sex"] = MelteLio.Common.Utils.DroupInfo.Get_SexMore();
+            ViewData["DroupInfo_Sex"] = DroupInfo.Get_SexMore();
             //结束为Droup获取:键值对数据
             return View();
         }
@@ -910,7 +910,7 @@ where
             ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemList("请选择年制", "all");
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfo("请先选择年制和年届");
-            ViewData["DroupInfo_Sex"] = MelteLio.Common.Utils.DroupInfo.Get_SexMore();
+            ViewData["DroupInfo_Sex"] = DroupInfo.Get_SexMore();
             //结束为Droup获取:键值对数据
             return View();
         }
@@ -920,7 +920,7 @@ where
             ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemList("请选择年制", "all");
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfo("请先选择年制和年届");
-            ViewData["DroupInfo_Sex"] = MelteLio.Common.Utils.DroupInfo.Get_SexMore();
+            ViewData["DroupInfo_Sex"] = DroupInfo.Get_SexMore();
             //结束为Droup获取:键值对数据
             return View();
         }
