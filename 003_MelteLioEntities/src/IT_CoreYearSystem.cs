@@ -1,16 +1,11 @@
 using System;
-using NewLife;
-using NewLife.Data;
-using NewLife.Log;
-using NewLife.Threading;
 using XCode;
-using XCode.Accessors;
 using XCode.Cache;
 
 namespace MelteLio.Entities
 {
     /// <summary>学制表</summary>
-    public interface IT_CoreYearSystem
+    public partial interface IT_CoreYearSystem
     {
         #region 属性
 
