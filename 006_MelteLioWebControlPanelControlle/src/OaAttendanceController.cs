@@ -636,7 +636,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 Response.Redirect("/Index/NoPermission");
             }
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             ViewData["DroupInfo_IsInTime"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否准时");
             ViewData["DroupInfo_Type"] = DroupInfoNoUse.Get_OaAttendanceType();
@@ -649,7 +649,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 Response.Redirect("/Index/NoPermission");
             }
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             ViewData["DroupInfo_IsInTime"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否准时");
             ViewData["DroupInfo_Type"] = DroupInfoNoUse.Get_OaAttendanceType();

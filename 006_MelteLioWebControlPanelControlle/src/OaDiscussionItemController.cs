@@ -780,7 +780,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </a>
 </td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", discussion.F_Name).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
 
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 
@@ -799,7 +799,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </a>
 </td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", discussion.F_Name).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
 
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 

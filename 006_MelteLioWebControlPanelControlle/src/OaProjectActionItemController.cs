@@ -552,7 +552,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             ViewData["DroupInfo_TrueOrFalse"] = Common.Helper.DroupInfoNoUse.Get_TrueFalse();
             ViewData["DroupInfo_Sex"] = Common.Helper.DroupInfoNoUse.Get_Sex();
-            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetCompanyDepartmentByCompanyId(Common.Helper.WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetItemList();
             ViewData["DroupInfo_Company"] = MelteLio.Entities.T_Company.GetItemList();
             ViewData["DroupInfo_ChargeUser"] = Common.Helper.DroupInfoNoUse.Get_NullInfoWithNoInfo("请选择负责人");
 

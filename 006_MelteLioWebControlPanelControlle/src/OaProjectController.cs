@@ -608,7 +608,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_Company"] = T_Company.GetItemList();
             ViewData["DroupInfo_ChargeUser"] = MelteLio.Common.Helper.DroupInfoNoUse.Get_NullInfoWithNoInfo("请选择负责人");
             //负责部门
-            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetItemList();
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
             {
                 objT_OaProject = T_OaProject.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
@@ -694,7 +694,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 Response.Redirect("/Index/NoPermission");
             }
             //负责部门
-            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetItemList();
             ViewData["DroupInfo_User"] = MelteLio.Common.Helper.DroupInfoNoUse.Get_NullInfoNew("请选择用户");//用户
             ViewData["DroupInfo_TrueOrFalseIsFastBegin"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否尽快开始");
             ViewData["DroupInfo_TrueOrFalseIsFastEnd"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否尽快结束");

@@ -416,7 +416,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 Response.Redirect("/Index/NoPermission");
             }
             #endregion
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             return View();
         }

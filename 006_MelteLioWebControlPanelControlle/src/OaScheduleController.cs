@@ -702,7 +702,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             ViewData["DroupInfo_TrueOrFalseIsLoginRemind"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否登录提醒");
             
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 
 

@@ -482,7 +482,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_Sex"] = DroupInfoNoUse.Get_Sex();
             ViewData["DroupInfo_Company"] = T_Company.GetItemList();
             ViewData["DroupInfo_ChargeUser"] = DroupInfoNoUse.Get_NullInfoWithNoInfo("请选择负责人");
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
             {
                 homeModel = T_OaTask.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
@@ -549,7 +549,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             ViewData["DroupInfo_TrueOrFalseIsBegin"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否开始");
             ViewData["DroupInfo_TrueOrFalseIsFinish"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否完成");
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             return View();
         }

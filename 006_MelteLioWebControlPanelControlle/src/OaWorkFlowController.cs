@@ -68,7 +68,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
             {
                 model = T_OaWorkFlow.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
-                ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+                ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             }
             else
             {
@@ -136,7 +136,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 Response.Redirect("/Index/NoPermission");
             }
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             ViewData["DroupInfo_IsEnd"] = DroupInfoNoUse.Get_TrueFalseWithName("是否完成");
             ViewData["DroupInfo_IsBak"] = DroupInfoNoUse.Get_TrueFalseWithName("是否归档");

@@ -515,7 +515,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_TrueOrFalse"] = DroupInfoNoUse.Get_TrueFalse();
             ViewData["DroupInfo_Sex"] = DroupInfoNoUse.Get_Sex();
             ViewData["DroupInfo_Company"] = T_Company.GetItemList();
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullUserInfo("请选择用户");
             #endregion
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
@@ -524,7 +524,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 item = T_OaWorkFlowItem.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
                 if (item.T_OaWorkFlow.F_OaWorkFlowTemplateId == 0)//非模板审批
                 {
-                    ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());//显示部门
+                    ViewData["DroupInfo_Department"] = T_Department.GetItemList();//显示部门
                     ViewData["DroupInfo_User"] = T_User.GetItemListByDepartmentId(true, item.F_DepartmentId);//显示人员
                 }
                 else//模板审批

@@ -443,7 +443,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_Sex"] = DroupInfoNoUse.Get_Sex();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullUserInfo("请选择员工");
             ViewData["DroupInfo_Company"] = T_Company.GetItemList();
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_Post"] = DroupInfoNoUse.Get_NullUserInfo("请选择岗位");
             ViewData["DroupInfo_NodeType"] = DroupInfoNoUse.Get_NodeType(true);
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")

@@ -464,7 +464,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 Response.Redirect("/Index/NoPermission");
             }
             #region 配置下拉菜单
-            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             #endregion
             return View();

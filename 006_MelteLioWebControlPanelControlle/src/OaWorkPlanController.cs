@@ -767,7 +767,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_TrueOrFalseIsPublic"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否发布");
             ViewData["DroupInfo_TrueOrFalseIsFinish"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否完成");
             ViewData["DroupInfo_WorkPlanType"] = DroupInfoNoUse.Get_WorkPlanTypeAll();
-            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 
 
