@@ -1,10 +1,11 @@
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
+using Auth = MelteLio.Common.Auth;
+using Helper = MelteLio.Common.Helper;
+using Utils = MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Config;
-using MelteLio.Entities.Expand;
-using MelteLio.Web.Common.Ext;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -14,8 +14,6 @@ using System.Drawing.Imaging;
 using System.IO;
 
 using MelteLio.Common;
-using MelteLio.Common.Controls;
-using MelteLio.Common.Exceptions;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 
@@ -24,7 +22,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using XCode;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 
 namespace MelteLio.Web.Areas.Manage.Views
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Web.Mvc;
 using MelteLio.Common;
-using MelteLio.Common.Configs;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
@@ -11,7 +10,6 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using XCode;
 using GemBox.ExcelLite;
-using Resources;
 using System.Drawing;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
@@ -254,9 +252,9 @@ models[i].F_Logo,50,50), "", "", "", 80);
         public FileResult List_Excel(List<T_BaseImageType> models)
         {
             IList<string> excelHeader = new List<string>();
-            for (int i = 0; i < ListHead.Split(new string[] { "#" }).Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                excelHeader.Add(ListHead.Split(new string[] { "#" })[i]);
+                excelHeader.Add(ListHead.Split('#')[i]);
             }
             string filename = "BaseImageType_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string url = Server.MapPath("/upload/") + filename;

@@ -4,6 +4,8 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
+using DroupInfo = MelteLio.Common.Utils.DroupInfo;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
 using System;
@@ -171,7 +173,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             rowsres.rows = res.Data;
 
-            AjaxModelNewVersion.AjaxModel ajaxModel = BaseAdmin.succ();
+            MelteLio.Common.Model.AjaxModelNewVersion.AjaxModel ajaxModel = BaseAdmin.succ();
             ajaxModel.Data = rowsres;
 
             // Only the payload is serialized, not the ajaxModel wrapper, so the client receives

@@ -3,6 +3,7 @@ using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
 using System;
@@ -126,7 +127,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_CoreClassCourcePager ModelPager = T_CoreClassCource.GetPager(p, BSort, OS.DefaultIsNullOrEmpty(" f_sortorder asc "), Request.Form["page"].DefaultIsNullOrEmpty(1), rows);
 
 
-            T_LogsBusiness.Logs_Data_ListData(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.列表.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
+            T_LogsBusiness.Logs_Data_ListData(SystemType.MelteLio.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModuleMarkName.T_CoreClassCource_课程.ToString(), ModelActionType.列表.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, MelteLio.Common.Helper.Json.ToJson(p, false) + string.Format("第{0}页，每页{1}条。", Request.Form["page"].DefaultIsNullOrEmpty(1), rows));
 
             dynamic ndata = new ExpandoObject();
             ndata.total = ModelPager.rowCount;
@@ -137,7 +138,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             returnmodel.Data = ndata;
             // Only the Data payload is serialized, so the response is the bare { total, timeOut,
             // rows } object, not the AjaxModel wrapper.
-            return this.Content(Json.ToJson(((object)returnmodel.Data), false));
+            return this.Content(MelteLio.Common.Helper.Json.ToJson(((object)returnmodel.Data), false));
         }
         #endregion
 

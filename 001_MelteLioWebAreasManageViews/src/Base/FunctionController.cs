@@ -7,18 +7,12 @@ using System.Web.Mvc;
 using System.Web.UI;
 using MelteLio.Common.Enums;
 using MelteLio.Entities;
-using static BaseFunction.Json;
 using MelteLio.Common.Model;
 using GemBox.ExcelLite;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Properties;
-using ELRAVIA.Base;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Utils.Unity;
 using System.Web.Security;
-using XCode.Membership;
 using XCode;
-using XCode.Common;
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {
     /// <summary>
@@ -401,9 +395,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public FileResult List_Excel(List<T_Function> models)
         {
             IList<string> heads = new List<string>();
-            for (int i = 0; i < ListHead.Split("#").Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                heads.Add((ListHead.Split("#")[i]));
+                heads.Add((ListHead.Split('#')[i]));
             }
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string filePath = Server.MapPath("/upload/") + fileName;

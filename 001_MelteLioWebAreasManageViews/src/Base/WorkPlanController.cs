@@ -11,14 +11,12 @@ using System.Text.RegularExpressions;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Helper;
-using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Utils;
 
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
-using MelteLio.Web.Controllers;
 using XCode;
 #endregion
 
