@@ -7,15 +7,12 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MelteLio.Common.Helper;
 using System.Web.UI.WebControls.WebParts;
-using MelteLio.UserInfo;
 using MelteLio.Entities;
 using MelteLio.Entities.Model;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Common.DALBase;
 using MelteLio.Common;
 using System.Web.Mvc;
-using MelteLio.Common.Ini;
-using MelteLio.Common.WriteExcel;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -55,7 +52,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 catch { }
             }
             if (strWhere.Trim() != "") strWhere = strWhere + " and";//修复 and
-            strWhere = strWhere + " F_UserId=" + HttpContext.Current.Session["UserId"].ToString();            
+            strWhere = strWhere + " F_UserId=" + System.Web.HttpContext.Current.Session["UserId"].ToString();            
             if (strName.Trim() != "")
             {
                 if (strWhere.Trim() != "") strWhere = strWhere + " and";//修复 and
@@ -284,7 +281,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 else
                 {
-                    m_M.F_UserId = int.Parse(HttpContext.Current.Session["UserId"].ToString());
+                    m_M.F_UserId = int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString());
                 }
                 m_M.F_TypeId = int.Parse(Request.Form["F_TypeId"].ToString());
                 m_M.F_Info = Request.Form["F_Info"].ToString();

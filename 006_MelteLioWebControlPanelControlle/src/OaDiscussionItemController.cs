@@ -8,6 +8,8 @@ using MelteLio.Entities;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -737,7 +739,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 typeId = 1000010582;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(typeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(typeId);
             ViewData.Model = OaDiscussionItem;
 
             return View();
@@ -778,7 +780,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </a>
 </td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", discussion.F_Name).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
 
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 
@@ -797,7 +799,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </a>
 </td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", discussion.F_Name).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
 
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 
