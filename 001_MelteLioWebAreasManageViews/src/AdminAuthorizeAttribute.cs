@@ -83,7 +83,7 @@ namespace MelteLio.Web.Areas.Manage.Views
              if (!isAuthorize)
              {
                  var noticeStr = string.Format("无权访问控制器:{0}中的方法{1},异常访问已经写入系统日志用于管理员审计。", controller, action);
-                 HttpContext.Current.Request.Headers["PermitErrorLog"] += noticeStr;
+                 HttpContext.Current.Items["PermitErrorLog"] += noticeStr;
                  filterContext.RequestContext.HttpContext.Response.Write(JsonHelper.Serializable(ReturnInfo.@field(noticeStr)));
                  filterContext.RequestContext.HttpContext.Response.End();
              }

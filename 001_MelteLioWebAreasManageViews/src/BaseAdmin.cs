@@ -168,7 +168,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         public void returnNoPermit(string errorInfo)
         {
             var error = string.Format("无权访问{0}控制器:,异常访问已经写入系统日志用于管理员审计。", errorInfo);
-            System.Web.HttpContext.Current.Request.Headers["PermitErrorLog"] += error;
+            System.Web.HttpContext.Current.Items["PermitErrorLog"] += error;
             System.Web.HttpContext.Current.Response.Write(JsonHelper.Serializable(ReturnInfo.field(error)));
             System.Web.HttpContext.Current.Response.End();
         }

@@ -62,6 +62,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 user.F_LoginNum = user.F_LoginNum + 1;
                 user.Update();
                 Session["UserId"] = user.F_Id;
+                Session["Admin"] = user.F_IsAdmin ? "admin" : user.F_CompanyId.ToString();
                 return Content(JuiHelper.loginSuccess);
             }
         }

@@ -59,5 +59,25 @@ namespace MelteLio.Tests
             Assert.Equal("/Login.aspx", (await app.Http.GetAsync("Manage/Index")).RequestMessage.RequestUri.AbsolutePath);
             Assert.Contains("\"statusCode\":\"301\"", await app.Http.GetStringAsync(UserList));
         }
+
+        [Fact]
+        public async Task UserWithoutPermissionIsRefusedAndTooManyWrongPasswordsLockTheAccount()
+        {
+            Assert.Equal("/Manage/Index", (await SignIn("admin", "admin123")).Path);
+            var user = new Dictionary<string, string> { { "Action", "Add" }, { "F_Id", "0" }, { "F_TypeId", "0" }, { "F_DepartmentId", "1" }, { "F_PostId", "1" },
+                { "F_Account", "clerk" }, { "F_Name", "clerk" }, { "F_Password", "clerk123" }, { "F_IsDepartmentAdmin", "false" }, { "F_IsCreateHr", "false" },
+                { "F_IsBackAdd", "true" }, { "F_IsAllowLogin", "true" }, { "F_MarkStatus", "0" }, { "F_ViewNum", "0" }, { "F_GuestBookNum", "0" }, { "F_GoodNum", "0" }, { "F_BadNum", "0" } };
+            Assert.Contains("添加成功", await Post("Manage/User/Action_Edit_Add", user));
+            user["F_Account"] = user["F_Name"] = "barred";
+            user["F_IsAllowLogin"] = "false";
+            Assert.Contains("添加成功", await Post("Manage/User/Action_Edit_Add", user));
+
+            Assert.Contains("用户被禁止登录后台", (await SignIn("barred", "clerk123")).Body);
+            Assert.Equal("/Manage/Index", (await SignIn("clerk", "clerk123")).Path);
+            Assert.Contains("无权访问控制器:User中的方法List_Data", await app.Http.GetStringAsync(UserList));
+
+            for (var i = 0; i < 6; i++) await SignIn("clerk", "wrong");
+            Assert.Contains("密码错误次数超过限制", (await SignIn("clerk", "clerk123")).Body);
+        }
     }
 }

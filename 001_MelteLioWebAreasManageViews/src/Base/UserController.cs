@@ -686,7 +686,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 model.F_IsBackAdd = bool.Parse(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(Request.Form["F_IsBackAdd"], ""));
                 model.F_IsAllowLogin = bool.Parse(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(Request.Form["F_IsAllowLogin"], ""));
 
-                if (model.F_Account.ToLower().Trim() == "admin")
+                if ((model.F_Account ?? Request.Form["F_Account"]).ToLower().Trim() == "admin")
                 {
                     if (model.F_IsAllowLogin == false)
                     {
