@@ -41,6 +41,9 @@ namespace MelteLio.Tests
             Assert.Contains("欢迎您，系统管理员", signedIn.Body);
             Assert.Contains("\"url\":\"/Manage/User/List\"", await app.Http.GetStringAsync("Manage/User/GetUserPermit"));
             Assert.Contains("admin", await app.Http.GetStringAsync(UserList));
+            // The ControlPanel lists read the company of Session["Admin"] that sign-in sets ("admin": company 0).
+            Assert.Contains("Item_TableView", await Post("OaNews/Action_GetOaNewsList", new Dictionary<string, string> { { "strWhere", " " }, { "strOrder", " " },
+                { "pageSize", "20" }, { "currentPage", "1" }, { "TypeId", "0" }, { "strName", "" }, { "strIsTop", "" }, { "strBeginDate", "" }, { "strEndDate", "" } }));
 
             // Change the own password: the ChangePwd form posts to Action_Edit_Self.
             var form = await app.Http.GetStringAsync("Manage/User/ChangePwd");
