@@ -65,8 +65,8 @@ namespace WebApplication1
             routes.MapRoute("Site.CmsNews.ListPage", "cmsnews/list-{pageindex}/", new { controller = "Default", action = "CmsNewsList", pageindex = @"[\d]{1,11}", pagesize = 10 }, new string[] { "MelteLio.Web" });
             // The search term comes from a path segment, so the search and paged search routes
             // need four and five segments and do not overlap the category routes' shapes.
-            routes.MapRoute("Site.CmsNews.SearchList", "cmsnews/search/{keyword}/index.html", new { controller = "Default", action = "CmsNewsSearch", pageindex = 1, pagesize = 10 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsNews.SearchListPage", "cmsnews/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsNewsSearch", pageindex = @"[\d]{1,11}", pagesize = 10 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsNews.SearchList", "cmsnews/search/{keyword}/index.html", new { controller = "Default", action = "CmsNewsSearch", pageindex = 1, pagesize = 10, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsNews.SearchListPage", "cmsnews/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsNewsSearch", pageindex = @"[\d]{1,11}", pagesize = 10, typeId = 0 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsNews.CmsNews_AddOne", "cmsnews/addone", new { controller = "Default", action = "CmsNews_AddOne" }, new string[] { "MelteLio.Web" });
             #endregion
 
@@ -77,8 +77,8 @@ namespace WebApplication1
             routes.MapRoute("Site.CmsHire.Node.Detail", "cmshire/{typeId}/{id}.html", new { controller = "Default", action = "CmsHireSearch", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.List", "cmshire/index.html", new { controller = "Default", action = "CmsHireList", pageindex = 1, pagesize = 5 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.ListPage", "cmshire/list-{pageindex}/", new { controller = "Default", action = "CmsHireList", pageindex = @"[\d]{1,11}", pagesize = 5 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsHire.SearchList", "cmshire/search/{keyword}/index.html", new { controller = "Default", action = "CmsNewsSearch", pageindex = 1, pagesize = 5 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsHire.SearchListPage", "cmshire/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsNewsSearch", pageindex = @"[\d]{1,11}", pagesize = 5 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsHire.SearchList", "cmshire/search/{keyword}/index.html", new { controller = "Default", action = "CmsHireSearch", pageindex = 1, pagesize = 5, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsHire.SearchListPage", "cmshire/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsHireSearch", pageindex = @"[\d]{1,11}", pagesize = 5, typeId = 0 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.CmsHire_AddOne", "cmshire/addone", new { controller = "Default", action = "CmsHire_AddOne" }, new string[] { "MelteLio.Web" });
             #endregion
 
@@ -90,8 +90,8 @@ namespace WebApplication1
             routes.MapRoute("Site.CmsImg.Node.Detail", "cmsimg/{typeId}/{id}.html", new { controller = "Default", action = "CmsImgDetail", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsImg.List", "cmsimg/index.html", new { controller = "Default", action = "CmsImgList", pageindex = 1, pagesize = 10 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsImg.ListPage", "cmsimg/list-{pageindex}/", new { controller = "Default", action = "CmsImgList", pageindex = @"[\d]{1,11}", pagesize = 10 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsImg.SearchList", "cmsimg/search/{keyword}/index.html", new { controller = "Default", action = "CmsImgSearch", pageindex = 1, pagesize = 10 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsImg.SearchListPage", "cmsimg/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsImgSearch", pageindex = @"[\d]{1,11}", pagesize = 10 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsImg.SearchList", "cmsimg/search/{keyword}/index.html", new { controller = "Default", action = "CmsImgSearch", pageindex = 1, pagesize = 10, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsImg.SearchListPage", "cmsimg/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsImgSearch", pageindex = @"[\d]{1,11}", pagesize = 10, typeId = 0 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsImg.CmsImg_AddOne", "cmsimg/addone", new { controller = "Default", action = "CmsImg_AddOne" }, new string[] { "MelteLio.Web" });
             #endregion
 
@@ -102,8 +102,8 @@ namespace WebApplication1
             routes.MapRoute("Site.CmsTeacher.Node.Detail", "cmsteacher/{typeId}/{id}.html", new { controller = "Default", action = "CmsTeacherDetail", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeacher.List", "cmsteacher/index.html", new { controller = "Default", action = "CmsTeacherList", pageindex = 1, pagesize = 12 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeacher.ListPage", "cmsteacher/list-{pageindex}/", new { controller = "Default", action = "CmsTeacherList", pageindex = @"[\d]{1,11}", pagesize = 12 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsTeacher.SearchList", "cmsteacher/search/{keyword}/index.html", new { controller = "Default", action = "CmsImgSearch", pageindex = 1, pagesize = 12 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsTeacher.SearchListPage", "cmsteacher/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsImgSearch", pageindex = @"[\d]{1,11}", pagesize = 12 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsTeacher.SearchList", "cmsteacher/search/{keyword}/index.html", new { controller = "Default", action = "CmsTeacherSearch", pageindex = 1, pagesize = 12, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsTeacher.SearchListPage", "cmsteacher/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsTeacherSearch", pageindex = @"[\d]{1,11}", pagesize = 12, typeId = 0 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeacher.CmsTeacher_AddOne", "cmsteacher/addone", new { controller = "Default", action = "CmsTeacher_AddOne" }, new string[] { "MelteLio.Web" });
             #endregion
 
@@ -126,8 +126,8 @@ namespace WebApplication1
             routes.MapRoute("Site.CmsDownloads.Node.Detail", "cmsdownloads/{typeId}/{id}.html", new { controller = "Default", action = "CmsDownloadsDetail", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsDownloads.List", "cmsdownloads/index.html", new { controller = "Default", action = "CmsDownloadsList", pageindex = 1, pagesize = 15 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsDownloads.ListPage", "cmsdownloads/list-{pageindex}/", new { controller = "Default", action = "CmsDownloadsList", pageindex = @"[\d]{1,11}", pagesize = 15 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsDownloads.SearchList", "cmsdownloads/search/{keyword}/index.html", new { controller = "Default", action = "CmsDownloadsSearch", pageindex = 1, pagesize = 15 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsDownloads.SearchListPage", "cmsdownloads/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsDownloadsSearch", pageindex = @"[\d]{1,11}", pagesize = 15 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsDownloads.SearchList", "cmsdownloads/search/{keyword}/index.html", new { controller = "Default", action = "CmsDownloadsSearch", pageindex = 1, pagesize = 15, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsDownloads.SearchListPage", "cmsdownloads/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsDownloadsSearch", pageindex = @"[\d]{1,11}", pagesize = 15, typeId = 0 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsDownloads.Download_AddOne", "cmsdownloads/addone", new { controller = "Default", action = "CmsDownloads_AddOne" }, new string[] { "MelteLio.Web" });
             #endregion
 
@@ -137,10 +137,10 @@ namespace WebApplication1
             routes.MapRoute("Site.CmsVedios.Node.List", "cmsvedios/{typeId}/index.html", new { controller = "Default", action = "CmsVediosSearch", pageindex = 1, pagesize = 9, typeId = @"[\d]{1,11}", keyword = "" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsVedios.Node.ListPage", "cmsvedios/{typeId}/list-{pageindex}/", new { controller = "Default", action = "CmsVediosSearch", typeId = @"[\d]{1,11}", pageindex = @"[\d]{1,11}", pagesize = 9, keyword = "" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsVedios.Node.Detail", "cmsvedios/{typeId}/{id}.html", new { controller = "Default", action = "CmsVediosDetail", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsVedios.List", "cmsvedios/index.html", new { controller = "Default", action = "CmsVediosSearch", pageindex = 1, pagesize = 9 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsVedios.ListPage", "cmsvedios/list-{pageindex}/", new { controller = "Default", action = "CmsVediosSearch", pageindex = @"[\d]{1,11}", pagesize = 9 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsVedios.SearchList", "cmsvedios/search/{keyword}/index.html", new { controller = "Default", action = "CmsVediosSearch", pageindex = 1, pagesize = 9 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsVedios.SearchListPage", "cmsvedios/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsVediosSearch", pageindex = @"[\d]{1,11}", pagesize = 9 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsVedios.List", "cmsvedios/index.html", new { controller = "Default", action = "CmsVediosSearch", pageindex = 1, pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsVedios.ListPage", "cmsvedios/list-{pageindex}/", new { controller = "Default", action = "CmsVediosSearch", pageindex = @"[\d]{1,11}", pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsVedios.SearchList", "cmsvedios/search/{keyword}/index.html", new { controller = "Default", action = "CmsVediosSearch", pageindex = 1, pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsVedios.SearchListPage", "cmsvedios/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsVediosSearch", pageindex = @"[\d]{1,11}", pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsVedios.AddOne", "cmsvedios/addone", new { controller = "Default", action = "CmsVedios_AddOne" }, new string[] { "MelteLio.Web" });
             #endregion
 
@@ -150,10 +150,10 @@ namespace WebApplication1
             routes.MapRoute("Site.CmsTeachPlans.Node.List", "cmsteachplans/{typeId}/index.html", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = 1, pagesize = 9, typeId = @"[\d]{1,11}", keyword = "" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeachPlans.Node.ListPage", "cmsteachplans/{typeId}/list-{pageindex}/", new { controller = "Default", action = "CmsTeachPlansSearch", typeId = @"[\d]{1,11}", pageindex = @"[\d]{1,11}", pagesize = 9, keyword = "" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeachPlans.Node.Detail", "cmsteachplans/{typeId}/{id}.html", new { controller = "Default", action = "CmsTeachPlansDetail", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsTeachPlans.List", "cmsteachplans/index.html", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = 1, pagesize = 9 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsTeachPlans.ListPage", "cmsteachplans/list-{pageindex}/", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = @"[\d]{1,11}", pagesize = 9 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsTeachPlans.SearchList", "cmsteachplans/search/{keyword}/index.html", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = 1, pagesize = 9 }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsTeachPlans.SearchListPage", "cmsteachplans/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = @"[\d]{1,11}", pagesize = 9 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsTeachPlans.List", "cmsteachplans/index.html", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = 1, pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsTeachPlans.ListPage", "cmsteachplans/list-{pageindex}/", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = @"[\d]{1,11}", pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsTeachPlans.SearchList", "cmsteachplans/search/{keyword}/index.html", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = 1, pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsTeachPlans.SearchListPage", "cmsteachplans/search/{keyword}/{pageindex}/", new { controller = "Default", action = "CmsTeachPlansSearch", pageindex = @"[\d]{1,11}", pagesize = 9, typeId = 0 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeachPlans.AddOne", "cmsteachplans/addone", new { controller = "Default", action = "CmsTeachPlans_AddOne" }, new string[] { "MelteLio.Web" });
             #endregion
 

@@ -46,7 +46,7 @@ namespace MelteLio.Web
         }
 
         [OutputCache(CacheProfile = "Cache_Basic")]
-        public ActionResult CmsGuestBook(int pageindex, int pagesize)
+        public ActionResult CmsGuestBookList(int pageindex, int pagesize)
         {
             T_CmsGuestBookParams pars = new T_CmsGuestBookParams();
             pars.F_MarkStatus = 0;
@@ -142,6 +142,7 @@ namespace MelteLio.Web
             pars.F_MarkStatus = 0;
             pars.F_TypeId = typeId.DefaultIsNullOrEmpty<int>(0);
             pars.F_Name = keyWord.DefaultIsNullOrEmpty<string>(keyWord);
+            pars.F_SearchType = "name";
             ViewData["data"] = T_CmsTeachPlan.GetPager(pars, "", "",
                 pageindex.DefaultIsNullOrEmpty<int>(1),
                 pagesize.DefaultIsNullOrEmpty<int>(10));
@@ -220,6 +221,7 @@ namespace MelteLio.Web
             pars.F_MarkStatus = 0;
             pars.F_TypeId = typeId.DefaultIsNullOrEmpty<int>(0);
             pars.F_Name = keyWord.DefaultIsNullOrEmpty<string>(keyWord);
+            pars.F_SearchType = "name";
             ViewData["data"] = T_CmsVedio.GetPager(pars, "", "",
                 pageindex.DefaultIsNullOrEmpty<int>(1),
                 pagesize.DefaultIsNullOrEmpty<int>(10));
@@ -297,6 +299,7 @@ namespace MelteLio.Web
             pars.F_MarkStatus = 0;
             pars.F_TypeId = typeId.DefaultIsNullOrEmpty<int>(0);
             pars.F_Name = keyWord.DefaultIsNullOrEmpty<string>(keyWord);
+            pars.F_SearchType = "name";
             ViewData["data"] = T_CmsDownload.GetPager(pars, "", "",
                 pageindex.DefaultIsNullOrEmpty<int>(1),
                 pagesize.DefaultIsNullOrEmpty<int>(10));
@@ -512,6 +515,7 @@ namespace MelteLio.Web
             pars.F_MarkStatus = 0;
             pars.F_TypeId = typeId.DefaultIsNullOrEmpty<int>(0);
             pars.F_Name = keyWord.DefaultIsNullOrEmpty<string>(keyWord);
+            pars.F_SearchType = "name";
             ViewData["data"] = T_CmsTeacher.GetPager(pars, "", "",
                 pageindex.DefaultIsNullOrEmpty<int>(1),
                 pagesize.DefaultIsNullOrEmpty<int>(12));
@@ -586,6 +590,7 @@ namespace MelteLio.Web
             pars.F_MarkStatus = 0;
             pars.F_TypeId = typeId.DefaultIsNullOrEmpty<int>(0);
             pars.F_Name = keyWord.DefaultIsNullOrEmpty<string>(keyWord);
+            pars.F_SearchType = "name";
             ViewData["data"] = T_CmsImg.GetPager(pars, "", "",
                 pageindex.DefaultIsNullOrEmpty<int>(1),
                 pagesize.DefaultIsNullOrEmpty<int>(12));
@@ -660,6 +665,7 @@ namespace MelteLio.Web
             pars.F_MarkStatus = 0;
             pars.F_TypeId = typeId.DefaultIsNullOrEmpty<int>(0);
             pars.F_Name = keyWord.DefaultIsNullOrEmpty<string>(keyWord);
+            pars.F_SearchType = "name";
             ViewData["data"] = T_CmsHire.GetPager(pars, "", "",
                 pageindex.DefaultIsNullOrEmpty<int>(1),
                 pagesize.DefaultIsNullOrEmpty<int>(10));
@@ -711,6 +717,7 @@ namespace MelteLio.Web
             pars.F_MarkStatus = 0;
             pars.F_TypeId = typeId.DefaultIsNullOrEmpty<int>(0);
             pars.F_Name = keyWord.DefaultIsNullOrEmpty<string>(keyWord);
+            pars.F_SearchType = "name";
             ViewData["data"] = T_CmsNews.GetPager(pars, "", "",
                 pageindex.DefaultIsNullOrEmpty<int>(1),
                 pagesize.DefaultIsNullOrEmpty<int>(10));
