@@ -1,10 +1,8 @@
 using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Extend;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
-using MelteLio.Entities.Enums;
 using System;
 using System.Collections.Generic;
 using System.Web;
@@ -27,7 +25,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// </summary>
         public CmsAdController()
         {
-            baseTypeId = (int)BaseType.CmsAd;
+            baseTypeId = 10405;//CmsAd基础类别ID，同CmsAdTypeController
         }
 
         /// <summary>
@@ -597,7 +595,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             List<string> returnInfo = new List<string>();
             string info = "false";
 
-            if (!ControllerHelp.checkPermission((int)Enums.PermissionKey.Fx))
+            if (!ControllerHelp.checkPermission((int)MelteLio.Common.Enums.PermissionKey.Fx))
             {
                 returnInfo.Add("codeError");
                 return Json(returnInfo, JsonRequestBehavior.AllowGet);
