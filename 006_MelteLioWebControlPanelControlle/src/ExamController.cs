@@ -7,12 +7,12 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Web;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Entities.Model.Datatables;
 using System.Data;
 using System.Text;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -60,12 +60,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             // 获取一级类别的信息
             if (TypeId.Trim() != "")
             {
-                List<T_Type> li = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
                 TypeId = "";
 
-                for (int i = 0; i < li.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += li[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                     TypeId = TypeId.Substring(0, TypeId.Length - 1);
@@ -191,7 +191,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
             }
 
-            var userInfo = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            var userInfo = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
 
             // 判断如果为班主任则只显示自己的
             if (!userInfo.F_IsAdmin)
@@ -2099,7 +2099,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemList("请选择年届");
             ViewData["DroupInfo_Term"] = T_Term.GetItemList("请选择学期");
             ViewData["DroupInfo_CommonExam"] = T_CommonExam.GetItemList("请选择考试类型");
-            ViewData["DroupInfo_User"] = T_User.GetItemListMore();
+            ViewData["DroupInfo_User"] = T_User.GetItemList();
 
             ViewData["DroupInfo_Class"] = DroupInfo.Get_NullInfoWithNoInfo("请先选择年制班级");
             ViewData["DroupInfo_Course"] = DroupInfo.Get_NullInfoWithNoInfo("请先选择年制");

@@ -9,6 +9,8 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -397,7 +399,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 TypeId = 1000010634;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(TypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(TypeId);
 
                 ViewData.Model = (T_OaWorkFlowTemplate)item;
                 return View();

@@ -12,12 +12,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
     using Common;
     using Common.Helper;
     using Common.Utils;
-    using MelteLio.Web.Plugins;
     using MelteLio.Common.Helper;
     using MelteLio.Common.Utils;
     using Entities;
     using Entities.Model.Common;
     using System.Web.Mvc;
+    using MelteLio.Web.Areas.Manage.Views;
+    using DroupInfo = MelteLio.Common.Helper.DroupInfo;
     #endregion
 
     [AdminAuthorize]
@@ -456,7 +457,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
             }
             //限制栏目
-            T_User u = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            T_User u = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
             if(u.F_IsAdmin==false)
             {
                 string sql = @"

@@ -13,6 +13,8 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using DroupInfo = MelteLio.Common.Helper.DroupInfo;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.Mvc;
 using MelteLio.Entities;
 using XCode;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -13,7 +14,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult UpgradeConfig()
         {
             ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemListMore();
-            ViewData["DroupInfo_Term"] = T_Term.GetItemList();
+            ViewData["DroupInfo_Term"] = T_Term.GetItemList("");
             return View();
         }
 
