@@ -9,8 +9,8 @@ using System.Data;
 using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
 using System.Web.Security;
-using MelteLio.Common.Utils.Validator;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -160,7 +160,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             #region 获取管理列表
 
-            T_User user = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            T_User user = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
             if (!user.F_IsAdmin)
             {
                 string ids = "";
@@ -640,7 +640,7 @@ where
 
             #region 获取管理列表
 
-            T_User user = T_User.FindByF_Id(int.Parse(HttpContext.Current.Session["UserId"].ToString()));
+            T_User user = T_User.FindByF_Id(int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
             if (!user.F_IsAdmin)
             {
                 string ids = "";

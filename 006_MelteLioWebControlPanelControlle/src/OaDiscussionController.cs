@@ -9,6 +9,8 @@ using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
 using System.Data;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -811,7 +813,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
 
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             return View();
         }
@@ -824,7 +826,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
 
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 
             return View();

@@ -6,6 +6,8 @@ using MelteLio.Entities.Model.Common;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -441,7 +443,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_Sex"] = DroupInfoNoUse.Get_Sex();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullUserInfo("请选择员工");
             ViewData["DroupInfo_Company"] = T_Company.GetItemList();
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_Post"] = DroupInfoNoUse.Get_NullUserInfo("请选择岗位");
             ViewData["DroupInfo_NodeType"] = DroupInfoNoUse.Get_NodeType(true);
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
@@ -473,7 +475,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 int_TypeId = 1000010635;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(int_TypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(int_TypeId);
             ViewData.Model = List_FlowTemplateItem;
             return View();
         }
