@@ -50,6 +50,7 @@ namespace MelteLio.Entities
         /// </summary>
         private T_Department _T_Department;
         /// <summary>部门</summary>
+        [XmlIgnore]
         public T_Department T_Department
         {
             get
@@ -68,6 +69,7 @@ namespace MelteLio.Entities
 
         private T_Post _T_Post;
         /// <summary>岗位</summary>
+        [XmlIgnore]
         public T_Post T_Post
         {
             get
@@ -86,6 +88,7 @@ namespace MelteLio.Entities
 
         private T_Type _T_Type;
         /// <summary>类别</summary>
+        [XmlIgnore]
         public T_Type T_Type
         {
             get
@@ -104,6 +107,7 @@ namespace MelteLio.Entities
 
         private T_User _T_AddUser;
         /// <summary>添加人</summary>
+        [XmlIgnore]
         public T_User T_AddUser
         {
             get
@@ -122,6 +126,7 @@ namespace MelteLio.Entities
 
         private T_User _T_UpdateUser;
         /// <summary>更新人</summary>
+        [XmlIgnore]
         public T_User T_UpdateUser
         {
             get
@@ -2372,7 +2377,7 @@ where
         [JsonIgnore]
         private T_Company _T_Company;
         /// <summary>企业</summary>
-        [JsonIgnore]
+        [JsonIgnore, XmlIgnore]
         public T_Company T_Company
         {
             get
