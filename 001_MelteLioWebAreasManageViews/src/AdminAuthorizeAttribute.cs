@@ -4,7 +4,6 @@ using System.Web;
 using MelteLio.Common;
 using System.Web.Routing;
 using MelteLio.Entities;
-using MelteLio.Common.Json;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 
@@ -39,6 +38,15 @@ namespace MelteLio.Web.Areas.Manage.Views
      }
 
      /// <summary>
+     /// powerString同actionName，isAjax同isHttpContextInfo（权限字符串前缀取自HttpContext.Current.Items）
+     /// </summary>
+     public AdminAuthorizeAttribute(string powerString, bool isAjax) : this(powerString, "", isAjax) { }
+
+     /// <summary>ModuleSign同构造参数actionName，HasAttribute同isHttpContextInfo</summary>
+     public string ModuleSign { get { return _actionName; } set { _actionName = value; } }
+     public bool HasAttribute { get { return _isHttpContextInfo; } set { _isHttpContextInfo = value; } }
+
+     /// <summary>
      /// 后台Authorize重载
      /// </summary>
      /// <param name="filterContext"></param>
@@ -48,11 +56,11 @@ namespace MelteLio.Web.Areas.Manage.Views
          {
              if ((filterContext.RouteData.Values["action"].ToString() + filterContext.RouteData.Values["controller"].ToString()).ToLower() == "indexindex")
              {
-                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { BaseLoginPage = "LoginUser" })); //返回登录页面
+                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { controller = "LoginUser", action = "BaseLoginPage" })); //返回登录页面
              }
              else
              {
-                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { BaseLogin = "LoginUser" }));
+                 filterContext.Result = new RedirectToRouteResult("Default", new RouteValueDictionary(new { controller = "LoginUser", action = "BaseLogin" }));
              }
          }
          else

@@ -1,4 +1,3 @@
-using CrossDomain.Utils;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
@@ -11,7 +10,6 @@ using System.IO;
 using GemBox.ExcelLite;
 using System.Drawing;
 using XCode;
-using MelteLio.Common.CompilerServices;
 using System.Collections;
 using MelteLio.Common.Model;
 using MelteLio.Common;
@@ -47,9 +45,9 @@ namespace MelteLio.Web.Areas.Manage.Views
         public FileResult List_Excel(List<T_CmsModel> models)
         {
             IList<string> thList = new List<string>();
-            for (int i = 0; i < ListHead.Split(new string[] { "#" }).Length; i++)
+            for (int i = 0; i < ListHead.Split('#').Length; i++)
             {
-                thList.Add(ListHead.Split(new string[] { "#" })[i]);
+                thList.Add(ListHead.Split('#')[i]);
             }
             //拼接Excel路径
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";

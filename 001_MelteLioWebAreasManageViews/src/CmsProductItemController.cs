@@ -1,10 +1,10 @@
 using MelteLio.Common;
+using MelteLio.Common.Enums;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using GemBox.ExcelLite;
-using MelteLio.Web.Models;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

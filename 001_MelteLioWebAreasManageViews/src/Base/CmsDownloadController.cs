@@ -10,15 +10,13 @@ using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Entities.Enum;
-using NewLife.Log;
-using NewLife.Model;
 using XCode;
 using XCode.DataAccessLayer;
 using MelteLio.Common.Expand;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {
-    public class CmsDownloadController : Controllers.BaseCmsAdmin
+    public class CmsDownloadController : BaseCmsAdmin
     {
 
         /// <summary>

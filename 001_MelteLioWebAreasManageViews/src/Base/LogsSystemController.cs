@@ -6,12 +6,9 @@ using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using MelteLio.Common;
 using MelteLio.Common.Expand;
-using MelteLio.Common.Model;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Enums;
 using MelteLio.Common.Helper;
-using MelteLio.Common.Cache;
-using MelteLio.Common.Cache.CacheX;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using XCode;
@@ -152,7 +149,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             // Only the payload, with total, timeOut and rows, is serialised. The wrapper from
             // succ() is not.
-            return Content(Json.ToJson(AjaxInfo.Data, false));
+            return Content(MelteLio.Common.Helper.Json.ToJson(AjaxInfo.Data, false));
 
         }
 

@@ -13,10 +13,8 @@ using System.Web.SessionState;
 
 using System.Web.Mvc;
 
-using MelteLio.Controllers;
 using MelteLio.Common;
 using MelteLio.Entities;
-using MelteLio.Common.Model;
 using MelteLio.Common.Helper;
 using XCode;
 using MelteLio.Common.Expand;
@@ -24,7 +22,7 @@ using MelteLio.Entities.Enum;
 using MelteLio.Common.Enums;
 using System.Linq.Expressions;
 using MelteLio.Common.Utils;
-using MelteLio.Common.Cookie;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {

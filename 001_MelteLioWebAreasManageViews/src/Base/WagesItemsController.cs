@@ -6,6 +6,7 @@ using System.Web.Mvc;
 using MelteLio.Entities;
 using MelteLio.Common;
 using MelteLio.Common.Utils;
+using WebAction = MelteLio.Common.Utils.WebAction;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using MelteLio.Common.Helper;
@@ -13,7 +14,6 @@ using System.Data;
 using MelteLio.Entities.Enum;
 using MelteLio.Common.Enums;
 using MelteLio.Entities.Config;
-using MelteLio.Common.Utils.GaoDeWebService;
 
 namespace MelteLio.Web.Areas.Manage.Views.Base
 {
