@@ -12,6 +12,8 @@ using System.Data.OleDb;
 using MelteLio.Entities.Model.Common;
 using XCode.DataAccessLayer;
 using System.Text.RegularExpressions;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -408,7 +410,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 intTypeId = 1000010197;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(intTypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(intTypeId);
             return View();
         }
 
@@ -463,7 +465,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 intTypeId = 1000010197;
             }
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(intTypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(intTypeId);
             return View();
         }
         

@@ -4,10 +4,11 @@ using System.Web.Mvc;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Entities;
 using MelteLio.Common.Utils;
-using XCode.Accessor;
 using XCode;
 using MelteLio.Common.Helper;
 using System.Web;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {

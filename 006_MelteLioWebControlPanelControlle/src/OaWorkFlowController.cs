@@ -4,13 +4,14 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using MelteLio.EntityHelper;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using System.Data;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
 using XCode.DataAccessLayer;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -67,7 +68,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
             {
                 model = T_OaWorkFlow.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
-                ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+                ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             }
             else
             {
@@ -92,7 +93,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
 
 
-            ViewData["DroupInfo_Type"] = T_Type.GetItemListCommonType(TypeId);
+            ViewData["DroupInfo_Type"] = T_Type.GetItemList(TypeId);
 
             ViewData.Model = model;
             return View();
@@ -135,7 +136,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 Response.Redirect("/Index/NoPermission");
             }
 
-            ViewData["DroupInfo_Department"] = T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
             ViewData["DroupInfo_IsEnd"] = DroupInfoNoUse.Get_TrueFalseWithName("是否完成");
             ViewData["DroupInfo_IsBak"] = DroupInfoNoUse.Get_TrueFalseWithName("是否归档");

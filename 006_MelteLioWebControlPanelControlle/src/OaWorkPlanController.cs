@@ -8,11 +8,11 @@ using System.Web.UI.WebControls;
 using XCode;
 using MelteLio.Common;
 using MelteLio.Entities.Model.Common;
-using MelteLio.Common.LinqToExcel;
-using MelteLio.Common.LINQExpand;
 using MelteLio.Common.Utils;
 using MelteLio.Entities;
 using MelteLio.Common.Helper;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 namespace MelteLio.Web.ControlPanel.Controllers
 {
     [AdminAuthorize]
@@ -83,11 +83,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 查询
             if (TypeId.Trim() != "")
             {
-                List<T_Type> dt = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
                 TypeId = "";
-                for (int i = 0; i < dt.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += dt[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                 {
@@ -371,11 +371,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 查询
             if (TypeId.Trim() != "")
             {
-                List<T_Type> dt = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "","*", 0, 0);
                 TypeId = "";
-                for (int i = 0; i < dt.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += dt[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                 {
@@ -767,7 +767,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ViewData["DroupInfo_TrueOrFalseIsPublic"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否发布");
             ViewData["DroupInfo_TrueOrFalseIsFinish"] = DroupInfoNoUse.Get_TrueFalseMoreUserInfo("是否完成");
             ViewData["DroupInfo_WorkPlanType"] = DroupInfoNoUse.Get_WorkPlanTypeAll();
-            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetCompanyDepartmentByCompanyId(WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetItemList();
             ViewData["DroupInfo_User"] = DroupInfoNoUse.Get_NullInfoNew("请选择用户");
 
 

@@ -5,9 +5,9 @@ using System.Web.Mvc;
 using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Helper;
-using XCode.Accessor;
 using XCode.DataAccessLayer;
 using XCode;
+using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -212,7 +212,7 @@ Model.F_UserId=MelteLio.Common.Helper.WebAction.GetUserId();
             try{
                 _IdInner = Int32.Parse(Request.QueryString["TypeId"].ToString());
             }catch{ _IdInner=1000010198; }
-            ViewData["DroupInfo_Type"] = MelteLio.Entities.T_Type.GetItemListCommonType(_IdInner);
+            ViewData["DroupInfo_Type"] = MelteLio.Entities.T_Type.GetItemList(_IdInner);
             ViewData.Model = Model;
             return View();
             #endregion
