@@ -18,13 +18,15 @@ namespace MelteLio.Tests
         public readonly string Repo, Port, Data;
         public readonly HttpClient Http;
 
-        public ProgramFixture()
+        public ProgramFixture() : this(null) { }
+
+        protected ProgramFixture(string port)
         {
             Repo = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(Repo, "MelteLio.sln"))) Repo = Path.GetDirectoryName(Repo.TrimEnd('/'));
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            Port = port ?? ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
             listener.Stop();
             Data = Path.Combine(Path.GetTempPath(), "MelteLio-" + Port + "-" + Guid.NewGuid().ToString("N"));
             Http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + Port + "/"), Timeout = TimeSpan.FromMinutes(2) };
