@@ -1,0 +1,53 @@
+// The few functions the ControlPanel pages and the HTML their actions build call (Views/Shared/_List.cshtml, _Edit.cshtml).
+var Item = {};
+function Item_Get(url, done) {
+    var x = new XMLHttpRequest();
+    x.open("GET", url);
+    x.onload = function () { done(x.responseText); };
+    x.send();
+}
+// data: the list action; del: the delete action; prefix: the controller name, which some lists put before _OrderBy/_DelItem/_changePageSize.
+function Item_Init(data, del, prefix) {
+    Item.data = data; Item.del = del;
+    window[prefix + "_OrderBy"] = Item_OrderBy; window[prefix + "_DelItem"] = Item_DelItem; window[prefix + "_changePageSize"] = Item_changePageSize;
+    Item_Load(1);
+}
+function Item_Load(page) {
+    var f = document.getElementById("Item_Form");
+    f.currentPage.value = page;
+    Item_Get(Item.data + "?" + new URLSearchParams(new FormData(f)), function (t) {
+        var d = document.getElementById("Item_List");
+        d.innerHTML = JSON.parse(t)[0];
+        var p = d.querySelector(".pagination");
+        if (!p) return;
+        var n = Math.ceil(p.getAttribute("totalcount") / p.getAttribute("numperpage")), s = "";
+        for (var i = 1; i <= n; i++) s += i == page ? " " + i : " <a href='#' onclick='Item_Load(" + i + "); return false'>" + i + "</a>";
+        p.innerHTML = s;
+    });
+}
+function Item_OrderBy(col) {
+    var o = document.getElementById("Item_Form").strOrder;
+    o.value = o.value == col ? col + " desc" : col;
+    Item_Load(1);
+}
+function Item_changePageSize(n) {
+    document.getElementById("Item_Form").pageSize.value = n;
+    Item_Load(1);
+}
+function Item_DelItem(id) {
+    if (confirm("删除?")) Item_Get(Item.del + "?ids=" + id + ",", function (t) { alert(t); Item_Load(document.getElementById("Item_Form").currentPage.value); });
+}
+function Item_CompanyInit(id) {
+    if (confirm("企业初始化?")) Item_Get("/Company/Action_CompanyInit?ids=" + id, alert);
+}
+function Open_Url(id, title) {
+    window.open("/HostelRoomBed/List?id=" + id, "_blank");
+}
+// posts an edit form to its save action and shows the answer (T_AnswerInfo: statusCode, message).
+function Item_Save(f) {
+    var x = new XMLHttpRequest();
+    x.open("POST", f.action);
+    x.onload = function () { var r = JSON.parse(x.responseText); alert(r.message || x.responseText); };
+    x.send(new FormData(f));
+    return false;
+}
