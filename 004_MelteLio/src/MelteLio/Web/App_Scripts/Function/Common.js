@@ -51,3 +51,19 @@ function Item_Save(f) {
     x.send(new FormData(f));
     return false;
 }
+// runs a report (_Report.cshtml): shows its table and summary, or for an export opens the file.
+function Item_Report(f, url, info, exp) {
+    var q = new URLSearchParams(new FormData(f));
+    if (info) q = "info=" + encodeURIComponent(Array.from(q.values()).join("|"));
+    if (exp && !info) { window.open(url + "?" + q); return false; }
+    var x = new XMLHttpRequest();
+    x.open(info ? "GET" : "POST", url + "?" + q);
+    x.onload = function () {
+        var r = JSON.parse(x.responseText);
+        if (r[0] != "true") alert(r[1]);
+        else if (exp) window.open(r[1]);
+        else document.getElementById("Item_List").innerHTML = r.slice(3).join("");
+    };
+    x.send();
+    return false;
+}
