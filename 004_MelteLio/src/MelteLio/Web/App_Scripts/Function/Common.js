@@ -1,8 +1,8 @@
 // The few functions the ControlPanel pages and the HTML their actions build call (Views/Shared/_List.cshtml, _Edit.cshtml).
 var Item = {};
-function Item_Get(url, done) {
+function Item_Post(url, done) {
     var x = new XMLHttpRequest();
-    x.open("GET", url);
+    x.open("POST", url);
     x.onload = function () { done(x.responseText); };
     x.send();
 }
@@ -15,7 +15,7 @@ function Item_Init(data, del, prefix) {
 function Item_Load(page) {
     var f = document.getElementById("Item_Form");
     f.currentPage.value = page;
-    Item_Get(Item.data + "?" + new URLSearchParams(new FormData(f)), function (t) {
+    Item_Post(Item.data + "?" + new URLSearchParams(new FormData(f)), function (t) {
         var d = document.getElementById("Item_List");
         d.innerHTML = JSON.parse(t)[0];
         var p = d.querySelector(".pagination");
@@ -35,10 +35,10 @@ function Item_changePageSize(n) {
     Item_Load(1);
 }
 function Item_DelItem(id) {
-    if (confirm("删除?")) Item_Get(Item.del + "?ids=" + id + ",", function (t) { alert(t); Item_Load(document.getElementById("Item_Form").currentPage.value); });
+    if (confirm("删除?")) Item_Post(Item.del + "?ids=" + id + ",", function (t) { alert(t); Item_Load(document.getElementById("Item_Form").currentPage.value); });
 }
 function Item_CompanyInit(id) {
-    if (confirm("企业初始化?")) Item_Get("/Company/Action_CompanyInit?ids=" + id, alert);
+    if (confirm("企业初始化?")) Item_Post("/Company/Action_CompanyInit?ids=" + id, alert);
 }
 function Open_Url(id, title) {
     window.open("/HostelRoomBed/List?id=" + id, "_blank");
