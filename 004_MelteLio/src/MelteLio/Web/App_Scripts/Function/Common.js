@@ -67,3 +67,16 @@ function Item_Report(f, url, info, exp) {
     x.send();
     return false;
 }
+// refills the select "to" from a lookup action's [[value, text], ...] when a field named in "from" changes; url's {name} is that field's value.
+function Item_Link(from, to, url) {
+    var f = document.getElementsByName(to)[0].form;
+    from.split(" ").forEach(function (n) {
+        f[n].addEventListener("change", function () {
+            Item_Post(url.replace(/\{(\w+)\}/g, function (m, k) { return encodeURIComponent(f[k].value); }), function (t) {
+                var s = f[to];
+                s.innerHTML = "";
+                JSON.parse(t).forEach(function (o) { s.add(new Option(o[1], o[0])); });
+            });
+        });
+    });
+}
