@@ -14,7 +14,7 @@ function Item_Init(data, del, prefix) {
 }
 function Item_Load(page) {
     var f = document.getElementById("Item_Form");
-    f.currentPage.value = page;
+    f.elements.currentPage.value = page;
     Item_Post(Item.data + "?" + new URLSearchParams(new FormData(f)), function (t) {
         var d = document.getElementById("Item_List");
         d.innerHTML = JSON.parse(t)[0];
@@ -26,16 +26,16 @@ function Item_Load(page) {
     });
 }
 function Item_OrderBy(col) {
-    var o = document.getElementById("Item_Form").strOrder;
+    var o = document.getElementById("Item_Form").elements.strOrder;
     o.value = o.value == col ? col + " desc" : col;
     Item_Load(1);
 }
 function Item_changePageSize(n) {
-    document.getElementById("Item_Form").pageSize.value = n;
+    document.getElementById("Item_Form").elements.pageSize.value = n;
     Item_Load(1);
 }
 function Item_DelItem(id) {
-    if (confirm("删除?")) Item_Post(Item.del + "?ids=" + id + ",", function (t) { alert(t); Item_Load(document.getElementById("Item_Form").currentPage.value); });
+    if (confirm("删除?")) Item_Post(Item.del + "?ids=" + id + ",", function (t) { alert(t); Item_Load(document.getElementById("Item_Form").elements.currentPage.value); });
 }
 function Item_CompanyInit(id) {
     if (confirm("企业初始化?")) Item_Post("/Company/Action_CompanyInit?ids=" + id, alert);
@@ -71,9 +71,9 @@ function Item_Report(f, url, info, exp) {
 function Item_Link(from, to, url) {
     var f = document.getElementsByName(to)[0].form;
     from.split(" ").forEach(function (n) {
-        f[n].addEventListener("change", function () {
-            Item_Post(url.replace(/\{(\w+)\}/g, function (m, k) { return encodeURIComponent(f[k].value); }), function (t) {
-                var s = f[to];
+        f.elements[n].addEventListener("change", function () {
+            Item_Post(url.replace(/\{(\w+)\}/g, function (m, k) { return encodeURIComponent(f.elements[k].value); }), function (t) {
+                var s = f.elements[to];
                 s.innerHTML = "";
                 JSON.parse(t).forEach(function (o) { s.add(new Option(o[1], o[0])); });
             });
