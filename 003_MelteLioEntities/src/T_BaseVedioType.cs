@@ -8,17 +8,10 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Expand;
-using MelteLio.CommonEntity;
-using NewLife;
-using NewLife.Configuration;
-using NewLife.Log;
-using NewLife.Reflection;
-using NewLife.Threading;
 using XCode;
 using XCode.Cache;
 using XCode.Configuration;
 using XCode.DataAccessLayer;
-using XCode.Membership;
 
 using MelteLio.Common;
 using Newtonsoft.Json;
@@ -609,7 +602,7 @@ namespace MelteLio.Entities
             //是否进行分页数据搜索
             if (isSelectData)
             {
-                p.Data = T_BaseVedioType.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, ref resultPage, ref rowCount);
+                p.Data = T_BaseVedioType.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out resultPage, out rowCount);
                 p.resultPage = resultPage;
                 p.rowCount = rowCount;
                 p.currentPage = currentPage;

@@ -1,5 +1,4 @@
 using MelteLio.Common.Utils;
-using Senparc.Weixin;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -108,6 +107,7 @@ namespace MelteLio.Entities
                 return Meta.Cache.Find(e => e.F_Id == id);
             }
         }
+        public static T_CmsProductItem FindByF_Id(Int32 id) { return FindByID(id); }
        
         /// <summary>搜索</summary>
         /// <param name="key">Key</param>
@@ -258,7 +258,7 @@ namespace MelteLio.Entities
                 list.Add(item);
             }
 
-            List<Entities.T_CmsProductItem> _List = FindAll(" select * from T_CmsProductItem where F_MarkStatus=0").ToList();
+            List<MelteLio.Entities.T_CmsProductItem> _List = FindAll(" select * from T_CmsProductItem where F_MarkStatus=0").ToList();
             for (int i = 0; i < _List.Count; i++)
             {
                 SelectListItem item = new SelectListItem();

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Net.Http.Headers;
 using System.Web;
-using System.Web.Http;
 using System.Web.Mvc;
 using System.ComponentModel;
 using MelteLio.Common;
@@ -607,6 +606,7 @@ from (
 
             return Meta.Cache.Find(e => e.F_Id == id);
         }
+        public static T_CmsTeachPlan FindByF_Id(Int32 id) { return FindByID(id); }
         #endregion
         #region 高级
         /// <summary>
