@@ -11,9 +11,7 @@ using MelteLio.Common.Enums;
 using MelteLio.Common.Model.AjaxModelNewVersion;
 using System.Data;
 using System.Data.SqlClient;
-using XCode.Membership;
 using System.ComponentModel.DataAnnotations;
-using MelteLio.Common.RoleAuthorize;
 using MelteLio.Common;
 
 
