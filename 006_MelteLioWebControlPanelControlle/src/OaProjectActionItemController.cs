@@ -7,7 +7,8 @@ using MelteLio.Common.Utils;
 using MelteLio.Common.Helper;
 using System;
 using XCode;
-using MelteLio.Common.BaseData;
+using MelteLio.Web.Areas.Manage.Views;
+using WebAction = MelteLio.Common.Helper.WebAction;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -551,7 +552,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             ViewData["DroupInfo_TrueOrFalse"] = Common.Helper.DroupInfoNoUse.Get_TrueFalse();
             ViewData["DroupInfo_Sex"] = Common.Helper.DroupInfoNoUse.Get_Sex();
-            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetCompanyDepartmentByCompanyId(Common.Helper.WebAction.GetCompanyId());
+            ViewData["DroupInfo_Department"] = MelteLio.Entities.T_Department.GetItemList();
             ViewData["DroupInfo_Company"] = MelteLio.Entities.T_Company.GetItemList();
             ViewData["DroupInfo_ChargeUser"] = Common.Helper.DroupInfoNoUse.Get_NullInfoWithNoInfo("请选择负责人");
 
