@@ -3,7 +3,7 @@ var Item = {};
 function Item_Post(url, done) {
     var x = new XMLHttpRequest();
     x.open("POST", url);
-    x.onload = function () { done(x.responseText); };
+    x.onload = function () { if (x.status == 200) done(x.responseText); else alert(x.status + " " + url); };
     x.send();
 }
 // data: the list action; del: the delete action; prefix: the controller name, which some lists put before _OrderBy/_DelItem/_changePageSize.
