@@ -88,8 +88,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("年份数值") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_Value.ToString()); }
                 if (listHeadCn.IndexOf("添加日期") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_AddDate.ToString()); }
                 if (listHeadCn.IndexOf("更新日期") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_UpdateDate.ToString()); }
-                Init_HostelYear_ListTable += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"HostelYear_DelItem('$F_Id');\">删除</a>" +
-                    "<a class=\"btnEdit\" href=\"/HostelYear/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[年份编辑]信息编辑\" max=\"true\" rel=\"HostelYearEditPage\" resizable=\"true\" drawable=\"true\" close=\"HostelYear_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", T_HostelYearList[i].F_Id.ToString()).Replace("$F_TypeId", T_HostelYearList[i].F_TypeId.ToString());
+                Init_HostelYear_ListTable += ("<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"HostelYear_DelItem('$F_Id');\">删除</a>" +
+                    "<a class=\"btnEdit\" href=\"/HostelYear/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[年份编辑]信息编辑\" max=\"true\" rel=\"HostelYearEditPage\" resizable=\"true\" drawable=\"true\" close=\"HostelYear_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>").Replace("$F_Id", T_HostelYearList[i].F_Id.ToString()).Replace("$F_TypeId", T_HostelYearList[i].F_TypeId.ToString());
                 Init_HostelYear_ListTable += "</tr>";
             }
             Init_HostelYear_ListTable += "</tbody></table>";

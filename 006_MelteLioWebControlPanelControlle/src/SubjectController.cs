@@ -89,11 +89,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("添加日期") >= 0) tb = tb + "<td>$F_Item</td>".Replace("$F_Item", tList[i].F_AddDate.ToString());
                 if (listHeadCn.IndexOf("更新日期") >= 0) tb = tb + "<td>$F_Item</td>".Replace("$F_Item", tList[i].F_UpdateDate.ToString());
 
-                tb = tb + "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Subject_DelItem('$F_Id');\">删除</a>" +
+                tb = tb + ("<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Subject_DelItem('$F_Id');\">删除</a>" +
                     "<a class=\"btnEdit\" href=\"/Subject/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" " +
                      "target=\"dialog\" mask=\"true\" title=\"[学科]信息编辑\" max=\"true\" rel=\"SubjectEditPage\" " +
                      "resizable=\"true\" drawable=\"true\" close=\"Subject_closedialog\" " +
-                    "param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", tList[i].F_Id.ToString()).
+                    "param=\"{msg:'gogo'}\"><span>编辑</span></a></td>").Replace("$F_Id", tList[i].F_Id.ToString()).
                     Replace("$F_TypeId", tList[i].F_TypeId.ToString());
 
                 tb = tb + "</tr>";

@@ -229,3 +229,29 @@ SELECT lower(hex(randomblob(16))), 0, column1, column2, column2, column3, '', 0,
 (1059, 'QyEnabled', 'false', 'trueorfalse'), (1059, 'Site_First_Key', '', 'textinput'), (1059, 'Site_Second_Key', '', 'textinput'),
 (1059, 'Site_LastCheckDate', '', 'datetime'));
 UPDATE T_KeyValue SET F_ItemCount = (SELECT count(*) FROM T_KeyValueItem i WHERE i.F_KeyValueId = T_KeyValue.F_Id);
+
+-- The ControlPanel pages that check WebAction.CheckUserPermission(RawUrl) (the URL must be one of the role's functions):
+-- sub-functions (F_IsSystemShow = 0, no menu entry) of the administrator's role.
+INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
+SELECT m.column1, lower(hex(randomblob(16))), 0, m.column3, '', 0, m.column3, 0, m.column2, 7, p.F_Path || ',' || m.column1 || ',,' || m.column1 || ',', m.column1, 1, datetime('now','localtime'), 1, datetime('now','localtime')
+FROM T_Function p JOIN (VALUES
+(3000, 13, '/News/List'), (3001, 13, '/OaNews/List'), (3002, 13, '/OaNews/ListForSearch'), (3003, 13, '/OaFile/List'), (3004, 13, '/OaFile/ListForSearch'),
+(3005, 13, '/OaHelp/List'), (3006, 13, '/OaHelp/ListForSearch'), (3007, 13, '/OaRemind/List'), (3008, 13, '/OaRemind/ListForSearch'),
+(3009, 13, '/OaSchedule/List'), (3010, 13, '/OaSchedule/ListForSearch'), (3011, 13, '/OaWorkFlow/List'), (3012, 13, '/OaWorkFlow/ListForSearch'),
+(3013, 13, '/OaWorkFlowTemplate/List'), (3014, 13, '/OaWorkFlowItem/ListForSearch'), (3015, 13, '/OaWorkLog/List'), (3016, 13, '/OaWorkLog/ListForSearch'),
+(3017, 13, '/OaWorkPlan/List'), (3018, 13, '/OaWorkPlan/ListForSearch'), (3019, 13, '/OaDiscussion/List'), (3020, 13, '/OaDiscussion/ListForAdmin'),
+(3021, 13, '/OaProject/List'), (3022, 13, '/OaProject/ListForSearch'), (3023, 13, '/OaProjectActionItem/ListForSearch'), (3024, 13, '/OaProjectFile/ListForSearch'),
+(3025, 13, '/OaTask/List'), (3026, 13, '/OaTask/ListForSearch'), (3027, 13, '/OaAttendance/List'), (3028, 13, '/OaAttendance/ListForSearch'),
+(3029, 13, '/OaAttendance/ListForSearchMySelf'), (3030, 12, '/Province/List'), (3031, 12, '/Company/List'), (3032, 12, '/ProductRole/List'),
+(3033, 12, '/ProductRoleFunctionRela/List'), (3034, 12, '/CompanyProductRoleRela/List')
+) m ON p.F_Id = m.column2;
+INSERT INTO T_RoleFunctionRela (F_RoleId, F_FunctionId, F_IsView, F_Name, F_CreateDate, F_UserId)
+SELECT 1, F_Id, 1, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Id >= 3000;
+UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela) WHERE F_Id = 1;
+
+-- The type roots the ControlPanel edit forms pick from (T_Type.GetItemList(root): the types whose F_Path holds the root id) and
+-- the lists show by name (News, OaNews, OaHelp, OaFile, OaDiscussion); the discussion pages link their replies with 1000010582
+-- (/OaDiscussionItem/ListForEdit/1000010582/{discussion}).
+INSERT INTO T_Type (F_Id, F_Guid, F_TypeId, F_Name, F_FatherId, F_Level, F_Path, F_IsView, F_MarkStatus, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT column1, lower(hex(randomblob(16))), 0, column2, 0, 1, ',' || column1 || ',,' || column1 || ',', 1, 0, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
+(1000010296, '新闻分类'), (1000010386, '办公新闻分类'), (1000010387, '帮助分类'), (1000010388, '文件分类'), (1000010544, '讨论分类'), (1000010582, '讨论发言'));

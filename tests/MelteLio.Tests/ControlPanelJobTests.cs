@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace MelteLio.Tests
+{
+    /// <summary>The ControlPanel pages as the administrator uses them: each edit or list page's own form filled and sent.</summary>
+    [Collection("Program")]
+    public class ControlPanelJobTests
+    {
+        readonly ProgramFixture app;
+        public ControlPanelJobTests(ProgramFixture app) { this.app = app; }
+
+        async Task<string> Post(string url, Dictionary<string, string> form) =>
+            Regex.Unescape(await (await app.Http.PostAsync(url.TrimStart('/'), new FormUrlEncodedContent(form))).Content.ReadAsStringAsync());
+
+        async Task SignIn()
+        {
+            var page = await app.Http.GetStringAsync("Login.aspx");
+            var form = new Dictionary<string, string> { { "txtUserName", "admin" }, { "txtPassword", "admin123" }, { "txtCode", "" }, { "btnSub", "登录" } };
+            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = m.Groups[2].Value;
+            await app.Http.PostAsync("Login.aspx", new FormUrlEncodedContent(form));
+        }
+
+        /// <summary>Opens a page, takes its form's fields (inputs, selected options), sets "name=value" pairs and sends it where the
+        /// page does: the edit form's action, or a list page's data action (Item_Init). Returns the answer, JSON escapes undone.</summary>
+        async Task<string> Send(string page, params string[] set)
+        {
+            var html = await app.Http.GetStringAsync(page);
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(html, "<input[^>]*?name=\"([^\"]+)\"[^>]*?value=\"([^\"]*)\"")) form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            foreach (Match m in Regex.Matches(html, "<select[^>]*?name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+                form[m.Groups[1].Value] = (Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"") is var o && o.Success ? o
+                    : Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"")).Groups[1].Value;
+            foreach (var s in set) form[s.Split('=')[0]] = s.Substring(s.IndexOf('=') + 1);
+            var to = Regex.Match(html, "<form method=\"post\" action=\"([^\"]+)\"|Item_Init\\(\"([^\"]+)\"");
+            return await Post(to.Groups[1].Success ? to.Groups[1].Value : to.Groups[2].Value, form);
+        }
+
+        static string Id(string added) => Regex.Match(added, "添加成功\\|(\\d+)").Groups[1].Value;
+
+        [Fact]
+        public async Task SchoolRegisterSubjectsAndTerms()
+        {
+            await SignIn();
+            Assert.Contains("名称不能为空", await Send("Subject/Edit", "F_Name="));
+            var math = Id(await Send("Subject/Edit", "F_Name=数学"));
+            Assert.Contains("名称已经存在", await Send("Subject/Edit", "F_Name=数学"));
+            var chinese = Id(await Send("Subject/Edit", "F_Name=语文"));
+            var list = await Send("Subject/List", "strName=语");
+            Assert.Contains("<td>语文</td>", list);
+            Assert.DoesNotContain("<td>数学</td>", list);
+            // The row's links carry its id; the delete link's ids go to Action_DeleteSubjectByIds.
+            Assert.Contains("Subject_DelItem('" + chinese + "')", list);
+            Assert.Contains("/Subject/Edit?Action=Edit&F_TypeId=0&F_Id=" + chinese + "\"", list);
+            Assert.Contains("名称已经存在", await Send("Subject/Edit?Action=Edit&F_TypeId=0&F_Id=" + chinese, "F_Name=数学"));
+            Assert.Contains("更新成功", await Send("Subject/Edit?Action=Edit&F_TypeId=0&F_Id=" + chinese, "F_Name=英语"));
+            Assert.Contains("<td>英语</td>", await Send("Subject/List", "pageSize=1", "currentPage=2"));
+            Assert.Contains("true", await Post("Subject/Action_DeleteSubjectByIds", new Dictionary<string, string> { { "ids", chinese + "," } }));
+            Assert.DoesNotContain("英语", await Send("Subject/List"));
+            Assert.Contains("<td>" + math + "</td>", await Send("Subject/List"));
+
+            // A term saved through SystemEdit is a system term: its row offers no box for the batch delete.
+            var system = Id(await Send("Term/SystemEdit", "F_Name=2026春", "F_IsSystem=true"));
+            var plain = Id(await Send("Term/Edit", "F_Name=2026秋"));
+            list = await Send("Term/List");
+            Assert.Contains("2026春", list);
+            Assert.Contains("name=\"ids\" value=\"" + plain + "\"", list);
+            Assert.DoesNotContain("name=\"ids\" value=\"" + system + "\"", list);
+
+            var exam = Id(await Send("CommonExam/Edit", "F_Name=期中考试"));
+            Assert.Contains("Item_DelItem('" + exam + "')", await Send("CommonExam/List"));
+        }
+
+        [Fact]
+        public async Task OfficeNewsAndDiscussionReplies()
+        {
+            await SignIn();
+            // The lists that check the user's page permissions open for the administrator.
+            Assert.Equal("/OaNews/List", (await app.Http.GetAsync("OaNews/List")).RequestMessage.RequestUri.AbsolutePath);
+            var news = Id(await Send("OaNews/Edit", "F_Name=开学通知"));
+            Assert.Contains("开学通知", await Send("OaNews/List"));
+            Assert.Contains("更新成功", await Send("OaNews/Edit?Action=Edit&F_TypeId=0&F_Id=" + news, "F_Name=放假通知"));
+            Assert.Contains("放假通知", await Send("OaNews/List"));
+            Assert.Contains("true", await Post("OaNews/Action_DeleteOaNewsByIds", new Dictionary<string, string> { { "ids", news + "," } }));
+            Assert.DoesNotContain("放假通知", await Send("OaNews/List"));
+
+            // A discussion's replies page (the list's link, type and discussion in the route) lists that discussion's replies.
+            var topic = Id(await Send("OaDiscussion/Edit", "F_Name=校园讨论", "F_TypeId=1000010544"));
+            var other = Id(await Send("OaDiscussion/Edit", "F_Name=别的讨论", "F_TypeId=1000010544"));
+            Assert.Contains("/OaDiscussionItem/ListForEdit/1000010582/" + topic, await Send("OaDiscussion/List"));
+            Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=我同意"));
+            Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + other, "F_Name=我反对"));
+            var page = "OaDiscussionItem/ListForEdit/1000010582/" + topic;
+            Assert.Contains("/OaDiscussion/View/" + topic, await app.Http.GetStringAsync(page));
+            var replies = await Send(page);
+            Assert.Contains("我同意", replies);
+            Assert.DoesNotContain("我反对", replies);
+        }
+
+        [Fact]
+        public async Task PlacesAndHostelCharges()
+        {
+            await SignIn();
+            Assert.Equal("/Province/List", (await app.Http.GetAsync("Province/List")).RequestMessage.RequestUri.AbsolutePath);
+            var province = Id(await Send("Province/Edit", "F_Name=江苏"));
+            var gone = Id(await Send("Province/Edit", "F_Name=浙江"));
+            Assert.Contains("更新成功", await Send("Province/Edit?Action=Edit&F_TypeId=0&F_Id=" + gone, "F_Name=安徽"));
+            Assert.Contains("安徽", await Send("Province/List"));
+            Assert.Contains("true", await Post("Province/Action_DeleteProvinceByIds", new Dictionary<string, string> { { "ids", gone + "," } }));
+            Assert.DoesNotContain("安徽", await Send("Province/List"));
+            var city = Id(await Send("City/Edit", "F_ProvinceId=" + province, "F_Name=南京"));
+            Assert.Equal("[[\"0\",\"请选择城市\"],[\"" + city + "\",\"南京\"]]", await app.Http.GetStringAsync("City/GetItemInfoByProvinceId?provinceId=" + province));
+
+            Assert.Contains("年份数值必须大于0", await Send("HostelYear/Edit", "F_Name=2026"));
+            var year = Id(await Send("HostelYear/Edit", "F_Name=2026", "F_Value=2026"));
+            var hostel = Id(await Send("Hostel/Edit", "F_Name=一号楼"));
+            var room = Id(await Send("HostelRoom/Edit", "F_Name=101", "F_FloorNum=1", "F_BedNum=4", "F_No=101", "F_HostelId=" + hostel));
+            Assert.Contains("\"" + room + "\", \"101\"", await app.Http.GetStringAsync("HostelRoom/GetItemInfoByHostel?HostelId=" + hostel));
+            var kind = Id(await Send("HostelChargeType/Edit", "F_Name=住宿费"));
+            var charge = new[] { "F_Name=九月住宿费", "F_HostelYearId=" + year, "F_Month=9", "F_HostelId=" + hostel, "F_HostelRoomId=" + room, "F_HostelChargeTypeId=" + kind, "F_Num=100" };
+            Assert.Contains("添加成功", await Send("HostelChargeItem/Edit", charge));
+            Assert.Contains("编辑信息已经存在", await Send("HostelChargeItem/Edit", charge));
+            Assert.Contains("<td>一号楼</td><td>101</td><td>住宿费</td><td>100</td>", Regex.Replace(await Send("HostelChargeItem/HostelChargeItemListView"), "<td[^>]*>", "<td>"));
+        }
+    }
+}
