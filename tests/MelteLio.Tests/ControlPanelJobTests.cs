@@ -76,6 +76,20 @@ namespace MelteLio.Tests
         }
 
         [Fact]
+        public async Task ScoresOfAStudent()
+        {
+            await SignIn();
+            var exam = new[] { "F_Name=期末数学", "F_YearNumId=" + Id(await Send("YearNum/SystemEdit", "F_Name=六年制")), "F_YearInId=" + Id(await Send("YearIn/Edit", "F_Name=2026届")),
+                "F_TermId=" + Id(await Send("Term/Edit", "F_Name=秋季")), "F_CommonExamId=" + Id(await Send("CommonExam/Edit", "F_Name=期末")), "F_CourseId=" + Id(await Send("Course/Edit", "F_Name=数学课")) };
+            var student = Id(await Send("Student/Edit", "F_Name=张三", exam[1], exam[2]));
+            var result = "Result/Edit?ExamId=" + Id(await Send("Exam/Edit", exam));
+            Assert.Contains("添加成功", await Send(result, "F_StudentId=" + student, "F_Num=88"));
+            Assert.Contains("指定学生的成绩已经添加", await Send(result, "F_StudentId=" + student, "F_Num=77"));
+            var list = await Send("Result/ListForStudent/" + student + "?StudentId=" + student);
+            Assert.Contains("<td>期末数学</td><td>张三</td><td><span style='color:green;line-height:21px;font-weight:bold;'>88</span></td>", list);
+        }
+
+        [Fact]
         public async Task OfficeNewsAndDiscussionReplies()
         {
             await SignIn();
@@ -87,6 +101,11 @@ namespace MelteLio.Tests
             Assert.Contains("放假通知", await Send("OaNews/List"));
             Assert.Contains("true", await Post("OaNews/Action_DeleteOaNewsByIds", new Dictionary<string, string> { { "ids", news + "," } }));
             Assert.DoesNotContain("放假通知", await Send("OaNews/List"));
+
+            Assert.Contains("添加成功", await Send("News/Edit", "F_Name=校庆", "F_TypeId=1000010172"));
+            var client = await app.Http.GetStringAsync("News/ForClient");
+            Assert.Contains("校庆</a></li>", client);
+            Assert.Contains("校庆", await app.Http.GetStringAsync("News/View/" + Regex.Match(client, "NewsInfo-0-(\\d+)").Groups[1].Value));
 
             // A discussion's replies page (the list's link, type and discussion in the route) lists that discussion's replies.
             var topic = Id(await Send("OaDiscussion/Edit", "F_Name=校园讨论", "F_TypeId=1000010544"));
