@@ -17,10 +17,10 @@ namespace MelteLio.Tests
         async Task<string> Post(string url, Dictionary<string, string> form) =>
             Regex.Unescape(await (await app.Http.PostAsync(url.TrimStart('/'), new FormUrlEncodedContent(form))).Content.ReadAsStringAsync());
 
-        async Task SignIn()
+        async Task SignIn(string account = "admin")
         {
             var page = await app.Http.GetStringAsync("Login.aspx");
-            var form = new Dictionary<string, string> { { "txtUserName", "admin" }, { "txtPassword", "admin123" }, { "txtCode", "" }, { "btnSub", "登录" } };
+            var form = new Dictionary<string, string> { { "txtUserName", account }, { "txtPassword", "admin123" }, { "txtCode", "" }, { "btnSub", "登录" } };
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = m.Groups[2].Value;
             await app.Http.PostAsync("Login.aspx", new FormUrlEncodedContent(form));
         }
@@ -118,6 +118,18 @@ namespace MelteLio.Tests
             var replies = await Send(page);
             Assert.Contains("我同意", replies);
             Assert.DoesNotContain("我反对", replies);
+
+            // A company's administrator (Session["Admin"] = its company) replies for its company and sees only its company's replies;
+            // the administrator (company 0) does not see them. No action gives a user a company: the account is set up in the data.
+            PageJobTests.Sql(app, "insert into T_User(F_Account,F_Password,F_Name,F_IsAdmin,F_CompanyId,F_IsAllowLogin,F_PasswordErrorNum,F_DepartmentId)"
+                + " values('company5','0192023A7BBD73250516F069DF18B500','company5',0,5,1,0,0)");
+            await SignIn("company5");
+            Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=五号企业的发言"));
+            replies = await Send(page);
+            Assert.Contains("五号企业的发言", replies);
+            Assert.DoesNotContain("我同意", replies);
+            await SignIn();
+            Assert.DoesNotContain("五号企业的发言", await Send(page));
         }
 
         [Fact]
