@@ -148,6 +148,7 @@ namespace MelteLio.Tests
 
             Assert.Contains("年份数值必须大于0", await Send("HostelYear/Edit", "F_Name=2026"));
             var year = Id(await Send("HostelYear/Edit", "F_Name=2026", "F_Value=2026"));
+            Assert.Contains("HostelYear_DelItem('" + year + "')", await Send("HostelYear/List"));
             var hostel = Id(await Send("Hostel/Edit", "F_Name=一号楼"));
             var room = Id(await Send("HostelRoom/Edit", "F_Name=101", "F_FloorNum=1", "F_BedNum=4", "F_No=101", "F_HostelId=" + hostel));
             Assert.Contains("\"" + room + "\", \"101\"", await app.Http.GetStringAsync("HostelRoom/GetItemInfoByHostel?HostelId=" + hostel));
