@@ -128,15 +128,18 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             }
         }
 
+        // code null: the one Code.aspx drew (typed in lower case)
         async Task<string> Post(string code, string name = "Visitor")
         {
             await Seeded();
             using (var client = new HttpClient(new HttpClientHandler { UseCookies = false }) { BaseAddress = app.Http.BaseAddress })
             {
+                var cookie = System.Linq.Enumerable.First((await client.GetAsync("Code.aspx")).Headers.GetValues("Set-Cookie"), c => c.StartsWith("CheckCode=")).Split(';')[0];
+                code = code ?? cookie.Substring(10).ToLower();
                 var form = new MultipartFormDataContent { { new StringContent(name), "name" }, { new StringContent("Question"), "title" },
                     { new StringContent("When does school start?"), "content" }, { new StringContent("0"), "typeid" }, { new StringContent(code), "code" } };
                 var request = new HttpRequestMessage(HttpMethod.Post, "cmsguestbook/sub") { Content = form };
-                request.Headers.Add("Cookie", "CheckCode=AbCd");
+                request.Headers.Add("Cookie", cookie);
                 return await (await client.SendAsync(request)).Content.ReadAsStringAsync();
             }
         }
@@ -145,7 +148,7 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
         public async Task GuestBookShowsMessagesAndTakesOneWithTheRightCode()
         {
             Assert.Contains("<div>Hello teacher</div>", await Page("cmsguestbook/0/index.html"));
-            Assert.Contains("留言提交成功", await Post("abcd"));
+            Assert.Contains("留言提交成功", await Post(null));
             var all = await Page("cmsguestbook/list-1/");
             Assert.Contains("<div>Hello teacher</div>", all);
             Assert.Contains("<div>When does school start?</div>", all);
@@ -154,8 +157,8 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
         [Fact]
         public async Task GuestBookRefusesAWrongCodeAndAnEmptyName()
         {
-            Assert.Contains("验证码输入错误，请确认验证码输入是否有误，或刷新页面重试", await Post("wxyz"));
-            Assert.Contains("名称不能为空", await Post("abcd", ""));
+            Assert.Contains("验证码输入错误，请确认验证码输入是否有误，或刷新页面重试", await Post("1111"));
+            Assert.Contains("名称不能为空", await Post(null, ""));
         }
 
         [Fact]
@@ -179,9 +182,8 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             listener.Stop();
             var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "MelteLio-closed-" + port)).FullName;
             File.WriteAllText(Path.Combine(data, "MelteLio.sql"), File.ReadAllText(Path.Combine(app.Repo, "004_MelteLio/src/MelteLio/Web/App_Data/MelteLio.sql")) + @"
-UPDATE T_KeyValueItem SET F_Value = CASE F_Name WHEN 'Site_IsOpen' THEN 'false' WHEN 'Site_Ip_Permit_IsOpen' THEN 'true' ELSE 'No entry' END
- WHERE F_KeyValueId = 31 AND F_Name IN ('Site_IsOpen', 'Site_Ip_Permit_IsOpen', 'Site_Ip_DescriptionInfo');
-INSERT INTO T_KeyValueItem (F_KeyValueId, F_Name, F_Value, F_MarkStatus) VALUES (31, 'Site_IsOpenInfo', 'Closed for repairs', 0);");
+UPDATE T_KeyValueItem SET F_Value = CASE F_Name WHEN 'Site_IsOpen' THEN 'false' WHEN 'Site_Ip_Permit_IsOpen' THEN 'true' WHEN 'Site_IsOpenInfo' THEN 'Closed for repairs' ELSE 'No entry' END
+ WHERE F_KeyValueId = 31 AND F_Name IN ('Site_IsOpen', 'Site_Ip_Permit_IsOpen', 'Site_Ip_DescriptionInfo', 'Site_IsOpenInfo');");
             Action<string> run = script =>
             {
                 var info = new ProcessStartInfo("bash", "scripts/" + script + " " + port) { WorkingDirectory = app.Repo, UseShellExecute = false, RedirectStandardOutput = true };

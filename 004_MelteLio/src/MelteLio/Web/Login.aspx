@@ -9,7 +9,7 @@
             <ContentTemplate>
                 <p>帐号 <asp:TextBox ID="txtUserName" runat="server" /></p>
                 <p>密码 <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" /></p>
-                <p>验证码 <asp:TextBox ID="txtCode" runat="server" /></p>
+                <p>验证码 <asp:TextBox ID="txtCode" runat="server" /> <img src="/Code.aspx" alt="" /></p>
                 <asp:Button ID="btnSub" runat="server" Text="登录" OnClick="btnSub_Click" />
             </ContentTemplate>
         </asp:UpdatePanel>
