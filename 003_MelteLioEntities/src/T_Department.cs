@@ -393,6 +393,24 @@ update T_Department set f_typeids='{0}' where f_id in({1})
             return items;
 
         }
+
+        /// <summary>
+        /// 部门及其下级部门的下拉列表
+        /// </summary>
+        /// <param name="departmentId">部门id</param>
+        public static List<SelectListItem> GetItemList(int departmentId)
+        {
+            string node = "|" + GetFullNumber(departmentId) + "|";
+            List<SelectListItem> items = new List<SelectListItem>();
+            foreach (T_Department model in FindAll())
+            {
+                if (model.F_MarkStatus == 0 && ("" + model.F_Path).Contains(node))
+                {
+                    items.Add(new SelectListItem { Value = model.F_Id.ToString(), Text = ("" + model.F_Name).Trim() });
+                }
+            }
+            return items;
+        }
         #endregion
         #region 显示路径
         /// <summary>

@@ -703,6 +703,41 @@ update T_User set f_typeids='{0}' where f_id in({1})
             return selectListItemList;
 
         }
+
+        /// <summary>
+        /// 查询用的用户下拉列表，name 不为空时加在最前（值 0，即不限用户）
+        /// </summary>
+        public static List<SelectListItem> GetItemListForSearch(string name)
+        {
+            List<SelectListItem> selectListItemList = GetItemList(false);
+            if (name.Trim() != "")
+            {
+                selectListItemList.Insert(0, new SelectListItem { Value = "0", Text = name });
+            }
+            return selectListItemList;
+        }
+
+        /// <summary>
+        /// 根据部门id获取用户下拉列表
+        /// </summary>
+        /// <param name="isNeedMore">是否需要 请求选择 选项</param>
+        /// <param name="departmentId">部门id</param>
+        public static List<SelectListItem> GetItemListByDepartmentId(bool isNeedMore, int departmentId)
+        {
+            List<SelectListItem> selectListItemList = new List<SelectListItem>();
+            if (isNeedMore)
+            {
+                selectListItemList.Add(new SelectListItem { Value = "0", Text = "请选择" });
+            }
+            foreach (T_User user in FindAll(_.F_DepartmentId, departmentId))
+            {
+                if (user.F_MarkStatus == 0)
+                {
+                    selectListItemList.Add(new SelectListItem { Value = user.F_Id.ToString(), Text = ("" + user.F_Name).Trim() });
+                }
+            }
+            return selectListItemList;
+        }
         #endregion
 
         #region 与业务相关的扩展查询

@@ -127,6 +127,17 @@ namespace MelteLio.Entities {
             }
             return list;
         }
+
+        /// <summary>
+        /// 年届列表,带空白选项（值 0）
+        /// </summary>
+        public static List<SelectListItem> GetItemListMore()
+        {
+            var list = GetItemList("");
+            list.Insert(0, new SelectListItem { Text = "请选择年届", Value = "0" });
+            return list;
+        }
+
         #endregion
 
         #region 高级查询

@@ -449,7 +449,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
             {
                 List_FlowTemplateItem = T_OaWorkFlowTemplateItem.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
-                ViewData["DroupInfo_Post"] = T_Post.GetItemListByF_DepartmentId(List_FlowTemplateItem.F_DepartmentId);
+                ViewData["DroupInfo_Post"] = T_Post.GetItemList();
                 ViewData["DroupInfo_User"] = T_User.GetItemListByDepartmentId(true, List_FlowTemplateItem.F_DepartmentId);
             }
             else
