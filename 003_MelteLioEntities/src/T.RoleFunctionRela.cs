@@ -153,6 +153,41 @@ select count(f_id) from T_RoleFunctionRela where F_RoleId={0}
             // column 0 is parsed back to an int, so a role with no rows gives 0.
             return int.Parse(Meta.Session.Dal.Select(string.Format(strSQL, RoleId.ToString())).Tables[0].Rows[0][0].ToString());
         }
+
+        /// <summary>企业初始化：给角色企业可用的全部功能（企业的权限角色所含的功能）</summary>
+        public static void RoleFunctionRelaInit(int companyId, int roleId) { AddCompanyFunctions(companyId, roleId, false); }
+
+        /// <summary>企业初始化：给员工角色企业可用功能中员工可用的功能</summary>
+        public static void RoleFunctionRelaUserInit(int companyId, int roleId) { AddCompanyFunctions(companyId, roleId, true); }
+
+        static void AddCompanyFunctions(int companyId, int roleId, bool isUserOnly)
+        {
+            foreach (DataRow row in T_Company.GetCompanyFunction(companyId).Rows)
+            {
+                T_Function function = T_Function.FindByF_Id(Convert.ToInt32(row[0]));
+                if (function != null && (!isUserOnly || function.F_IsUser))
+                {
+                    new T_RoleFunctionRela() { F_CreateDate = DateTime.Now, F_FunctionId = function.F_Id, F_IsView = true, F_Name = "", F_RoleId = roleId, F_UserId = 1 }.Insert();
+                }
+            }
+        }
+
+        /// <summary>删除企业某角色的功能</summary>
+        public static void DelRoleFunctionRelaByCompanyIdRoleId(int companyId, int roleId)
+        {
+            T_Role role = T_Role.FindByF_Id(roleId);
+            if (role != null && role.F_CompanyId == companyId)
+            {
+                foreach (T_RoleFunctionRela rela in FindAll(_.F_RoleId, roleId)) rela.Delete();
+            }
+        }
+
+        /// <summary>删除企业管理员角色的功能</summary>
+        public static void DelAdminRoleFunctionRelaByCompanyId(int companyId)
+        {
+            T_Role role = T_Role.GetAdminRoleByCompanyId(companyId);
+            if (role != null) DelRoleFunctionRelaByCompanyIdRoleId(companyId, role.F_Id);
+        }
         #endregion
 
         #region 属性

@@ -117,6 +117,12 @@ namespace MelteLio.Entities
             return Meta.Cache.Entities.FindAll(_.F_RoleId, f_roleid).ToList();
         }
 
+        /// <summary>给用户授予角色</summary>
+        public static void UserRoleRelaInit(int userId, int roleId)
+        {
+            new T_UserRoleRela() { F_CreateDate = DateTime.Now, F_CreateUserId = 1, F_Name = "", F_RoleId = roleId, F_UserId = userId }.Insert();
+        }
+
         /// <summary>用户ID查找</summary>
         /// <param name="f_userid">用户ID</param>
         /// <returns>实体列表</returns>

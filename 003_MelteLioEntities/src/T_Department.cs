@@ -411,6 +411,22 @@ update T_Department set f_typeids='{0}' where f_id in({1})
             }
             return items;
         }
+
+        /// <summary>
+        /// 企业初始化：以企业名称建立的顶级部门
+        /// </summary>
+        public static T_Department DepartmentInit(int companyId)
+        {
+            T_Department model = new T_Department();
+            model.F_Guid = Guid.NewGuid();
+            model.F_Name = T_Company.FindByF_Id(companyId).F_Name;
+            model.F_AddDate = model.F_UpdateDate = DateTime.Now;
+            model.F_AddUserId = model.F_UpdateUserId = 1;
+            model.Insert();
+            model.F_Path = GetUpdatePath(model);
+            model.Update();
+            return model;
+        }
         #endregion
         #region 显示路径
         /// <summary>

@@ -1134,6 +1134,18 @@ order by F_SortOrder
             get { return _F_UpdateDate; }
             set { if (OnPropertyChanging(__.F_UpdateDate, value)) { _F_UpdateDate = value; OnPropertyChanged(__.F_UpdateDate); } }
         }
+
+        private Boolean _F_IsUser;
+        /// <summary>企业员工可用（企业初始化时分配给员工角色）</summary>
+        [DisplayName("员工可用")]
+        [Description("企业员工可用")]
+        [DataObjectField(false, false, false, 1)]
+        [BindColumn(30, "F_IsUser", "员工可用", "0", "bit", 0, 0, false)]
+        public virtual Boolean F_IsUser
+        {
+            get { return _F_IsUser; }
+            set { if (OnPropertyChanging(__.F_IsUser, value)) { _F_IsUser = value; OnPropertyChanged(__.F_IsUser); } }
+        }
         #endregion
 
         #region 获取/设置 字段值
@@ -1286,6 +1298,7 @@ order by F_SortOrder
             public const String F_AddDate = "F_AddDate";
             public const String F_UpdateUserId = "F_UpdateUserId";
             public const String F_UpdateDate = "F_UpdateDate";
+            public const String F_IsUser = "F_IsUser";
         }
         #endregion
         public static List<T_Function> AllData = null;

@@ -374,6 +374,20 @@ update T_Post set f_typeids='{0}' where f_id in({1})
                 return _li;
             }
 
+            /// <summary>企业初始化：管理员岗位（岗位不分企业和部门）</summary>
+            public static T_Post PostInit(int companyId, int departmentId)
+            {
+                T_Post model = new T_Post();
+                model.F_Guid = Guid.NewGuid();
+                model.F_Name = "管理员";
+                model.F_AddDate = model.F_UpdateDate = DateTime.Now;
+                model.F_AddUserId = model.F_UpdateUserId = 1;
+                model.Insert();
+                model.F_Path = GetUpdatePath(model);
+                model.Update();
+                return model;
+            }
+
             /// <summary>得到树的名称</summary>
             public static string GetPath(string pathInfo)
             {

@@ -475,6 +475,40 @@ SELECT *  FROM [School_Soft_PuJiao].[dbo].[T_Role] WHERE F_Id IN(SELECT F_RoleId
             return T_Role.FindAll(str).ToList();
         }
 
+        /// <summary>
+        /// 企业的角色（管理员角色除外）
+        /// </summary>
+        public static List<T_Role> GetRoleByCompanyId(int companyId)
+        {
+            return FindAll(_.F_CompanyId, companyId).Where(r => r.F_Name != "管理员").ToList();
+        }
+
+        /// <summary>
+        /// 企业的管理员角色（企业初始化时建立，其员工角色名为“员工”）
+        /// </summary>
+        public static T_Role GetAdminRoleByCompanyId(int companyId)
+        {
+            return FindAll(_.F_CompanyId, companyId).FirstOrDefault(r => r.F_Name == "管理员");
+        }
+
+        /// <summary>企业初始化：管理员角色</summary>
+        public static T_Role RoleInit(int companyId) { return CompanyRoleInit(companyId, "管理员"); }
+
+        /// <summary>企业初始化：员工角色</summary>
+        public static T_Role RoleUserInit(int companyId) { return CompanyRoleInit(companyId, "员工"); }
+
+        static T_Role CompanyRoleInit(int companyId, string name)
+        {
+            T_Role role = new T_Role();
+            role.F_Guid = Guid.NewGuid();
+            role.F_CompanyId = companyId;
+            role.F_Name = name;
+            role.F_AddDate = role.F_UpdateDate = DateTime.Now;
+            role.F_AddUserId = role.F_UpdateUserId = 1;
+            role.Insert();
+            return role;
+        }
+
         public static DataTable Report_Count_By_Role()
         {
             string sqlWhere = "  ";
@@ -890,6 +924,20 @@ where
             set { if (OnPropertyChanging(__.F_UpdateUserId, value)) { _F_UpdateUserId = value; OnPropertyChanged(__.F_UpdateUserId); } }
         }
 
+        private Int32 _F_CompanyId;
+        /// <summary>
+        /// 企业编号
+        /// </summary>
+        [DisplayName("企业编号")]
+        [Description("企业编号")]
+        [DataObjectField(false, false, false, 10)]
+        [BindColumn(25, "F_CompanyId", "企业编号", null, "int", 10, 0, false)]
+        public virtual Int32 F_CompanyId
+        {
+            get { return _F_CompanyId; }
+            set { if (OnPropertyChanging(__.F_CompanyId, value)) { _F_CompanyId = value; OnPropertyChanged(__.F_CompanyId); } }
+        }
+
         #endregion
 
         #region 获取/设置 字段值
@@ -998,6 +1046,7 @@ where
             public static readonly Field F_AddUserId = FindByName(__.F_AddUserId);
             public static readonly Field F_UpdateDate = FindByName(__.F_UpdateDate);
             public static readonly Field F_UpdateUserId = FindByName(__.F_UpdateUserId);
+            public static readonly Field F_CompanyId = FindByName(__.F_CompanyId);
 
             static Field FindByName(String name) { return Meta.Table.FindByName(name); }
         }
@@ -1031,6 +1080,7 @@ where
             public const String F_AddUserId = "F_AddUserId";
             public const String F_UpdateDate = "F_UpdateDate";
             public const String F_UpdateUserId = "F_UpdateUserId";
+            public const String F_CompanyId = "F_CompanyId";
         }
 
         #endregion

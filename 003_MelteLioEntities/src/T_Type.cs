@@ -670,6 +670,11 @@ ORDER BY [F_CmsIndexSortOrder] asc").ToList();
         }
 
         /// <summary>
+        /// 企业的公告类型初始化：以企业名称建在 typeCode 下（类型不分企业）
+        /// </summary>
+        public static T_Type NewsTypeInit(string name, int companyId, int typeCode) { return NewsTypeInit(name, typeCode); }
+
+        /// <summary>
         /// 公告类型初始化
         /// </summary>
         /// <param name="name"></param>

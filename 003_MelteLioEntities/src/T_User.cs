@@ -738,6 +738,26 @@ update T_User set f_typeids='{0}' where f_id in({1})
             }
             return selectListItemList;
         }
+
+        /// <summary>
+        /// 企业初始化：企业的管理员用户，帐号 admin+企业编号
+        /// </summary>
+        public static T_User UserInit(int companyId, int departmentId, int postId, string password)
+        {
+            T_User model = new T_User();
+            model.F_Guid = Guid.NewGuid();
+            model.F_Account = "admin" + companyId;
+            model.F_Password = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5");
+            model.F_Name = "管理员";
+            model.F_CompanyId = companyId;
+            model.F_DepartmentId = departmentId;
+            model.F_PostId = postId;
+            model.F_IsBackAdd = model.F_IsAllowLogin = true;
+            model.F_RegDate = model.F_LastLoginDate = model.F_LoginForbidDate = model.F_AddDate = model.F_UpdateDate = DateTime.Now;
+            model.F_AddUserId = model.F_UpdateUserId = 1;
+            model.Insert();
+            return model;
+        }
         #endregion
 
         #region 与业务相关的扩展查询

@@ -82,5 +82,44 @@ namespace MelteLio.Tests
             Assert.Equal(",Dept_List" + userId + ",", T_User.GetFunctionActionStringByUserId(userId));
             Assert.Equal("", T_User.GetFunctionActionStringByUserId(userId + 1));
         }
+
+        [Fact]
+        public void CompanyInitGivesTheCompanyItsRolesAndAdministratorOnce()
+        {
+            var company = new T_Company { F_Name = "c" + Guid.NewGuid().ToString("N"), F_AddDate = DateTime.Now, F_UpdateDate = DateTime.Now };
+            company.Insert();
+            var product = new T_ProductRole { F_Name = "p", F_AddDate = DateTime.Now, F_UpdateDate = DateTime.Now };
+            product.Insert();
+            var staffFunction = new T_Function { F_Name = "staff", F_IsUser = true, F_AddDate = DateTime.Now, F_UpdateDate = DateTime.Now };
+            var adminFunction = new T_Function { F_Name = "admin", F_AddDate = DateTime.Now, F_UpdateDate = DateTime.Now };
+            staffFunction.Insert();
+            adminFunction.Insert();
+            T_ProductRoleFunctionRela.InsertByProductRoleIdFunctionId(product.F_Id, staffFunction.F_Id);
+            T_ProductRoleFunctionRela.InsertByProductRoleIdFunctionId(product.F_Id, adminFunction.F_Id);
+            T_CompanyProductRoleRela.InsertByCompanyIdProductRoleId(company.F_Id, product.F_Id);
+
+            Assert.Equal("true", T_Company.CompanyInit(company.F_Id.ToString()).Single());
+            Assert.Equal("false", T_Company.CompanyInit(company.F_Id.ToString()).Single());
+
+            // The administrator role holds every function of the company's product roles, the staff role ("员工") those marked for staff.
+            var admin = T_Role.GetAdminRoleByCompanyId(company.F_Id);
+            Assert.Equal(new[] { staffFunction.F_Id, adminFunction.F_Id }, T_RoleFunctionRela.FindAllByF_RoleId(admin.F_Id).Select(r => r.F_FunctionId).OrderBy(f => f));
+            var staff = T_Role.GetRoleByCompanyId(company.F_Id).Single();
+            Assert.Equal("员工", staff.F_Name);
+            Assert.Equal(new[] { staffFunction.F_Id }, T_RoleFunctionRela.FindAllByF_RoleId(staff.F_Id).Select(r => r.F_FunctionId));
+
+            // The company's administrator: admin<id>, the initial password, in the company (not the system administrator), with the admin role.
+            var user = T_User.GetByName("admin" + company.F_Id);
+            Assert.Equal(company.F_Id, user.F_CompanyId);
+            Assert.False(user.F_IsAdmin);
+            Assert.Equal(System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("Aa123456", "MD5"), user.F_Password);
+            Assert.Equal(admin.F_Id, T_UserRoleRela.FindAllByF_UserId(user.F_Id).Single().F_RoleId);
+
+            // Clearing role functions touches only the company's own roles.
+            T_RoleFunctionRela.DelRoleFunctionRelaByCompanyIdRoleId(company.F_Id + 1, staff.F_Id);
+            Assert.Single(T_RoleFunctionRela.FindAllByF_RoleId(staff.F_Id));
+            T_RoleFunctionRela.DelAdminRoleFunctionRelaByCompanyId(company.F_Id);
+            Assert.Empty(T_RoleFunctionRela.FindAllByF_RoleId(admin.F_Id));
+        }
     }
 }
