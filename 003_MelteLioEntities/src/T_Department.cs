@@ -393,6 +393,40 @@ update T_Department set f_typeids='{0}' where f_id in({1})
             return items;
 
         }
+
+        /// <summary>
+        /// 部门及其下级部门的下拉列表
+        /// </summary>
+        /// <param name="departmentId">部门id</param>
+        public static List<SelectListItem> GetItemList(int departmentId)
+        {
+            string node = "|" + GetFullNumber(departmentId) + "|";
+            List<SelectListItem> items = new List<SelectListItem>();
+            foreach (T_Department model in FindAll())
+            {
+                if (model.F_MarkStatus == 0 && ("" + model.F_Path).Contains(node))
+                {
+                    items.Add(new SelectListItem { Value = model.F_Id.ToString(), Text = ("" + model.F_Name).Trim() });
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// 企业初始化：以企业名称建立的顶级部门
+        /// </summary>
+        public static T_Department DepartmentInit(int companyId)
+        {
+            T_Department model = new T_Department();
+            model.F_Guid = Guid.NewGuid();
+            model.F_Name = T_Company.FindByF_Id(companyId).F_Name;
+            model.F_AddDate = model.F_UpdateDate = DateTime.Now;
+            model.F_AddUserId = model.F_UpdateUserId = 1;
+            model.Insert();
+            model.F_Path = GetUpdatePath(model);
+            model.Update();
+            return model;
+        }
         #endregion
         #region 显示路径
         /// <summary>
