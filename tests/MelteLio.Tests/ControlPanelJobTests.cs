@@ -17,10 +17,10 @@ namespace MelteLio.Tests
         async Task<string> Post(string url, Dictionary<string, string> form) =>
             Regex.Unescape(await (await app.Http.PostAsync(url.TrimStart('/'), new FormUrlEncodedContent(form))).Content.ReadAsStringAsync());
 
-        async Task SignIn(string account = "admin")
+        async Task SignIn(string account = "admin", string password = "admin123")
         {
             var page = await app.Http.GetStringAsync("Login.aspx");
-            var form = new Dictionary<string, string> { { "txtUserName", account }, { "txtPassword", "admin123" }, { "txtCode", "" }, { "btnSub", "登录" } };
+            var form = new Dictionary<string, string> { { "txtUserName", account }, { "txtPassword", password }, { "txtCode", "" }, { "btnSub", "登录" } };
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = m.Groups[2].Value;
             await app.Http.PostAsync("Login.aspx", new FormUrlEncodedContent(form));
         }
@@ -118,18 +118,35 @@ namespace MelteLio.Tests
             var replies = await Send(page);
             Assert.Contains("我同意", replies);
             Assert.DoesNotContain("我反对", replies);
+        }
 
-            // A company's administrator (Session["Admin"] = its company) replies for its company and sees only its company's replies;
-            // the administrator (company 0) does not see them. No action gives a user a company: the account is set up in the data.
-            PageJobTests.Sql(app, "insert into T_User(F_Account,F_Password,F_Name,F_IsAdmin,F_CompanyId,F_IsAllowLogin,F_PasswordErrorNum,F_DepartmentId)"
-                + " values('company5','0192023A7BBD73250516F069DF18B500','company5',0,5,1,0,0)");
-            await SignIn("company5");
-            Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=五号企业的发言"));
-            replies = await Send(page);
-            Assert.Contains("五号企业的发言", replies);
-            Assert.DoesNotContain("我同意", replies);
+        [Fact]
+        public async Task CompanyAdministratorOpensItsProductRolesPagesAndSeesItsCompanysRows()
+        {
             await SignIn();
-            Assert.DoesNotContain("五号企业的发言", await Send(page));
+            var company = Id(await Send("Company/Edit", "F_Name=五号学校"));
+            Assert.Contains("true", await app.Http.GetStringAsync("Company/Action_CompanyInit?ids=" + company));
+            Assert.Contains("已经初始化", await Send("Company/List"));
+            // A product role holding the discussion list (function 3019 of the initial data), given to the company.
+            var product = Id(await Send("ProductRole/Edit", "F_Name=讨论版"));
+            Assert.Contains("value=\"3019\"", await app.Http.GetStringAsync("ProductRole/ProductRoleFunctionRela?F_ProductRoleId=" + product));
+            Assert.Contains("配置成功", await Post("ProductRole/Action_ProductRoleFunctionRela_Config?F_ProductRoleId=" + product, new Dictionary<string, string> { { "c1", "3019" } }));
+            Assert.Contains("配置成功", await Post("Company/Action_CompanyProductRoleRela_Config?F_CompanyId=" + company, new Dictionary<string, string> { { "c1", product } }));
+            var topic = Id(await Send("OaDiscussion/Edit", "F_Name=全校讨论", "F_TypeId=1000010544"));
+            var page = "OaDiscussionItem/ListForEdit/1000010582/" + topic;
+            Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=管理员的发言"));
+
+            // Its administrator (Session["Admin"] = the company) opens the granted page only, and sees and writes its company's rows only.
+            await SignIn("admin" + company, "Aa123456");
+            Assert.Equal("/OaDiscussion/List", (await app.Http.GetAsync("OaDiscussion/List")).RequestMessage.RequestUri.AbsolutePath);
+            Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaNews/List")).RequestMessage.RequestUri.AbsolutePath);
+            Assert.DoesNotContain("全校讨论", await Send("OaDiscussion/List"));
+            Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=五号学校的发言"));
+            var replies = await Send(page);
+            Assert.Contains("五号学校的发言", replies);
+            Assert.DoesNotContain("管理员的发言", replies);
+            await SignIn();
+            Assert.DoesNotContain("五号学校的发言", await Send(page));
         }
 
         [Fact]

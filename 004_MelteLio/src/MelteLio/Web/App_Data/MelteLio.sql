@@ -247,6 +247,9 @@ FROM T_Function p JOIN (VALUES
 ) m ON p.F_Id = m.column2;
 INSERT INTO T_RoleFunctionRela (F_RoleId, F_FunctionId, F_IsView, F_Name, F_CreateDate, F_UserId)
 SELECT 1, F_Id, 1, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Id >= 3000;
+-- In their modules, so that a product role can grant them to the companies that have it (ProductRole/ProductRoleFunctionRela).
+INSERT INTO T_ModuleFunctionRela (F_ModuleId, F_FunctionId, F_IsView, F_SortOrder, F_Name, F_CreateDate, F_UserId)
+SELECT F_FatherId, F_Id, 1, F_Id, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Id >= 3000;
 UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela) WHERE F_Id = 1;
 
 -- The type roots the ControlPanel edit forms pick from (T_Type.GetItemList(root): the types whose F_Path holds the root id) and
