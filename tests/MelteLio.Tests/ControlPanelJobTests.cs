@@ -124,13 +124,13 @@ namespace MelteLio.Tests
         public async Task CompanyAdministratorOpensItsProductRolesPagesAndSeesItsCompanysRows()
         {
             await SignIn();
-            var company = Id(await Send("Company/Edit", "F_Name=五号学校"));
+            var company = Id(await Send("Company/Edit", "F_Name=五号学校", "F_WorkInTime=08:00", "F_WorkOutTime=17:00"));
             Assert.Contains("true", await app.Http.GetStringAsync("Company/Action_CompanyInit?ids=" + company));
             Assert.Contains("已经初始化", await Send("Company/List"));
-            // A product role holding the discussion list (function 3019 of the initial data), given to the company.
-            var product = Id(await Send("ProductRole/Edit", "F_Name=讨论版"));
-            Assert.Contains("value=\"3019\"", await app.Http.GetStringAsync("ProductRole/ProductRoleFunctionRela?F_ProductRoleId=" + product));
-            Assert.Contains("配置成功", await Post("ProductRole/Action_ProductRoleFunctionRela_Config?F_ProductRoleId=" + product, new Dictionary<string, string> { { "c1", "3019" } }));
+            // A product role holding the own attendance list (function 3029 of the initial data), given to the company.
+            var product = Id(await Send("ProductRole/Edit", "F_Name=考勤版"));
+            Assert.Contains("value=\"3029\"", await app.Http.GetStringAsync("ProductRole/ProductRoleFunctionRela?F_ProductRoleId=" + product));
+            Assert.Contains("配置成功", await Post("ProductRole/Action_ProductRoleFunctionRela_Config?F_ProductRoleId=" + product, new Dictionary<string, string> { { "c1", "3029" } }));
             Assert.Contains("配置成功", await Post("Company/Action_CompanyProductRoleRela_Config?F_CompanyId=" + company, new Dictionary<string, string> { { "c1", product } }));
             var topic = Id(await Send("OaDiscussion/Edit", "F_Name=全校讨论", "F_TypeId=1000010544"));
             var page = "OaDiscussionItem/ListForEdit/1000010582/" + topic;
@@ -138,9 +138,16 @@ namespace MelteLio.Tests
 
             // Its administrator (Session["Admin"] = the company) opens the granted page only, and sees and writes its company's rows only.
             await SignIn("admin" + company, "Aa123456");
-            Assert.Equal("/OaDiscussion/List", (await app.Http.GetAsync("OaDiscussion/List")).RequestMessage.RequestUri.AbsolutePath);
-            Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaNews/List")).RequestMessage.RequestUri.AbsolutePath);
-            Assert.DoesNotContain("全校讨论", await Send("OaDiscussion/List"));
+            Assert.Equal("/OaAttendance/ListForSearchMySelf", (await app.Http.GetAsync("OaAttendance/ListForSearchMySelf")).RequestMessage.RequestUri.AbsolutePath);
+            Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaDiscussion/List")).RequestMessage.RequestUri.AbsolutePath);
+            // Clock in once a day (then -1), clock out; the own list shows both at the company's times.
+            var none = new Dictionary<string, string>();
+            Assert.Equal("[\"1\"]", await Post("OaAttendance/Action_workLogSubIn", none));
+            Assert.Equal("[\"-1\"]", await Post("OaAttendance/Action_workLogSubIn", none));
+            Assert.Equal("[\"1\"]", await Post("OaAttendance/Action_workLogSubOut", none));
+            var mine = Regex.Replace(await Send("OaAttendance/ListForSearchMySelf"), "<td[^>]*>", "<td>");
+            Assert.Contains("<td>上班</td><td>08:00</td>", mine);
+            Assert.Contains("<td>下班</td><td>17:00</td>", mine);
             Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=五号学校的发言"));
             var replies = await Send(page);
             Assert.Contains("五号学校的发言", replies);
