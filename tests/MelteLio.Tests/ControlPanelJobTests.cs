@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -76,17 +77,44 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task ScoresOfAStudent()
+        public async Task ClassScoresReportsAndAccounts()
         {
             await SignIn();
-            var exam = new[] { "F_Name=期末数学", "F_YearNumId=" + Id(await Send("YearNum/SystemEdit", "F_Name=六年制")), "F_YearInId=" + Id(await Send("YearIn/Edit", "F_Name=2026届")),
-                "F_TermId=" + Id(await Send("Term/Edit", "F_Name=秋季")), "F_CommonExamId=" + Id(await Send("CommonExam/Edit", "F_Name=期末")), "F_CourseId=" + Id(await Send("Course/Edit", "F_Name=数学课")) };
-            var student = Id(await Send("Student/Edit", "F_Name=张三", exam[1], exam[2]));
-            var result = "Result/Edit?ExamId=" + Id(await Send("Exam/Edit", exam));
-            Assert.Contains("添加成功", await Send(result, "F_StudentId=" + student, "F_Num=88"));
-            Assert.Contains("指定学生的成绩已经添加", await Send(result, "F_StudentId=" + student, "F_Num=77"));
-            var list = await Send("Result/ListForStudent/" + student + "?StudentId=" + student);
-            Assert.Contains("<td>期末数学</td><td>张三</td><td><span style='color:green;line-height:21px;font-weight:bold;'>88</span></td>", list);
+            var yearNum = Id(await Send("YearNum/SystemEdit", "F_Name=六年制", "F_Value=6"));
+            var yearIn = Id(await Send("YearIn/Edit", "F_Name=2026届", "F_Value=2026"));
+            var grade = Id(await Send("Grade/SystemEdit", "F_Name=一年级", "F_YearNumId=" + yearNum, "F_Value=1"));
+            var course = Id(await Send("Course/Edit", "F_Name=数学课"));
+            Assert.Contains("添加成功", await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + course, "F_IsUse=true"));
+            Assert.Contains("已经存在", await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + course, "F_IsUse=true"));
+            var klass = Id(await Send("Class/Edit", "F_Name=一班", "F_YearNumId=" + yearNum, "F_YearInId=" + yearIn, "F_MasterUserId=1"));
+            // The dependent selects of the forms: grades and courses of the year num, classes of the year num and year in.
+            Assert.Contains("[\"" + grade + "\",\"一年级\"]", await app.Http.GetStringAsync("Grade/GetItemInfoByYearNumId?yearNumId=" + yearNum));
+            Assert.Contains("[\"" + course + "\",\"数学课\"]", await app.Http.GetStringAsync("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=" + yearNum));
+            Assert.Contains("[\"" + klass + "\",\"一班\"]", await app.Http.GetStringAsync("Class/GetItemInfoByYearNumIdAndYearInId?yearNumId=" + yearNum + "&yearInId=" + yearIn));
+            var pupil = new[] { "F_YearNumId=" + yearNum, "F_YearInId=" + yearIn, "F_ClassId=" + klass };
+            var zhang = Id(await Send("Student/Edit", pupil.Concat(new[] { "F_Name=张三" }).ToArray()));
+            var li = Id(await Send("Student/Edit", pupil.Concat(new[] { "F_Name=李四" }).ToArray()));
+            var when = new[] { "F_ClassId=" + klass, "F_GradeId=" + grade, "F_TermId=" + Id(await Send("Term/Edit", "F_Name=秋季")), "F_CourseId=" + course };
+            var exam = "Result/Edit?ExamId=" + Id(await Send("Exam/Edit", pupil.Concat(when).Concat(new[] { "F_Name=期末数学", "F_AllDoNum=2",
+                "F_CommonExamId=" + Id(await Send("CommonExam/Edit", "F_Name=期末")) }).ToArray()));
+            Assert.Contains("添加成功", await Send(exam, "F_StudentId=" + zhang, "F_Num=88"));
+            Assert.Contains("指定学生的成绩已经添加", await Send(exam, "F_StudentId=" + zhang, "F_Num=77"));
+            Assert.Contains("添加成功", await Send(exam, "F_StudentId=" + li, "F_Num=52"));
+            Assert.Contains("<td>期末数学</td><td>张三</td><td><span style='color:green;line-height:21px;font-weight:bold;'>88</span></td>",
+                await Send("Result/ListForStudent/" + zhang + "?StudentId=" + zhang));
+
+            // The class reports: the average, and the pass rate (passed / F_AllDoNum); the export holds the same rows.
+            var query = "?" + string.Join("&", when);
+            Assert.Contains("期末数学(70)", await Post("Exam/DoClass" + query, new Dictionary<string, string>()));
+            Assert.Contains("期末数学(50)", await Post("Exam/DoClassDoRate" + query, new Dictionary<string, string>()));
+            Assert.Contains("<td style='font-size: 12px;height:20px;'>期末数学</td>", await app.Http.GetStringAsync("Exam/ExportExcel_Class" + query));
+            Assert.Contains("请选择好年级、学期、课程", await Post("Exam/DoClass?F_ClassId=" + klass, new Dictionary<string, string>()));
+
+            // Accounts for the class's students and parents: account id_name.
+            Assert.Contains("true", await app.Http.GetStringAsync("Class/Action_CreateStudentAccount?ids=" + klass + ","));
+            Assert.Contains("true", await app.Http.GetStringAsync("Class/Action_CreateParentAccount?ids=" + klass + ","));
+            Assert.Contains(zhang + "_张三", await Send("Student/AccountList", "strYearNumId=" + yearNum, "strYearInId=" + yearIn, "strClassId=" + klass));
+            Assert.Contains(li + "_李四_家长", await Send("Parent/List", "strYearNumId=" + yearNum, "strYearInId=" + yearIn, "strClassId=" + klass));
         }
 
         [Fact]
