@@ -81,7 +81,7 @@ namespace MelteLio.Tests
         {
             await SignIn();
             var yearNum = Id(await Send("YearNum/SystemEdit", "F_Name=六年制", "F_Value=6"));
-            var yearIn = Id(await Send("YearIn/Edit", "F_Name=2026届", "F_Value=2026"));
+            var yearIn = Id(await Send("YearIn/Edit", "F_Name=2030届", "F_Value=2030"));
             var grade = Id(await Send("Grade/SystemEdit", "F_Name=一年级", "F_YearNumId=" + yearNum, "F_Value=1"));
             var course = Id(await Send("Course/Edit", "F_Name=数学课"));
             Assert.Contains("添加成功", await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + course, "F_IsUse=true"));
