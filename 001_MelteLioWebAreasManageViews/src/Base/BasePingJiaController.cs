@@ -52,7 +52,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 加载列表
         /// </summary>
         /// <returns></returns>
-        [AdminAuthorize("List")]
+        [AdminAuthorize("List", "", true)]
         public ActionResult List()
         {
             ViewData["actions"] = GetActions("BasePingJia", "[基础评价 - 点赞点踩]");
@@ -71,7 +71,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// <param name="strWhere">条件</param>
         /// <param name="strOrder">筛序顺序</param>
         /// <returns></returns>
-        [AdminAuthorize("List")]
+        [AdminAuthorize("List", "", true)]
         public ActionResult List_Data(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strCommonId, string strMarkStatus, string strSearchType, string strSearchDateType, string strDateBegin, string strDateEnd, string isData, string isAll, string strModuleMarkName, string strModuleInfoId,string strModuleInfoGuid)
         {
             isData = StringExpand.DefaultIsNullOrEmpty(isData, "true");
@@ -356,7 +356,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        [AdminAuthorize("View")]
+        [AdminAuthorize("View", "", true)]
         public ActionResult View(int id)
         {
 
@@ -608,7 +608,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// <param name="actionName">执行操作名称</param>
         /// <param name="actionArg">执行操作参数</param>
         /// <returns></returns>
-        [AdminAuthorize("BatchAction")]
+        [AdminAuthorize("BatchAction", "", true)]
         public ActionResult BatchAction(string ids, string actionName, string actionArg)
         {
             List<string> ret = new List<string>();
