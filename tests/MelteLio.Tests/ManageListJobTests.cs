@@ -1,0 +1,186 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace MelteLio.Tests
+{
+    /// <summary>The Manage List_Data family (P-L) as the administrator runs it through its pages: list, add, edit, view, batch,
+    /// export, delete; grants; the rebuild, tree and cache actions of functions, departments, settings and dictionaries.</summary>
+    [Collection("Program")]
+    public class ManageListJobTests
+    {
+        readonly ProgramFixture app;
+        public ManageListJobTests(ProgramFixture app) { this.app = app; }
+
+        async Task SignIn(string account, string password)
+        {
+            var page = await Get("Login.aspx");
+            var form = new Dictionary<string, string> { { "txtUserName", account }, { "txtPassword", password }, { "txtCode", "" }, { "btnSub", "登录" } };
+            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = m.Groups[2].Value;
+            Assert.Equal("/Manage/Index", (await app.Http.PostAsync("Login.aspx", new FormUrlEncodedContent(form))).RequestMessage.RequestUri.AbsolutePath);
+        }
+
+        Task<string> Get(string url) => app.Http.GetStringAsync(url);
+        async Task<string> Post(string url, IEnumerable<KeyValuePair<string, string>> form) => await (await app.Http.PostAsync(url, new FormUrlEncodedContent(form))).Content.ReadAsStringAsync();
+
+        /// <summary>The fields of an edit page (_PLEdit), as the browser would post them.</summary>
+        async Task<Dictionary<string, string>> Form(string url)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(await Get(url), "<input (?:type=\"hidden\" )?name=\"([^\"]+)\" value=\"([^\"]*)\"")) fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            return fields;
+        }
+
+        async Task<string> Save(string controller, Dictionary<string, string> form) => await Post("Manage/" + controller + "/Action_Edit_Add", form);
+
+        const string Query = "strWhere=&strOrder=&pageSize=20&currentPage=1&TypeId=0&strSearchType=name&strMarkStatus=0&strName=";
+
+        /// <summary>The rows List_Data answers the list page's script (a POST of its search form); more: "field=value" changes.</summary>
+        async Task<string> Rows(string controller, string name, params string[] more)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (var f in (Query + name).Split('&')) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
+            foreach (var f in more) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
+            var answer = await Post("Manage/" + controller + "/List_Data", form);
+            return answer.StartsWith("[") ? JsonConvert.DeserializeObject<string[]>(answer)[0] : answer;
+        }
+
+        /// <summary>Adds through the edit page (query: what the page is opened with; set: "field=value" typed in); the new record's id.</summary>
+        async Task<string> Add(string controller, string name, string query = "", params string[] set)
+        {
+            var form = await Form("Manage/" + controller + "/Edit?Action=Add" + query);
+            form["F_Name"] = name;
+            foreach (var f in set) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
+            Assert.Contains("添加成功", await Save(controller, form));
+            return Regex.Match(await Rows(controller, name), "F_Id=(\\d+)").Groups[1].Value;
+        }
+
+        [Fact]
+        public async Task ContentModuleListsSearchesPagesAddsEditsShowsBatchesExportsAndDeletes()
+        {
+            await SignIn("admin", "admin123");
+            const string c = "FunctionBaseFile", mark = "&F_TypeId=0&F_ModuleMarkName=Function";
+            Assert.Contains("Item_Init(\"/Manage/FunctionBaseFile/List_Data\", \"/Manage/FunctionBaseFile/Delete\"", await Get("Manage/" + c + "/List"));
+            var form = await Form("Manage/" + c + "/Edit?Action=Add" + mark);
+            form["F_Name"] = "plan one";
+            Assert.Contains("添加成功", await Save(c, form));
+            Assert.Contains("名称已经存在", await Save(c, form));
+            form["F_ModuleMarkName"] = "Cms";
+            form["F_Name"] = "plan two";
+            Assert.Contains("模型类别信息不匹配", await Save(c, form));
+            await Add(c, "plan two", mark);
+
+            var rows = await Rows(c, "plan one");
+            Assert.DoesNotContain("plan two", rows);
+            Assert.Contains("plan two", await Rows(c, "plan", "strOrder=F_Id", "pageSize=1", "currentPage=2"));
+            var id = Regex.Match(rows, "name=\"Item_ids\" value=\"(\\d+)\"").Groups[1].Value;
+            form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
+            Assert.Equal("Edit", form["Action"]);
+            form["F_Name"] = "plan one b";
+            Assert.Contains("更新成功", await Save(c, form));
+            Assert.Contains("plan one b", await Get("Manage/" + c + "/View/" + id + "/?Guid=" + form["F_Guid"]));
+
+            Assert.Equal("[\"true\"]", await Get("Manage/" + c + "/BatchAction?actionName=markstatus&actionArg=10&ids=" + id));
+            Assert.DoesNotContain("plan one b", await Rows(c, "plan"));
+            Assert.Contains("plan one b", await Rows(c, "plan", "strMarkStatus=10"));
+            var xls = await app.Http.GetAsync("Manage/" + c + "/List_Data?isData=false&isAll=true&" + Query.Replace("strMarkStatus=0", "strMarkStatus=10") + "plan");
+            Assert.Equal("application/ms-excel", xls.Content.Headers.ContentType.MediaType);
+            var sheet = new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0);
+            Assert.Equal("plan one b", sheet.GetRow(1).GetCell(1).StringCellValue);
+
+            // Delete moves to the recycle bin (-1), a second delete removes.
+            Assert.Equal("[\"true\"]", await Get("Manage/" + c + "/Delete?ids=" + id + ","));
+            Assert.Contains("plan one b", await Rows(c, "plan", "strMarkStatus=-1"));
+            await Get("Manage/" + c + "/Delete?ids=" + id + ",");
+            Assert.DoesNotContain("plan one b", await Rows(c, "plan", "strMarkStatus=-1"));
+        }
+
+        [Fact]
+        public async Task RoleGrantsAndUserRolesDecideWhatAUserMayDo()
+        {
+            await SignIn("admin", "admin123");
+            var role = await Add("Role", "tag keeper");
+            // The Tags page with its list and all-data actions, picked on the grant page as the administrator does.
+            var tags = Regex.Match(await Get("Manage/Role/RoleFunctionActionRela?F_RoleId=" + role), "name=\"functions\" value=\"(\\d+)\"[^>]*> [┊┈]*Tags</legend>(.*?)</fieldset>", RegexOptions.Singleline);
+            var grant = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("functions", tags.Groups[1].Value) };
+            foreach (var a in new[] { "列表", "全部数据" }) grant.Add(new KeyValuePair<string, string>("c1", Regex.Match(tags.Groups[2].Value, "value=\"(\\d+)\"[^>]*> " + a + "<").Groups[1].Value));
+            Assert.Contains("配置成功", await Post("Manage/Role/Action_RoleFunctionActionRela_Config?F_RoleId=" + role, grant));
+            Assert.Contains("value=\"" + grant[2].Value + "\" checked", await Get("Manage/Role/RoleFunctionActionRela?F_RoleId=" + role));
+
+            var user = await Form("Manage/User/Edit?Action=Add");
+            foreach (var f in new[] { "F_Account", "F_Name" }) user[f] = "keeper";
+            user["F_Password"] = "keeper123";
+            user["F_IsAllowLogin"] = "true";
+            Assert.Contains("请选择部门", await Save("User", user));
+            user["F_DepartmentId"] = await Add("Department", "office");
+            Assert.Contains("请选择岗位", await Save("User", user));
+            user["F_PostId"] = await Add("Post", "clerk");
+            Assert.Contains("添加成功", await Save("User", user));
+            var id = Regex.Match(await Rows("User", "keeper"), "F_Id=(\\d+)").Groups[1].Value;
+            Assert.Contains("配置成功", await Post("Manage/User/Action_UserRoleRela_Config?F_UserId=" + id, new Dictionary<string, string> { { "c1", role } }));
+            Assert.Contains("value=\"" + role + "\" checked", await Get("Manage/User/UserRoleRela?F_UserId=" + id));
+            var tag = await Add("Tags", "kept tag");
+
+            await SignIn("keeper", "keeper123");
+            var menu = await Get("Manage/User/GetUserPermit");
+            Assert.Contains("/Manage/Tags/List", menu);
+            Assert.DoesNotContain("/Manage/User/List", menu);
+            Assert.Contains("kept tag", await Rows("Tags", "kept"));
+            Assert.Contains("无权", await Get("Manage/Tags/Delete?ids=" + tag + ","));
+            Assert.Contains("无权访问控制器:Role中的方法List_Data", await Rows("Role", ""));
+
+            await SignIn("admin", "admin123");
+            Assert.Contains("kept tag", await Rows("Tags", "kept"));
+            user = await Form("Manage/User/Edit?Action=Edit&F_Id=" + id);
+            user["F_Name"] = "keeper two";
+            Assert.Contains("更新成功", await Save("User", user));
+            Assert.Contains("keeper two", await Rows("User", "keeper"));
+        }
+
+        [Fact]
+        public async Task FunctionsAndDepartmentsRebuildTheirTreesAndCounts()
+        {
+            await SignIn("admin", "admin123");
+            var child = await Add("Function", "timetable", "", "F_FatherId=2");
+            foreach (var a in new[] { "Action_ReSetTree", "Action_ResetItemCount", "Action_ResetMidItemCount", "Action_ReSetPath", "Action_FlushPermitCache" })
+                Assert.Equal("[\"true\"]", await Post("Manage/Function/" + a, new Dictionary<string, string>()));
+            var form = await Form("Manage/Function/Edit?Action=Edit&F_Id=" + child);
+            Assert.EndsWith(",,2,,0,," + child + ",", form["F_Path"]);
+            Assert.Contains("\"name\":\"timetable\"", await Get("Manage/Function/Action_GetFunctionTree?id=2&typeid=1"));
+
+            var school = await Add("Department", "school");
+            await Add("Department", "grade office", "", "F_FatherId=" + school);
+            foreach (var a in new[] { "Action_ReSetPath", "Action_ResetItemCount" })
+                Assert.Equal("[\"true\"]", await Post("Manage/Department/" + a, new Dictionary<string, string>()));
+            Assert.Contains("\"isParent\":true", await Get("Manage/Department/Action_GetDepartmentTree?typeid=" + school));
+            Assert.Contains("\"name\":\"grade office\"", await Get("Manage/Department/Action_GetDepartmentTree?id=" + school + "&typeid=" + school));
+        }
+
+        [Fact]
+        public async Task SettingsAndDictionariesEditMapAndReset()
+        {
+            await SignIn("admin", "admin123");
+            var form = await Form("Manage/SystemConfig/Edit?F_Id=1");
+            form["F_Title"] = "school title";
+            Assert.Contains("更新成功", await Save("SystemConfig", form));
+            Assert.Contains("更新成功", await Post("Manage/SystemConfig/Action_Edit_UpdateBaiduMap", new Dictionary<string, string> { { "configId", "1" }, { "jingdu", "116.4" }, { "weidu", "39.9" } }));
+            var config = await Get("Manage/SystemConfig/View/1");
+            Assert.Contains("school title", config);
+            Assert.Contains("116.4", config);
+
+            var dict = await Add("KeyValue", "grades");
+            var item = await Add("KeyValueItem", "first grade", "", "F_KeyValueId=" + dict);
+            Assert.Contains("更新成功", await Post("Manage/KeyValueItem/Action_Edit_UpdateBaiduMap", new Dictionary<string, string> { { "id", item }, { "jingdu", "1" }, { "weidu", "2" } }));
+            Assert.Equal("1,2", (await Form("Manage/KeyValueItem/Edit?Action=Edit&F_Id=" + item))["F_Value"]);
+            Assert.Equal("[\"true\"]", await Post("Manage/KeyValue/Action_ReSet", new Dictionary<string, string>()));
+            Assert.Equal("1", (await Form("Manage/KeyValue/Edit?Action=Edit&F_Id=" + dict))["F_ItemCount"]);
+            Assert.Equal("[\"true\"]", await Post("Manage/KeyValue/Action_RemoveCacheAll", new Dictionary<string, string>()));
+        }
+    }
+}
