@@ -182,5 +182,30 @@ namespace MelteLio.Tests
             Assert.Equal("1", (await Form("Manage/KeyValue/Edit?Action=Edit&F_Id=" + dict))["F_ItemCount"]);
             Assert.Equal("[\"true\"]", await Post("Manage/KeyValue/Action_RemoveCacheAll", new Dictionary<string, string>()));
         }
+
+        [Fact]
+        public async Task RelationsTypeTreesAndTheSiteListSaveAndShow()
+        {
+            await SignIn("admin", "admin123");
+            var module = await Add("Module", "timetables");
+            Assert.Contains("配置成功", await Post("Manage/Module/Action_ModuleFunctionRela_Config?F_ModuleId=" + module, new Dictionary<string, string> { { "c1", "2" } }));
+            Assert.Contains("value=\"2\" checked", await Get("Manage/Module/ModuleFunctionRela?F_ModuleId=" + module));
+            var tag = await Add("Tag", "term");
+            Assert.Contains("配置成功", await Post("Manage/Tag/Action_TagModuleRela_Config?F_TagId=" + tag, new Dictionary<string, string> { { "c1", module } }));
+            Assert.Contains("value=\"" + module + "\" checked", await Get("Manage/Tag/TagModuleRela?F_TagId=" + tag));
+
+            var root = await Add("Type", "subjects");
+            await Add("Type", "maths", "", "F_TypeId=" + root);
+            Assert.Equal("[\"true\"]", await Post("Manage/Type/Action_ReSetTree", new Dictionary<string, string>()));
+            Assert.Contains("\"name\":\"maths\"", await Get("Manage/Type/Action_GetType?id=" + root + "&typeid=" + root));
+
+            // Site lists through its own actions (the P-C shape), TypeId empty for every type.
+            var form = await Form("Manage/Site/Edit?Action=Add");
+            form["F_Name"] = "campus";
+            Assert.Contains("添加成功", await Save("Site", form));
+            var list = JsonConvert.DeserializeObject<string[]>(await Post("Manage/Site/Action_GetSiteList", new Dictionary<string, string> { { "strWhere", "" }, { "strOrder", "" }, { "pageSize", "20" }, { "currentPage", "1" }, { "TypeId", "" }, { "strName", "" } }))[0];
+            Assert.Contains("campus", list);
+            Assert.Equal("[\"true\"]", await Get("Manage/Site/Action_DeleteSiteByIds?ids=" + Regex.Match(list, "Site_DelItem\\('(\\d+)").Groups[1].Value + ","));
+        }
     }
 }
