@@ -65,16 +65,19 @@ namespace MelteLio.Tests
         public async Task ContentModuleListsSearchesPagesAddsEditsShowsBatchesExportsAndDeletes()
         {
             await SignIn("admin", "admin123");
-            const string c = "FunctionBaseFile", mark = "&F_TypeId=0&F_ModuleMarkName=Function";
-            Assert.Contains("Item_Init(\"/Manage/FunctionBaseFile/List_Data\", \"/Manage/FunctionBaseFile/Delete\"", await Get("Manage/" + c + "/List"));
-            var form = await Form("Manage/" + c + "/Edit?Action=Add" + mark);
+            const string c = "FunctionBaseFile";
+            var list = await Get("Manage/" + c + "/List");
+            Assert.Contains("Item_Init(\"/Manage/FunctionBaseFile/List_Data\", \"/Manage/FunctionBaseFile/Delete\"", list);
+            // The list page's add link opens the edit page within the subclass's module.
+            var add = WebUtility.HtmlDecode(Regex.Match(list, "href=\"/(Manage/FunctionBaseFile/Edit\\?Action=Add[^\"]*)\" target=\"_blank\"").Groups[1].Value);
+            var form = await Form(add);
             form["F_Name"] = "plan one";
             Assert.Contains("添加成功", await Save(c, form));
             Assert.Contains("名称已经存在", await Save(c, form));
             form["F_ModuleMarkName"] = "Cms";
             form["F_Name"] = "plan two";
             Assert.Contains("模型类别信息不匹配", await Save(c, form));
-            await Add(c, "plan two", mark);
+            await Add(c, "plan two", add.Substring(add.IndexOf('&')));
 
             var rows = await Rows(c, "plan one");
             Assert.DoesNotContain("plan two", rows);
