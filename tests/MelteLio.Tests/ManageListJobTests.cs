@@ -187,7 +187,7 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task RelationsTypeTreesAndTheSiteListSaveAndShow()
+        public async Task RelationsTypeTreesReadReceiptsAndTheSiteListSaveAndShow()
         {
             await SignIn("admin", "admin123");
             var module = await Add("Module", "timetables");
@@ -201,6 +201,10 @@ namespace MelteLio.Tests
             await Add("Type", "maths", "", "F_TypeId=" + root);
             Assert.Equal("[\"true\"]", await Post("Manage/Type/Action_ReSetTree", new Dictionary<string, string>()));
             Assert.Contains("\"name\":\"maths\"", await Get("Manage/Type/Action_GetType?id=" + root + "&typeid=" + root));
+
+            var message = await Add("Message", "meeting at nine");
+            await Add("MessageRead", "read", "", "F_MessageId=" + message);
+            Assert.Contains("meeting at nine", await Rows("MessageRead", ""));
 
             // Site lists through its own actions (the P-C shape), TypeId empty for every type.
             var form = await Form("Manage/Site/Edit?Action=Add");
