@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -27,7 +28,8 @@ namespace MelteLio.Tests
         }
 
         /// <summary>Opens a page, takes its form's fields (inputs, selected options), sets "name=value" pairs and sends it where the
-        /// page does: the edit form's action, or a list page's data action (Item_Init). Returns the answer, JSON escapes undone.</summary>
+        /// page does: the edit form's action, or a list page's data action (Item_Init) with the fields in its query, as Common.js does.
+        /// Returns the answer, JSON escapes undone.</summary>
         async Task<string> Send(string page, params string[] set)
         {
             var html = await app.Http.GetStringAsync(page);
@@ -38,7 +40,8 @@ namespace MelteLio.Tests
                     : Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"")).Groups[1].Value;
             foreach (var s in set) form[s.Split('=')[0]] = s.Substring(s.IndexOf('=') + 1);
             var to = Regex.Match(html, "<form method=\"post\" action=\"([^\"]+)\"|Item_Init\\(\"([^\"]+)\"");
-            return await Post(to.Groups[1].Success ? to.Groups[1].Value : to.Groups[2].Value, form);
+            return to.Groups[1].Success ? await Post(WebUtility.HtmlDecode(to.Groups[1].Value), form)
+                : await Post(to.Groups[2].Value + "?" + string.Join("&", form.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))), new Dictionary<string, string>());
         }
 
         static string Id(string added) => Regex.Match(added, "添加成功\\|(\\d+)").Groups[1].Value;
@@ -83,6 +86,7 @@ namespace MelteLio.Tests
             var yearNum = Id(await Send("YearNum/SystemEdit", "F_Name=六年制", "F_Value=6"));
             var yearIn = Id(await Send("YearIn/Edit", "F_Name=2030届", "F_Value=2030"));
             var grade = Id(await Send("Grade/SystemEdit", "F_Name=一年级", "F_YearNumId=" + yearNum, "F_Value=1"));
+            Assert.Contains("一年级", await Send("Grade/List/10159/" + yearNum));
             var course = Id(await Send("Course/Edit", "F_Name=数学课"));
             Assert.Contains("添加成功", await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + course, "F_IsUse=true"));
             Assert.Contains("已经存在", await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + course, "F_IsUse=true"));
