@@ -80,7 +80,7 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task ClassScoresReportsAndAccounts()
+        public async Task ClassScoresReportsAccountsAndBeds()
         {
             await SignIn();
             var yearNum = Id(await Send("YearNum/SystemEdit", "F_Name=六年制", "F_Value=6"));
@@ -119,6 +119,13 @@ namespace MelteLio.Tests
             Assert.Contains("true", await app.Http.GetStringAsync("Class/Action_CreateParentAccount?ids=" + klass + ","));
             Assert.Contains(zhang + "_张三", await Send("Student/AccountList", "strYearNumId=" + yearNum, "strYearInId=" + yearIn, "strClassId=" + klass));
             Assert.Contains(li + "_李四_家长", await Send("Parent/List", "strYearNumId=" + yearNum, "strYearInId=" + yearIn, "strClassId=" + klass));
+
+            // A bed of a hostel room for a student (the room's list opens /HostelRoomBed/List?id=room).
+            var room = Id(await Send("HostelRoom/Edit", "F_Name=201", "F_FloorNum=2", "F_BedNum=4", "F_No=201", "F_HostelId=" + Id(await Send("Hostel/Edit", "F_Name=二号楼"))));
+            Assert.Contains("请选择年届", await Send("HostelRoomBed/Edit?HostelRoomId=" + room, "F_Name=1号床"));
+            var bed = Id(await Send("HostelRoomBed/Edit?HostelRoomId=" + room, "F_Name=1号床", "F_YearInId=" + yearIn, "F_ClassId=" + klass, "F_StudentId=" + zhang));
+            Assert.Contains("<td>2030届</td><td>一班</td><td>张三</td>", Regex.Replace(await Send("HostelRoomBed/List?id=" + room), "<td[^>]*>", "<td>"));
+            Assert.Contains("[\"" + bed + "\", \"张三\"]", await app.Http.GetStringAsync("HostelRoomBed/GetItemInfoByHostelRoom?HostelRoomId=" + room));
         }
 
         [Fact]
