@@ -16,7 +16,7 @@ namespace MelteLio.Tests
         readonly ProgramFixture app;
         public ControlPanelJobTests(ProgramFixture app) { this.app = app; }
 
-        async Task<string> Post(string url, Dictionary<string, string> form) =>
+        async Task<string> Post(string url, IEnumerable<KeyValuePair<string, string>> form) =>
             Regex.Unescape(await (await app.Http.PostAsync(url.TrimStart('/'), new FormUrlEncodedContent(form))).Content.ReadAsStringAsync());
 
         async Task SignIn(string account = "admin", string password = "admin123")
@@ -166,10 +166,11 @@ namespace MelteLio.Tests
             var company = Id(await Send("Company/Edit", "F_Name=五号学校", "F_WorkInTime=08:00", "F_WorkOutTime=17:00"));
             Assert.Contains("true", await app.Http.GetStringAsync("Company/Action_CompanyInit?ids=" + company));
             Assert.Contains("已经初始化", await Send("Company/List"));
-            // A product role holding the own attendance list (function 3029 of the initial data), given to the company.
+            // A product role holding the own attendance list and the own company edit (functions 3029, 3035 of the initial data), given to the company.
             var product = Id(await Send("ProductRole/Edit", "F_Name=考勤版"));
             Assert.Contains("value=\"3029\"", await app.Http.GetStringAsync("ProductRole/ProductRoleFunctionRela?F_ProductRoleId=" + product));
-            Assert.Contains("配置成功", await Post("ProductRole/Action_ProductRoleFunctionRela_Config?F_ProductRoleId=" + product, new Dictionary<string, string> { { "c1", "3029" } }));
+            Assert.Contains("配置成功", await Post("ProductRole/Action_ProductRoleFunctionRela_Config?F_ProductRoleId=" + product,
+                new[] { new KeyValuePair<string, string>("c1", "3029"), new KeyValuePair<string, string>("c1", "3035") }));
             Assert.Contains("配置成功", await Post("Company/Action_CompanyProductRoleRela_Config?F_CompanyId=" + company, new Dictionary<string, string> { { "c1", product } }));
             var topic = Id(await Send("OaDiscussion/Edit", "F_Name=全校讨论", "F_TypeId=1000010544"));
             var page = "OaDiscussionItem/ListForEdit/1000010582/" + topic;
@@ -179,13 +180,15 @@ namespace MelteLio.Tests
             await SignIn("admin" + company, "Aa123456");
             Assert.Equal("/OaAttendance/ListForSearchMySelf", (await app.Http.GetAsync("OaAttendance/ListForSearchMySelf")).RequestMessage.RequestUri.AbsolutePath);
             Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaDiscussion/List")).RequestMessage.RequestUri.AbsolutePath);
+            Assert.Contains("更新成功", await Send("Company/Edit?Action=Edit", "F_WorkInTime=08:30"));
+            Assert.Contains("true", await app.Http.GetStringAsync("Company/Action_UpdateSign?jinDu=118.8&weiDu=32.1"));
             // Clock in once a day (then -1), clock out; the own list shows both at the company's times.
             var none = new Dictionary<string, string>();
             Assert.Equal("[\"1\"]", await Post("OaAttendance/Action_workLogSubIn", none));
             Assert.Equal("[\"-1\"]", await Post("OaAttendance/Action_workLogSubIn", none));
             Assert.Equal("[\"1\"]", await Post("OaAttendance/Action_workLogSubOut", none));
             var mine = Regex.Replace(await Send("OaAttendance/ListForSearchMySelf"), "<td[^>]*>", "<td>");
-            Assert.Contains("<td>上班</td><td>08:00</td>", mine);
+            Assert.Contains("<td>上班</td><td>08:30</td>", mine);
             Assert.Contains("<td>下班</td><td>17:00</td>", mine);
             Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=五号学校的发言"));
             var replies = await Send(page);

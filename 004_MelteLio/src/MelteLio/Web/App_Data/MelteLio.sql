@@ -230,7 +230,8 @@ SELECT lower(hex(randomblob(16))), 0, column1, column2, column2, column3, '', 0,
 (1059, 'Site_LastCheckDate', '', 'datetime'));
 UPDATE T_KeyValue SET F_ItemCount = (SELECT count(*) FROM T_KeyValueItem i WHERE i.F_KeyValueId = T_KeyValue.F_Id);
 
--- The ControlPanel pages that check WebAction.CheckUserPermission(RawUrl) (the URL must be one of the role's functions):
+-- The ControlPanel pages that check WebAction.CheckUserPermission(RawUrl) (the URL must be one of the role's functions; a company
+-- edits its own record through /Company/Edit?Action=Edit):
 -- sub-functions (F_IsSystemShow = 0, no menu entry) of the administrator's role.
 INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
 SELECT m.column1, lower(hex(randomblob(16))), 0, m.column3, '', 0, m.column3, 0, m.column2, 7, p.F_Path || ',' || m.column1 || ',,' || m.column1 || ',', m.column1, 1, datetime('now','localtime'), 1, datetime('now','localtime')
@@ -243,7 +244,8 @@ FROM T_Function p JOIN (VALUES
 (3021, 13, '/OaProject/List'), (3022, 13, '/OaProject/ListForSearch'), (3023, 13, '/OaProjectActionItem/ListForSearch'), (3024, 13, '/OaProjectFile/ListForSearch'),
 (3025, 13, '/OaTask/List'), (3026, 13, '/OaTask/ListForSearch'), (3027, 13, '/OaAttendance/List'), (3028, 13, '/OaAttendance/ListForSearch'),
 (3029, 13, '/OaAttendance/ListForSearchMySelf'), (3030, 12, '/Province/List'), (3031, 12, '/Company/List'), (3032, 12, '/ProductRole/List'),
-(3033, 12, '/ProductRoleFunctionRela/List'), (3034, 12, '/CompanyProductRoleRela/List')
+(3033, 12, '/ProductRoleFunctionRela/List'), (3034, 12, '/CompanyProductRoleRela/List'),
+(3035, 12, '/Company/Edit?Action=Edit'), (3036, 12, '/Company/EditForPhoneSite?Action=Edit')
 ) m ON p.F_Id = m.column2;
 INSERT INTO T_RoleFunctionRela (F_RoleId, F_FunctionId, F_IsView, F_Name, F_CreateDate, F_UserId)
 SELECT 1, F_Id, 1, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Id >= 3000;
