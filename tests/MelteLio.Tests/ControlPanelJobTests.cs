@@ -146,6 +146,11 @@ namespace MelteLio.Tests
             Assert.Contains("校庆</a></li>", client);
             Assert.Contains("校庆", await app.Http.GetStringAsync("News/View/" + Regex.Match(client, "NewsInfo-0-(\\d+)").Groups[1].Value));
 
+            // A workflow starts with one unchecked step for its approver (F_CheckUserId), listed on its steps page (the list's link).
+            var flow = Id(await Send("OaWorkFlow/Edit", "F_Info=请假一天", "F_CheckUserId=1"));
+            Assert.Contains("/OaWorkFlowItem/ListForEdit/1000010633/" + flow, await Send("OaWorkFlow/List"));
+            Assert.Contains("<td>系统管理员</td><td>未审核</td>", Regex.Replace(await Send("OaWorkFlowItem/ListForEdit/1000010633/" + flow), "<td[^>]*>", "<td>"));
+
             // A discussion's replies page (the list's link, type and discussion in the route) lists that discussion's replies.
             var topic = Id(await Send("OaDiscussion/Edit", "F_Name=校园讨论", "F_TypeId=1000010544"));
             var other = Id(await Send("OaDiscussion/Edit", "F_Name=别的讨论", "F_TypeId=1000010544"));

@@ -256,10 +256,11 @@ UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela
 
 -- The type roots the ControlPanel edit forms pick from (T_Type.GetItemList(root): the types whose F_Path holds the root id) and
 -- the lists show by name (News, OaNews, OaHelp, OaFile, OaDiscussion), F_Path and F_Level as T_Type.GetUpdatePath writes them;
--- the discussion pages link their replies with 1000010582 (/OaDiscussionItem/ListForEdit/1000010582/{discussion}) and
--- News/ForClient lists the news of 1000010172.
+-- the pages of a discussion, workflow, workflow template and project link their items with 1000010582, 1000010633, 1000010635,
+-- 1000010623 and 1000010624 (e.g. /OaDiscussionItem/ListForEdit/1000010582/{discussion}); News/ForClient lists the news of 1000010172.
 INSERT INTO T_Type (F_Id, F_Guid, F_TypeId, F_Name, F_FatherId, F_Level, F_Path, F_IsView, F_MarkStatus, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
 SELECT column1, lower(hex(randomblob(16))), 0, column2, column3, column3 > 0, CASE WHEN column3 > 0 THEN ',' || column3 || ',' ELSE '' END || ',' || column1 || ',',
   1, 0, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
 (1000010296, '新闻分类', 0), (1000010172, '客户端新闻', 1000010296), (1000010386, '办公新闻分类', 0), (1000010387, '帮助分类', 0),
-(1000010388, '文件分类', 0), (1000010544, '讨论分类', 0), (1000010582, '讨论发言', 0));
+(1000010388, '文件分类', 0), (1000010544, '讨论分类', 0), (1000010582, '讨论发言', 0), (1000010633, '流程审批', 0), (1000010635, '流程模版节点', 0),
+(1000010623, '项目行动', 0), (1000010624, '项目文件', 0));
