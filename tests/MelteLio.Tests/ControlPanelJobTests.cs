@@ -151,6 +151,11 @@ namespace MelteLio.Tests
             Assert.Contains("/OaWorkFlowItem/ListForEdit/1000010633/" + flow, await Send("OaWorkFlow/List"));
             Assert.Contains("<td>系统管理员</td><td>未审核</td>", Regex.Replace(await Send("OaWorkFlowItem/ListForEdit/1000010633/" + flow), "<td[^>]*>", "<td>"));
 
+            // A workflow template's first node of kind 3 (a user) gives the approvers the workflow form offers.
+            var template = Id(await Send("OaWorkFlowTemplate/Edit", "F_Name=请假流程"));
+            Assert.Contains("添加成功", await Send("OaWorkFlowTemplateItem/Edit?F_TypeId=1000010635&F_OaWorkFlowTemplateId=" + template, "F_Name=审批", "F_NodeType=3", "F_UserId=1"));
+            Assert.Equal("[[\"0\",\"请选择执行人\"],[\"1\",\"系统管理员\"]]", await app.Http.GetStringAsync("OaWorkFlowTemplate/GetItemInfoByOaWorkFlowTemplateItem?oaWorkFlowTemplateFlow=" + template));
+
             // A discussion's replies page (the list's link, type and discussion in the route) lists that discussion's replies.
             var topic = Id(await Send("OaDiscussion/Edit", "F_Name=校园讨论", "F_TypeId=1000010544"));
             var other = Id(await Send("OaDiscussion/Edit", "F_Name=别的讨论", "F_TypeId=1000010544"));
