@@ -96,6 +96,11 @@ namespace MelteLio.Tests
             Assert.Contains("[\"" + course + "\",\"数学课\"]", await app.Http.GetStringAsync("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=" + yearNum));
             Assert.Contains("[\"" + klass + "\",\"一班\"]", await app.Http.GetStringAsync("Class/GetItemInfoByYearNumIdAndYearInId?yearNumId=" + yearNum + "&yearInId=" + yearIn));
             var pupil = new[] { "F_YearNumId=" + yearNum, "F_YearInId=" + yearIn, "F_ClassId=" + klass };
+            // The timetable: the class's course on a day of a week; its list once the year num is picked (the lookups then offer "all").
+            Assert.Contains("添加成功", await Send("ClassCourse/Edit", pupil.Concat(new[] { "F_Name=周一数学", "F_CourseId=" + course,
+                "F_WeekId=" + Id(await Send("Week/Edit", "F_Name=第一周")), "F_DayId=" + Id(await Send("Day/Edit", "F_Name=星期一")) }).ToArray()));
+            Assert.Contains("<td>一班</td><td>第一周</td><td>星期一</td><td>数学课</td>", Regex.Replace(await Send("ClassCourse/List", "strYearNumId=" + yearNum,
+                "strYearInId=" + yearIn, "strClassId=" + klass, "strCourseId=all"), "<td[^>]*>", "<td>"));
             var zhang = Id(await Send("Student/Edit", pupil.Concat(new[] { "F_Name=张三" }).ToArray()));
             var li = Id(await Send("Student/Edit", pupil.Concat(new[] { "F_Name=李四" }).ToArray()));
             var when = new[] { "F_ClassId=" + klass, "F_GradeId=" + grade, "F_TermId=" + Id(await Send("Term/Edit", "F_Name=秋季")), "F_CourseId=" + course };
