@@ -49,7 +49,8 @@ namespace MelteLio.Tests
         public async Task EveryTemplatedModuleOpensItsListAndEditPages()
         {
             await SignIn();
-            foreach (var c in "CoreClass CoreClassCource CoreClassTeacher CoreStudent CoreSubject CoreYearGrade CoreYearIn CoreYearSystem SystemFiles SystemGoodBad SystemImgs SystemPoints SystemVideos SystemNews WorkPlan WagesFields WagesItems".Split(' '))
+            foreach (var c in ("CoreClass CoreClassCource CoreClassTeacher CoreStudent CoreSubject CoreYearGrade CoreYearIn CoreYearSystem"
+                + " SystemFiles SystemGoodBad SystemImgs SystemPoints SystemVideos SystemNews WorkPlan WagesFields WagesItems").Split(' '))
             {
                 Assert.Contains("PT_Load(1)", await app.Http.GetStringAsync("Manage/" + c + "/List"));
                 // CoreClassCource and CoreYearGrade offer the week/period/grade dictionaries, which the initial data lacks yet (gaps-m14.md).
