@@ -81,24 +81,6 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task CreateTestDataMakesClassesStudentsResultsAndExamStatistics()
-        {
-            await PostBack(app.Http, "CreateTestData.aspx", "btnUpdateExam", "x"); // the program makes its database first
-            Sql(app, "insert into T_YearNum(F_Id,F_Value) values(1,3); insert into T_YearIn(F_Id,F_Value) values(1," + DateTime.Now.Year + ");"
-                + "insert into T_Course(F_Id,F_Name) values(1,'语文'); insert into T_YearNumCourseRela(F_YearNumId,F_CourseId) values(1,1);"
-                + "insert into T_Week(F_Id) values(1); insert into T_Day(F_Id) values(1); insert into T_Grade(F_YearNumId,F_Value) values(1,1);"
-                + "insert into T_Term(F_Id) values(1); insert into T_CommonExam(F_Name) values('期中');");
-            await PostBack(app.Http, "CreateTestData.aspx", "btnAdd", "x");
-            // Five classes of 50 students (each with a parent), one exam per class with a result per student.
-            Assert.Equal(5L, Sql(app, "select count(*) from T_Class"));
-            Assert.Equal(250L, Sql(app, "select count(*) from T_Parent"));
-            Assert.Equal(250L, Sql(app, "select count(*) from T_Result r join T_Exam e on e.F_Id=r.F_ExamId where e.F_Name='语文_期中'"));
-            await PostBack(app.Http, "CreateTestData.aspx", "btnUpdateExam", "x");
-            Assert.Equal(0L, Sql(app, "select count(*) from T_Exam e where F_DoNum<>(select count(*) from T_Result where F_ExamId=e.F_Id and F_Num>=60)"
-                + " or F_DoNum+F_NoDoNum<>50 or F_Average<>(select sum(F_Num)/count(*) from T_Result where F_ExamId=e.F_Id)"));
-        }
-
-        [Fact]
         public async Task TestAsmxAnswersWithTheUsers()
         {
             var soap = new StringContent("<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
@@ -131,6 +113,24 @@ namespace MelteLio.Tests
     {
         readonly LocalDevProgram app;
         public PermitPageJobTests(LocalDevProgram app) { this.app = app; }
+
+        [Fact] // on this program of its own, since it counts whole tables
+        public async Task CreateTestDataMakesClassesStudentsResultsAndExamStatistics()
+        {
+            await PageJobTests.PostBack(app.Http, "CreateTestData.aspx", "btnUpdateExam", "x"); // the program makes its database first
+            PageJobTests.Sql(app, "insert into T_YearNum(F_Id,F_Value) values(1,3); insert into T_YearIn(F_Id,F_Value) values(1," + DateTime.Now.Year + ");"
+                + "insert into T_Course(F_Id,F_Name) values(1,'语文'); insert into T_YearNumCourseRela(F_YearNumId,F_CourseId) values(1,1);"
+                + "insert into T_Week(F_Id) values(1); insert into T_Day(F_Id) values(1); insert into T_Grade(F_YearNumId,F_Value) values(1,1);"
+                + "insert into T_Term(F_Id) values(1); insert into T_CommonExam(F_Name) values('期中');");
+            await PageJobTests.PostBack(app.Http, "CreateTestData.aspx", "btnAdd", "x");
+            // Five classes of 50 students (each with a parent), one exam per class with a result per student.
+            Assert.Equal(5L, PageJobTests.Sql(app, "select count(*) from T_Class"));
+            Assert.Equal(250L, PageJobTests.Sql(app, "select count(*) from T_Parent"));
+            Assert.Equal(250L, PageJobTests.Sql(app, "select count(*) from T_Result r join T_Exam e on e.F_Id=r.F_ExamId where e.F_Name='语文_期中'"));
+            await PageJobTests.PostBack(app.Http, "CreateTestData.aspx", "btnUpdateExam", "x");
+            Assert.Equal(0L, PageJobTests.Sql(app, "select count(*) from T_Exam e where F_DoNum<>(select count(*) from T_Result where F_ExamId=e.F_Id and F_Num>=60)"
+                + " or F_DoNum+F_NoDoNum<>50 or F_Average<>(select sum(F_Num)/count(*) from T_Result where F_ExamId=e.F_Id)"));
+        }
 
         Task<string> Tool(params string[] fields) { return PageJobTests.PostBack(app.Http, "Help/Tool.aspx", fields); }
 
