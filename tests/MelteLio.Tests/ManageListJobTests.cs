@@ -176,6 +176,7 @@ namespace MelteLio.Tests
             var config = await Get("Manage/SystemConfig/View/1");
             Assert.Contains("school title", config);
             Assert.Contains("116.4", config);
+            Assert.Contains("school title", await Get("Manage/SystemConfig/List_Data?" + Query));
 
             var dict = await Add("KeyValue", "grades");
             var item = await Add("KeyValueItem", "first grade", "", "F_KeyValueId=" + dict);

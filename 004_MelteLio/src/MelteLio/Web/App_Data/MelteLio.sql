@@ -11,7 +11,7 @@ VALUES (1, lower(hex(randomblob(16))), 0, '系统管理员', '全部权限', 0, 
 INSERT INTO T_UserRoleRela (F_UserId, F_RoleId, F_Name, F_CreateDate, F_CreateUserId) VALUES (1, 1, '', datetime('now','localtime'), 1);
 
 INSERT INTO T_SystemConfig (F_Id, F_TypeId, F_Name, F_Title, F_KeyWord, F_Description, F_SiteUrl, F_Logo, F_IsOpenSite, F_IsRecordSystemLog, F_UpdateDate, F_UpdateUserId)
-VALUES (1, 0, '学校网站', '学校网站', '', '', '', '', 1, 0, datetime('now','localtime'), 1);
+VALUES (1, 10144, '学校网站', '学校网站', '', '', '', '', 1, 0, datetime('now','localtime'), 1);
 
 -- Menus: the root (level 1), groups (levels 3 and 5) and one function per Manage page (level 7), F_Path as T_Function.GetUpdatePath writes it.
 -- A page's function keeps the id its List_Data passes to T_User.GetFunctionViewActionStringByUserId (e.g. User = 343).
@@ -258,9 +258,10 @@ UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela
 -- the lists show by name (News, OaNews, OaHelp, OaFile, OaDiscussion), F_Path and F_Level as T_Type.GetUpdatePath writes them;
 -- the pages of a discussion, workflow, workflow template and project link their items with 1000010582, 1000010633, 1000010635,
 -- 1000010623 and 1000010624 (e.g. /OaDiscussionItem/ListForEdit/1000010582/{discussion}); News/ForClient lists the news of 1000010172.
+-- The settings row of T_SystemConfig sits under 10144, the type SystemConfigController.Edit gives it.
 INSERT INTO T_Type (F_Id, F_Guid, F_TypeId, F_Name, F_FatherId, F_Level, F_Path, F_IsView, F_MarkStatus, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
 SELECT column1, lower(hex(randomblob(16))), 0, column2, column3, column3 > 0, CASE WHEN column3 > 0 THEN ',' || column3 || ',' ELSE '' END || ',' || column1 || ',',
   1, 0, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
 (1000010296, '新闻分类', 0), (1000010172, '客户端新闻', 1000010296), (1000010386, '办公新闻分类', 0), (1000010387, '帮助分类', 0),
 (1000010388, '文件分类', 0), (1000010544, '讨论分类', 0), (1000010582, '讨论发言', 0), (1000010633, '流程审批', 0), (1000010635, '流程模版节点', 0),
-(1000010623, '项目行动', 0), (1000010624, '项目文件', 0));
+(1000010623, '项目行动', 0), (1000010624, '项目文件', 0), (10144, '系统配置', 0));
