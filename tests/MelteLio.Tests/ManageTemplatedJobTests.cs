@@ -53,8 +53,7 @@ namespace MelteLio.Tests
                 + " SystemFiles SystemGoodBad SystemImgs SystemPoints SystemVideos SystemNews WorkPlan WagesFields WagesItems").Split(' '))
             {
                 Assert.Contains("PT_Load(1)", await app.Http.GetStringAsync("Manage/" + c + "/List"));
-                // CoreClassCource and CoreYearGrade offer the week/period/grade dictionaries, which the initial data lacks yet (gaps-m14.md).
-                if (c != "CoreClassCource" && c != "CoreYearGrade") Assert.Contains("name=\"IsNew\" value=\"true\"", await app.Http.GetStringAsync("Manage/" + c + "/Edit"));
+                Assert.Contains("name=\"IsNew\" value=\"true\"", await app.Http.GetStringAsync("Manage/" + c + "/Edit"));
             }
         }
 

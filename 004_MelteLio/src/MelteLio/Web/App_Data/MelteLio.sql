@@ -188,11 +188,12 @@ SELECT lower(hex(randomblob(16))), 0, F_Name, F_MarkName, 0, datetime('now','loc
 UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela), F_ItemFunctionActionCount = (SELECT count(*) FROM T_RoleFunctionActionRela) WHERE F_Id = 1;
 
 -- Dictionaries the back office reads (T_KeyValueItem.Name_*): the settings groups that SystemConfig (3), CmsConfig (31) and
--- WagesConfig (1059) read, the control types (2), the list search fields (4, 5) and the action kinds (6).
+-- WagesConfig (1059) read, the control types (2), the list search fields (4, 5), the action kinds (6) and the class periods (1051),
+-- week days (1052) and grades (1053) of the timetable and grade pages (a grade is stored by its name).
 INSERT INTO T_KeyValue (F_Id, F_Guid, F_TypeId, F_Name, F_SubTitle, F_Logo, F_IsSystem, F_IsSystemConfig, F_SystemConfigName, F_ItemCount, F_MarkStatus, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
 SELECT column1, lower(hex(randomblob(16))), 0, column2, '', '', 1, column3, column4, 0, 0, column1, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
 (1, '系统类型', 0, ''), (2, '控件类型', 0, ''), (3, '系统设置', 1, 'SystemConfig'), (4, '列表搜索', 0, ''), (5, '日期搜索', 0, ''),
-(6, '按钮分类', 0, ''), (31, 'CMS设置', 1, 'CmsConfig'), (1059, '工资设置', 1, 'WagesConfig'));
+(6, '按钮分类', 0, ''), (31, 'CMS设置', 1, 'CmsConfig'), (1059, '工资设置', 1, 'WagesConfig'), (1051, '节次', 0, ''), (1052, '星期', 0, ''), (1053, '年级', 0, ''));
 
 INSERT INTO T_KeyValueItem (F_Guid, F_TypeId, F_KeyValueId, F_Name, F_SubTitle, F_Value, F_Logo, F_MarkStatus, F_MarkName, F_ControlType, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
 SELECT lower(hex(randomblob(16))), 0, column1, column2, column2, column3, '', 0, '', column4, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
@@ -202,6 +203,13 @@ SELECT lower(hex(randomblob(16))), 0, column1, column2, column2, column3, '', 0,
 (4, '名称', 'name', ''), (4, '扩展分类', 'markname', ''), (4, '序号', 'id', ''), (4, '唯一标识', 'guid', ''),
 (5, '添加日期', 'addtime', ''), (5, '更新日期', 'updatedate', ''),
 (6, '操作', '操作', ''), (6, '浏览', '浏览', ''),
+(1051, '第一节', '1', ''), (1051, '第二节', '2', ''), (1051, '第三节', '3', ''), (1051, '第四节', '4', ''),
+(1051, '第五节', '5', ''), (1051, '第六节', '6', ''), (1051, '第七节', '7', ''), (1051, '第八节', '8', ''),
+(1052, '星期一', '1', ''), (1052, '星期二', '2', ''), (1052, '星期三', '3', ''), (1052, '星期四', '4', ''), (1052, '星期五', '5', ''),
+(1052, '星期六', '6', ''), (1052, '星期日', '7', ''),
+(1053, '一年级', '一年级', ''), (1053, '二年级', '二年级', ''), (1053, '三年级', '三年级', ''), (1053, '四年级', '四年级', ''),
+(1053, '五年级', '五年级', ''), (1053, '六年级', '六年级', ''), (1053, '初一', '初一', ''), (1053, '初二', '初二', ''), (1053, '初三', '初三', ''),
+(1053, '高一', '高一', ''), (1053, '高二', '高二', ''), (1053, '高三', '高三', ''),
 (3, 'System_Site_Name', '学校网站', 'textinput'), (3, 'System_Site_Url', '', 'textinput'), (3, 'System_Site_Logo', '', 'image'),
 (3, 'System_Site_Right', '', 'textinput'), (3, 'System_Site_Address', '', 'textinput'), (3, 'System_Site_BeiAn', '', 'textinput'),
 (3, 'System_Site_Second_Password', '', 'textinput'), (3, 'System_Site_BaiduMap', '', 'baidumap'),
