@@ -104,7 +104,7 @@ namespace XCode.DataAccessLayer
             return code;
         }
 
-        /// <summary>Per select (innermost first): top N -> limit N, name = expr -> expr as name, for xml path('') -> group_concat.</summary>
+        /// <summary>Per select (innermost first): top N -> limit N, name = expr (or 'name' = expr) -> expr as name, for xml path('') -> group_concat.</summary>
         static String Selects(String code)
         {
             var starts = Regex.Matches(code, @"\bselect\b", I).Cast<Match>().Select(m => m.Index + m.Length).Reverse().ToList();
@@ -119,7 +119,7 @@ namespace XCode.DataAccessLayer
                 var items = Split(code.Substring(start, listEnd - start));
                 var list = String.Join(",", items.Select(item =>
                 {
-                    var m = Regex.Match(item, @"^(\s*)(\[[^\]]+\]|[^\s=,()\[\]\u0001\u0002.]+)\s*=(?![=<>])\s*(.*?)(\s*)$", RegexOptions.Singleline);
+                    var m = Regex.Match(item, @"^(\s*)(\[[^\]]+\]|\u0001\d+\u0002|[^\s=,()\[\]\u0001\u0002.]+)\s*=(?![=<>])\s*(.*?)(\s*)$", RegexOptions.Singleline);
                     return m.Success ? m.Groups[1].Value + m.Groups[3].Value + " as " + m.Groups[2].Value + m.Groups[4].Value : item;
                 }));
                 var tail = code.Substring(listEnd, end - listEnd);
