@@ -117,7 +117,7 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task WagesItemIsConfirmedAndTheMonthExportsAsXls()
+        public async Task WagesItemIsConfirmedAndTheMonthExportsAsXlsThatImportsAgain()
         {
             await SignIn();
             var form = Fields(await app.Http.GetStringAsync("Manage/WagesItems/Edit"));
@@ -142,6 +142,8 @@ namespace MelteLio.Tests
                 Assert.Equal(new object[] { "2026-10", "22", "21" }, new[] { admin["年月"], admin["应出勤"], admin["实际出勤"] });
             }
             File.Delete(file);
+            // The exported sheet imports again: each wage column is found under its "{F_NameSystem}_{F_NameCn}" header.
+            Assert.Contains("操作成功", await Post("Manage/WagesItems/ExportMonthInfoIn?ImportFiles=" + path));
         }
     }
 }

@@ -238,6 +238,19 @@ SELECT lower(hex(randomblob(16))), 0, column1, column2, column2, column3, '', 0,
 (1059, 'Site_LastCheckDate', '', 'datetime'));
 UPDATE T_KeyValue SET F_ItemCount = (SELECT count(*) FROM T_KeyValueItem i WHERE i.F_KeyValueId = T_KeyValue.F_Id);
 
+-- The wage columns of T_WagesItems (label as its BindColumn): the month export writes and the import reads each one under
+-- "{F_NameSystem}_{F_NameCn}".
+INSERT INTO T_WagesFields (F_Guid, F_TypeId, F_TypeIds, F_Name, F_NameCn, F_NameSystem, F_MarkStatus, F_MarkName, F_MarkNameType, F_IsSystem, F_IsEnable, F_Info, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT lower(hex(randomblob(16))), 0, '', column1, column2, substr(column1, 3), 0, '', '', 1, 1, '', datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
+('F_PayShouldbe', '应发工资'), ('F_PayAll', '全部工资'), ('F_PayBase', '基础工资'), ('F_PayAchievements', '绩效工资'),
+('F_PayExt01', '收入扩展字段01'), ('F_PayExt02', '收入扩展字段02'), ('F_PayExt03', '收入扩展字段03'), ('F_PayExt04', '收入扩展字段04'),
+('F_PayExt05', '收入扩展字段05'), ('F_PayExt06', '收入扩展字段06'), ('F_PayExt07', '收入扩展字段07'), ('F_PayExt08', '收入扩展字段08'),
+('F_PayExt09', '收入扩展字段09'), ('F_PayExt10', '收入扩展字段10'), ('F_DeductionSocialInsurance', '扣费-社医保'),
+('F_DeductionAccumulationFund', '扣费-公积金'), ('F_DeductionIndividualIncomeTax', '扣费-个人所得税'),
+('F_DeductionExt01', '扣费-扩展01'), ('F_DeductionExt02', '扣费-扩展02'), ('F_DeductionExt03', '扣费-扩展03'), ('F_DeductionExt04', '扣费-扩展04'),
+('F_DeductionExt05', '扣费-扩展05'), ('F_DeductionExt06', '扣费-扩展06'), ('F_DeductionExt07', '扣费-扩展07'), ('F_DeductionExt08', '扣费-扩展08'),
+('F_DeductionExt09', '扣费-扩展09'), ('F_DeductionExt10', '扣费-扩展10'));
+
 -- The ControlPanel pages that check WebAction.CheckUserPermission(RawUrl) (the URL must be one of the role's functions; a company
 -- edits its own record through /Company/Edit?Action=Edit):
 -- sub-functions (F_IsSystemShow = 0, no menu entry) of the administrator's role.
