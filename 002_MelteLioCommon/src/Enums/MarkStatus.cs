@@ -38,12 +38,4 @@ namespace MelteLio.Common.Enums
     {
         客服 = 10407
     }
-
-    /// <summary>
-    /// Who an AdminAuthorize attribute admits.
-    /// </summary>
-    public enum ManageRoleEnum
-    {
-        rUser
-    }
 }
