@@ -10,41 +10,9 @@ using Xunit;
 namespace MelteLio.Tests
 {
     /// <summary>The ControlPanel pages as the administrator uses them: each edit or list page's own form filled and sent.</summary>
-    [Collection("Program")]
-    public class ControlPanelJobTests
+    public class ControlPanelJobTests : JobTests
     {
-        readonly ProgramFixture app;
-        public ControlPanelJobTests(ProgramFixture app) { this.app = app; }
-
-        async Task<string> Post(string url, IEnumerable<KeyValuePair<string, string>> form) =>
-            Regex.Unescape(await (await app.Http.PostAsync(url.TrimStart('/'), new FormUrlEncodedContent(form))).Content.ReadAsStringAsync());
-
-        async Task SignIn(string account = "admin", string password = "admin123")
-        {
-            var page = await app.Http.GetStringAsync("Login.aspx");
-            var form = new Dictionary<string, string> { { "txtUserName", account }, { "txtPassword", password }, { "txtCode", "" }, { "btnSub", "登录" } };
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = m.Groups[2].Value;
-            await app.Http.PostAsync("Login.aspx", new FormUrlEncodedContent(form));
-        }
-
-        /// <summary>Opens a page, takes its form's fields (inputs, selected options), sets "name=value" pairs and sends it where the
-        /// page does: the edit form's action, or a list page's data action (Item_Init) with the fields in its query, as Common.js does.
-        /// Returns the answer, JSON escapes undone.</summary>
-        async Task<string> Send(string page, params string[] set)
-        {
-            var html = await app.Http.GetStringAsync(page);
-            var form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input[^>]*?name=\"([^\"]+)\"[^>]*?value=\"([^\"]*)\"")) form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-            foreach (Match m in Regex.Matches(html, "<select[^>]*?name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-                form[m.Groups[1].Value] = (Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"") is var o && o.Success ? o
-                    : Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"")).Groups[1].Value;
-            foreach (var s in set) form[s.Split('=')[0]] = s.Substring(s.IndexOf('=') + 1);
-            var to = Regex.Match(html, "<form method=\"post\" action=\"([^\"]+)\"|Item_Init\\(\"([^\"]+)\"");
-            return to.Groups[1].Success ? await Post(WebUtility.HtmlDecode(to.Groups[1].Value), form)
-                : await Post(to.Groups[2].Value + "?" + string.Join("&", form.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))), new Dictionary<string, string>());
-        }
-
-        static string Id(string added) => Regex.Match(added, "添加成功\\|(\\d+)").Groups[1].Value;
+        public ControlPanelJobTests(ProgramFixture app) : base(app) { }
 
         [Fact]
         public async Task SchoolRegisterSubjectsAndTerms()

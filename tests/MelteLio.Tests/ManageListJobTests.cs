@@ -12,54 +12,9 @@ namespace MelteLio.Tests
 {
     /// <summary>The Manage List_Data family (P-L) as the administrator runs it through its pages: list, add, edit, view, batch,
     /// export, delete; grants; the rebuild, tree and cache actions of functions, departments, settings and dictionaries.</summary>
-    [Collection("Program")]
-    public class ManageListJobTests
+    public class ManageListJobTests : JobTests
     {
-        readonly ProgramFixture app;
-        public ManageListJobTests(ProgramFixture app) { this.app = app; }
-
-        async Task SignIn(string account, string password)
-        {
-            var page = await Get("Login.aspx");
-            var form = new Dictionary<string, string> { { "txtUserName", account }, { "txtPassword", password }, { "txtCode", "" }, { "btnSub", "登录" } };
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = m.Groups[2].Value;
-            Assert.Equal("/Manage/Index", (await app.Http.PostAsync("Login.aspx", new FormUrlEncodedContent(form))).RequestMessage.RequestUri.AbsolutePath);
-        }
-
-        Task<string> Get(string url) => app.Http.GetStringAsync(url);
-        async Task<string> Post(string url, IEnumerable<KeyValuePair<string, string>> form) => await (await app.Http.PostAsync(url, new FormUrlEncodedContent(form))).Content.ReadAsStringAsync();
-
-        /// <summary>The fields of an edit page (_PLEdit), as the browser would post them.</summary>
-        async Task<Dictionary<string, string>> Form(string url)
-        {
-            var fields = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(await Get(url), "<input (?:type=\"hidden\" )?name=\"([^\"]+)\" value=\"([^\"]*)\"")) fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-            return fields;
-        }
-
-        async Task<string> Save(string controller, Dictionary<string, string> form) => await Post("Manage/" + controller + "/Action_Edit_Add", form);
-
-        const string Query = "strWhere=&strOrder=&pageSize=20&currentPage=1&TypeId=0&strSearchType=name&strMarkStatus=0&strName=";
-
-        /// <summary>The rows List_Data answers the list page's script (a POST of its search form); more: "field=value" changes.</summary>
-        async Task<string> Rows(string controller, string name, params string[] more)
-        {
-            var form = new Dictionary<string, string>();
-            foreach (var f in (Query + name).Split('&')) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
-            foreach (var f in more) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
-            var answer = await Post("Manage/" + controller + "/List_Data", form);
-            return answer.StartsWith("[") ? JsonConvert.DeserializeObject<string[]>(answer)[0] : answer;
-        }
-
-        /// <summary>Adds through the edit page (query: what the page is opened with; set: "field=value" typed in); the new record's id.</summary>
-        async Task<string> Add(string controller, string name, string query = "", params string[] set)
-        {
-            var form = await Form("Manage/" + controller + "/Edit?Action=Add" + query);
-            form["F_Name"] = name;
-            foreach (var f in set) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
-            Assert.Contains("添加成功", await Save(controller, form));
-            return Regex.Match(await Rows(controller, name), "F_Id=(\\d+)").Groups[1].Value;
-        }
+        public ManageListJobTests(ProgramFixture app) : base(app) { }
 
         [Fact]
         public async Task ContentModuleListsSearchesPagesAddsEditsShowsBatchesExportsAndDeletes()

@@ -10,40 +10,9 @@ using Xunit;
 namespace MelteLio.Tests
 {
     /// <summary>The templated Manage modules (List page + List JSON, Edit + Action_Edit_Add, Detail, BatchAction, Delete) as the administrator uses them.</summary>
-    [Collection("Program")]
-    public class ManageTemplatedJobTests
+    public class ManageTemplatedJobTests : JobTests
     {
-        readonly ProgramFixture app;
-        public ManageTemplatedJobTests(ProgramFixture app) { this.app = app; }
-
-        async Task SignIn()
-        {
-            var form = Fields(await app.Http.GetStringAsync("Login.aspx"));
-            form["txtUserName"] = "admin"; form["txtPassword"] = "admin123"; form["btnSub"] = "登录";
-            await Post("Login.aspx", form);
-        }
-
-        async Task<string> Post(string url, Dictionary<string, string> form = null) =>
-            await (await app.Http.PostAsync(url, new FormUrlEncodedContent(form ?? new Dictionary<string, string>()))).Content.ReadAsStringAsync();
-
-        /// <summary>The inputs of a page's form with their values.</summary>
-        static Dictionary<string, string> Fields(string page)
-        {
-            var d = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input[^>]* name=\"([^\"]+)\"[^>]*>"))
-                d[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(Regex.Match(m.Value, " value=\"([^\"]*)\"").Groups[1].Value);
-            return d;
-        }
-
-        /// <summary>The List JSON of a module: its total and each row's (F_Id, F_Guid).</summary>
-        async Task<(int Total, List<(string Id, string Guid)> Rows)> List(string module, string search = "", string query = "")
-        {
-            var form = new Dictionary<string, string> { { "Template", "Default" }, { "MvcMarkName", "" }, { "MvcClassID", "0" } };
-            foreach (var p in search.Split(new[] { '&' }, System.StringSplitOptions.RemoveEmptyEntries)) form[p.Split('=')[0]] = p.Split('=')[1];
-            var json = await Post("Manage/" + module + "/List" + query, form);
-            return (int.Parse(Regex.Match(json, "\"total\":(\\d+)").Groups[1].Value),
-                Regex.Matches(json, "\"F_Id\":(\\d+),\"F_Guid\":\"([^\"]+)\",\"F_TypeId\"").Cast<Match>().Select(m => (m.Groups[1].Value, m.Groups[2].Value)).ToList());
-        }
+        public ManageTemplatedJobTests(ProgramFixture app) : base(app) { }
 
         [Fact]
         public async Task EveryTemplatedModuleOpensItsListAndEditPages()
