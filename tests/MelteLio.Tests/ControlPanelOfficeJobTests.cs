@@ -34,7 +34,7 @@ namespace MelteLio.Tests
             await SignIn();
             // With a department there, the own lists' department select (the user's departments) starts at "all".
             await Company("i16一中");
-            // Each module with the type (T_Type root) its form offers; the lists show the type's name.
+            // Each module with the type (T_Type root) its form offers: the OaFile/OaHelp lists read the type's name.
             foreach (var (c, type) in new[] { ("OaFile", "1000010388"), ("OaHelp", "1000010387"), ("OaNews", "1000010386"), ("OaProject", "0"), ("OaRemind", "0"),
                 ("OaSchedule", "0"), ("OaTask", "0"), ("OaWorkLog", "0"), ("OaWorkPlan", "0"), ("OaWorkFlowTemplate", "0"), ("Memorandum", "0"), ("News", "1000010172") })
             {
