@@ -95,7 +95,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     strWhere += " and";
                 }
-                strWhere = strWhere + " F_Name like '%" + strName.Replace("'", "''") + "%' ";
+                strWhere = strWhere + " F_Title like '%" + strName.Replace("'", "''") + "%' ";
             }
             //拼接输出表格
             String resultInfo = "";
@@ -231,7 +231,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             try
             {
-                if (Request.Form["F_Name"].Trim() == "")
+                if (Request.Form["F_Title"].Trim() == "")
                 {
                     answerInfo.message = "名称不能为空！";
                     answerInfo.statusCode = "300";
