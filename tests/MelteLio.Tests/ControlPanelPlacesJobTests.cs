@@ -101,8 +101,9 @@ namespace MelteLio.Tests
             var at = new[] { "F_HostelId=" + hostel, "F_FloorNum=1", "F_BedNum=2", "F_No=1" };
             Assert.Contains("楼层输入必须为数字", await Send("HostelRoom/Edit", "F_Name=十七室", "F_HostelId=" + hostel, "F_FloorNum=一", "F_BedNum=2"));
             var room = await Cycle("HostelRoom", "十七室", at);
+            Assert.Contains("Open_Url(" + room + ",", await Send("HostelRoom/List", "strName=十七室"));
 
-            // Beds: a student of a class of a year in; the list narrows by student, pages, and follows edit and delete.
+            // Beds (the room's row opens their list): a student of a class of a year in; the list narrows by student, pages, follows edit and delete.
             var yearIn = Id(await Send("YearIn/Edit", "F_Name=十七届", "F_Value=2017"));
             var yearNum = "F_YearNumId=" + Id(await Send("YearNum/SystemEdit", "F_Name=十七制", "F_Value=3"));
             var klass = Id(await Send("Class/Edit", "F_Name=十七班", yearNum, "F_YearInId=" + yearIn, "F_MasterUserId=1"));
