@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using MelteLio.Common.Helper;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace MelteLio.Tests
@@ -59,24 +60,67 @@ namespace MelteLio.Tests
             Assert.Equal(1, (await List("CoreSubject", "SearchMarkStatus=-1")).Total);
             await Post("Manage/CoreSubject/Delete?InfoID=" + rows[0].Id);
             Assert.Equal(1, (await List("CoreSubject")).Total);
-
-            // A class has one teacher per subject.
-            form = Fields(await app.Http.GetStringAsync("Manage/CoreClassTeacher/Edit?ModuleInfoId=5"));
-            form["F_CoreSubjectId"] = "2"; form["F_UserId"] = "1";
-            Assert.Contains("添加成功", await Post("Manage/CoreClassTeacher/Action_Edit_Add", form));
-            Assert.Contains("所选班级和科目的记录已经存在", await Post("Manage/CoreClassTeacher/Action_Edit_Add", form));
         }
 
         [Fact]
-        public async Task SchoolSystemOffersItsGradesAndSystemRecordsListUnderTheirModule()
+        public async Task EachModuleSavesItsRecordsWhichItsListFindsByNameAndDateAndItsDetailShows()
         {
             await SignIn();
-            var grade = new Dictionary<string, string> { { "IsNew", "true" }, { "F_Id", "0" }, { "F_TypeId", "0" }, { "F_CoreYearSystemId", "31" }, { "F_TypeIds", "" },
-                { "F_Name", "三年级" }, { "F_Logo", "" }, { "F_Imgs", "" }, { "F_MarkStatus", "0" }, { "F_MarkName", "" }, { "F_Files", "" }, { "F_Info", "" }, { "F_SortOrder", "0" } };
-            Assert.Contains("添加成功", await Post("Manage/CoreYearGrade/Action_Edit_Add", grade));
-            Assert.Contains("{\\\"id\\\":\\\"三年级\\\",\\\"text\\\":\\\"三年级\\\"}", await Post("Manage/CoreYearGrade/GetItemListDataTable", new Dictionary<string, string> { { "id", "31" } }));
-            Assert.Equal("\"[]\"", await Post("Manage/CoreYearGrade/GetItemListDataTable", new Dictionary<string, string> { { "id", "32" } }));
+            foreach (var m in "CoreClass CoreStudent CoreYearIn CoreYearSystem SystemFiles SystemGoodBad SystemImgs SystemNews SystemPoints SystemVideos WorkPlan WagesFields WagesItems".Split(' '))
+            {
+                var edit = "Manage/" + m + "/Edit";
+                Assert.Contains("内容输入格式有误", await Send(edit, "F_Name=i14" + m, "F_MarkStatus="));
+                Assert.Contains("添加成功", await Send(edit, "F_Name=i14" + m));
+                Assert.Contains("添加成功", await Send(edit, "F_Name=i14" + m + "乙"));
+                var rows = (await Grid(m, "SearchName=name&SearchKey=i14" + m + "乙")).Rows;
+                Assert.Equal("i14" + m + "乙", (string)Assert.Single(rows)["F_Name"]);
+                Assert.Contains("i14" + m + "乙", await Get("Manage/" + m + "/Detail?F_Id=" + rows[0]["F_Id"] + "&F_Guid=" + rows[0]["F_Guid"]));
+                // Each date the list page offers to search by narrows the list.
+                foreach (Match t in Regex.Matches(Regex.Match(await Get("Manage/" + m + "/List"), "name=\"SearchTimeType\">(.*?)</select>").Value, "<option>(\\w+)</option>"))
+                {
+                    Assert.Equal(2, (await Grid(m, "SearchName=name&SearchKey=i14" + m + "&SearchTimeType=" + t.Groups[1].Value + "&SearchTimeBegin=2000-01-01")).Total);
+                    Assert.Equal(0, (await Grid(m, "SearchTimeType=" + t.Groups[1].Value + "&SearchTimeBegin=2100-01-01")).Total);
+                }
+            }
+        }
 
+        [Fact]
+        public async Task ClassGivesItsStudentsItsSystemGradeAndYearAndCountsItsTeachersAndCourses()
+        {
+            await SignIn();
+            var system = await Made("CoreYearSystem", "i14六年制");
+            // A grade is added under its school system (the page's ModuleInfoId), which counts it and offers it.
+            Assert.Contains("添加成功", await Send("Manage/CoreYearGrade/Edit?ModuleInfoId=" + system, "F_Name=一年级"));
+            Assert.Equal(1, (await Grid("CoreYearGrade", "", "?ModuleInfoId=" + system)).Total);
+            Assert.Equal(1, (int)(await Grid("CoreYearSystem", "SearchName=name&SearchKey=i14六年制")).Rows[0]["F_NumYearGrade"]);
+            Assert.Contains("{\\\"id\\\":\\\"一年级\\\",\\\"text\\\":\\\"一年级\\\"}", await Post("Manage/CoreYearGrade/GetItemListDataTable", new Dictionary<string, string> { { "id", system } }));
+            Assert.Equal("\"[]\"", await Post("Manage/CoreYearGrade/GetItemListDataTable", new Dictionary<string, string> { { "id", "-1" } }));
+
+            var year = await Made("CoreYearIn", "i14届");
+            Assert.Contains(">i14六年制<", await Get("Manage/CoreClass/Edit"));
+            var cls = await Made("CoreClass", "i14一班", "F_CoreYearSystemId=" + system, "F_CoreYearGradeName=一年级", "F_CoreYearInId=" + year);
+            // A student put in the class takes the class's school system, grade and year.
+            var student = await Made("CoreStudent", "i14学生", "F_CoreClassId=" + cls);
+            var row = (await Grid("CoreStudent", "SearchName=id&SearchKey=" + student)).Rows[0];
+            Assert.Equal(new[] { system, "一年级", year }, new[] { (string)row["F_CoreYearSystemId"], (string)row["F_CoreYearGradeName"], (string)row["F_CoreYearInId"] });
+
+            // Under the class: one teacher per subject, one course per day and section; the class counts its teachers.
+            var subject = await Made("CoreSubject", "i14物理");
+            var teacher = "Manage/CoreClassTeacher/Edit?ModuleInfoId=" + cls;
+            Assert.Contains("添加成功", await Send(teacher, "F_CoreSubjectId=" + subject, "F_UserId=1"));
+            Assert.Contains("所选班级和科目的记录已经存在", await Send(teacher, "F_CoreSubjectId=" + subject, "F_UserId=1"));
+            Assert.Equal(1, (await Grid("CoreClassTeacher", "", "?ModuleInfoId=" + cls)).Total);
+            Assert.Equal(1, (int)(await Grid("CoreClass", "SearchName=id&SearchKey=" + cls)).Rows[0]["F_NumTeacher"]);
+            var course = "Manage/CoreClassCource/Edit?ModuleInfoId=" + cls;
+            Assert.Contains("添加成功", await Send(course, "F_Name=i14物理课", "F_CoreSubjectId=" + subject));
+            Assert.Contains("所选记录已经存在", await Send(course, "F_Name=i14物理课2", "F_CoreSubjectId=" + subject));
+            Assert.Equal("i14物理课", (string)Assert.Single((await Grid("CoreClassCource", "", "?ModuleInfoId=" + cls)).Rows)["F_Name"]);
+        }
+
+        [Fact]
+        public async Task PointsGivenToARecordOfAnotherModuleListUnderThatRecord()
+        {
+            await SignIn();
             // Points given to a record of another module carry its mark name and id from the Edit page's query.
             var form = Fields(await app.Http.GetStringAsync("Manage/SystemPoints/Edit?ModuleMarkName=CmsNews&ModuleInfoId=7"));
             form["F_Points"] = "5";
@@ -113,6 +157,22 @@ namespace MelteLio.Tests
             File.Delete(file);
             // The exported sheet imports again: each wage column is found under its "{F_NameSystem}_{F_NameCn}" header.
             Assert.Contains("操作成功", await Post("Manage/WagesItems/ExportMonthInfoIn?ImportFiles=" + path));
+        }
+
+        /// <summary>A module's List JSON: its total and its rows (search: "field=value&..." as the list page's form sends it; query: the page's).</summary>
+        async Task<(int Total, List<JObject> Rows)> Grid(string module, string search = "", string query = "")
+        {
+            var form = new Dictionary<string, string> { { "Template", "Default" }, { "MvcMarkName", "" }, { "MvcClassID", "0" } };
+            foreach (var p in search.Split(new[] { '&' }, System.StringSplitOptions.RemoveEmptyEntries)) form[p.Split('=')[0]] = p.Split('=')[1];
+            var json = JObject.Parse(await Post("Manage/" + module + "/List" + query, form));
+            return ((int)json["total"], json["rows"].Cast<JObject>().ToList());
+        }
+
+        /// <summary>Adds a record named so through the module's edit page (set: "field=value" typed in); its id.</summary>
+        async Task<string> Made(string module, string name, params string[] set)
+        {
+            Assert.Contains("添加成功", await Send("Manage/" + module + "/Edit", set.Concat(new[] { "F_Name=" + name }).ToArray()));
+            return (string)(await Grid(module, "SearchName=name&SearchKey=" + name)).Rows.Single()["F_Id"];
         }
     }
 }
