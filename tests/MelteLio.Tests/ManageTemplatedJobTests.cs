@@ -32,17 +32,17 @@ namespace MelteLio.Tests
         {
             await SignIn();
             var form = Fields(await app.Http.GetStringAsync("Manage/CoreSubject/Edit"));
-            form["F_Name"] = "数学"; form["F_SortOrder"] = "";
+            form["F_Name"] = "i14科数学"; form["F_SortOrder"] = "";
             Assert.Contains("内容输入格式有误", await Post("Manage/CoreSubject/Action_Edit_Add", form));
             form["F_SortOrder"] = "0";
             Assert.Contains("添加成功", await Post("Manage/CoreSubject/Action_Edit_Add", form));
-            form["F_Name"] = "语文";
+            form["F_Name"] = "i14科语文";
             Assert.Contains("添加成功", await Post("Manage/CoreSubject/Action_Edit_Add", form));
 
-            var (total, rows) = await List("CoreSubject", "SearchName=name&SearchKey=数学");
+            var (total, rows) = await List("CoreSubject", "SearchName=name&SearchKey=i14科数学");
             Assert.Equal(1, total);
             var q = "?F_Id=" + rows[0].Id + "&F_Guid=" + rows[0].Guid;
-            var second = await List("CoreSubject", "rows=1&page=2&sort=F_Id");
+            var second = await List("CoreSubject", "SearchName=name&SearchKey=i14科&rows=1&page=2&sort=F_Id");
             Assert.Equal(2, second.Total);
             Assert.NotEqual(rows[0].Id, Assert.Single(second.Rows).Id);
 
@@ -55,18 +55,22 @@ namespace MelteLio.Tests
 
             Assert.Contains("切换状态成功", await Post("Manage/CoreSubject/BatchAction?InfoID=" + rows[0].Id + "&InfoAction=MarkStatus&actionArg=1"));
             Assert.Equal(rows[0].Id, Assert.Single((await List("CoreSubject", "SearchMarkStatus=1")).Rows).Id);
+            Assert.Contains("更换类别成功", await Post("Manage/CoreSubject/BatchAction?InfoID=" + rows[0].Id + "&InfoAction=ClassID&actionArg=7"));
+            Assert.Contains("更换相关类别成功", await Post("Manage/CoreSubject/BatchAction?InfoID=" + rows[0].Id + "&InfoAction=ClassIDS&actionArg=8,9"));
+            var row = (await Grid("CoreSubject", "SearchName=id&SearchKey=" + rows[0].Id)).Rows[0];
+            Assert.Equal("7 8,9", row["F_TypeId"] + " " + row["F_TypeIds"]);
             // The first delete marks the record -1, the second removes it.
             Assert.Contains("删除成功", await Post("Manage/CoreSubject/Delete?InfoID=" + rows[0].Id));
             Assert.Equal(1, (await List("CoreSubject", "SearchMarkStatus=-1")).Total);
             await Post("Manage/CoreSubject/Delete?InfoID=" + rows[0].Id);
-            Assert.Equal(1, (await List("CoreSubject")).Total);
+            Assert.Equal(1, (await List("CoreSubject", "SearchName=name&SearchKey=i14科")).Total);
         }
 
         [Fact]
         public async Task EachModuleSavesItsRecordsWhichItsListFindsByNameAndDateAndItsDetailShows()
         {
             await SignIn();
-            foreach (var m in "CoreClass CoreStudent CoreYearIn CoreYearSystem SystemFiles SystemGoodBad SystemImgs SystemNews SystemPoints SystemVideos WorkPlan WagesFields WagesItems".Split(' '))
+            foreach (var m in "CoreClass CoreStudent CoreYearGrade CoreYearIn CoreYearSystem SystemFiles SystemGoodBad SystemImgs SystemNews SystemPoints SystemVideos WorkPlan WagesFields WagesItems".Split(' '))
             {
                 var edit = "Manage/" + m + "/Edit";
                 Assert.Contains("内容输入格式有误", await Send(edit, "F_Name=i14" + m, "F_MarkStatus="));
@@ -94,7 +98,10 @@ namespace MelteLio.Tests
             Assert.Equal(1, (await Grid("CoreYearGrade", "", "?ModuleInfoId=" + system)).Total);
             Assert.Equal(1, (int)(await Grid("CoreYearSystem", "SearchName=name&SearchKey=i14六年制")).Rows[0]["F_NumYearGrade"]);
             Assert.Contains("{\\\"id\\\":\\\"一年级\\\",\\\"text\\\":\\\"一年级\\\"}", await Post("Manage/CoreYearGrade/GetItemListDataTable", new Dictionary<string, string> { { "id", system } }));
-            Assert.Equal("\"[]\"", await Post("Manage/CoreYearGrade/GetItemListDataTable", new Dictionary<string, string> { { "id", "-1" } }));
+            // A grade taken out of use (status not 0) is offered no more.
+            var grade = (await Grid("CoreYearGrade", "", "?ModuleInfoId=" + system)).Rows[0]["F_Id"];
+            Assert.Contains("切换状态成功", await Post("Manage/CoreYearGrade/BatchAction?InfoID=" + grade + "&InfoAction=MarkStatus&actionArg=1"));
+            Assert.Equal("\"[]\"", await Post("Manage/CoreYearGrade/GetItemListDataTable", new Dictionary<string, string> { { "id", system } }));
 
             var year = await Made("CoreYearIn", "i14届");
             Assert.Contains(">i14六年制<", await Get("Manage/CoreClass/Edit"));
@@ -109,12 +116,15 @@ namespace MelteLio.Tests
             var teacher = "Manage/CoreClassTeacher/Edit?ModuleInfoId=" + cls;
             Assert.Contains("添加成功", await Send(teacher, "F_CoreSubjectId=" + subject, "F_UserId=1"));
             Assert.Contains("所选班级和科目的记录已经存在", await Send(teacher, "F_CoreSubjectId=" + subject, "F_UserId=1"));
-            Assert.Equal(1, (await Grid("CoreClassTeacher", "", "?ModuleInfoId=" + cls)).Total);
+            var t = Assert.Single((await Grid("CoreClassTeacher", "", "?ModuleInfoId=" + cls)).Rows);
+            // Saving the teacher again is no duplicate of itself.
+            Assert.Contains("更新成功", await Send(teacher + "&F_Id=" + t["F_Id"] + "&F_Guid=" + t["F_Guid"], "F_UserId=1"));
             Assert.Equal(1, (int)(await Grid("CoreClass", "SearchName=id&SearchKey=" + cls)).Rows[0]["F_NumTeacher"]);
             var course = "Manage/CoreClassCource/Edit?ModuleInfoId=" + cls;
             Assert.Contains("添加成功", await Send(course, "F_Name=i14物理课", "F_CoreSubjectId=" + subject));
             Assert.Contains("所选记录已经存在", await Send(course, "F_Name=i14物理课2", "F_CoreSubjectId=" + subject));
-            Assert.Equal("i14物理课", (string)Assert.Single((await Grid("CoreClassCource", "", "?ModuleInfoId=" + cls)).Rows)["F_Name"]);
+            var c = Assert.Single((await Grid("CoreClassCource", "", "?ModuleInfoId=" + cls)).Rows);
+            Assert.Contains("i14物理课", await Get("Manage/CoreClassCource/Detail?F_Id=" + c["F_Id"] + "&F_Guid=" + c["F_Guid"]));
         }
 
         [Fact]
@@ -143,6 +153,11 @@ namespace MelteLio.Tests
             Assert.Equal(1, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsUserConfirm=1")).Total);
             Assert.Contains("员工可见成功", await Post("Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_ViewYes"));
             Assert.Equal(1, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsCanView=1")).Total);
+            // The employee's own list (IsSelf) holds only the items made visible to them.
+            Assert.Equal(1, (await List("WagesItems", "SearchYearMonth=2026-10", "?IsSelf=true")).Total);
+            Assert.Contains("员工不可见成功", await Post("Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_ViewNo"));
+            Assert.Equal(0, (await List("WagesItems", "SearchYearMonth=2026-10", "?IsSelf=true")).Total);
+            Assert.Contains("企业微信功能未启用", await Post("Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_QYWeiXinPush"));
 
             // One row per user of the month, the administrator's with the item's days.
             var path = (await Post("Manage/WagesItems/ExportMonthInfo", new Dictionary<string, string> { { "yearMonth", "2026-10" } })).Trim('"');
@@ -157,6 +172,7 @@ namespace MelteLio.Tests
             File.Delete(file);
             // The exported sheet imports again: each wage column is found under its "{F_NameSystem}_{F_NameCn}" header.
             Assert.Contains("操作成功", await Post("Manage/WagesItems/ExportMonthInfoIn?ImportFiles=" + path));
+            Assert.Contains("参数错误", await Post("Manage/WagesItems/ExportMonthInfoIn"));
         }
 
         /// <summary>A module's List JSON: its total and its rows (search: "field=value&..." as the list page's form sends it; query: the page's).</summary>
