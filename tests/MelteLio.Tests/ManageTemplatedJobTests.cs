@@ -49,6 +49,8 @@ namespace MelteLio.Tests
             form = Fields(await app.Http.GetStringAsync("Manage/CoreSubject/Edit" + q));
             Assert.Equal("false", form["IsNew"]);
             form["F_Name"] = "代数";
+            Assert.Contains("唯一参数校验异常", await Post("Manage/CoreSubject/Action_Edit_Add", form.Where(f => f.Key != "F_Guid")));
+            Assert.Contains("未传入执行参数", await Post("Manage/CoreSubject/Action_Edit_Add", form.Where(f => f.Key != "IsNew")));
             Assert.Contains("更新成功", await Post("Manage/CoreSubject/Action_Edit_Add", form));
             Assert.Contains("代数", await app.Http.GetStringAsync("Manage/CoreSubject/Detail" + q));
             Assert.Contains("唯一参数校验失败", await app.Http.GetStringAsync("Manage/CoreSubject/Detail?F_Id=" + rows[0].Id + "&F_Guid=x"));
@@ -111,7 +113,7 @@ namespace MelteLio.Tests
             var row = (await Grid("CoreStudent", "SearchName=id&SearchKey=" + student)).Rows[0];
             Assert.Equal(new[] { system, "一年级", year }, new[] { (string)row["F_CoreYearSystemId"], (string)row["F_CoreYearGradeName"], (string)row["F_CoreYearInId"] });
 
-            // Under the class: one teacher per subject, one course per day and section; the class counts its teachers.
+            // Under the class: one teacher per subject, one course per day and section; the class counts its teachers and students.
             var subject = await Made("CoreSubject", "i14物理");
             var teacher = "Manage/CoreClassTeacher/Edit?ModuleInfoId=" + cls;
             Assert.Contains("添加成功", await Send(teacher, "F_CoreSubjectId=" + subject, "F_UserId=1"));
@@ -119,8 +121,10 @@ namespace MelteLio.Tests
             var t = Assert.Single((await Grid("CoreClassTeacher", "", "?ModuleInfoId=" + cls)).Rows);
             // Saving the teacher again is no duplicate of itself.
             Assert.Contains("更新成功", await Send(teacher + "&F_Id=" + t["F_Id"] + "&F_Guid=" + t["F_Guid"], "F_UserId=1"));
-            Assert.Equal(1, (int)(await Grid("CoreClass", "SearchName=id&SearchKey=" + cls)).Rows[0]["F_NumTeacher"]);
+            row = (await Grid("CoreClass", "SearchName=id&SearchKey=" + cls)).Rows[0];
+            Assert.Equal("1 1", row["F_NumTeacher"] + " " + row["F_NumStudent"]);
             var course = "Manage/CoreClassCource/Edit?ModuleInfoId=" + cls;
+            Assert.Contains(">i14物理<", await Get(course));
             Assert.Contains("添加成功", await Send(course, "F_Name=i14物理课", "F_CoreSubjectId=" + subject));
             Assert.Contains("所选记录已经存在", await Send(course, "F_Name=i14物理课2", "F_CoreSubjectId=" + subject));
             var c = Assert.Single((await Grid("CoreClassCource", "", "?ModuleInfoId=" + cls)).Rows);
