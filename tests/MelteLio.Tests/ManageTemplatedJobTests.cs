@@ -161,6 +161,10 @@ namespace MelteLio.Tests
             Assert.Equal(1, (await List("WagesItems", "SearchYearMonth=2026-10", "?IsSelf=true")).Total);
             Assert.Contains("员工不可见成功", await Post("Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_ViewNo"));
             Assert.Equal(0, (await List("WagesItems", "SearchYearMonth=2026-10", "?IsSelf=true")).Total);
+            // The item's employee opening it marks it seen.
+            Assert.Equal(0, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsUserVew=1")).Total);
+            await Get("Manage/WagesItems/Detail?F_Id=" + item.Id + "&F_Guid=" + item.Guid);
+            Assert.Equal(1, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsUserVew=1")).Total);
             Assert.Contains("企业微信功能未启用", await Post("Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_QYWeiXinPush"));
 
             // One row per user of the month, the administrator's with the item's days.
