@@ -167,6 +167,9 @@ namespace MelteLio.Tests
             Assert.Equal(1, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsUserVew=1")).Total);
             Assert.Contains("企业微信功能未启用", await Post("Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_QYWeiXinPush"));
 
+            // A wage field renamed under WagesFields heads its column so in the month's sheet.
+            var field = (await Grid("WagesFields", "SearchName=name&SearchKey=F_PayExt10")).Rows[0];
+            Assert.Contains("更新成功", await Send("Manage/WagesFields/Edit?F_Id=" + field["F_Id"] + "&F_Guid=" + field["F_Guid"], "F_NameCn=i14补贴"));
             // One row per user of the month, the administrator's with the item's days.
             var path = (await Post("Manage/WagesItems/ExportMonthInfo", new Dictionary<string, string> { { "yearMonth", "2026-10" } })).Trim('"');
             Assert.EndsWith(".xls", path);
@@ -174,7 +177,9 @@ namespace MelteLio.Tests
             File.WriteAllBytes(file, await app.Http.GetByteArrayAsync(path.TrimStart('/')));
             using (var excel = new ExcelHelper(file))
             {
-                var admin = excel.ExcelToDataTable("Sheet1", true).Rows.Cast<System.Data.DataRow>().Single(r => (string)r["用户Id"] == "1");
+                var sheet = excel.ExcelToDataTable("Sheet1", true);
+                Assert.True(sheet.Columns.Contains("PayExt10_i14补贴"));
+                var admin = sheet.Rows.Cast<System.Data.DataRow>().Single(r => (string)r["用户Id"] == "1");
                 Assert.Equal(new object[] { "2026-10", "22", "21" }, new[] { admin["年月"], admin["应出勤"], admin["实际出勤"] });
             }
             File.Delete(file);
