@@ -125,8 +125,9 @@ namespace MelteLio.Tests
             Assert.Equal("1 1", row["F_NumTeacher"] + " " + row["F_NumStudent"]);
             var course = "Manage/CoreClassCource/Edit?ModuleInfoId=" + cls;
             Assert.Contains(">i14物理<", await Get(course));
-            Assert.Contains("添加成功", await Send(course, "F_Name=i14物理课", "F_CoreSubjectId=" + subject));
-            Assert.Contains("所选记录已经存在", await Send(course, "F_Name=i14物理课2", "F_CoreSubjectId=" + subject));
+            string[] lesson = { "F_Name=i14物理课", "F_CoreSubjectId=" + subject, "F_Week=1", "F_Section=2" };
+            Assert.Contains("添加成功", await Send(course, lesson));
+            Assert.Contains("所选记录已经存在", await Send(course, lesson));
             var c = Assert.Single((await Grid("CoreClassCource", "", "?ModuleInfoId=" + cls)).Rows);
             Assert.Contains("i14物理课", await Get("Manage/CoreClassCource/Detail?F_Id=" + c["F_Id"] + "&F_Guid=" + c["F_Guid"]));
         }
