@@ -91,7 +91,7 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task ClassGivesItsStudentsItsSystemGradeAndYearAndCountsItsTeachersAndCourses()
+        public async Task ClassTakesAGradeOfItsSystemGivesItToItsStudentsAndHoldsOneTeacherPerSubjectAndOneCoursePerSection()
         {
             await SignIn();
             var system = await Made("CoreYearSystem", "i14六年制");
