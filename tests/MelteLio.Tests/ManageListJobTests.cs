@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -131,7 +133,13 @@ namespace MelteLio.Tests
             var config = await Get("Manage/SystemConfig/View/1");
             Assert.Contains("school title", config);
             Assert.Contains("116.4", config);
+            // Its list page loads the rows with GET (the only verb its data action takes) and exports through its own List_Excel.
+            var list = await Get("Manage/SystemConfig/List");
+            Assert.Contains("Item_Init(\"/Manage/SystemConfig/List_Data\", \"/Manage/SystemConfig/Delete\", \"SystemConfig\", \"GET\")", list);
             Assert.Contains("school title", await Get("Manage/SystemConfig/List_Data?" + Query));
+            Assert.Contains("Item_ExportExcel('true', '/Manage/SystemConfig/List_Excel')", list);
+            var xls = await app.Http.GetAsync("Manage/SystemConfig/List_Excel?isData=false&isAll=true&" + Query);
+            Assert.Equal("school title", new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0).GetRow(1).GetCell(3).StringCellValue);
 
             var dict = await Add("KeyValue", "grades");
             var item = await Add("KeyValueItem", "first grade", "", "F_KeyValueId=" + dict);
@@ -169,6 +177,141 @@ namespace MelteLio.Tests
             var list = JsonConvert.DeserializeObject<string[]>(await Post("Manage/Site/Action_GetSiteList", new Dictionary<string, string> { { "strWhere", "" }, { "strOrder", "" }, { "pageSize", "20" }, { "currentPage", "1" }, { "TypeId", "" }, { "strName", "" } }))[0];
             Assert.Contains("campus", list);
             Assert.Equal("[\"true\"]", await Get("Manage/Site/Action_DeleteSiteByIds?ids=" + Regex.Match(list, "Site_DelItem\\('(\\d+)").Groups[1].Value + ","));
+        }
+    
+        /// <summary>A list-family controller's own jobs on records made through its add action (set: fields typed in): its list
+        /// page calls its data action; a search narrows, edit changes, the view shows, delete sends a record to the recycle bin;
+        /// jobs: u) a second add of a name gets the code's message, p) paging moves, b) a status batch moves the row, x) the Excel
+        /// export the list page calls holds its row, d) a second delete removes it. Returns the first record's id.</summary>
+        async Task<string> Cycle(string c, string name, string jobs, params string[] set)
+        {
+            var list = await Get("Manage/" + c + "/List");
+            Assert.Contains("Item_Init(\"/Manage/" + c + "/List_Data\"", list);
+            var id = await Add(c, name + " one", "", set);
+            var form = await Form("Manage/" + c + "/Edit?Action=Add");
+            foreach (var f in set) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
+            form["F_Name"] = name + " one";
+            if (jobs.Contains("u")) Assert.Contains("名称已经存在", await Save(c, form));
+            await Add(c, name + " two", "", set);
+            Assert.DoesNotContain(name + " two", await Rows(c, name + " one"));
+            if (jobs.Contains("p")) Assert.Contains(name + " two", await Rows(c, name, "strOrder=F_Id", "pageSize=1", "currentPage=2"));
+            form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
+            form["F_Name"] = name + " first";
+            Assert.Contains("更新成功", await Save(c, form));
+            Assert.Contains(name + " first", await Get("Manage/" + c + "/View/" + id + "/?Guid=" + form["F_Guid"]));
+            var status = "0";
+            if (jobs.Contains("b"))
+            {
+                Assert.Equal("[\"true\"]", await Get("Manage/" + c + "/BatchAction?actionName=markstatus&actionArg=10&ids=" + id));
+                Assert.DoesNotContain(name + " first", await Rows(c, name));
+                status = "10";
+            }
+            if (jobs.Contains("x"))
+            {
+                var xls = await app.Http.GetAsync("Manage/" + c + (list.Contains("/List_Excel") ? "/List_Excel" : "/List_Data") + "?isData=false&isAll=true&"
+                    + Query.Replace("strMarkStatus=0", "strMarkStatus=" + status) + Uri.EscapeDataString(name + " first"));
+                Assert.Equal("application/ms-excel", xls.Content.Headers.ContentType.MediaType);
+                Assert.Equal(1, new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0).LastRowNum);
+            }
+            Assert.Equal("[\"true\"]", await Get("Manage/" + c + "/Delete?ids=" + id + ","));
+            Assert.Contains(name + " first", await Rows(c, name, "strMarkStatus=-1"));
+            await Get("Manage/" + c + "/Delete?ids=" + id + ",");
+            Assert.Equal(!jobs.Contains("d"), (await Rows(c, name, "strMarkStatus=-1")).Contains(name + " first"));
+            return id;
+        }
+
+        [Fact]
+        public async Task PeopleAndPermissionControllersRunTheirListJobs()
+        {
+            await SignIn("admin", "admin123");
+            var dept = await Add("Department", "i12 dept");
+            var post = await Add("Post", "i12 post");
+            await Cycle("User", "i12 user", "upbxd", "F_Account=i12user", "F_Password=i12user1", "F_IsAllowLogin=true", "F_DepartmentId=" + dept, "F_PostId=" + post);
+            await Cycle("UserWeb", "i12 web", "upbxd");
+            await Cycle("Role", "i12 role", "upbxd");
+            await Cycle("Module", "i12 module", "upbxd");
+            await Cycle("Function", "i12 function", "pbxd");
+            await Cycle("FunctionAction", "i12 action", "upbxd");
+            await Cycle("Department", "i12 office", "ubxd");
+            await Cycle("Post", "i12 clerk", "pbxd");
+
+            var desk = await Add("Post", "i12 desk", "", "F_FatherId=" + post);
+            foreach (var a in new[] { "Action_ReSetPath", "Action_ResetItemCount" })
+                Assert.Equal("[\"true\"]", await Post("Manage/Post/" + a, new Dictionary<string, string>()));
+            Assert.Contains("|" + post.PadLeft(8, '0') + "|", (await Form("Manage/Post/Edit?Action=Edit&F_Id=" + desk))["F_Path"]);
+            Assert.Contains("\"isParent\":true", await Get("Manage/Post/Action_GetPostTree?typeid=" + post));
+            Assert.Contains("\"name\":\"i12 desk\"", await Get("Manage/Post/Action_GetPostTree?id=" + post + "&typeid=" + post));
+        }
+
+        [Fact]
+        public async Task TheOlderRoleFunctionPageWithModulesAndTagsBuildsAUsersMenuTree()
+        {
+            await SignIn("admin", "admin123");
+            var role = await Add("Role", "i12 reader");
+            // The page groups the menu's pages under their modules (用户权限, 系统设置, ...) for the role to be given.
+            var page = await Get("Manage/Role/RoleFunctionRela?F_RoleId=" + role);
+            var notices = Regex.Match(page, "<legend> 系统数据</legend>.*?value=\"(\\d+)\"\\s*/> Notices<", RegexOptions.Singleline).Groups[1].Value;
+            Assert.Contains("配置成功", await Post("Manage/Role/Action_RoleFunctionRela_Config?F_RoleId=" + role, new Dictionary<string, string> { { "c1", notices } }));
+            Assert.Contains("value=\"" + notices + "\" checked", await Get("Manage/Role/RoleFunctionRela?F_RoleId=" + role));
+            var module = await Add("Module", "i12 board");
+            await Post("Manage/Module/Action_ModuleFunctionRela_Config?F_ModuleId=" + module, new Dictionary<string, string> { { "c1", notices } });
+            var tag = await Add("Tag", "i12 school life");
+            await Post("Manage/Tag/Action_TagModuleRela_Config?F_TagId=" + tag, new Dictionary<string, string> { { "c1", module } });
+            var user = await Form("Manage/User/Edit?Action=Add");
+            foreach (var f in new[] { "F_Account", "F_Name" }) user[f] = "i12reader";
+            user["F_Password"] = "reader123";
+            user["F_IsAllowLogin"] = "true";
+            user["F_DepartmentId"] = await Add("Department", "i12 library");
+            user["F_PostId"] = await Add("Post", "i12 librarian");
+            Assert.Contains("添加成功", await Save("User", user));
+            Assert.Contains("配置成功", await Post("Manage/User/Action_UserRoleRela_Config?F_UserId=" + Regex.Match(await Rows("User", "i12reader"), "F_Id=(\\d+)").Groups[1].Value,
+                new Dictionary<string, string> { { "c1", role } }));
+
+            await SignIn("i12reader", "reader123");
+            var tree = await Get("Manage/User/GetUserTree");
+            Assert.Matches("\"Name\":\"i12 school life\".*\"Name\":\"i12 board\".*\"Url\":\"/Manage/Notices/List\"", tree);
+            Assert.DoesNotContain("/Manage/User/List", tree);
+        }
+
+        [Fact]
+        public async Task TagsMessagesNoticesSettingsDictionariesTypesAndLanguagesRunTheirListJobs()
+        {
+            await SignIn("admin", "admin123");
+            await Cycle("Tag", "i12 tag", "upbxd");
+            await Cycle("Tags", "i12 tags", "upbxd");
+            await Cycle("Notices", "i12 notice", "upbxd");
+            await Cycle("Message", "i12 message", "upxd");
+            await Cycle("MessageRead", "i12 read", "upxd", "F_MessageId=" + await Add("Message", "i12 meeting"));
+            // Dictionaries are kept: a second delete leaves them in the recycle bin.
+            await Cycle("KeyValue", "i12 dict", "pbx");
+            await Cycle("KeyValueItem", "i12 item", "upbxd");
+            await Cycle("Type", "i12 type", "pbxd");
+
+            var form = await Form("Manage/LanguageType/Edit?Action=Add");
+            form["F_Name"] = "i12 english";
+            Assert.Contains("添加成功", await Save("LanguageType", form));
+            Assert.Contains("名称已经存在", await Save("LanguageType", form));
+            var query = new Dictionary<string, string> { { "strWhere", "" }, { "strOrder", "" }, { "pageSize", "20" }, { "currentPage", "1" }, { "TypeId", "" }, { "strName", "" } };
+            Assert.Contains("Item_Init(\"/Manage/LanguageType/Action_GetLanguageTypeList\"", await Get("Manage/LanguageType/List"));
+            var list = JsonConvert.DeserializeObject<string[]>(await Post("Manage/LanguageType/Action_GetLanguageTypeList", query))[0];
+            Assert.Contains("i12 english", list);
+            Assert.Equal("[\"true\"]", await Get("Manage/LanguageType/Action_DeleteLanguageTypeByIds?ids=" + Regex.Match(list, "LanguageType_DelItem\\('(\\d+)").Groups[1].Value + ","));
+            Assert.DoesNotContain("i12 english", await Post("Manage/LanguageType/Action_GetLanguageTypeList", query));
+        }
+
+        [Fact]
+        public async Task DictionaryAndTypeSubclassesListAndSaveInTheirOwnModules()
+        {
+            await SignIn("admin", "admin123");
+            foreach (var c in new[] { "SystemKeyValue", "HeDiaoKeyValue", "CmsKeyValue", "CaiJiKeyWordType", "CmsAdType", "CmsDownloadType", "CmsGuestBookType",
+                "CmsHireType", "CmsImgType", "CmsProductType", "CmsTagType", "CmsTeacherType", "CmsType", "CmsVedioType" })
+            {
+                var list = await Get("Manage/" + c + "/List");
+                var form = await Form(WebUtility.HtmlDecode(Regex.Match(list, "href=\"/(Manage/" + c + "/Edit\\?Action=Add[^\"]*)\" target=\"_blank\"").Groups[1].Value));
+                form["F_Name"] = "i12 " + c;
+                Assert.Contains("添加成功", await Save(c, form));
+                Assert.Contains("i12 " + c, await Rows(c, "i12", "TypeId=" + Regex.Match(list, "name=\"TypeId\" value=\"(\\d+)\"").Groups[1].Value));
+            }
         }
     }
 }

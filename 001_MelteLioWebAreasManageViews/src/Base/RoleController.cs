@@ -661,7 +661,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public ActionResult RoleFunctionRela()
         {
             List<RelaInfo> models = new List<RelaInfo>();
-            DataTable mdDt = T_Module.Meta.DBO.Select(" Select F_Id,F_Name From [T_Function] where f_level=2 and f_markstatus=0 order by f_path ").Tables[0];
+            DataTable mdDt = T_Module.Meta.DBO.Select(" Select F_Id,F_Name From [T_Function] where f_level=5 and f_markstatus=0 order by f_path ").Tables[0];
             for (int i = 0; i < mdDt.Rows.Count; i++)
             {
                 RelaInfo model = new RelaInfo();

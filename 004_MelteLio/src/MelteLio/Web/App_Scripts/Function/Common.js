@@ -1,14 +1,15 @@
 // The few functions the ControlPanel pages and the HTML their actions build call (Views/Shared/_List.cshtml, _Edit.cshtml).
 var Item = {};
-function Item_Post(url, done) {
+function Item_Post(url, done, method) {
     var x = new XMLHttpRequest();
-    x.open("POST", url);
+    x.open(method || "POST", url);
     x.onload = function () { if (x.status == 200) done(x.responseText); else alert(x.status + " " + url); };
     x.send();
 }
-// data: the list action; del: the delete action; prefix: the controller name, which some lists put before _OrderBy/_DelItem/_changePageSize.
-function Item_Init(data, del, prefix) {
-    Item.data = data; Item.del = del;
+// data: the list action; del: the delete action; prefix: the controller name, which some lists put before _OrderBy/_DelItem/_changePageSize;
+// method: GET for a list action that takes only GET.
+function Item_Init(data, del, prefix, method) {
+    Item.data = data; Item.del = del; Item.method = method;
     window[prefix + "_OrderBy"] = Item_OrderBy; window[prefix + "_DelItem"] = Item_DelItem; window[prefix + "_changePageSize"] = Item_changePageSize;
     Item_Load(1);
 }
@@ -23,7 +24,7 @@ function Item_Load(page) {
         var n = Math.ceil(p.getAttribute("totalcount") / p.getAttribute("numperpage")), s = "";
         for (var i = 1; i <= n; i++) s += i == page ? " " + i : " <a href='#' onclick='Item_Load(" + i + "); return false'>" + i + "</a>";
         p.innerHTML = s;
-    });
+    }, Item.method);
 }
 function Item_OrderBy(col) {
     var o = document.getElementById("Item_Form").elements.strOrder;

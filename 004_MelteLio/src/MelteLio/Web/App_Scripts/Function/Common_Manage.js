@@ -11,6 +11,6 @@ function Item_BatchAction() {
     var f = document.getElementById("Item_Batch");
     Item_Post(f.action + "?ids=" + Item_Checked() + "&" + new URLSearchParams(new FormData(f)), function (t) { alert(t); Item_Load(1); });
 }
-function Item_ExportExcel(all) {
-    window.open(Item.data + "?isData=false&isAll=" + all + "&" + new URLSearchParams(new FormData(document.getElementById("Item_Form"))));
+function Item_ExportExcel(all, url) {
+    window.open((url || Item.data) + "?isData=false&isAll=" + all + "&" + new URLSearchParams(new FormData(document.getElementById("Item_Form"))));
 }
