@@ -243,6 +243,8 @@ namespace MelteLio.Tests
             Assert.Contains("\"name\":\"i12 desk\"", await Get("Manage/Post/Action_GetPostTree?id=" + post + "&typeid=" + post));
         }
 
+        static IEnumerable<string> Checked(string page) => Regex.Matches(page, "name=\"c1\" value=\"(\\d+)\" checked").Cast<Match>().Select(m => m.Groups[1].Value);
+
         [Fact]
         public async Task TheOlderRoleFunctionPageWithModulesAndTagsBuildsAUsersMenuTree()
         {
@@ -252,11 +254,17 @@ namespace MelteLio.Tests
             var page = await Get("Manage/Role/RoleFunctionRela?F_RoleId=" + role);
             var notices = Regex.Match(page, "<legend> 系统数据</legend>.*?value=\"(\\d+)\"\\s*/> Notices<", RegexOptions.Singleline).Groups[1].Value;
             Assert.Contains("配置成功", await Post("Manage/Role/Action_RoleFunctionRela_Config?F_RoleId=" + role, new Dictionary<string, string> { { "c1", notices } }));
-            Assert.Contains("value=\"" + notices + "\" checked", await Get("Manage/Role/RoleFunctionRela?F_RoleId=" + role));
+            // Each grant page shows checked exactly what was granted (no id that is part of a granted one).
+            Assert.Equal(new[] { notices }, Checked(await Get("Manage/Role/RoleFunctionRela?F_RoleId=" + role)));
+            var list = Regex.Match(Regex.Match(await Get("Manage/Role/RoleFunctionActionRela?F_RoleId=" + role), "value=\"" + notices + "\"[^>]*> [┊┈]*Notices</legend>(.*?)</fieldset>",
+                RegexOptions.Singleline).Groups[1].Value, "value=\"(\\d+)\"[^>]*> 列表<").Groups[1].Value;
+            await Post("Manage/Role/Action_RoleFunctionActionRela_Config?F_RoleId=" + role, new Dictionary<string, string> { { "functions", notices }, { "c1", list } });
+            Assert.Equal(new[] { list }, Checked(await Get("Manage/Role/RoleFunctionActionRela?F_RoleId=" + role)));
             var module = await Add("Module", "i12 board");
             await Post("Manage/Module/Action_ModuleFunctionRela_Config?F_ModuleId=" + module, new Dictionary<string, string> { { "c1", notices } });
             var tag = await Add("Tag", "i12 school life");
             await Post("Manage/Tag/Action_TagModuleRela_Config?F_TagId=" + tag, new Dictionary<string, string> { { "c1", module } });
+            Assert.Equal(new[] { module }, Checked(await Get("Manage/Tag/TagModuleRela?F_TagId=" + tag)));
             var user = await Form("Manage/User/Edit?Action=Add");
             foreach (var f in new[] { "F_Account", "F_Name" }) user[f] = "i12reader";
             user["F_Password"] = "reader123";

@@ -676,7 +676,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             string functionIds = "";
             for (int i = 0; i < functionDt.Rows.Count; i++)
             {
-                functionIds = functionIds + "#" + functionDt.Rows[i]["F_FunctionId"].ToString();
+                functionIds = functionIds + "#" + functionDt.Rows[i]["F_FunctionId"].ToString() + "#";
             }
             for (int i = 0; i < mdDt.Rows.Count; i++)
             {
@@ -685,7 +685,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     RelaInfoItem item = new RelaInfoItem();
                     item.F_Id = int.Parse(itemDt.Rows[j]["F_Id"].ToString());
-                    if (functionIds.IndexOf(item.F_Id.ToString()) >= 0)
+                    if (functionIds.IndexOf("#" + item.F_Id.ToString() + "#") >= 0)
                     {
                         item.F_IsCheck = true;
                     }
@@ -757,7 +757,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             string functionIds = "";
             for (int i = 0; i < functionDt.Rows.Count; i++)
             {
-                functionIds = functionIds + "#" + functionDt.Rows[i]["F_FunctionAcitonId"].ToString();
+                functionIds = functionIds + "#" + functionDt.Rows[i]["F_FunctionAcitonId"].ToString() + "#";
             }
             for (int i = 0; i < mdDt.Rows.Count; i++)
             {
@@ -766,7 +766,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     RelaInfoItem item = new RelaInfoItem();
                     item.F_Id = int.Parse(itemDt.Rows[j]["F_Id"].ToString());
-                    if (functionIds.IndexOf(item.F_Id.ToString()) >= 0)
+                    if (functionIds.IndexOf("#" + item.F_Id.ToString() + "#") >= 0)
                     {
                         item.F_IsCheck = true;
                     }
@@ -813,7 +813,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             string roleFunctionActionIdstring = "";
             for (int i = 0; i < roleFunctionActionDt.Rows.Count; i++)
             {
-                roleFunctionActionIdstring = roleFunctionActionIdstring + "#" + roleFunctionActionDt.Rows[i]["F_FunctionAcitonId"].ToString();
+                roleFunctionActionIdstring = roleFunctionActionIdstring + "#" + roleFunctionActionDt.Rows[i]["F_FunctionAcitonId"].ToString() + "#";
             }
             for (int i = 0; i < functionModels.Count; i++)
             {
@@ -822,7 +822,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     RelaInfoItem item = new RelaInfoItem();
                     item.F_Id = int.Parse(functionActionDt.Rows[j]["F_Id"].ToString());
-                    if (roleFunctionActionIdstring.IndexOf(item.F_Id.ToString()) >= 0)
+                    if (roleFunctionActionIdstring.IndexOf("#" + item.F_Id.ToString() + "#") >= 0)
                     {
                         item.F_IsCheck = true;
                     }

@@ -725,13 +725,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             string tagMouleCheckItems = "";
             for (int j = 0; j < tagModuleCheckedList.Count; j++)
             {
-                tagMouleCheckItems = tagMouleCheckItems + "#" + tagModuleCheckedList[j].F_ModuleId.ToString();
+                tagMouleCheckItems = tagMouleCheckItems + "#" + tagModuleCheckedList[j].F_ModuleId.ToString() + "#";
             }
             for (int t = 0; t < tagModuleList.Count; t++)
             {
                 RelaInfoItem rlsInfo = new RelaInfoItem();
                 rlsInfo.F_Id = tagModuleList[t].F_Id;
-                if (tagMouleCheckItems.IndexOf(rlsInfo.F_Id.ToString()) >= 0)
+                if (tagMouleCheckItems.IndexOf("#" + rlsInfo.F_Id.ToString() + "#") >= 0)
                 {
                     rlsInfo.F_IsCheck = true;
                 }
