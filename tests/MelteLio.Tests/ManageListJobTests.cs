@@ -180,10 +180,10 @@ namespace MelteLio.Tests
         }
     
         /// <summary>A list-family controller's own jobs on records made through its add action (set: fields typed in): its list
-        /// page calls its data action; a search narrows, edit changes, the view shows, delete sends a record to the recycle bin;
-        /// jobs: u) a second add of a name gets the code's message, p) paging moves, b) a status batch moves the row, x) the Excel
-        /// export the list page calls holds its row, d) a second delete removes it. Returns the first record's id.</summary>
-        async Task<string> Cycle(string c, string name, string jobs, params string[] set)
+        /// page calls its data action; a mistake gets the code's message (u: a second add of a name, else a sort order that is no
+        /// number); a search narrows, edit changes, the view shows, delete sends a record to the recycle bin; jobs: p) paging moves,
+        /// b) a status batch moves the row, x) the Excel export the list page calls holds its row, d) a second delete removes it.</summary>
+        async Task Cycle(string c, string name, string jobs, params string[] set)
         {
             var list = await Get("Manage/" + c + "/List");
             Assert.Contains("Item_Init(\"/Manage/" + c + "/List_Data\"", list);
@@ -191,7 +191,8 @@ namespace MelteLio.Tests
             var form = await Form("Manage/" + c + "/Edit?Action=Add");
             foreach (var f in set) form[f.Split('=')[0]] = f.Substring(f.IndexOf('=') + 1);
             form["F_Name"] = name + " one";
-            if (jobs.Contains("u")) Assert.Contains("名称已经存在", await Save(c, form));
+            if (!jobs.Contains("u")) form["F_SortOrder"] = "last";
+            Assert.Contains(jobs.Contains("u") ? "名称已经存在" : "内容输入格式有误", await Save(c, form));
             await Add(c, name + " two", "", set);
             Assert.DoesNotContain(name + " two", await Rows(c, name + " one"));
             if (jobs.Contains("p")) Assert.Contains(name + " two", await Rows(c, name, "strOrder=F_Id", "pageSize=1", "currentPage=2"));
@@ -217,7 +218,6 @@ namespace MelteLio.Tests
             Assert.Contains(name + " first", await Rows(c, name, "strMarkStatus=-1"));
             await Get("Manage/" + c + "/Delete?ids=" + id + ",");
             Assert.Equal(!jobs.Contains("d"), (await Rows(c, name, "strMarkStatus=-1")).Contains(name + " first"));
-            return id;
         }
 
         [Fact]
@@ -233,7 +233,7 @@ namespace MelteLio.Tests
             await Cycle("Function", "i12 function", "pbxd");
             await Cycle("FunctionAction", "i12 action", "upbxd");
             await Cycle("Department", "i12 office", "ubxd");
-            await Cycle("Post", "i12 clerk", "pbxd");
+            await Cycle("Post", "i12 clerk", "upbxd");
 
             var desk = await Add("Post", "i12 desk", "", "F_FatherId=" + post);
             foreach (var a in new[] { "Action_ReSetPath", "Action_ResetItemCount" })
