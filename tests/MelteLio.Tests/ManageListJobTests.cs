@@ -265,6 +265,12 @@ namespace MelteLio.Tests
             var tag = await Add("Tag", "i12 school life");
             await Post("Manage/Tag/Action_TagModuleRela_Config?F_TagId=" + tag, new Dictionary<string, string> { { "c1", module } });
             Assert.Equal(new[] { module }, Checked(await Get("Manage/Tag/TagModuleRela?F_TagId=" + tag)));
+            // Their counts are rebuilt from the grants: one action for the role, one function for the module, one module for the tag.
+            foreach (var (c, id, count) in new[] { ("Role", role, "F_ItemFunctionActionCount"), ("Module", module, "F_ItemCount"), ("Tag", tag, "F_ItemCount") })
+            {
+                Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/Action_ResetItemCount", new Dictionary<string, string>()));
+                Assert.Equal("1", (await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id))[count]);
+            }
             var user = await Form("Manage/User/Edit?Action=Add");
             foreach (var f in new[] { "F_Account", "F_Name" }) user[f] = "i12reader";
             user["F_Password"] = "reader123";
