@@ -178,7 +178,7 @@ namespace MelteLio.Tests
             Assert.Contains("campus", list);
             Assert.Equal("[\"true\"]", await Get("Manage/Site/Action_DeleteSiteByIds?ids=" + Regex.Match(list, "Site_DelItem\\('(\\d+)").Groups[1].Value + ","));
         }
-    
+
         /// <summary>A list-family controller's own jobs on records made through its add action (set: fields typed in): its list
         /// page calls its data action; a mistake gets the code's message (u: a second add of a name, else a sort order that is no
         /// number); a search narrows, edit changes, the view shows, delete sends a record to the recycle bin; jobs: p) paging moves,
@@ -288,7 +288,7 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task TagsMessagesNoticesSettingsDictionariesTypesAndLanguagesRunTheirListJobs()
+        public async Task TagsMessagesNoticesDictionariesTypesAndLanguagesRunTheirListJobs()
         {
             await SignIn("admin", "admin123");
             await Cycle("Tag", "i12 tag", "upbxd");
