@@ -119,7 +119,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
 
 
-            strWhere += " and f_examId=" + int.Parse(ExamId.Trim()) + " ";
+            strWhere += (strWhere.Trim() != "" ? " and" : "") + " f_examId=" + int.Parse(ExamId.Trim()) + " ";
 
 
             if (strName.Trim() != "")

@@ -17,7 +17,8 @@ namespace MelteLio.Common.Helper
             return list;
         }
 
-        public static List<SelectListItem> Get_NullInfo(string text) { return Get_NullUserInfo(text); }
+        /// <summary>"Choose ... first" of a school list's dependent select: "all", which those lists read as no filter.</summary>
+        public static List<SelectListItem> Get_NullInfo(string text) { return Items(null, "all", text); }
         public static List<SelectListItem> Get_NullInfoNew(string text) { return Get_NullUserInfo(text); }
         public static List<SelectListItem> Get_NullInfoWithNoInfo(string text) { return Get_NullUserInfo(text); }
 
