@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace MelteLio.Tests
+{
+    /// <summary>The school register, timetable and scores (issue 15) as the administrator keeps them on the ControlPanel pages.</summary>
+    public class ControlPanelRegisterJobTests : JobTests
+    {
+        public ControlPanelRegisterJobTests(ProgramFixture app) : base(app) { }
+
+        /// <summary>A list's cells as "|cell|cell|", tags dropped.</summary>
+        static string Cells(string html) => Regex.Replace(Regex.Replace(html, "<td[^>]*>", "|"), "<[^>]+>|\\s+", "");
+
+        Task<string> Delete(string controller, string id) =>
+            Post(controller + "/Action_Delete" + controller + "ByIds", new Dictionary<string, string> { { "ids", id + "," } });
+
+        /// <summary>A year num, a year in and a class of both: the fields a pupil, teacher or timetable row starts with.</summary>
+        async Task<string[]> Register(string name, string yearIn, string klass)
+        {
+            var yearNum = Id(await Send("YearNum/Edit", "F_Name=" + name, "F_Value=6"));
+            var since = Id(await Send("YearIn/Edit", "F_Name=" + yearIn, "F_Value=" + yearIn.Substring(3, 4)));
+            return new[] { "F_YearNumId=" + yearNum, "F_YearInId=" + since, "F_ClassId=" + Id(await Send("Class/Edit", "F_Name=" + klass, "F_YearNumId=" + yearNum, "F_YearInId=" + since)) };
+        }
+
+        static string Of(string[] fields, int i) => fields[i].Split('=')[1];
+
+        [Fact]
+        public async Task YearNumsYearInsGradesAndGradeHeads()
+        {
+            await SignIn();
+            Assert.Contains("配置失败", await Send("YearNum/Edit", "F_Name=i15四年制", "F_Value=四"));
+            var four = Id(await Send("YearNum/Edit", "F_Name=i15四年制", "F_Value=4"));
+            var six = Id(await Send("YearNum/Edit", "F_Name=i15六年制", "F_Value=6"));
+            Assert.Contains("更新成功", await Send("YearNum/Edit?Action=Edit&F_TypeId=0&F_Id=" + four, "F_Name=i15三年制", "F_Value=3"));
+            // A year num's grades: one per year of its length; a grade with a head writes the head's log when saved.
+            var grade = Id(await Send("Grade/Edit?YearNumId=" + four, "F_Name=i15初一", "F_Value=1", "F_MasterUserId=1"));
+            Assert.Contains("年级数值中的第几年已经存在", await Send("Grade/Edit?YearNumId=" + four, "F_Name=i15初一乙", "F_Value=1"));
+            Assert.Contains("年级数值不在合理范围内", await Send("Grade/Edit?YearNumId=" + four, "F_Name=i15初四", "F_Value=4"));
+            Assert.Contains("更新成功", await Send("Grade/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + grade, "F_Name=i15初二", "F_Value=2"));
+            var other = Id(await Send("Grade/Edit?YearNumId=" + six, "F_Name=i15小一", "F_Value=1"));
+            var list = await Send("YearNum/List", "strName=i15三");
+            Assert.Contains("|i15三年制|3年||未添加完整|含1个年级|", Cells(list));
+            Assert.DoesNotContain("i15六年制", list);
+            // Its grades' page (the row's link) lists that year num's grades.
+            var grades = Cells(await Send(Regex.Match(list, "/Grade/List/10159/" + four).Value));
+            Assert.Contains("|i15三年制|i15初二||系统管理员|第2年|", grades);
+            Assert.DoesNotContain("i15小一", grades);
+            Assert.Contains("|i15三年制|i15初二|系统管理员|", Cells(await Send("MasterUserLog/List", "strYearNumId=" + four)));
+            var log = Id(await Send("MasterUserLog/Edit", "F_YearNumId=" + six, "F_GradeId=" + other, "F_MasterUserId=1", "F_Name=i15年段长记录"));
+            Assert.Contains("totalcount='1'", await Send("MasterUserLog/List", "strName=i15年段长记录"));
+            Assert.Contains("true", await Delete("MasterUserLog", log));
+            Assert.Contains("totalcount='0'", await Send("MasterUserLog/List", "strName=i15年段长记录"));
+            Assert.Contains("true", await Delete("Grade", other));
+            Assert.DoesNotContain("i15小一", await Send("Grade/List"));
+            Assert.Contains("true", await Delete("YearNum", six));
+            Assert.DoesNotContain("i15六年制", await Send("YearNum/List"));
+
+            // Year ins: name and value each once.
+            var since = Id(await Send("YearIn/Edit", "F_Name=i15二〇五〇届", "F_Value=2050"));
+            Assert.Contains("年届名称“i15二〇五〇届”已经存在", await Send("YearIn/Edit", "F_Name=i15二〇五〇届", "F_Value=2051"));
+            Assert.Contains("年届数值“2050”已经存在", await Send("YearIn/Edit", "F_Name=i15二〇五一届", "F_Value=2050"));
+            Assert.Contains("更新成功", await Send("YearIn/Edit?Action=Edit&F_TypeId=0&F_Id=" + since, "F_Name=i15二〇五二届", "F_Value=2052"));
+            Assert.Contains("|i15二〇五二届|2052|", Cells(await Send("YearIn/List", "strName=i15二〇五二")));
+            Assert.Contains("true", await Delete("YearIn", since));
+            Assert.DoesNotContain("i15二〇五二届", await Send("YearIn/List"));
+        }
+    }
+}
