@@ -18,10 +18,10 @@ namespace MelteLio.Tests
             Post(controller + "/Action_Delete" + controller + "ByIds", new Dictionary<string, string> { { "ids", id + "," } });
 
         /// <summary>A year num, a year in and a class of both: the fields a pupil, teacher or timetable row starts with.</summary>
-        async Task<string[]> Register(string name, string yearIn, string klass)
+        async Task<string[]> Register(string name, int year, string klass)
         {
             var yearNum = Id(await Send("YearNum/Edit", "F_Name=" + name, "F_Value=6"));
-            var since = Id(await Send("YearIn/Edit", "F_Name=" + yearIn, "F_Value=" + yearIn.Substring(3, 4)));
+            var since = Id(await Send("YearIn/Edit", "F_Name=i15" + year + "届", "F_Value=" + year));
             return new[] { "F_YearNumId=" + yearNum, "F_YearInId=" + since, "F_ClassId=" + Id(await Send("Class/Edit", "F_Name=" + klass, "F_YearNumId=" + yearNum, "F_YearInId=" + since)) };
         }
 
@@ -66,6 +66,60 @@ namespace MelteLio.Tests
             Assert.Contains("|i15二〇五二届|2052|", Cells(await Send("YearIn/List", "strName=i15二〇五二")));
             Assert.Contains("true", await Delete("YearIn", since));
             Assert.DoesNotContain("i15二〇五二届", await Send("YearIn/List"));
+        }
+
+        [Fact]
+        public async Task CoursesTermsAndTheTimetable()
+        {
+            await SignIn();
+            // Courses, week days and lesson numbers of the timetable, and terms: the same list, search, page, edit and delete.
+            foreach (var c in new[] { "Course", "Week", "Day", "Term" })
+            {
+                var first = Id(await Send(c + "/Edit", "F_Name=i15甲" + c));
+                Id(await Send(c + "/Edit", "F_Name=i15乙" + c));
+                var found = await Send(c + "/List", "strName=i15甲" + c);
+                Assert.Contains("|i15甲" + c + "|", Cells(found));
+                Assert.DoesNotContain("i15乙" + c, found);
+                Assert.Contains("更新成功", await Send(c + "/Edit?Action=Edit&F_TypeId=0&F_Id=" + first, "F_Name=i15丙" + c));
+                var second = await Send(c + "/List", "strName=" + c, "pageSize=1", "currentPage=2");
+                Assert.Contains("i15乙" + c, second);
+                Assert.DoesNotContain("i15丙" + c, second);
+                Assert.Contains("true", await Delete(c, first));
+                Assert.DoesNotContain("i15丙" + c, await Send(c + "/List", "strName=" + c, "pageSize=20"));
+            }
+            var lesson = Id(await Send("Lesson/Edit", "F_Name=i15第一课时"));
+            Assert.Contains("名称已经存在", await Send("Lesson/Edit", "F_Name=i15第一课时"));
+            Assert.Contains("更新成功", await Send("Lesson/Edit?Action=Edit&F_TypeId=0&F_Id=" + lesson, "F_Name=i15第二课时"));
+            Assert.Contains("|" + lesson + "|i15第二课时|", Cells(await Send("Lesson/List", "strName=i15第二")));
+
+            // A year num's courses, which the timetable of its classes picks from.
+            var klass = await Register("i15二年制", 2040, "i15三班");
+            var yearNum = Of(klass, 0);
+            var art = Id(await Send("Course/Edit", "F_Name=i15美术"));
+            var math = Id(await Send("Course/Edit", "F_Name=i15代数"));
+            var rela = Id(await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + art, "F_IsUse=true"));
+            Assert.Contains("更新成功", await Send("YearNumCourseRela/Edit?Action=Edit&F_TypeId=0&F_Id=" + rela, "F_CourseId=" + math));
+            Assert.Contains("|i15二年制|i15代数|", Cells(await Send("YearNumCourseRela/List", "strYearNumId=" + yearNum)));
+            Assert.Equal("[[\"all\",\"请选择课程\"],[\"" + math + "\",\"i15代数\"]]", await Get("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=" + yearNum));
+            Assert.Equal("[[\"0\",\"请先选择年制\"]]", await Get("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=all"));
+            var slot = klass.Concat(new[] { "F_WeekId=" + Id(await Send("Week/Edit", "F_Name=i15周二")), "F_DayId=" + Id(await Send("Day/Edit", "F_Name=i15第三节")) }).ToArray();
+            Assert.Contains("配置失败", await Send("ClassCourse/Edit", slot));
+            var row = Id(await Send("ClassCourse/Edit", slot.Concat(new[] { "F_CourseId=" + art }).ToArray()));
+            Assert.Contains("更新成功", await Send("ClassCourse/Edit?Action=Edit&F_TypeId=0&F_Id=" + row, "F_CourseId=" + math));
+            // The list opens on every class; the log keeps the row as added and as changed.
+            Assert.Contains("|i15二年制|i152040届|i15三班|i15周二|i15第三节|i15代数|", Cells(await Send("ClassCourse/List")));
+            var log = Cells(await Send("ClassCourseLog/List"));
+            Assert.Contains("|i15三班|i15周二|i15第三节|i15美术|", log);
+            Assert.Contains("|i15三班|i15周二|i15第三节|i15代数|", log);
+            Assert.Contains("在用", await Delete("YearNumCourseRela", rela));
+            Assert.Contains("true", await Delete("ClassCourse", row));
+            Assert.DoesNotContain("i15三班", await Send("ClassCourse/List"));
+            Assert.Contains("true", await Delete("YearNumCourseRela", rela));
+            Assert.DoesNotContain("i15代数", await Send("YearNumCourseRela/List", "strYearNumId=" + yearNum));
+            var note = Id(await Send("ClassCourseLog/Edit", slot.Concat(new[] { "F_CourseId=" + art, "F_Name=i15课表记录" }).ToArray()));
+            Assert.Contains("totalcount='1'", await Send("ClassCourseLog/List", "strName=i15课表记录"));
+            Assert.Contains("true", await Delete("ClassCourseLog", note));
+            Assert.Contains("totalcount='0'", await Send("ClassCourseLog/List", "strName=i15课表记录"));
         }
     }
 }
