@@ -121,5 +121,73 @@ namespace MelteLio.Tests
             Assert.Contains("true", await Delete("ClassCourseLog", note));
             Assert.Contains("totalcount='0'", await Send("ClassCourseLog/List", "strName=i15课表记录"));
         }
+
+        [Fact]
+        public async Task ClassesTheirTeachersPupilsAndParents()
+        {
+            await SignIn();
+            var klass = await Register("i15五年制", 2041, "i15四班");
+            var id = Of(klass, 2);
+            var course = "F_CourseId=" + Id(await Send("Course/Edit", "F_Name=i15物理"));
+            var classes = await Send("Class/List", "strName=i15四");
+            Assert.Contains("|i15五年制|i152041届|i15四班|未配置|0（科）|0（节）|0（人）|0（人）|", Cells(classes));
+            Assert.Contains("/Class/Edit?Action=Edit&F_TypeId=0&F_Id=" + id + "\"", classes);
+            // A new head teacher is logged.
+            Assert.Contains("更新成功", await Send("Class/Edit?Action=Edit&F_TypeId=0&F_Id=" + id, "F_MasterUserId=1"));
+            Assert.Contains("|i15五年制|i152041届|i15四班|系统管理员|", Cells(await Send("ClassMasterUserLog/List", "strName=")));
+            var note = Id(await Send("ClassMasterUserLog/Edit", klass.Concat(new[] { "F_Name=i15班主任记录" }).ToArray()));
+            Assert.Contains("totalcount='1'", await Send("ClassMasterUserLog/List", "strName=i15班主任记录"));
+            Assert.Contains("true", await Delete("ClassMasterUserLog", note));
+            Assert.Contains("totalcount='0'", await Send("ClassMasterUserLog/List", "strName=i15班主任记录"));
+
+            // One teacher per class and course; each save is logged; the report list leads to the class teacher's scores and reports.
+            var teacher = Id(await Send("ClassTeacher/Edit", klass.Concat(new[] { course, "F_TeacherId=1" }).ToArray()));
+            Assert.Contains("对应班级对应课程的教师已经配置", await Send("ClassTeacher/Edit", klass.Concat(new[] { course, "F_TeacherId=1" }).ToArray()));
+            Assert.Contains("更新成功", await Send("ClassTeacher/Edit?Action=Edit&F_TypeId=0&F_Id=" + teacher, "F_TeacherId=0"));
+            Assert.Contains("|i15四班|i15物理|未配置|", Cells(await Send("ClassTeacher/List", "strClassId=" + id)));
+            var log = Cells(await Send("ClassTeacherLog/List", "strClassId=" + id));
+            Assert.Contains("|i15四班|i15物理|系统管理员|", log);
+            Assert.Contains("|i15四班|i15物理|未配置|", log);
+            var report = await Send("ClassTeacher/ListForReport", "strClassId=" + id);
+            Assert.Contains("/Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher, report);
+            Assert.Contains("/Exam/ClassTeacherDoRate/" + id + "?ClassTeacherId=" + teacher, report);
+            note = Id(await Send("ClassTeacherLog/Edit", klass.Concat(new[] { course, "F_Name=i15任课记录" }).ToArray()));
+            Assert.Contains("true", await Delete("ClassTeacherLog", note));
+            Assert.Contains("totalcount='0'", await Send("ClassTeacherLog/List", "strName=i15任课记录"));
+            Assert.Contains("true", await Delete("ClassTeacher", teacher));
+            Assert.Contains("totalcount='0'", await Send("ClassTeacher/List", "strClassId=" + id));
+
+            // Pupils: the class list counts them; a class with pupils is not deleted.
+            Assert.Contains("配置失败", await Send("Student/Edit", klass.Concat(new[] { "F_Name=i15钱七", "F_Birthday=明天" }).ToArray()));
+            var wang = Id(await Send("Student/Edit", klass.Concat(new[] { "F_Name=i15王五" }).ToArray()));
+            var zhao = Id(await Send("Student/Edit", klass.Concat(new[] { "F_Name=i15赵六" }).ToArray()));
+            Assert.Contains("更新成功", await Send("Student/Edit?Action=Edit&F_TypeId=0&F_Id=" + wang, "F_Name=i15王小五"));
+            var pupils = await Send("Student/List", "strName=i15王");
+            Assert.Contains("|i15王小五|i15五年制|i152041届|i15四班|", Cells(pupils));
+            Assert.DoesNotContain("i15赵六", pupils);
+            Assert.Contains("在用", await Delete("Class", id));
+            // Their accounts and their parents' (the page's batch actions over the checked classes).
+            Assert.Contains("|i15四班|系统管理员|2（人）|0（个）|0（个）|", Cells(await Send("Class/ListForCreateAccount", "strName=i15四")));
+            Assert.Contains("true", await Get("Class/Action_CreateStudentAccount?ids=" + id + ","));
+            Assert.Contains("true", await Get("Class/Action_CreateParentAccount?ids=" + id + ","));
+            Assert.Contains("|i15四班|系统管理员|2（人）|2（个）|2（个）|", Cells(await Send("Class/ListForCreateAccount", "strName=i15四")));
+            // The account page's save (a new password, a new name) keeps the account.
+            Assert.Contains("更新成功", await Send("Student/AccountEdit?Action=Edit&F_TypeId=0&F_Id=" + wang, "F_Password=i15secret", "F_Name=i15王大五"));
+            Assert.Contains("|i15王大五|i15五年制|i152041届|i15四班|" + wang + "_i15王小五|", Cells(await Send("Student/AccountList", "strName=i15王")));
+            var reports = await Send("Student/ListForReport", "strName=i15");
+            Assert.Contains("/Result/ListForStudent/" + wang + "?StudentId=" + wang, reports);
+            Assert.Contains("/Exam/Student_Course/" + wang + "?StudentId=" + wang, reports);
+
+            var parents = await Send("Parent/List", "strName=i15赵");
+            Assert.Contains("|i15四班|i15赵六|" + zhao + "_i15赵六_家长|", Cells(parents));
+            Assert.Contains("更新成功", await Send(Regex.Match(parents, "/Parent/Edit\\?[^\"]+").Value, "F_Phone=13900000000"));
+            Assert.Contains("|" + zhao + "_i15赵六_家长||13900000000|", Cells(await Send("Parent/List", "strName=i15赵")));
+            var other = Id(await Send("Parent/Edit", klass.Concat(new[] { "F_StudentId=" + zhao, "F_Name=i15赵母" }).ToArray()));
+            Assert.Contains("i15赵母", await Send("Parent/List", "strName=i15赵母"));
+            Assert.Contains("true", await Delete("Parent", other));
+            Assert.DoesNotContain("i15赵母", await Send("Parent/List", "strName=i15赵"));
+            Assert.Contains("true", await Delete("Student", zhao));
+            Assert.DoesNotContain("i15赵六", await Send("Student/List", "strName=i15"));
+        }
     }
 }
