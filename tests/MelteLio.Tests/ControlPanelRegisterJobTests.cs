@@ -189,5 +189,68 @@ namespace MelteLio.Tests
             Assert.Contains("true", await Delete("Student", zhao));
             Assert.DoesNotContain("i15赵六", await Send("Student/List", "strName=i15"));
         }
+
+        [Fact]
+        public async Task ExamsTheirScoresAndReports()
+        {
+            await SignIn();
+            var klass = await Register("i15七年制", 2042, "i15五班");
+            var id = Of(klass, 2);
+            var course = Id(await Send("Course/Edit", "F_Name=i15化学"));
+            Id(await Send("YearNumCourseRela/Edit", "F_YearNumId=" + Of(klass, 0), "F_CourseId=" + course, "F_IsUse=true"));
+            var when = new[] { "F_GradeId=" + Id(await Send("Grade/Edit?YearNumId=" + Of(klass, 0), "F_Name=i15高一", "F_Value=1")),
+                "F_TermId=" + Id(await Send("Term/Edit", "F_Name=i15春季学期")), "F_CourseId=" + course };
+            var midterm = Id(await Send("CommonExam/Edit", "F_Name=i15期中"));
+            var gone = Id(await Send("CommonExam/Edit", "F_Name=i15月考"));
+            Assert.Contains("更新成功", await Send("CommonExam/Edit?Action=Edit&F_TypeId=0&F_Id=" + gone, "F_Name=i15周考"));
+            var kinds = await Send("CommonExam/List", "strName=i15周");
+            Assert.Contains("|i15周考|", Cells(kinds));
+            Assert.DoesNotContain("i15期中", kinds);
+            Assert.Contains("true", await Delete("CommonExam", gone));
+            Assert.DoesNotContain("i15周考", await Send("CommonExam/List"));
+
+            // The class's exams: the list narrows by name once a year num is chosen (its grade, class and course lookups then offer "all").
+            var exam = Id(await Send("Exam/Edit", klass.Concat(when).Concat(new[] { "F_Name=i15期中化学", "F_AllDoNum=2", "F_CommonExamId=" + midterm }).ToArray()));
+            var other = Id(await Send("Exam/Edit", klass.Concat(when).Concat(new[] { "F_Name=i15补考化学", "F_CommonExamId=" + midterm }).ToArray()));
+            Assert.Contains("更新成功", await Send("Exam/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + other, "F_Name=i15补考"));
+            var year = new[] { "strYearNumId=" + Of(klass, 0), "strGradeId=all", "strClassId=all", "strCourseId=all" };
+            var exams = await Send("Exam/List", year.Concat(new[] { "strName=i15期中" }).ToArray());
+            Assert.Contains("|i15七年制|i152042届|i15高一|i15五班|i15春季学期|i15期中|i15化学|i15期中化学|", Cells(exams));
+            Assert.DoesNotContain("i15补考", exams);
+            Assert.Contains("true", await Delete("Exam", other));
+            Assert.DoesNotContain("i15补考", await Send("Exam/List", year));
+
+            // Its scores (the exam row's link): the exam's list, all scores, the class's and its class teacher's.
+            var scores = Regex.Match(exams, "/Result/List/" + exam).Value;
+            var sun = Id(await Send("Student/Edit", klass.Concat(new[] { "F_Name=i15孙一" }).ToArray()));
+            var zhou = Id(await Send("Student/Edit", klass.Concat(new[] { "F_Name=i15周二" }).ToArray()));
+            var low = Id(await Send("Result/Edit?ExamId=" + exam, "F_StudentId=" + sun, "F_Num=55"));
+            Id(await Send("Result/Edit?ExamId=" + exam, "F_StudentId=" + zhou, "F_Num=90"));
+            Assert.Contains("更新成功", await Send("Result/Edit?Action=Edit&F_TypeId=0&ExamId=" + exam + "&F_Id=" + low, "F_Num=70"));
+            Assert.Contains("|i15期中化学|i15孙一|70|", Cells(await Send(scores)));
+            var teacher = Id(await Send("ClassTeacher/Edit", klass.Concat(new[] { "F_CourseId=" + course, "F_TeacherId=1" }).ToArray()));
+            foreach (var list in new[] { Send("Result/AllList", year), Send("Result/ListForClass/" + id + "?ClassId=" + id), Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher) })
+                Assert.Contains("|i15期中化学|i15周二|90|", Cells(await list));
+
+            // The reports: each a form (from the class, class teacher or pupil rows), its query and its Excel export.
+            var query = "?F_ClassId=" + id + "&" + string.Join("&", when);
+            Assert.Contains("name=\"F_ClassId\" value=\"" + id + "\"", await Get("Exam/ClassDoRate/" + id + "?ClassId=" + id));
+            Assert.Contains("<td style='font-size: 12px;height:20px;'>i15期中化学</td><td style='font-size: 12px;height:20px;'><span style='color:green;'>100",
+                await Get("Exam/ExportExcel_ClassDoRate" + query));
+            Assert.Contains("<option selected=\"selected\" value=\"" + course + "\">", await Get("Exam/ClassTeacher/" + id + "?ClassTeacherId=" + teacher));
+            Assert.Contains("i15期中化学(80)", await Post("Exam/DoClassTeacher" + query));
+            Assert.Contains("i15期中化学</td><td style='font-size: 12px;height:20px;'><span style='color:green;'>80", await Get("Exam/ExportExcel_ClassTeacher" + query));
+            Assert.Contains("name=\"F_ClassId\" value=\"" + id + "\"", await Get("Exam/ClassTeacherDoRate/" + id + "?ClassTeacherId=" + teacher));
+            Assert.Contains("i15期中化学(100)", await Post("Exam/DoClassTeacherDoRate" + query));
+            Assert.Contains("i15期中化学</td><td style='font-size: 12px;height:20px;'><span style='color:green;'>100", await Get("Exam/ExportExcel_ClassTeacherDoRate" + query));
+            query = "?F_StudentId=" + zhou + "&" + string.Join("&", when);
+            Assert.Contains("name=\"F_StudentId\" value=\"" + zhou + "\"", await Get("Exam/Student_Course/" + zhou + "?StudentId=" + zhou));
+            Assert.Contains("i15期中(90)", await Post("Exam/DoStudent_Course" + query));
+            Assert.Contains("i15期中</td><td style='font-size: 12px;height:20px;'><span style='color:green;'>90", await Get("Exam/ExportExcel_Student_Course" + query));
+            Assert.Contains("请选择好年级、学期、课程", await Post("Exam/DoStudent_Course?F_StudentId=" + zhou));
+
+            Assert.Contains("true", await Delete("Result", low));
+            Assert.DoesNotContain("i15孙一", await Send(scores));
+        }
     }
 }
