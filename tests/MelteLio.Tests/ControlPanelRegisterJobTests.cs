@@ -162,10 +162,13 @@ namespace MelteLio.Tests
             var wang = Id(await Send("Student/Edit", klass.Concat(new[] { "F_Name=i15王五" }).ToArray()));
             var zhao = Id(await Send("Student/Edit", klass.Concat(new[] { "F_Name=i15赵六" }).ToArray()));
             Assert.Contains("更新成功", await Send("Student/Edit?Action=Edit&F_TypeId=0&F_Id=" + wang, "F_Name=i15王小五"));
-            var pupils = await Send("Student/List", "strName=i15王");
+            Assert.Contains("i15赵六", await Send("Student/List", "strClassId=" + id, "pageSize=1", "currentPage=2"));
+            var pupils = await Send("Student/List", "strName=i15王", "pageSize=20");
             Assert.Contains("|i15王小五|i15五年制|i152041届|i15四班|", Cells(pupils));
             Assert.DoesNotContain("i15赵六", pupils);
             Assert.Contains("在用", await Delete("Class", id));
+            Assert.Contains("true", await Delete("Class", Id(await Send("Class/Edit", klass[0], klass[1], "F_Name=i15空班"))));
+            Assert.DoesNotContain("i15空班", await Send("Class/List"));
             // Their accounts and their parents' (the page's batch actions over the checked classes).
             Assert.Contains("|i15四班|系统管理员|2（人）|0（个）|0（个）|", Cells(await Send("Class/ListForCreateAccount", "strName=i15四")));
             Assert.Contains("true", await Get("Class/Action_CreateStudentAccount?ids=" + id + ","));
@@ -229,12 +232,15 @@ namespace MelteLio.Tests
             Assert.Contains("更新成功", await Send("Result/Edit?Action=Edit&F_TypeId=0&ExamId=" + exam + "&F_Id=" + low, "F_Num=70"));
             Assert.Contains("|i15期中化学|i15孙一|70|", Cells(await Send(scores)));
             var teacher = Id(await Send("ClassTeacher/Edit", klass.Concat(new[] { "F_CourseId=" + course, "F_TeacherId=1" }).ToArray()));
-            foreach (var list in new[] { Send("Result/AllList", year), Send("Result/ListForClass/" + id + "?ClassId=" + id), Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher) })
+            var reports = await Send("Class/ListForReport", "strName=i15五");
+            foreach (var list in new[] { Send("Result/AllList", year), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value),
+                Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher) })
                 Assert.Contains("|i15期中化学|i15周二|90|", Cells(await list));
 
             // The reports: each a form (from the class, class teacher or pupil rows), its query and its Excel export.
             var query = "?F_ClassId=" + id + "&" + string.Join("&", when);
-            Assert.Contains("name=\"F_ClassId\" value=\"" + id + "\"", await Get("Exam/ClassDoRate/" + id + "?ClassId=" + id));
+            Assert.Contains("name=\"F_ClassId\" value=\"" + id + "\"", await Get(Regex.Match(reports, "/Exam/Class/" + id + "\\?ClassId=" + id).Value));
+            Assert.Contains("name=\"F_ClassId\" value=\"" + id + "\"", await Get(Regex.Match(reports, "/Exam/ClassDoRate/" + id + "\\?ClassId=" + id).Value));
             Assert.Contains("<td style='font-size: 12px;height:20px;'>i15期中化学</td><td style='font-size: 12px;height:20px;'><span style='color:green;'>100",
                 await Get("Exam/ExportExcel_ClassDoRate" + query));
             Assert.Contains("<option selected=\"selected\" value=\"" + course + "\">", await Get("Exam/ClassTeacher/" + id + "?ClassTeacherId=" + teacher));
