@@ -134,7 +134,7 @@ namespace MelteLio.Tests
             Assert.Contains("/Class/Edit?Action=Edit&F_TypeId=0&F_Id=" + id + "\"", classes);
             // A new head teacher is logged.
             Assert.Contains("更新成功", await Send("Class/Edit?Action=Edit&F_TypeId=0&F_Id=" + id, "F_MasterUserId=1"));
-            Assert.Contains("|i15五年制|i152041届|i15四班|系统管理员|", Cells(await Send("ClassMasterUserLog/List", "strName=")));
+            Assert.Contains("|i15五年制|i152041届|i15四班|系统管理员|", Cells(await Send("ClassMasterUserLog/List")));
             var note = Id(await Send("ClassMasterUserLog/Edit", klass.Concat(new[] { "F_Name=i15班主任记录" }).ToArray()));
             Assert.Contains("totalcount='1'", await Send("ClassMasterUserLog/List", "strName=i15班主任记录"));
             Assert.Contains("true", await Delete("ClassMasterUserLog", note));
