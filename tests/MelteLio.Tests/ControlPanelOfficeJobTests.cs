@@ -24,8 +24,9 @@ namespace MelteLio.Tests
         async Task<(string Department, string User)> Company(string name)
         {
             Assert.Contains("true", await Get("Company/Action_CompanyInit?ids=" + Id(await Send("Company/Edit", "F_Name=" + name, "F_WorkInTime=08:00", "F_WorkOutTime=17:00"))));
-            var department = Regex.Match(await Get("OaWorkFlowTemplateItem/Edit"), "<option value=\"(\\d+)\">" + name + "</option>").Groups[1].Value;
-            return (department, Regex.Match(await Get("OaDiscussionItem/Edit"), "<option value=\"(\\d+)\">管理员</option>").Groups[1].Value);
+            var department = Regex.Match(await Get("OaWorkFlowTemplateItem/Edit"), "name=\"F_DepartmentId\">.*?<option value=\"(\\d+)\">" + name + "</option>", RegexOptions.Singleline).Groups[1].Value;
+            // The newest administrator is this company's.
+            return (department, Regex.Matches(await Get("OaDiscussionItem/Edit"), "<option value=\"(\\d+)\">管理员</option>").Cast<Match>().Last().Groups[1].Value);
         }
 
         [Fact]
