@@ -73,7 +73,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                  string actionName = _actionName;
                  if (_isHttpContextInfo)
                  {
-                     actionName = HttpContext.Current.Items["AdminAuthorize"].DefaultIsNullOrEmpty("") + _actionName;
+                     actionName = HttpContext.Current.Items["AdminAuthorize"].DefaultIsNullOrEmpty(controller + "_") + _actionName;
                  }
                  if (T_User.GetFunctionActionStringByUserId(int.Parse(HttpContext.Current.Session["UserId"].ToString())).ToLower().IndexOf("," + actionName.ToLower() + ",") < 0)
                  {
