@@ -579,7 +579,7 @@ namespace MelteLio.Entities
 		/// <returns></returns>
 		public static bool ConfirmName(string name)
 		{
-			List<T_BaseModule> list = FindAll("select * from T_BaseModule where f_name='" + name.Trim().Replace("'", "''") + "'");
+			List<T_BaseModule> list = FindAll("select * from T_BaseModule where Name='" + name.Trim().Replace("'", "''") + "'");
 			if (list.Count > 0)
 			{
 				return false;

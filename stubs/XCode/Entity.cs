@@ -213,7 +213,7 @@ namespace XCode
         {
             Valid(true);
             var table = Meta.Table;
-            var fields = table.Fields.Where(f => !f.IsIdentity && (Dirtys[f.Name] || f.Column.DefaultValue == null)).ToList();
+            var fields = table.Fields.Where(f => !f.IsIdentity && (Dirtys[f.Name] || Dirtys[f.ColumnName] || f.Column.DefaultValue == null)).ToList();
             var sql = fields.Count == 0 ? "insert into [" + table.TableName + "] default values"
                 : "insert into [" + table.TableName + "] (" + String.Join(", ", fields.Select(f => "[" + f.ColumnName + "]")) + ") values ("
                   + String.Join(", ", fields.Select((f, i) => "@p" + i)) + ")";
@@ -228,7 +228,7 @@ namespace XCode
         {
             Valid(false);
             var table = Meta.Table;
-            var fields = table.Fields.Where(f => Dirtys[f.Name] && !table.PrimaryKeys.Contains(f)).ToList();
+            var fields = table.Fields.Where(f => (Dirtys[f.Name] || Dirtys[f.ColumnName]) && !table.PrimaryKeys.Contains(f)).ToList();
             if (fields.Count == 0) return 0;
             var values = fields.Concat(table.PrimaryKeys).Select(f => this[f.Name]).ToArray();
             var sql = "update [" + table.TableName + "] set " + String.Join(", ", fields.Select((f, i) => "[" + f.ColumnName + "] = @p" + i)) + KeyWhere(fields.Count);

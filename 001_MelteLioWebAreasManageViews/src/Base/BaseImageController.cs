@@ -401,7 +401,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             if (Request.Form["Action"].ToString() == "Add")
             {
-                if (T_BaseImage.ConfirmModuleName(model.F_Name, GetMouleName()))
+                if (T_BaseImage.ConfirmModuleName(model.F_Name, moduleMarkName))
                     return Json(ReturnInfo.field("名称已经存在，请修改后再提交！"));
                 try
                 {
@@ -420,7 +420,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             else if (Request.Form["Action"].ToString() == "Edit")
             {
-                if (T_BaseImage.ConfirmModuleName(model.F_Name, GetMouleName(), model.F_Id))
+                if (T_BaseImage.ConfirmModuleName(model.F_Name, moduleMarkName, model.F_Id))
                     return Json(ReturnInfo.field("名称已经存在，请修改后再提交！"));
                 try
                 {

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace MelteLio.Tests
+{
+    /// <summary>The content and resource modules of Manage (the Base* list family, their module subclasses, BaseModule, CaiJiKeyWord,
+    /// DemoModule, Recommend) as the administrator runs them through their pages.</summary>
+    public class ManageContentJobTests : JobTests
+    {
+        public ManageContentJobTests(ProgramFixture app) : base(app) { }
+
+        /// <summary>Each routable class of its own code, opened directly: its list page, add (and the code's duplicate-name message where
+        /// it checks one), search, paging, edit, view, a status batch, the Excel export of what the batch marked, delete (to -1, then gone).</summary>
+        [Theory]
+        [InlineData("BaseFavorite", null), InlineData("BaseFileType", "名称已经存在"), InlineData("BaseImage", "名称已经存在"),
+         InlineData("BaseImageType", "名称已经存在"), InlineData("BasePage", "名称已经存在"), InlineData("BasePageType", "名称已经存在"), InlineData("BasePingJia", null),
+         InlineData("BaseScore", null), InlineData("BaseVedio", "名称已经存在"), InlineData("BaseVedioType", "名称已经存在"),
+         InlineData("CaiJiKeyWord", "名称已经存在"), InlineData("DemoModule", "名称已经存在"), InlineData("Recommend", null)]
+        public async Task ModuleOpenedDirectlyListsAddsEditsShowsBatchesExportsAndDeletes(string c, string duplicate)
+        {
+            await SignIn();
+            var list = await Get("Manage/" + c + "/List");
+            Assert.Contains("Item_Init(\"/Manage/" + c + "/List_Data\", \"/Manage/" + c + "/Delete\"", list);
+            var form = await Form(WebUtility.HtmlDecode(Regex.Match(list, "href='/(Manage/" + c + "/Edit\\?Action=Add[^']*)'").Groups[1].Value));
+            form["F_Name"] = "i13 " + c + " one";
+            Assert.Contains("添加成功", await Save(c, form));
+            if (duplicate != null) Assert.Contains(duplicate, await Save(c, form));
+            await Add(c, "i13 " + c + " two");
+            var rows = await Rows(c, "i13 " + c + " one");
+            Assert.DoesNotContain(" two", rows);
+            Assert.Contains(" two", await Rows(c, "i13 " + c, "pageSize=1", "currentPage=2"));
+
+            var id = Regex.Match(rows, "name=\"Item_ids\" value=\"(\\d+)\"").Groups[1].Value;
+            form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
+            form["F_Name"] = "i13 " + c + " first";
+            Assert.Contains("更新成功", await Save(c, form));
+            Assert.Contains("i13 " + c + " first", await Get("Manage/" + c + "/View/" + id + "/?Guid=" + form["F_Guid"]));
+
+            Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/BatchAction?actionName=markstatus&actionArg=10&ids=" + id));
+            Assert.DoesNotContain(" first", await Rows(c, "i13 " + c));
+            var xls = await app.Http.GetAsync("Manage/" + c + "/List_Data?isData=false&isAll=true&" + Query.Replace("strMarkStatus=0", "strMarkStatus=10") + "i13");
+            Assert.Equal("application/ms-excel", xls.Content.Headers.ContentType.MediaType);
+            var sheet = new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0);
+            Assert.Equal(id, sheet.GetRow(1).GetCell(0).ToString());
+            Assert.Null(sheet.GetRow(2));
+
+            Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/Delete?ids=" + id + ","));
+            Assert.Contains(" first", await Rows(c, "i13 " + c, "strMarkStatus=-1"));
+            await Post("Manage/" + c + "/Delete?ids=" + id + ",");
+            Assert.DoesNotContain(" first", await Rows(c, "i13 " + c, "strMarkStatus=-1"));
+        }
+
+        [Fact]
+        public async Task BaseModuleKeepsNamesUniqueOnAddAndEditAndSetsStatusByEdit()
+        {
+            await SignIn();
+            const string c = "BaseModule";
+            var id = await Add(c, "i13 timetable");
+            await Add(c, "i13 rota");
+            var form = await Form("Manage/" + c + "/Edit?Action=Add");
+            form["F_Name"] = "i13 rota";
+            Assert.Contains("名称已经存在", await Save(c, form));
+            form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
+            form["F_Name"] = "i13 rota";
+            Assert.Contains("名称已经存在", await Save(c, form));
+            form["F_Name"] = "i13 week plan";
+            form["F_MarkStatus"] = "10";
+            Assert.Contains("更新成功", await Save(c, form));
+            Assert.Contains("i13 week plan", await Get("Manage/" + c + "/View/" + id + "/?Guid=" + form["F_Guid"]));
+            Assert.Contains("Guid信息不匹配", await Get("Manage/" + c + "/View/" + id + "/?Guid=" + System.Guid.Empty));
+            Assert.DoesNotContain("week plan", await Rows(c, "i13"));
+            Assert.Contains("week plan", await Rows(c, "i13", "strMarkStatus=10"));
+            var xls = await app.Http.GetAsync("Manage/" + c + "/List_Data?isData=false&isAll=true&" + Query.Replace("strMarkStatus=0", "strMarkStatus=10") + "i13");
+            Assert.Equal(id, new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0).GetRow(1).GetCell(0).ToString());
+            Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/Delete?ids=" + id + ","));
+            Assert.Contains("week plan", await Rows(c, "i13", "strMarkStatus=-1"));
+        }
+
+        /// <summary>Each module subclass (and BaseFile opened directly) opens its own list, and its add link saves a record that stays in its module.</summary>
+        [Fact]
+        public async Task EachModuleSubclassListsAndSavesWithinItsOwnModule()
+        {
+            await SignIn();
+            foreach (var c in ("BaseFile FunctionBaseFavorite FunctionBaseFileType FunctionBaseImage FunctionBaseImageType FunctionBasePingJia FunctionBaseScore FunctionBaseVedio"
+                + " FunctionBaseVedioType FunctionBasePage KeyValueBasePage FunctionBasePageType KeyValueBasePageType CmsProductBaseImage CmsProductBasePage"
+                + " CmsProductCommonProblemBasePage CmsProductHandBookBasePage").Split(' '))
+            {
+                var list = await Get("Manage/" + c + "/List");
+                Assert.Contains("Item_Init(\"/Manage/" + c + "/List_Data\", \"/Manage/" + c + "/Delete\"", list);
+                var add = WebUtility.HtmlDecode(Regex.Match(list, "href=\"/Manage/" + c + "/Edit\\?Action=Add([^\"]*)\" target=\"_blank\"").Groups[1].Value);
+                var mark = Regex.Match(add, "F_Mod(?:ule|el)MarkName=(\\w*)").Groups[1].Value;
+                var id = await Add(c, "i13 " + c, add);
+                var form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
+                Assert.Equal(mark, form.ContainsKey("F_ModuleMarkName") ? form["F_ModuleMarkName"] : form["F_ModelMarkName"]);
+            }
+        }
+    }
+}
