@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -81,7 +82,7 @@ namespace MelteLio.Tests
             Assert.Contains("week plan", await Rows(c, "i13", "strMarkStatus=-1"));
         }
 
-        /// <summary>Each module subclass (and BaseFile opened directly) opens its own list, and its add link saves a record that stays in its module.</summary>
+        /// <summary>Each module subclass (and BaseFile opened directly) opens its own list, its add link saves a record that stays in its module, its view shows it.</summary>
         [Fact]
         public async Task EachModuleSubclassListsAndSavesWithinItsOwnModule()
         {
@@ -97,7 +98,54 @@ namespace MelteLio.Tests
                 var id = await Add(c, "i13 " + c, add);
                 var form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
                 Assert.Equal(mark, form.ContainsKey("F_ModuleMarkName") ? form["F_ModuleMarkName"] : form["F_ModelMarkName"]);
+                Assert.Contains("i13 " + c, await Get("Manage/" + c + "/View/" + id + "/?Guid=" + form["F_Guid"]));
             }
+        }
+
+        [Fact]
+        public async Task AModuleKeepsNamesUniqueWithinItselfOnly()
+        {
+            await SignIn();
+            var form = await Form("Manage/FunctionBaseImage/Edit?Action=Add&F_TypeId=0&F_ModuleMarkName=Function");
+            form["F_Name"] = "i13 sports day";
+            Assert.Contains("添加成功", await Save("FunctionBaseImage", form));
+            Assert.Contains("名称已经存在", await Save("FunctionBaseImage", form));
+            await Add("CmsProductBaseImage", "i13 sports day", "&F_TypeId=0&F_ModuleMarkName=CmsProduct");
+        }
+
+        [Fact]
+        public async Task PageTypesGroupTheirPagesAndScoresAndRatingsListUnderTheRecordTheyRate()
+        {
+            await SignIn();
+            var type = await Add("FunctionBasePageType", "i13 rules", "&F_TypeId=0&F_ModelMarkName=Function");
+            var page = await Add("FunctionBasePage", "i13 dress code", "&F_TypeId=0&F_ModuleMarkName=Function&F_BasePageTypeId=" + type);
+            await Add("FunctionBasePage", "i13 homework", "&F_TypeId=0&F_ModuleMarkName=Function");
+            var rows = await Rows("FunctionBasePage", "i13", "strBasePageTypeId=" + type);
+            Assert.Contains("dress code", rows);
+            Assert.DoesNotContain("homework", rows);
+
+            var about = "&F_TypeId=0&F_ModuleMarkName=Function&F_ModuleInfoId=" + page;
+            var score = await Form("Manage/FunctionBaseScore/Edit?Action=Add" + about);
+            score["F_Score"] = "good";
+            Assert.Contains("内容输入格式有误", await Save("FunctionBaseScore", score));
+            score["F_Score"] = "4.5";
+            Assert.Contains("添加成功", await Save("FunctionBaseScore", score));
+            await Add("FunctionBasePingJia", "i13 liked", about, "F_Value=1");
+            Assert.Contains(">4.5", await Rows("FunctionBaseScore", "", "strModuleInfoId=" + page));
+            Assert.DoesNotContain(">4.5", await Rows("FunctionBaseScore", "", "strModuleInfoId=" + page + "0"));
+            Assert.Contains("i13 liked", await Rows("FunctionBasePingJia", "", "strModuleInfoId=" + page));
+            Assert.DoesNotContain("i13 liked", await Rows("FunctionBasePingJia", "", "strModuleInfoId=" + page + "0"));
+        }
+
+        [Fact]
+        public async Task RecommendListsWhatAModuleBatchRecommendsOncePerRecord()
+        {
+            await SignIn();
+            var file = await Add("BaseFile", "i13 recommended file");
+            for (var i = 0; i < 2; i++)
+                Assert.Equal("[\"true\"]", await Post("Manage/BaseFile/BatchAction?actionName=recommend&actionArg=11894,&ids=" + file));
+            var rows = await Rows("Recommend", "BaseFile", "strSearchType=markname");
+            Assert.Equal(file, Assert.Single(Regex.Matches(rows, ">BaseFile</td>.*?正常</td>\\s*<td[^>]*>(\\d+)</td>", RegexOptions.Singleline).Cast<Match>()).Groups[1].Value);
         }
     }
 }
