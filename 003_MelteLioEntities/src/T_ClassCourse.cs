@@ -232,6 +232,30 @@ namespace MelteLio.Entities
 			get { return _F_Bak5; }
 			set { if (OnPropertyChanging("F_Bak5", value)) { _F_Bak5 = value; OnPropertyChanged("F_Bak5"); } }
 		}
+
+		private Int32 _F_YearNum;
+		/// <summary>几年级</summary>
+		[DisplayName("几年级")]
+		[Description("几年级")]
+		[DataObjectField(false, false, false, 10)]
+		[BindColumn(18, "F_YearNum", "几年级", null, "int", 10, 0, false)]
+		public virtual Int32 F_YearNum
+		{
+			get { return _F_YearNum; }
+			set { if (OnPropertyChanging("F_YearNum", value)) { _F_YearNum = value; OnPropertyChanged("F_YearNum"); } }
+		}
+
+		private Int32 _F_TermId;
+		/// <summary>学期</summary>
+		[DisplayName("学期")]
+		[Description("学期")]
+		[DataObjectField(false, false, false, 10)]
+		[BindColumn(19, "F_TermId", "学期", null, "int", 10, 0, false)]
+		public virtual Int32 F_TermId
+		{
+			get { return _F_TermId; }
+			set { if (OnPropertyChanging("F_TermId", value)) { _F_TermId = value; OnPropertyChanged("F_TermId"); } }
+		}
 		#endregion
 
 		#region 获取/设置 字段值
@@ -263,6 +287,8 @@ namespace MelteLio.Entities
 					case __.F_Bak3 : return _F_Bak3;
 					case __.F_Bak4 : return _F_Bak4;
 					case __.F_Bak5 : return _F_Bak5;
+					case __.F_YearNum : return _F_YearNum;
+					case __.F_TermId : return _F_TermId;
 					default: return base[name];
 				}
 			}
@@ -296,6 +322,8 @@ namespace MelteLio.Entities
 					case __.F_Bak3 : _F_Bak3 = Convert.ToString(value); break;
 					case __.F_Bak4 : _F_Bak4 = Convert.ToString(value); break;
 					case __.F_Bak5 : _F_Bak5 = Convert.ToString(value); break;
+					case __.F_YearNum : _F_YearNum = Convert.ToInt32(value); break;
+					case __.F_TermId : _F_TermId = Convert.ToInt32(value); break;
 					// Names that are not columns of this table are passed to the base indexer, so
 					// extra values can still be stored and read by name.
 					default: base[name] = value; break;
@@ -570,6 +598,12 @@ namespace MelteLio.Entities
 			/// <summary>备用字段5</summary>
 			public static readonly Field F_Bak5 = FindByName("F_Bak5");
 
+			/// <summary>几年级</summary>
+			public static readonly Field F_YearNum = FindByName("F_YearNum");
+
+			/// <summary>学期</summary>
+			public static readonly Field F_TermId = FindByName("F_TermId");
+
 			/// <summary>
 			/// Looks up each column in the table metadata when the class is first used. A name here
 			/// that does not match a column in the BindColumn attributes would give a null Field.
@@ -630,6 +664,12 @@ namespace MelteLio.Entities
 
 			/// <summary>备用字段5</summary>
 			public const String F_Bak5 = "F_Bak5";
+
+			/// <summary>几年级</summary>
+			public const String F_YearNum = "F_YearNum";
+
+			/// <summary>学期</summary>
+			public const String F_TermId = "F_TermId";
 		}
 		#endregion
 	}

@@ -105,6 +105,23 @@ namespace MelteLio.Entities
             set { _T_Type = value; }
         }
 
+        private T_Student _T_Student;
+        /// <summary>学生：账户为本用户账户的学生（班级开通学生账号时写入 T_Student.F_Account）</summary>
+        [XmlIgnore]
+        public T_Student T_Student
+        {
+            get
+            {
+                if (_T_Student == null && this.F_Id > 0 && !Dirtys.ContainsKey("T_Student"))
+                {
+                    _T_Student = T_Student.Find(T_Student._.F_Account, this.F_Account);
+                    this.Dirtys["T_Student"] = true;
+                }
+                return _T_Student;
+            }
+            set { _T_Student = value; }
+        }
+
         private T_User _T_AddUser;
         /// <summary>添加人</summary>
         [XmlIgnore]

@@ -138,6 +138,24 @@ namespace MelteLio.Entities {
             return list;
         }
 
+        /// <summary>
+        /// 年届列表,带空白选项（值 0）：教师任课班级（T_ClassTeacher）所在的年届
+        /// </summary>
+        public static List<SelectListItem> GetItemListByTeacherMore(int teacherId)
+        {
+            var yearIns = T_ClassTeacher.FindAll(T_ClassTeacher._.F_TeacherId, teacherId).ConvertAll(m => m.F_YearInId.ToString());
+            return GetItemListMore().FindAll(item => item.Value == "0" || yearIns.Contains(item.Value));
+        }
+
+        /// <summary>
+        /// 年届列表,带空白选项（值 0）：班主任所带班级（T_Class.F_MasterUserId）所在的年届
+        /// </summary>
+        public static List<SelectListItem> GetItemListForYearInByHeadTeacherMore(int masterUserId)
+        {
+            var yearIns = T_Class.FindAll(T_Class._.F_MasterUserId, masterUserId).ConvertAll(m => m.F_YearInId.ToString());
+            return GetItemListMore().FindAll(item => item.Value == "0" || yearIns.Contains(item.Value));
+        }
+
         #endregion
 
         #region 高级查询

@@ -43,13 +43,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             //生成年级下拉列表
 
-            if (user.F_AccountType == 0)
+            if (user.T_Student == null)
             {
-                ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemListNull();
+                ViewData["DroupInfo_YearNum"] = DroupInfo.Get_Null();
             }
             else
             {
-                ViewData["DroupInfo_YearNum"] = T_YearNum.GetItemListByYearNum(user.T_Student.T_YearIn.T_YearNum.F_Num);
+                ViewData["DroupInfo_YearNum"] = DroupInfo.Get_Grade(user.T_Student.T_YearNum.F_Value);
             }
 
             //生成学期下拉列表
@@ -58,7 +58,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             //生成科目下拉
 
-            ViewData["DroupInfo_Subject"] = T_Subject.GetItemList();
+            ViewData["DroupInfo_Subject"] = T_Course.GetItemList("");
 
             #endregion
 
@@ -128,7 +128,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             string sql = @"
 Select * 
 From T_Result 
-Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_YearNum=$F_YearNum and F_TermId=$F_TermId and F_SubjectId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
+Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_GradeId in(Select F_Id From T_Grade Where F_Value=$F_YearNum) and F_TermId=$F_TermId and F_CourseId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
 
             //replace
 
@@ -284,7 +284,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
             string sql = @"
 Select * 
 From T_Result 
-Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_YearNum=$F_YearNum and F_TermId=$F_TermId and F_SubjectId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
+Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_GradeId in(Select F_Id From T_Grade Where F_Value=$F_YearNum) and F_TermId=$F_TermId and F_CourseId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
 
             //replace
 
@@ -394,7 +394,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
 
             //生成科目下拉
 
-            ViewData["DroupInfo_Subject"] = T_Subject.GetItemList();
+            ViewData["DroupInfo_Subject"] = T_Course.GetItemList("");
 
             //生成年届列表下拉
 
@@ -485,7 +485,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
             string sql = @"
 Select * 
 From T_Result 
-Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_YearNum=$F_YearNum and F_TermId=$F_TermId and F_SubjectId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
+Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_GradeId in(Select F_Id From T_Grade Where F_Value=$F_YearNum) and F_TermId=$F_TermId and F_CourseId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
 
             //replace
 
@@ -658,7 +658,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
             string sql = @"
 Select * 
 From T_Result 
-Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_YearNum=$F_YearNum and F_TermId=$F_TermId and F_SubjectId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
+Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_ClassId=$F_ClassId and F_GradeId in(Select F_Id From T_Grade Where F_Value=$F_YearNum) and F_TermId=$F_TermId and F_CourseId=$F_SubjectId) and F_StudentId=$F_StudentId  Order By F_ExamId";
 
             //replace
 
@@ -781,7 +781,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
 
             //生成科目下拉
 
-            ViewData["DroupInfo_Subject"] = T_Subject.GetItemList();
+            ViewData["DroupInfo_Subject"] = T_Course.GetItemList("");
 
             #endregion
 
@@ -865,8 +865,8 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
                 //search[2]-学年
                 //search[3]-学期
                 //search[4]-科目
-                string sql = @"Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
-                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_SubjectId=" + search[4];
+                string sql = @"Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
+                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_CourseId=" + search[4];
 
                 List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll(sql);
 
@@ -901,7 +901,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -909,7 +909,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -1059,8 +1059,8 @@ From
                 //search[2]-学年
                 //search[3]-学期
                 //search[4]-科目
-                string sql = @"Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
-                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_SubjectId=" + search[4];
+                string sql = @"Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
+                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_CourseId=" + search[4];
 
                 List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll(sql);
 
@@ -1095,7 +1095,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -1103,7 +1103,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -1215,7 +1215,7 @@ From
                 try
                 {
                     //取出年届
-                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearIn.T_YearNum.F_Num;
+                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearNum.F_Value;
 
                     if (yearNumRes > 0)
                     {
@@ -1241,7 +1241,7 @@ From
             {
                 try
                 {
-                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
+                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
 
                     //如果取出项目的总数大于0，则需要在前面加一个,
 
@@ -1306,7 +1306,7 @@ From
 
             //生成科目下拉
 
-            ViewData["DroupInfo_Subject"] = T_Subject.GetItemList();
+            ViewData["DroupInfo_Subject"] = T_Course.GetItemList("");
 
             #endregion
 
@@ -1345,8 +1345,8 @@ From
                 //search[2]-学年
                 //search[3]-学期
                 //search[4]-科目
-                string sql = @"Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
-                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_SubjectId=" + search[4];
+                string sql = @"Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
+                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_CourseId=" + search[4];
 
                 List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll(sql);
 
@@ -1381,7 +1381,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -1389,7 +1389,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -1494,8 +1494,8 @@ From
                 //search[2]-学年
                 //search[3]-学期
                 //search[4]-科目
-                string sql = @"Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
-                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_SubjectId=" + search[4];
+                string sql = @"Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
+                    " and F_YearNum=" + search[2] + " and F_TermId=" + search[3] + " and F_CourseId=" + search[4];
 
                 List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll(sql);
 
@@ -1530,7 +1530,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -1538,7 +1538,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -1650,7 +1650,7 @@ From
                 try
                 {
                     //取出年届
-                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearIn.T_YearNum.F_Num;
+                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearNum.F_Value;
 
                     if (yearNumRes > 0)
                     {
@@ -1676,7 +1676,7 @@ From
             {
                 try
                 {
-                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
+                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
 
                     //如果取出项目的总数大于0，则需要在前面加一个,
 
@@ -1728,7 +1728,7 @@ From
 
             if (!(user.F_IsAdmin))
             {
-                ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemListForYearInByTeacherMore(int.Parse(Session["UserId"].ToString()));
+                ViewData["DroupInfo_YearIn"] = T_YearIn.GetItemListByTeacherMore(int.Parse(Session["UserId"].ToString()));
             }
             else
             {
@@ -1741,7 +1741,7 @@ From
 
             //生成科目下拉
 
-            ViewData["DroupInfo_Subject"] = T_Subject.GetItemList();
+            ViewData["DroupInfo_Subject"] = T_Course.GetItemList("");
 
             #endregion
 
@@ -1801,7 +1801,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -1809,7 +1809,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -1935,7 +1935,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -1943,7 +1943,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -2055,7 +2055,7 @@ From
                 try
                 {
                     //取出年届
-                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearIn.T_YearNum.F_Num;
+                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearNum.F_Value;
 
                     if (yearNumRes > 0)
                     {
@@ -2081,7 +2081,7 @@ From
             {
                 try
                 {
-                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
+                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
 
                     //如果取出项目的总数大于0，则需要在前面加一个,
 
@@ -2146,7 +2146,7 @@ From
 
             //生成科目下拉
 
-            ViewData["DroupInfo_Subject"] = T_Subject.GetItemList();
+            ViewData["DroupInfo_Subject"] = T_Course.GetItemList("");
 
             #endregion
 
@@ -2215,7 +2215,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -2223,7 +2223,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -2358,7 +2358,7 @@ From
             }
             if (search[2] != "all" && search[2] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_YearNum=" + search[2];
+                searchSqlItem = searchSqlItem + " and F_GradeId in(Select F_Id From T_Grade Where F_Value=" + search[2] + ")";
             }
             if (search[3] != "0")
             {
@@ -2366,7 +2366,7 @@ From
             }
             if (search[4] != "0")
             {
-                searchSqlItem = searchSqlItem + " and F_SubJectId=" + search[4];
+                searchSqlItem = searchSqlItem + " and F_CourseId=" + search[4];
             }
 
             //最后添加
@@ -2478,7 +2478,7 @@ From
                 try
                 {
                     //取出年届
-                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearIn.T_YearNum.F_Num;
+                    yearNumRes = T_Class.FindByF_Id(int.Parse(Request.QueryString["ClassId"].ToString())).T_YearNum.F_Value;
 
                     if (yearNumRes > 0)
                     {
@@ -2504,7 +2504,7 @@ From
             {
                 try
                 {
-                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_UserId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
+                    List<T_ClassTeacher> teacherInfo = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_ClassId=" + int.Parse(Request.QueryString["ClassId"].ToString()));
 
                     //如果取出项目的总数大于0，则需要在前面加一个,
 

@@ -92,7 +92,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             //如果已经是最后学期，则不作处理
             T_YearIn yearini = T_YearIn.FindByF_Id(int.Parse(yearInId));
-            if (yearini.T_YearNum.F_Num == int.Parse(yearNum.Trim()) && int.Parse(termId.Trim()) == 2)
+            if (T_Class.Find(T_Class._.F_YearInId, yearini.F_Id).T_YearNum.F_Value == int.Parse(yearNum.Trim()) && int.Parse(termId.Trim()) == 2)
             {
                 List<string> listReturn1 = new List<string>();
                 listReturn1.Add("已选内容的升级配置已经到最后学期。无需再次操作。");
@@ -120,19 +120,19 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 for (int i = 0; i < CTs1.Count; i++)
                 {
                     //新年届里面是否有班级和科目存在
-                    List<T_ClassTeacher> CTs2 = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_YearInId=" + int.Parse(yearInId) + " and F_YearNum=" + newYearNum + " and F_TermId=" + newTermId + " and F_ClassId=" + CTs1[i].F_ClassId + " and F_SubjectId=" + CTs1[i].F_SubjectId);
+                    List<T_ClassTeacher> CTs2 = T_ClassTeacher.FindAll("Select * From T_ClassTeacher Where F_YearInId=" + int.Parse(yearInId) + " and F_YearNum=" + newYearNum + " and F_TermId=" + newTermId + " and F_ClassId=" + CTs1[i].F_ClassId + " and F_CourseId=" + CTs1[i].F_CourseId);
                     if (CTs2.Count > 0)
                     { continue; }
                     T_ClassTeacher ct2 = new T_ClassTeacher();
                     ct2.F_AddDate = DateTime.Now;
-                    ct2.F_AddUserId = int.Parse(Session["UserId"].ToString());
+                    ct2.F_UserId = int.Parse(Session["UserId"].ToString());
                     ct2.F_ClassId = CTs1[i].F_ClassId;
                     ct2.F_Name = CTs1[i].F_Name;
-                    ct2.F_SubjectId = CTs1[i].F_SubjectId;
+                    ct2.F_CourseId = CTs1[i].F_CourseId;
                     ct2.F_TermId = newTermId;
                     ct2.F_TypeId = CTs1[i].F_TypeId;
                     ct2.F_UpdateDate = DateTime.Now;
-                    ct2.F_UserId = CTs1[i].F_UserId;
+                    ct2.F_TeacherId = CTs1[i].F_TeacherId;
                     ct2.F_YearInId = CTs1[i].F_YearInId;
                     ct2.F_YearNum = newYearNum;
                     ct2.Insert();
@@ -143,20 +143,20 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 #region 排课信息
                 //排课信息
-                List<T_Course> courses1 = T_Course.FindAll("Select * From T_Course Where F_YearInId=" + int.Parse(yearInId) + " and F_YearNum=" + int.Parse(yearNum) + " and F_TermId=" + int.Parse(termId));
+                List<T_ClassCourse> courses1 = T_ClassCourse.FindAll("Select * From T_ClassCourse Where F_YearInId=" + int.Parse(yearInId) + " and F_YearNum=" + int.Parse(yearNum) + " and F_TermId=" + int.Parse(termId));
                 for (int i = 0; i < courses1.Count; i++)
                 {
                     //新年届里面是否有班级和科目存在
-                    List<T_Course> courses2 = T_Course.FindAll("Select * From T_Course Where F_YearInId=" + int.Parse(yearInId) + " and F_YearNum=" + newYearNum + " and F_TermId=" + newTermId + " and F_ClassId=" + courses1[i].F_ClassId + " and F_WeekId=" + courses1[i].F_WeekId + " and F_LessonId=" + courses1[i].F_LessonId);
+                    List<T_ClassCourse> courses2 = T_ClassCourse.FindAll("Select * From T_ClassCourse Where F_YearInId=" + int.Parse(yearInId) + " and F_YearNum=" + newYearNum + " and F_TermId=" + newTermId + " and F_ClassId=" + courses1[i].F_ClassId + " and F_WeekId=" + courses1[i].F_WeekId + " and F_DayId=" + courses1[i].F_DayId);
                     if (courses2.Count > 0)
                     { continue; }
 
-                    T_Course ct2 = new T_Course();
+                    T_ClassCourse ct2 = new T_ClassCourse();
                     ct2.F_AddDate = DateTime.Now;
                     ct2.F_ClassId = courses1[i].F_ClassId;
-                    ct2.F_LessonId = courses1[i].F_LessonId;
+                    ct2.F_DayId = courses1[i].F_DayId;
                     ct2.F_Name = courses1[i].F_Name;
-                    ct2.F_SubjectId = courses1[i].F_SubjectId;
+                    ct2.F_CourseId = courses1[i].F_CourseId;
                     ct2.F_TermId = newTermId;
                     ct2.F_TypeId = courses1[i].F_TypeId;
                     ct2.F_UpdateDate = DateTime.Now;
