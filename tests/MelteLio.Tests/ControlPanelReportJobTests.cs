@@ -22,7 +22,7 @@ namespace MelteLio.Tests
         {
             await SignIn();
             var yearNum = Id(await Send("YearNum/SystemEdit", "F_Name=i8五年制", "F_Value=5"));
-            var yearIn = Id(await Send("YearIn/Edit", "F_Name=i8 2040届", "F_Value=2040"));
+            var yearIn = Id(await Send("YearIn/Edit", "F_Name=i8 2140届", "F_Value=2140"));
             var course = Id(await Send("Course/Edit", "F_Name=i8物理课"));
             var pupil = new[] { "F_YearNumId=" + yearNum, "F_YearInId=" + yearIn, "F_ClassId=" + Id(await Send("Class/Edit", "F_Name=i8三班", "F_YearNumId=" + yearNum, "F_YearInId=" + yearIn, "F_MasterUserId=1")) };
             var klass = pupil[2].Substring(10);
@@ -68,10 +68,10 @@ namespace MelteLio.Tests
         {
             await SignIn();
             var yearNum = Id(await Send("YearNum/SystemEdit", "F_Name=i8三年制", "F_Value=3"));
-            var yearIn = Id(await Send("YearIn/Edit", "F_Name=i8 2050届", "F_Value=2050"));
+            var yearIn = Id(await Send("YearIn/Edit", "F_Name=i8 2150届", "F_Value=2150"));
             Assert.Contains("添加成功", await Send("Class/Edit", "F_Name=i8一班", "F_YearNumId=" + yearNum, "F_YearInId=" + yearIn, "F_MasterUserId=1"));
             var term = Id(await Send("Term/Edit", "F_Name=i8上学期"));
-            Assert.Contains("<option value=\"" + yearIn + "\">i8 2050届</option>", await Get("UpgradeConfig/UpgradeConfig"));
+            Assert.Contains("<option value=\"" + yearIn + "\">i8 2150届</option>", await Get("UpgradeConfig/UpgradeConfig"));
             Task<string> Do(string y, string n, string t) => Get("UpgradeConfig/DoUpgradeConfig?yearInId=" + y + "&yearNum=" + n + "&termId=" + t);
             Assert.Contains("请选择年届", await Do("0", "0", "0"));
             Assert.Contains("请选择学年", await Do(yearIn, "0", "0"));
@@ -80,7 +80,7 @@ namespace MelteLio.Tests
             Assert.Contains("已经到最后学期", await Do(yearIn, "3", "2"));
             Assert.Contains("true", await Do(yearIn, "1", term));
             Assert.Contains("已经处理完毕", await Do(yearIn, "1", term));
-            Assert.Contains("2050届</td><td style='text-align: center;'>1年级</td><td style='text-align: center;'>i8上学期</td><td style='text-align: center;'>系统管理员</td>",
+            Assert.Contains("2150届</td><td style='text-align: center;'>1年级</td><td style='text-align: center;'>i8上学期</td><td style='text-align: center;'>系统管理员</td>",
                 Regex.Unescape(await Get("UpgradeConfig/GetUpgradeConfig")));
         }
     }
