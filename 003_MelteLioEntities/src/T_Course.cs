@@ -189,6 +189,18 @@ namespace MelteLio.Entities
             get { return _F_Bak5; }
             set { if (OnPropertyChanging("F_Bak5", value)) { _F_Bak5 = value; OnPropertyChanged("F_Bak5"); } }
         }
+
+        private Int32 _F_LessonId;
+        /// <summary>课时（课时删除时查它是否在用）</summary>
+        [DisplayName("课时")]
+        [Description("课时")]
+        [DataObjectField(false, false, false, 10)]
+        [BindColumn(14, "F_LessonId", "课时", null, "int", 10, 0, false)]
+        public virtual Int32 F_LessonId
+        {
+            get { return _F_LessonId; }
+            set { if (OnPropertyChanging("F_LessonId", value)) { _F_LessonId = value; OnPropertyChanged("F_LessonId"); } }
+        }
         #endregion
 
         #region 获取/设置 字段值
@@ -220,6 +232,7 @@ namespace MelteLio.Entities
                     case __.F_Bak3 : return _F_Bak3;
                     case __.F_Bak4 : return _F_Bak4;
                     case __.F_Bak5 : return _F_Bak5;
+                    case __.F_LessonId : return _F_LessonId;
                     default: return base[name];
                 }
             }
@@ -247,6 +260,7 @@ namespace MelteLio.Entities
                     case __.F_Bak3 : _F_Bak3 = Convert.ToString(value); break;
                     case __.F_Bak4 : _F_Bak4 = Convert.ToString(value); break;
                     case __.F_Bak5 : _F_Bak5 = Convert.ToString(value); break;
+                    case __.F_LessonId : _F_LessonId = Convert.ToInt32(value); break;
                     default: base[name] = value; break;
                 }
             }
@@ -397,6 +411,8 @@ namespace MelteLio.Entities
 			public static readonly Field F_Bak4 = FindByName("F_Bak4");
 			///<summary>备用字段5</summary>
 			public static readonly Field F_Bak5 = FindByName("F_Bak5");
+			///<summary>课时</summary>
+			public static readonly Field F_LessonId = FindByName("F_LessonId");
 		}
 		
 		/// <summary>取得课程字段名称的快捷方式</summary>
@@ -428,6 +444,8 @@ namespace MelteLio.Entities
 			public const String F_Bak4 = "F_Bak4";
 			///<summary>备用字段5</summary>
 			public const String F_Bak5 = "F_Bak5";
+			///<summary>课时</summary>
+			public const String F_LessonId = "F_LessonId";
 		}
 		#endregion
 	}

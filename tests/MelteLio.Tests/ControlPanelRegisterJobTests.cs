@@ -91,6 +91,8 @@ namespace MelteLio.Tests
             Assert.Contains("名称已经存在", await Send("Lesson/Edit", "F_Name=i15第一课时"));
             Assert.Contains("更新成功", await Send("Lesson/Edit?Action=Edit&F_TypeId=0&F_Id=" + lesson, "F_Name=i15第二课时"));
             Assert.Contains("|" + lesson + "|i15第二课时|", Cells(await Send("Lesson/List", "strName=i15第二")));
+            Assert.Contains("true", await Post("Lesson/Action_DeleteLessonByIds", new Dictionary<string, string> { { "ids", lesson + "," } }));
+            Assert.DoesNotContain("i15第二课时", await Send("Lesson/List", "strName=i15第二"));
 
             // A year num's courses, which the timetable of its classes picks from.
             var klass = await Register("i15二年制", 2040, "i15三班");
