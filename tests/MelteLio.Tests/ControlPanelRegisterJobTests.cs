@@ -214,7 +214,7 @@ namespace MelteLio.Tests
             Assert.Contains("true", await Delete("CommonExam", gone));
             Assert.DoesNotContain("i15周考", await Send("CommonExam/List"));
 
-            // The class's exams: the list narrows by name once a year num is chosen (its grade, class and course lookups then offer "all").
+            // The class's exams: the list narrows by name, as it opens or once a year num is chosen (its grade, class and course lookups then offer "all").
             var exam = Id(await Send("Exam/Edit", klass.Concat(when).Concat(new[] { "F_Name=i15期中化学", "F_AllDoNum=2", "F_CommonExamId=" + midterm }).ToArray()));
             var other = Id(await Send("Exam/Edit", klass.Concat(when).Concat(new[] { "F_Name=i15补考化学", "F_CommonExamId=" + midterm }).ToArray()));
             Assert.Contains("更新成功", await Send("Exam/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + other, "F_Name=i15补考"));
@@ -222,6 +222,7 @@ namespace MelteLio.Tests
             var exams = await Send("Exam/List", year.Concat(new[] { "strName=i15期中" }).ToArray());
             Assert.Contains("|i15七年制|i152042届|i15高一|i15五班|i15春季学期|i15期中|i15化学|i15期中化学|", Cells(exams));
             Assert.DoesNotContain("i15补考", exams);
+            Assert.Contains("i15期中化学", await Send("Exam/List", "strName=i15期中"));
             Assert.Contains("true", await Delete("Exam", other));
             Assert.DoesNotContain("i15补考", await Send("Exam/List", year));
 
@@ -235,7 +236,7 @@ namespace MelteLio.Tests
             Assert.Contains("|i15期中化学|i15孙一|70|", Cells(await Send(scores)));
             var teacher = Id(await Send("ClassTeacher/Edit", klass.Concat(new[] { "F_CourseId=" + course, "F_TeacherId=1" }).ToArray()));
             var reports = await Send("Class/ListForReport", "strName=i15五");
-            foreach (var list in new[] { Send("Result/AllList", year), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value),
+            foreach (var list in new[] { Send("Result/AllList", year), Send("Result/AllList"), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value),
                 Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher) })
                 Assert.Contains("|i15期中化学|i15周二|90|", Cells(await list));
 
