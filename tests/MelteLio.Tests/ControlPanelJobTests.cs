@@ -31,7 +31,7 @@ namespace MelteLio.Tests
             Assert.Contains("名称已经存在", await Send("Subject/Edit?Action=Edit&F_TypeId=0&F_Id=" + chinese, "F_Name=数学"));
             Assert.Contains("更新成功", await Send("Subject/Edit?Action=Edit&F_TypeId=0&F_Id=" + chinese, "F_Name=英语"));
             Assert.Contains("<td>英语</td>", await Send("Subject/List", "pageSize=1", "currentPage=2"));
-            Assert.Contains("true", await Post("Subject/Action_DeleteSubjectByIds", new Dictionary<string, string> { { "ids", chinese + "," } }));
+            Assert.Contains("true", await Delete("Subject", chinese));
             Assert.DoesNotContain("英语", await Send("Subject/List"));
             Assert.Contains("<td>" + math + "</td>", await Send("Subject/List"));
 
@@ -67,8 +67,8 @@ namespace MelteLio.Tests
             // The timetable: the class's course on a day of a week; its list once the year num is picked (the lookups then offer "all").
             Assert.Contains("添加成功", await Send("ClassCourse/Edit", pupil.Concat(new[] { "F_Name=周一数学", "F_CourseId=" + course,
                 "F_WeekId=" + Id(await Send("Week/Edit", "F_Name=第一周")), "F_DayId=" + Id(await Send("Day/Edit", "F_Name=星期一")) }).ToArray()));
-            Assert.Contains("<td>一班</td><td>第一周</td><td>星期一</td><td>数学课</td>", Regex.Replace(await Send("ClassCourse/List", "strYearNumId=" + yearNum,
-                "strYearInId=" + yearIn, "strClassId=" + klass, "strCourseId=all"), "<td[^>]*>", "<td>"));
+            Assert.Contains("<td>一班</td><td>第一周</td><td>星期一</td><td>数学课</td>", Cells(await Send("ClassCourse/List", "strYearNumId=" + yearNum,
+                "strYearInId=" + yearIn, "strClassId=" + klass, "strCourseId=all")));
             var zhang = Id(await Send("Student/Edit", pupil.Concat(new[] { "F_Name=张三" }).ToArray()));
             var li = Id(await Send("Student/Edit", pupil.Concat(new[] { "F_Name=李四" }).ToArray()));
             var when = new[] { "F_ClassId=" + klass, "F_GradeId=" + grade, "F_TermId=" + Id(await Send("Term/Edit", "F_Name=秋季")), "F_CourseId=" + course };
@@ -97,7 +97,7 @@ namespace MelteLio.Tests
             var room = Id(await Send("HostelRoom/Edit", "F_Name=201", "F_FloorNum=2", "F_BedNum=4", "F_No=201", "F_HostelId=" + Id(await Send("Hostel/Edit", "F_Name=二号楼"))));
             Assert.Contains("请选择年届", await Send("HostelRoomBed/Edit?HostelRoomId=" + room, "F_Name=1号床"));
             var bed = Id(await Send("HostelRoomBed/Edit?HostelRoomId=" + room, "F_Name=1号床", "F_YearInId=" + yearIn, "F_ClassId=" + klass, "F_StudentId=" + zhang));
-            Assert.Contains("<td>2030届</td><td>一班</td><td>张三</td>", Regex.Replace(await Send("HostelRoomBed/List?id=" + room), "<td[^>]*>", "<td>"));
+            Assert.Contains("<td>2030届</td><td>一班</td><td>张三</td>", Cells(await Send("HostelRoomBed/List?id=" + room)));
             Assert.Contains("[\"" + bed + "\", \"张三\"]", await app.Http.GetStringAsync("HostelRoomBed/GetItemInfoByHostelRoom?HostelRoomId=" + room));
         }
 
@@ -111,7 +111,7 @@ namespace MelteLio.Tests
             Assert.Contains("开学通知", await Send("OaNews/List"));
             Assert.Contains("更新成功", await Send("OaNews/Edit?Action=Edit&F_TypeId=0&F_Id=" + news, "F_Name=放假通知"));
             Assert.Contains("放假通知", await Send("OaNews/List"));
-            Assert.Contains("true", await Post("OaNews/Action_DeleteOaNewsByIds", new Dictionary<string, string> { { "ids", news + "," } }));
+            Assert.Contains("true", await Delete("OaNews", news));
             Assert.DoesNotContain("放假通知", await Send("OaNews/List"));
 
             Assert.Contains("添加成功", await Send("News/Edit", "F_Name=校庆", "F_TypeId=1000010172"));
@@ -122,7 +122,7 @@ namespace MelteLio.Tests
             // A workflow starts with one unchecked step for its approver (F_CheckUserId), listed on its steps page (the list's link).
             var flow = Id(await Send("OaWorkFlow/Edit", "F_Info=请假一天", "F_CheckUserId=1"));
             Assert.Contains("/OaWorkFlowItem/ListForEdit/1000010633/" + flow, await Send("OaWorkFlow/List"));
-            Assert.Contains("<td>系统管理员</td><td>未审核</td>", Regex.Replace(await Send("OaWorkFlowItem/ListForEdit/1000010633/" + flow), "<td[^>]*>", "<td>"));
+            Assert.Contains("<td>系统管理员</td><td>未审核</td>", Cells(await Send("OaWorkFlowItem/ListForEdit/1000010633/" + flow)));
 
             // A workflow template's first node of kind 3 (a user) gives the approvers the workflow form offers.
             var template = Id(await Send("OaWorkFlowTemplate/Edit", "F_Name=请假流程"));
@@ -170,7 +170,7 @@ namespace MelteLio.Tests
             Assert.Equal("[\"1\"]", await Post("OaAttendance/Action_workLogSubIn", none));
             Assert.Equal("[\"-1\"]", await Post("OaAttendance/Action_workLogSubIn", none));
             Assert.Equal("[\"1\"]", await Post("OaAttendance/Action_workLogSubOut", none));
-            var mine = Regex.Replace(await Send("OaAttendance/ListForSearchMySelf"), "<td[^>]*>", "<td>");
+            var mine = Cells(await Send("OaAttendance/ListForSearchMySelf"));
             Assert.Contains("<td>上班</td><td>08:30</td>", mine);
             Assert.Contains("<td>下班</td><td>17:00</td>", mine);
             Assert.Contains("添加成功", await Send("OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic, "F_Name=五号学校的发言"));
@@ -190,7 +190,7 @@ namespace MelteLio.Tests
             var gone = Id(await Send("Province/Edit", "F_Name=浙江"));
             Assert.Contains("更新成功", await Send("Province/Edit?Action=Edit&F_TypeId=0&F_Id=" + gone, "F_Name=安徽"));
             Assert.Contains("安徽", await Send("Province/List"));
-            Assert.Contains("true", await Post("Province/Action_DeleteProvinceByIds", new Dictionary<string, string> { { "ids", gone + "," } }));
+            Assert.Contains("true", await Delete("Province", gone));
             Assert.DoesNotContain("安徽", await Send("Province/List"));
             var city = Id(await Send("City/Edit", "F_ProvinceId=" + province, "F_Name=南京"));
             Assert.Equal("[[\"0\",\"请选择城市\"],[\"" + city + "\",\"南京\"]]", await app.Http.GetStringAsync("City/GetItemInfoByProvinceId?provinceId=" + province));
@@ -205,7 +205,7 @@ namespace MelteLio.Tests
             var charge = new[] { "F_Name=九月住宿费", "F_HostelYearId=" + year, "F_Month=9", "F_HostelId=" + hostel, "F_HostelRoomId=" + room, "F_HostelChargeTypeId=" + kind, "F_Num=100" };
             Assert.Contains("添加成功", await Send("HostelChargeItem/Edit", charge));
             Assert.Contains("编辑信息已经存在", await Send("HostelChargeItem/Edit", charge));
-            Assert.Contains("<td>一号楼</td><td>101</td><td>住宿费</td><td>100</td>", Regex.Replace(await Send("HostelChargeItem/HostelChargeItemListView"), "<td[^>]*>", "<td>"));
+            Assert.Contains("<td>一号楼</td><td>101</td><td>住宿费</td><td>100</td>", Cells(await Send("HostelChargeItem/HostelChargeItemListView")));
         }
     }
 }

@@ -13,8 +13,6 @@ namespace MelteLio.Tests
         public ControlPanelOfficeJobTests(ProgramFixture app) : base(app) { }
 
         Task<string> Rows(string page, params string[] set) => Send(page, new[] { "pageSize=20" }.Concat(set).ToArray());
-        Task<string> Delete(string controller, string id) => Post(controller + "/Action_Delete" + controller + "ByIds", new Dictionary<string, string> { { "ids", id + "," } });
-        static string Cells(string list) => Regex.Replace(list, "<td[^>]*>", "<td>");
 
         /// <summary>The approval form of the newest workflow step (OaWorkFlowItem/ListForSearch links each step's detail page).</summary>
         async Task<string> Step() => "OaWorkFlowItem/Edit?Action=Edit&F_TypeId=1000010633&F_Id=" + Regex.Matches(await Rows("OaWorkFlowItem/ListForSearch", "strOrder=F_Id desc"),

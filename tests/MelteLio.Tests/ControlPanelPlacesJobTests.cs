@@ -12,7 +12,7 @@ namespace MelteLio.Tests
         public ControlPanelPlacesJobTests(ProgramFixture app) : base(app) { }
 
         /// <summary>A list's rows, cells without their attributes.</summary>
-        async Task<string> Rows(string list, params string[] set) => Regex.Replace(await Send(list, set), "<td[^>]*>", "<td>");
+        async Task<string> Rows(string list, params string[] set) => Cells(await Send(list, set));
 
         /// <summary>A controller's own cycle: adds "name甲" and "name乙" (name: "F_Name=" unless given, more: the other fields typed in); the
         /// list searched by name holds both, page 2 of one row the second; edit renames it "name丙"; delete removes it. The first one's id.</summary>
@@ -28,7 +28,7 @@ namespace MelteLio.Tests
             Assert.DoesNotContain(name + "甲", page);
             Assert.Contains("更新成功", await Send(c + "/Edit?Action=Edit&F_TypeId=0&F_Id=" + second, field + name + "丙"));
             Assert.Contains(name + "丙", await Send(c + "/List", "strName=" + name, "pageSize=20"));
-            Assert.Contains("true", await Post(c + "/Action_Delete" + c + "ByIds", new Dictionary<string, string> { { "ids", second + "," } }));
+            Assert.Contains("true", await Delete(c, second));
             Assert.DoesNotContain(name + "丙", await Send(c + "/List", "strName=" + name, "pageSize=20"));
             return first;
         }
@@ -46,7 +46,7 @@ namespace MelteLio.Tests
             Assert.Contains("区域管理（1个）", row);
             Assert.Contains("/City/List/1000010195/" + province + "'", row);
             var cities = await Send("City/List/1000010195/" + province);
-            Assert.Contains("<td>十七省甲</td><td>十七市甲</td>", Regex.Replace(cities, "<td[^>]*>", "<td>"));
+            Assert.Contains("<td>十七省甲</td><td>十七市甲</td>", Cells(cities));
             Assert.DoesNotContain("十七外市", cities);
         }
 
@@ -64,13 +64,13 @@ namespace MelteLio.Tests
             var rela = Id(await Send("CompanyProductRoleRela/Edit", "F_CompanyId=" + company, "F_ProductRoleId=" + product));
             Assert.Contains("<td>十七学校甲</td><td>十七版甲</td>", await Rows("CompanyProductRoleRela/List"));
             Assert.Contains("checked", Regex.Match(await app.Http.GetStringAsync("Company/CompanyProductRoleRela?F_CompanyId=" + company), "value=\"" + product + "\"[^>]*>").Value);
-            Assert.Contains("true", await Post("CompanyProductRoleRela/Action_DeleteCompanyProductRoleRelaByIds", new Dictionary<string, string> { { "ids", rela + "," } }));
+            Assert.Contains("true", await Delete("CompanyProductRoleRela", rela));
             Assert.DoesNotContain("<td>十七学校甲</td><td>十七版甲</td>", await Rows("CompanyProductRoleRela/List"));
             var function = Id(await Send("ProductRoleFunctionRela/Edit", "F_ProductRoleId=" + product, "F_FunctionId=3035"));
             Assert.Contains("<td>十七版甲</td><td>/Company/Edit?Action=Edit</td>", await Rows("ProductRoleFunctionRela/List"));
             Assert.Contains("更新成功", await Send("ProductRoleFunctionRela/Edit?Action=Edit&F_TypeId=0&F_Id=" + function, "F_FunctionId=3029"));
             Assert.Contains("<td>十七版甲</td><td>/OaAttendance/ListForSearchMySelf</td>", await Rows("ProductRoleFunctionRela/List"));
-            Assert.Contains("true", await Post("ProductRoleFunctionRela/Action_DeleteProductRoleFunctionRelaByIds", new Dictionary<string, string> { { "ids", function + "," } }));
+            Assert.Contains("true", await Delete("ProductRoleFunctionRela", function));
             Assert.DoesNotContain("<td>十七版甲</td>", await Rows("ProductRoleFunctionRela/List"));
 
             // The company takes the product role; the role's functions, changed later, become what the company's administrator may open.
@@ -121,7 +121,7 @@ namespace MelteLio.Tests
             var page = await Send("HostelRoomBed/List?id=" + room, "pageSize=1", "currentPage=2");
             Assert.Contains("totalcount='2'", page);
             Assert.Contains("十七赵", page);
-            Assert.Contains("true", await Post("HostelRoomBed/Action_DeleteHostelRoomBedByIds", new Dictionary<string, string> { { "ids", gone + "," } }));
+            Assert.Contains("true", await Delete("HostelRoomBed", gone));
             Assert.DoesNotContain("十七赵", await Send("HostelRoomBed/List?id=" + room));
 
             // A month's charge of the room: listed by month, paid in full by an edit, deleted.
@@ -134,7 +134,7 @@ namespace MelteLio.Tests
             Assert.Contains("totalcount='2'", await Send(charges, "strHostelRoomId=" + room, "pageSize=1", "currentPage=2"));
             Assert.Contains("更新成功", await Send("HostelChargeItem/Edit?Action=Edit&F_TypeId=0&F_Id=" + march, "F_ChargeNum=50", "F_IsCharge=true"));
             Assert.Contains("totalcount='1'", await Send(charges, "strHostelRoomId=" + room, "strIsCharge=true"));
-            Assert.Contains("true", await Post("HostelChargeItem/Action_DeleteHostelChargeItemByIds", new Dictionary<string, string> { { "ids", march + "," } }));
+            Assert.Contains("true", await Delete("HostelChargeItem", march));
             Assert.Contains("totalcount='1'", await Send(charges, "strHostelRoomId=" + room));
 
             // A term's charge and a room check are for the occupant of a bed (the room's bed list gives them).
@@ -147,7 +147,7 @@ namespace MelteLio.Tests
             Assert.Contains("<td>十七年甲</td><td>十七学期</td><td>十七楼甲</td><td>十七室甲</td><td>十七王</td><td>800</td>", await Rows("HostelTermCharge/List", "strTermId=" + term));
             Assert.Contains("更新成功", await Send("HostelTermCharge/Edit?Action=Edit&F_TypeId=0&F_Id=" + fee, "F_ChargeNum=800", "F_IsCharge=true"));
             Assert.Contains("totalcount='1'", await Send("HostelTermCharge/List", "strTermId=" + term, "strIsCharge=true"));
-            Assert.Contains("true", await Post("HostelTermCharge/Action_DeleteHostelTermChargeByIds", new Dictionary<string, string> { { "ids", fee + "," } }));
+            Assert.Contains("true", await Delete("HostelTermCharge", fee));
             Assert.Contains("totalcount='0'", await Send("HostelTermCharge/List", "strTermId=" + term));
 
             Assert.Contains("请先选择入住人", await Send("HostelCheck/Edit", occupant));
@@ -155,7 +155,7 @@ namespace MelteLio.Tests
             Assert.Contains("<td>十七楼甲</td><td>十七室甲</td><td>十七王</td>", await Rows("HostelCheck/List", "strHostelRoomBedId=" + bed, "strIsIn=true"));
             Assert.Contains("更新成功", await Send("HostelCheck/Edit?Action=Edit&F_TypeId=0&F_Id=" + check, "F_IsIn=false"));
             Assert.Contains("totalcount='0'", await Send("HostelCheck/List", "strHostelRoomBedId=" + bed, "strIsIn=true"));
-            Assert.Contains("true", await Post("HostelCheck/Action_DeleteHostelCheckByIds", new Dictionary<string, string> { { "ids", check + "," } }));
+            Assert.Contains("true", await Delete("HostelCheck", check));
             Assert.Contains("totalcount='0'", await Send("HostelCheck/List", "strHostelRoomBedId=" + bed));
         }
     }

@@ -12,10 +12,7 @@ namespace MelteLio.Tests
         public ControlPanelRegisterJobTests(ProgramFixture app) : base(app) { }
 
         /// <summary>A list's cells as "|cell|cell|", tags dropped.</summary>
-        static string Cells(string html) => Regex.Replace(Regex.Replace(html, "<td[^>]*>", "|"), "<[^>]+>|\\s+", "");
-
-        Task<string> Delete(string controller, string id) =>
-            Post(controller + "/Action_Delete" + controller + "ByIds", new Dictionary<string, string> { { "ids", id + "," } });
+        static string CellText(string html) => Regex.Replace(Regex.Replace(html, "<td[^>]*>", "|"), "<[^>]+>|\\s+", "");
 
         /// <summary>A year num, a year in and a class of both: the fields a pupil, teacher or timetable row starts with.</summary>
         async Task<string[]> Register(string name, int year, string klass)
@@ -42,13 +39,13 @@ namespace MelteLio.Tests
             Assert.Contains("更新成功", await Send("Grade/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + grade, "F_Name=i15初二", "F_Value=2"));
             var other = Id(await Send("Grade/Edit?YearNumId=" + six, "F_Name=i15小一", "F_Value=1"));
             var list = await Send("YearNum/List", "strName=i15三");
-            Assert.Contains("|i15三年制|3年||未添加完整|含1个年级|", Cells(list));
+            Assert.Contains("|i15三年制|3年||未添加完整|含1个年级|", CellText(list));
             Assert.DoesNotContain("i15六年制", list);
             // Its grades' page (the row's link) lists that year num's grades.
-            var grades = Cells(await Send(Regex.Match(list, "/Grade/List/10159/" + four).Value));
+            var grades = CellText(await Send(Regex.Match(list, "/Grade/List/10159/" + four).Value));
             Assert.Contains("|i15三年制|i15初二||系统管理员|第2年|", grades);
             Assert.DoesNotContain("i15小一", grades);
-            Assert.Contains("|i15三年制|i15初二|系统管理员|", Cells(await Send("MasterUserLog/List", "strYearNumId=" + four)));
+            Assert.Contains("|i15三年制|i15初二|系统管理员|", CellText(await Send("MasterUserLog/List", "strYearNumId=" + four)));
             var log = Id(await Send("MasterUserLog/Edit", "F_YearNumId=" + six, "F_GradeId=" + other, "F_MasterUserId=1", "F_Name=i15年段长记录"));
             Assert.Contains("totalcount='1'", await Send("MasterUserLog/List", "strName=i15年段长记录"));
             Assert.Contains("true", await Delete("MasterUserLog", log));
@@ -63,7 +60,7 @@ namespace MelteLio.Tests
             Assert.Contains("年届名称“i15二〇五〇届”已经存在", await Send("YearIn/Edit", "F_Name=i15二〇五〇届", "F_Value=2051"));
             Assert.Contains("年届数值“2050”已经存在", await Send("YearIn/Edit", "F_Name=i15二〇五一届", "F_Value=2050"));
             Assert.Contains("更新成功", await Send("YearIn/Edit?Action=Edit&F_TypeId=0&F_Id=" + since, "F_Name=i15二〇五二届", "F_Value=2052"));
-            Assert.Contains("|i15二〇五二届|2052|", Cells(await Send("YearIn/List", "strName=i15二〇五二")));
+            Assert.Contains("|i15二〇五二届|2052|", CellText(await Send("YearIn/List", "strName=i15二〇五二")));
             Assert.Contains("true", await Delete("YearIn", since));
             Assert.DoesNotContain("i15二〇五二届", await Send("YearIn/List"));
         }
@@ -78,7 +75,7 @@ namespace MelteLio.Tests
                 var first = Id(await Send(c + "/Edit", "F_Name=i15甲" + c));
                 Id(await Send(c + "/Edit", "F_Name=i15乙" + c));
                 var found = await Send(c + "/List", "strName=i15甲" + c);
-                Assert.Contains("|i15甲" + c + "|", Cells(found));
+                Assert.Contains("|i15甲" + c + "|", CellText(found));
                 Assert.DoesNotContain("i15乙" + c, found);
                 Assert.Contains("更新成功", await Send(c + "/Edit?Action=Edit&F_TypeId=0&F_Id=" + first, "F_Name=i15丙" + c));
                 var second = await Send(c + "/List", "strName=" + c, "pageSize=1", "currentPage=2");
@@ -90,8 +87,8 @@ namespace MelteLio.Tests
             var lesson = Id(await Send("Lesson/Edit", "F_Name=i15第一课时"));
             Assert.Contains("名称已经存在", await Send("Lesson/Edit", "F_Name=i15第一课时"));
             Assert.Contains("更新成功", await Send("Lesson/Edit?Action=Edit&F_TypeId=0&F_Id=" + lesson, "F_Name=i15第二课时"));
-            Assert.Contains("|" + lesson + "|i15第二课时|", Cells(await Send("Lesson/List", "strName=i15第二")));
-            Assert.Contains("true", await Post("Lesson/Action_DeleteLessonByIds", new Dictionary<string, string> { { "ids", lesson + "," } }));
+            Assert.Contains("|" + lesson + "|i15第二课时|", CellText(await Send("Lesson/List", "strName=i15第二")));
+            Assert.Contains("true", await Delete("Lesson", lesson));
             Assert.DoesNotContain("i15第二课时", await Send("Lesson/List", "strName=i15第二"));
 
             // A year num's courses, which the timetable of its classes picks from.
@@ -101,7 +98,7 @@ namespace MelteLio.Tests
             var math = Id(await Send("Course/Edit", "F_Name=i15代数"));
             var rela = Id(await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + art, "F_IsUse=true"));
             Assert.Contains("更新成功", await Send("YearNumCourseRela/Edit?Action=Edit&F_TypeId=0&F_Id=" + rela, "F_CourseId=" + math));
-            Assert.Contains("|i15二年制|i15代数|", Cells(await Send("YearNumCourseRela/List", "strYearNumId=" + yearNum)));
+            Assert.Contains("|i15二年制|i15代数|", CellText(await Send("YearNumCourseRela/List", "strYearNumId=" + yearNum)));
             Assert.Equal("[[\"all\",\"请选择课程\"],[\"" + math + "\",\"i15代数\"]]", await Get("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=" + yearNum));
             Assert.Equal("[[\"0\",\"请先选择年制\"]]", await Get("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=all"));
             var slot = klass.Concat(new[] { "F_WeekId=" + Id(await Send("Week/Edit", "F_Name=i15周二")), "F_DayId=" + Id(await Send("Day/Edit", "F_Name=i15第三节")) }).ToArray();
@@ -109,8 +106,8 @@ namespace MelteLio.Tests
             var row = Id(await Send("ClassCourse/Edit", slot.Concat(new[] { "F_CourseId=" + art }).ToArray()));
             Assert.Contains("更新成功", await Send("ClassCourse/Edit?Action=Edit&F_TypeId=0&F_Id=" + row, "F_CourseId=" + math));
             // The list opens on every class; the log keeps the row as added and as changed.
-            Assert.Contains("|i15二年制|i152040届|i15三班|i15周二|i15第三节|i15代数|", Cells(await Send("ClassCourse/List")));
-            var log = Cells(await Send("ClassCourseLog/List"));
+            Assert.Contains("|i15二年制|i152040届|i15三班|i15周二|i15第三节|i15代数|", CellText(await Send("ClassCourse/List")));
+            var log = CellText(await Send("ClassCourseLog/List"));
             Assert.Contains("|i15三班|i15周二|i15第三节|i15美术|", log);
             Assert.Contains("|i15三班|i15周二|i15第三节|i15代数|", log);
             Assert.Contains("在用", await Delete("YearNumCourseRela", rela));
@@ -132,11 +129,11 @@ namespace MelteLio.Tests
             var id = Of(klass, 2);
             var course = "F_CourseId=" + Id(await Send("Course/Edit", "F_Name=i15物理"));
             var classes = await Send("Class/List", "strName=i15四");
-            Assert.Contains("|i15五年制|i152041届|i15四班|未配置|0（科）|0（节）|0（人）|0（人）|", Cells(classes));
+            Assert.Contains("|i15五年制|i152041届|i15四班|未配置|0（科）|0（节）|0（人）|0（人）|", CellText(classes));
             Assert.Contains("/Class/Edit?Action=Edit&F_TypeId=0&F_Id=" + id + "\"", classes);
             // A new head teacher is logged.
             Assert.Contains("更新成功", await Send("Class/Edit?Action=Edit&F_TypeId=0&F_Id=" + id, "F_MasterUserId=1"));
-            Assert.Contains("|i15五年制|i152041届|i15四班|系统管理员|", Cells(await Send("ClassMasterUserLog/List")));
+            Assert.Contains("|i15五年制|i152041届|i15四班|系统管理员|", CellText(await Send("ClassMasterUserLog/List")));
             var note = Id(await Send("ClassMasterUserLog/Edit", klass.Concat(new[] { "F_Name=i15班主任记录" }).ToArray()));
             Assert.Contains("totalcount='1'", await Send("ClassMasterUserLog/List", "strName=i15班主任记录"));
             Assert.Contains("true", await Delete("ClassMasterUserLog", note));
@@ -146,8 +143,8 @@ namespace MelteLio.Tests
             var teacher = Id(await Send("ClassTeacher/Edit", klass.Concat(new[] { course, "F_TeacherId=1" }).ToArray()));
             Assert.Contains("对应班级对应课程的教师已经配置", await Send("ClassTeacher/Edit", klass.Concat(new[] { course, "F_TeacherId=1" }).ToArray()));
             Assert.Contains("更新成功", await Send("ClassTeacher/Edit?Action=Edit&F_TypeId=0&F_Id=" + teacher, "F_TeacherId=0"));
-            Assert.Contains("|i15四班|i15物理|未配置|", Cells(await Send("ClassTeacher/List", "strClassId=" + id)));
-            var log = Cells(await Send("ClassTeacherLog/List", "strClassId=" + id));
+            Assert.Contains("|i15四班|i15物理|未配置|", CellText(await Send("ClassTeacher/List", "strClassId=" + id)));
+            var log = CellText(await Send("ClassTeacherLog/List", "strClassId=" + id));
             Assert.Contains("|i15四班|i15物理|系统管理员|", log);
             Assert.Contains("|i15四班|i15物理|未配置|", log);
             var report = await Send("ClassTeacher/ListForReport", "strClassId=" + id);
@@ -166,27 +163,27 @@ namespace MelteLio.Tests
             Assert.Contains("更新成功", await Send("Student/Edit?Action=Edit&F_TypeId=0&F_Id=" + wang, "F_Name=i15王小五"));
             Assert.Contains("i15赵六", await Send("Student/List", "strClassId=" + id, "pageSize=1", "currentPage=2"));
             var pupils = await Send("Student/List", "strName=i15王", "pageSize=20");
-            Assert.Contains("|i15王小五|i15五年制|i152041届|i15四班|", Cells(pupils));
+            Assert.Contains("|i15王小五|i15五年制|i152041届|i15四班|", CellText(pupils));
             Assert.DoesNotContain("i15赵六", pupils);
             Assert.Contains("在用", await Delete("Class", id));
             Assert.Contains("true", await Delete("Class", Id(await Send("Class/Edit", klass[0], klass[1], "F_Name=i15空班"))));
             Assert.DoesNotContain("i15空班", await Send("Class/List"));
             // Their accounts and their parents' (the page's batch actions over the checked classes).
-            Assert.Contains("|i15四班|系统管理员|2（人）|0（个）|0（个）|", Cells(await Send("Class/ListForCreateAccount", "strName=i15四")));
+            Assert.Contains("|i15四班|系统管理员|2（人）|0（个）|0（个）|", CellText(await Send("Class/ListForCreateAccount", "strName=i15四")));
             Assert.Contains("true", await Get("Class/Action_CreateStudentAccount?ids=" + id + ","));
             Assert.Contains("true", await Get("Class/Action_CreateParentAccount?ids=" + id + ","));
-            Assert.Contains("|i15四班|系统管理员|2（人）|2（个）|2（个）|", Cells(await Send("Class/ListForCreateAccount", "strName=i15四")));
+            Assert.Contains("|i15四班|系统管理员|2（人）|2（个）|2（个）|", CellText(await Send("Class/ListForCreateAccount", "strName=i15四")));
             // The account page's save (a new password, a new name) keeps the account.
             Assert.Contains("更新成功", await Send("Student/AccountEdit?Action=Edit&F_TypeId=0&F_Id=" + wang, "F_Password=i15secret", "F_Name=i15王大五"));
-            Assert.Contains("|i15王大五|i15五年制|i152041届|i15四班|" + wang + "_i15王小五|", Cells(await Send("Student/AccountList", "strName=i15王")));
+            Assert.Contains("|i15王大五|i15五年制|i152041届|i15四班|" + wang + "_i15王小五|", CellText(await Send("Student/AccountList", "strName=i15王")));
             var reports = await Send("Student/ListForReport", "strName=i15");
             Assert.Contains("/Result/ListForStudent/" + wang + "?StudentId=" + wang, reports);
             Assert.Contains("/Exam/Student_Course/" + wang + "?StudentId=" + wang, reports);
 
             var parents = await Send("Parent/List", "strName=i15赵");
-            Assert.Contains("|i15四班|i15赵六|" + zhao + "_i15赵六_家长|", Cells(parents));
+            Assert.Contains("|i15四班|i15赵六|" + zhao + "_i15赵六_家长|", CellText(parents));
             Assert.Contains("更新成功", await Send(Regex.Match(parents, "/Parent/Edit\\?[^\"]+").Value, "F_Phone=13900000000"));
-            Assert.Contains("|" + zhao + "_i15赵六_家长||13900000000|", Cells(await Send("Parent/List", "strName=i15赵")));
+            Assert.Contains("|" + zhao + "_i15赵六_家长||13900000000|", CellText(await Send("Parent/List", "strName=i15赵")));
             var other = Id(await Send("Parent/Edit", klass.Concat(new[] { "F_StudentId=" + zhao, "F_Name=i15赵母" }).ToArray()));
             Assert.Contains("i15赵母", await Send("Parent/List", "strName=i15赵母"));
             Assert.Contains("true", await Delete("Parent", other));
@@ -209,7 +206,7 @@ namespace MelteLio.Tests
             var gone = Id(await Send("CommonExam/Edit", "F_Name=i15月考"));
             Assert.Contains("更新成功", await Send("CommonExam/Edit?Action=Edit&F_TypeId=0&F_Id=" + gone, "F_Name=i15周考"));
             var kinds = await Send("CommonExam/List", "strName=i15周");
-            Assert.Contains("|i15周考|", Cells(kinds));
+            Assert.Contains("|i15周考|", CellText(kinds));
             Assert.DoesNotContain("i15期中", kinds);
             Assert.Contains("true", await Delete("CommonExam", gone));
             Assert.DoesNotContain("i15周考", await Send("CommonExam/List"));
@@ -220,7 +217,7 @@ namespace MelteLio.Tests
             Assert.Contains("更新成功", await Send("Exam/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + other, "F_Name=i15补考"));
             var year = new[] { "strYearNumId=" + Of(klass, 0), "strGradeId=all", "strClassId=all", "strCourseId=all" };
             var exams = await Send("Exam/List", year.Concat(new[] { "strName=i15期中" }).ToArray());
-            Assert.Contains("|i15七年制|i152042届|i15高一|i15五班|i15春季学期|i15期中|i15化学|i15期中化学|", Cells(exams));
+            Assert.Contains("|i15七年制|i152042届|i15高一|i15五班|i15春季学期|i15期中|i15化学|i15期中化学|", CellText(exams));
             Assert.DoesNotContain("i15补考", exams);
             Assert.Contains("i15期中化学", await Send("Exam/List", "strName=i15期中"));
             Assert.Contains("true", await Delete("Exam", other));
@@ -233,12 +230,12 @@ namespace MelteLio.Tests
             var low = Id(await Send("Result/Edit?ExamId=" + exam, "F_StudentId=" + sun, "F_Num=55"));
             Id(await Send("Result/Edit?ExamId=" + exam, "F_StudentId=" + zhou, "F_Num=90"));
             Assert.Contains("更新成功", await Send("Result/Edit?Action=Edit&F_TypeId=0&ExamId=" + exam + "&F_Id=" + low, "F_Num=70"));
-            Assert.Contains("|i15期中化学|i15孙一|70|", Cells(await Send(scores)));
+            Assert.Contains("|i15期中化学|i15孙一|70|", CellText(await Send(scores)));
             var teacher = Id(await Send("ClassTeacher/Edit", klass.Concat(new[] { "F_CourseId=" + course, "F_TeacherId=1" }).ToArray()));
             var reports = await Send("Class/ListForReport", "strName=i15五");
             foreach (var list in new[] { Send("Result/AllList", year), Send("Result/AllList"), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value),
                 Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher) })
-                Assert.Contains("|i15期中化学|i15周二|90|", Cells(await list));
+                Assert.Contains("|i15期中化学|i15周二|90|", CellText(await list));
 
             // The reports: each a form (from the class, class teacher or pupil rows), its query and its Excel export.
             var query = "?F_ClassId=" + id + "&" + string.Join("&", when);

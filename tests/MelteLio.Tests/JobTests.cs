@@ -91,6 +91,13 @@ namespace MelteLio.Tests
                 : await Post(to.Groups[2].Value + "?" + string.Join("&", form.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value)))));
         }
 
+        /// <summary>A ControlPanel list's cells with their attributes dropped ("<td>a</td><td>b</td>").</summary>
+        protected static string Cells(string list) => Regex.Replace(list, "<td[^>]*>", "<td>");
+
+        /// <summary>Deletes through the controller's Action_Delete{X}ByIds, as a list's delete link does.</summary>
+        protected Task<string> Delete(string controller, string id) =>
+            Post(controller + "/Action_Delete" + controller + "ByIds", new Dictionary<string, string> { { "ids", id + "," } });
+
         /// <summary>The id a ControlPanel save answers with ("添加成功|id").</summary>
         protected static string Id(string added) => Regex.Match(added, "添加成功\\|(\\d+)").Groups[1].Value;
 
