@@ -71,6 +71,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 // In this verbatim string, #syh stands for a double quote and is replaced below,
                 // which avoids doubling every quote.
                 htmlStr += @"
+    <script src='/App_Scripts/Jquery/jquery-2.1.4.min.js'></script>
     <script>
         function subreg(key) {
             var keyInfo = $('#'+key).val();
