@@ -40,6 +40,15 @@ namespace MelteLio.Tests
             Assert.Contains("url: \"/RegCmsSystem/\"", page);
         }
 
+        [Fact]
+        public async Task LicencePromptNamesUtf8AndTheJQueryItLinksLoads()
+        {
+            var prompt = await app.Http.GetAsync("WagesItems/Detail?userId=1&detailGuid=x");
+            Assert.Equal("utf-8", prompt.Content.Headers.ContentType.CharSet);
+            var jquery = await app.Http.GetAsync(Regex.Match(await Answer(prompt), "<script src='/([^']+)'").Groups[1].Value);
+            Assert.StartsWith("/*! jQuery v2.1.4", await Answer(jquery));
+        }
+
         /// <summary>Signs in through Login.aspx as the administrator of the initial data.</summary>
         async Task SignIn()
         {
