@@ -27,6 +27,13 @@ namespace MelteLio.Web.Areas.Manage.Views
             return View();
         }
         /// <summary>
+        /// 无权访问（ControlPanel 拒绝的用户转到 /Index/NoPermission）
+        /// </summary>
+        public ActionResult NoPermission()
+        {
+            return View();
+        }
+        /// <summary>
         /// 系统配置
         /// </summary>
         public ActionResult SystemConfig()

@@ -79,7 +79,9 @@ namespace MelteLio.Tests
             Assert.Contains("checked", Regex.Match(await app.Http.GetStringAsync("ProductRole/ProductRoleFunctionRela?F_ProductRoleId=" + product), "value=\"3036\"[^>]*>").Value);
             Assert.DoesNotContain("十七学校甲", await Send("Company/UserList"));
             await SignIn("admin" + company, "Aa123456");
-            Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("Company/Edit?Action=Edit")).RequestMessage.RequestUri.AbsolutePath);
+            var refused = await app.Http.GetAsync("Company/Edit?Action=Edit");
+            Assert.Equal("/Index/NoPermission", refused.RequestMessage.RequestUri.AbsolutePath);
+            Assert.Contains("没有权限", await refused.EnsureSuccessStatusCode().Content.ReadAsStringAsync());
             Assert.Contains("value=\"十七学校甲\"", await app.Http.GetStringAsync("Company/EditForPhoneSite?Action=Edit"));
             Assert.Contains("更新成功", await Send("Company/EditForPhoneSite?Action=Edit", "F_Address=十七路1号"));
             Assert.Contains("<td>十七学校甲</td><td>十七路1号</td>", await Rows("Company/UserList"));
