@@ -483,7 +483,7 @@ WHERE 1=1 AND F_MarkStatus=0 AND F_CoreClassId={classId} AND [F_Week]='{SafeSql(
         {
             string sql = $@"
 SELECT *  FROM [T_CoreClassCource]
-WHERE 1=1 AND F_MarkStatus=0 AND F_CoreClassId={classId} AND [F_Week]='{SafeSql(week)}' AND F_Section='{SafeSql(section)}' AND F_Id={id}
+WHERE 1=1 AND F_MarkStatus=0 AND F_CoreClassId={classId} AND [F_Week]='{SafeSql(week)}' AND F_Section='{SafeSql(section)}' AND F_Id<>{id}
 ";
             if (T_CoreClassCource.Meta.Session.Dal.Select(sql).Tables[0].Rows.Count > 0)
                 return true;

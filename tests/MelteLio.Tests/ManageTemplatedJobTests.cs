@@ -130,6 +130,11 @@ namespace MelteLio.Tests
             Assert.Contains("所选记录已经存在", await Send(course, lesson));
             var c = Assert.Single((await Grid("CoreClassCource", "", "?ModuleInfoId=" + cls)).Rows);
             Assert.Contains("i14物理课", await Get("Manage/CoreClassCource/Detail?F_Id=" + c["F_Id"] + "&F_Guid=" + c["F_Guid"]));
+            // Saving the lesson again is no duplicate of itself; moving it onto another lesson's section is one.
+            var edit = course + "&F_Id=" + c["F_Id"] + "&F_Guid=" + c["F_Guid"];
+            Assert.Contains("更新成功", await Send(edit));
+            Assert.Contains("添加成功", await Send(course, "F_Name=i14化学课", "F_CoreSubjectId=" + subject, "F_Week=1", "F_Section=3"));
+            Assert.Contains("所选记录已经存在", await Send(edit, "F_Section=3"));
         }
 
         [Fact]
