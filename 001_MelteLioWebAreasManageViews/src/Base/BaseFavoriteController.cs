@@ -330,20 +330,20 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             /*参数安全性-判断*/
             if (Request.QueryString["Guid"] == null)
             {
-                return Json(ReturnInfo.field("未传入Guid信息，不允许查看内容！"));
+                return Json(ReturnInfo.field("未传入Guid信息，不允许查看内容！"), JsonRequestBehavior.AllowGet);
             }
             /*内容实体化*/
             T_BaseFavorite model = new T_BaseFavorite();
             model = T_BaseFavorite.FindByF_Id(id);
             if (model.F_Guid.ToString() != Request.QueryString["Guid"].ToString())
             {
-                return Json(ReturnInfo.field("Guid信息不匹配，不允许查看内容！"));
+                return Json(ReturnInfo.field("Guid信息不匹配，不允许查看内容！"), JsonRequestBehavior.AllowGet);
             }
             if (!string.IsNullOrEmpty(moduleMarkName))
             {
                 if (model.F_ModuleMarkName != moduleMarkName)
                 {
-                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许查看内容！"));
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许查看内容！"), JsonRequestBehavior.AllowGet);
                 }
             }
             ViewData.Model = model;
