@@ -26,6 +26,7 @@ namespace MelteLio.Web.Help
             for (int i = 0; i < list.Count; i++)
             {
                 list[i].F_Guid = Guid.NewGuid();
+                list[i].Update();
             }
         }
 
