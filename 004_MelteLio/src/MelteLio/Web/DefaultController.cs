@@ -434,35 +434,35 @@ namespace MelteLio.Web
                     Xml = string.Format(Xml, "\"", Site_Cfg.Site_Name + "-网站资讯", Site_Cfg.Site_Url, "{0}");
                     foreach (T_CmsNews news in T_CmsNews.FindAllData())
                     {
-                        sb.AppendFormat(url, news.F_Name, Site_Cfg.Site_Url + "/CmsNews/" + news.F_TypeId + "/" + news.F_Id + ".html", news.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), news.T_AddUser == null ? "" : news.T_AddUser.F_Name, news.T_Type == null ? "" : news.T_Type.F_Name, news.F_Info.RemoveHTML());
+                        sb.AppendFormat(url, news.F_Name, Site_Cfg.Site_Url + "/CmsNews/" + news.F_TypeId + "/" + news.F_Id + ".html", news.F_UpdateDate.ToUniversalTime().ToString("r"), news.T_AddUser == null ? "" : news.T_AddUser.F_Name, news.T_Type == null ? "" : news.T_Type.F_Name, news.F_Info.RemoveHTML());
                     }
                     return Content(string.Format(Xml, sb.ToString()), "text/xml", Encoding.UTF8);
                 case "CmsImg":
                     Xml = string.Format(Xml, "\"", Site_Cfg.Site_Name + "-网站相册", Site_Cfg.Site_Url, "{0}");
                     foreach (T_CmsImg info in T_CmsImg.FindAllData())
                     {
-                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsImg/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
+                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsImg/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToUniversalTime().ToString("r"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
                     }
                     return Content(string.Format(Xml, sb.ToString()), "text/xml", Encoding.UTF8);
                 case "CmsHire":
                     Xml = string.Format(Xml, "\"", Site_Cfg.Site_Name + "-网站招聘", Site_Cfg.Site_Url, "{0}");
                     foreach (T_CmsHire info in T_CmsHire.FindAllData())
                     {
-                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsHire/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_RequireInfo.RemoveHTML());
+                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsHire/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToUniversalTime().ToString("r"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_RequireInfo.RemoveHTML());
                     }
                     return Content(string.Format(Xml, sb.ToString()), "text/xml", Encoding.UTF8);
                 case "CmsTeacher":
                     Xml = string.Format(Xml, "\"", Site_Cfg.Site_Name + "-网站名师", Site_Cfg.Site_Url, "{0}");
                     foreach (T_CmsTeacher info in T_CmsTeacher.FindAllData())
                     {
-                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsTeacher/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
+                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsTeacher/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToUniversalTime().ToString("r"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
                     }
                     return Content(string.Format(Xml, sb.ToString()), "text/xml", Encoding.UTF8);
                 case "CmsDownloads":
                     Xml = string.Format(Xml, "\"", Site_Cfg.Site_Name + "-网站名师", Site_Cfg.Site_Url, "{0}");
                     foreach (T_CmsDownload info in T_CmsDownload.FindAllData())
                     {
-                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsDownloads/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
+                        sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsDownloads/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToUniversalTime().ToString("r"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
                     }
                     return Content(string.Format(Xml, sb.ToString()), "text/xml", Encoding.UTF8);
                 default:
@@ -488,19 +488,19 @@ namespace MelteLio.Web
             StringBuilder sb = new StringBuilder();
             foreach (T_CmsNews news in T_CmsNews.FindAllData())
             {
-                sb.AppendFormat(url, news.F_Name, Site_Cfg.Site_Url + "/CmsNews/" + news.F_TypeId + "/" + news.F_Id + ".html", news.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), news.T_AddUser == null ? "" : news.T_AddUser.F_Name, news.T_Type == null ? "" : news.T_Type.F_Name, news.F_Info.RemoveHTML());
+                sb.AppendFormat(url, news.F_Name, Site_Cfg.Site_Url + "/CmsNews/" + news.F_TypeId + "/" + news.F_Id + ".html", news.F_UpdateDate.ToUniversalTime().ToString("r"), news.T_AddUser == null ? "" : news.T_AddUser.F_Name, news.T_Type == null ? "" : news.T_Type.F_Name, news.F_Info.RemoveHTML());
             }
             foreach (T_CmsImg info in T_CmsImg.FindAllData())
             {
-                sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsImg/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
+                sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsImg/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToUniversalTime().ToString("r"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
             }
             foreach (T_CmsHire info in T_CmsHire.FindAllData())
             {
-                sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsHire/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_RequireInfo.RemoveHTML());
+                sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsHire/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToUniversalTime().ToString("r"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_RequireInfo.RemoveHTML());
             }
             foreach (T_CmsTeacher info in T_CmsTeacher.FindAllData())
             {
-                sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsTeacher/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToString("EEE, dd MMM yyyy HH:mm:ss Z"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
+                sb.AppendFormat(url, info.F_Name, Site_Cfg.Site_Url + "/CmsTeacher/" + info.F_TypeId + "/" + info.F_Id + ".html", info.F_UpdateDate.ToUniversalTime().ToString("r"), info.T_AddUser == null ? "" : info.T_AddUser.F_Name, info.T_Type == null ? "" : info.T_Type.F_Name, info.F_Info.RemoveHTML());
             }
             return Content(string.Format(Xml, sb.ToString()), "text/xml", Encoding.UTF8);
         }
