@@ -100,7 +100,7 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             Assert.Contains(name, search);
             Assert.Contains("共 1 条", search);
             Assert.Contains("共 0 条", await Page(url + "search/nothing/index.html"));
-            if (s[0] != "T_CmsHire") Assert.Contains("<div>About " + s[3] + "</div>", await Page(url + s[2] + "/1.html"));
+            Assert.Contains("<div>About " + s[3] + "</div>", await Page(url + s[2] + "/1.html"));
         }
 
         [Fact]

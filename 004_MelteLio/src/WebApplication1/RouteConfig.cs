@@ -74,7 +74,7 @@ namespace WebApplication1
             // Job listings use 5 items per page on every route in this section.
             routes.MapRoute("Site.CmsHire.Node.List", "cmshire/{typeId}/index.html", new { controller = "Default", action = "CmsHireSearch", pageindex = 1, pagesize = 5, typeId = @"[\d]{1,11}", keyword = "" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.Node.ListPage", "cmshire/{typeId}/list-{pageindex}/", new { controller = "Default", action = "CmsHireSearch", typeId = @"[\d]{1,11}", pageindex = @"[\d]{1,11}", pagesize = 5, keyword = "" }, new string[] { "MelteLio.Web" });
-            routes.MapRoute("Site.CmsHire.Node.Detail", "cmshire/{typeId}/{id}.html", new { controller = "Default", action = "CmsHireSearch", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
+            routes.MapRoute("Site.CmsHire.Node.Detail", "cmshire/{typeId}/{id}.html", new { controller = "Default", action = "CmsHireSearch", pageindex = 1, pagesize = 5, typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.List", "cmshire/index.html", new { controller = "Default", action = "CmsHireList", pageindex = 1, pagesize = 5 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.ListPage", "cmshire/list-{pageindex}/", new { controller = "Default", action = "CmsHireList", pageindex = @"[\d]{1,11}", pagesize = 5 }, new string[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.SearchList", "cmshire/search/{keyword}/index.html", new { controller = "Default", action = "CmsHireSearch", pageindex = 1, pagesize = 5, typeId = 0 }, new string[] { "MelteLio.Web" });
