@@ -143,6 +143,39 @@ namespace MelteLio.Tests
         }
 
         [Fact]
+        public async Task ManageMenuLeadsToTheControlPanelPagesAndAGrantedRoleSeesItsOwn()
+        {
+            await SignIn();
+            // The menu's ControlPanel groups (the initial data's function tree): each page opens for the administrator.
+            var pages = Regex.Matches(await Get("Manage/User/GetUserPermit"), "\"url\":\"(/(?!Manage/)[^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            foreach (var u in new[] { "/Class/List", "/Student/List", "/Exam/List", "/ReportChart/Teacher", "/OaNews/List", "/Company/List", "/Hostel/List" }) Assert.Contains(u, pages);
+            foreach (var page in pages)
+            {
+                var opened = await app.Http.GetAsync(page.TrimStart('/'));
+                Assert.Equal((HttpStatusCode.OK, page), (opened.StatusCode, opened.RequestMessage.RequestUri.PathAndQuery));
+            }
+
+            // A role granted the class list and its 列表 action on the Manage grant page: its user's menu holds that page only.
+            var role = await Add("Role", "class keeper");
+            var klass = Regex.Match(await Get("Manage/Role/RoleFunctionActionRela?F_RoleId=" + role), "name=\"functions\" value=\"(\\d+)\"[^>]*> [┊┈]*Class</legend>\\s*<label><input type=\"checkbox\" name=\"c1\" value=\"(\\d+)\"");
+            Assert.Contains("配置成功", await Post("Manage/Role/Action_RoleFunctionActionRela_Config?F_RoleId=" + role,
+                new Dictionary<string, string> { { "functions", klass.Groups[1].Value }, { "c1", klass.Groups[2].Value } }));
+            var user = await Form("Manage/User/Edit?Action=Add");
+            foreach (var f in new[] { "F_Account", "F_Name" }) user[f] = "classkeeper";
+            user["F_Password"] = "keeper123";
+            user["F_IsAllowLogin"] = "true";
+            user["F_DepartmentId"] = await Add("Department", "class office");
+            user["F_PostId"] = await Add("Post", "class clerk");
+            Assert.Contains("添加成功", await Save("User", user));
+            var id = Regex.Match(await Rows("User", "classkeeper"), "F_Id=(\\d+)").Groups[1].Value;
+            Assert.Contains("配置成功", await Post("Manage/User/Action_UserRoleRela_Config?F_UserId=" + id, new Dictionary<string, string> { { "c1", role } }));
+            await SignIn("classkeeper", "keeper123");
+            Assert.Equal(new[] { "/Class/List" }, Regex.Matches(await Get("Manage/User/GetUserPermit"), "\"url\":\"(/[^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Equal(HttpStatusCode.OK, (await app.Http.GetAsync("Class/List")).StatusCode);
+            Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaNews/List")).RequestMessage.RequestUri.AbsolutePath);
+        }
+
+        [Fact]
         public async Task CompanyAdministratorOpensItsProductRolesPagesAndSeesItsCompanysRows()
         {
             await SignIn();

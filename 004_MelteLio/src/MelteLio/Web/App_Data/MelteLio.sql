@@ -13,7 +13,8 @@ INSERT INTO T_UserRoleRela (F_UserId, F_RoleId, F_Name, F_CreateDate, F_CreateUs
 INSERT INTO T_SystemConfig (F_Id, F_TypeId, F_Name, F_Title, F_KeyWord, F_Description, F_SiteUrl, F_Logo, F_IsOpenSite, F_IsRecordSystemLog, F_UpdateDate, F_UpdateUserId)
 VALUES (1, 10144, '学校网站', '学校网站', '', '', '', '', 1, 0, datetime('now','localtime'), 1);
 
--- Menus: the root (level 1), groups (levels 3 and 5) and one function per Manage page (level 7), F_Path as T_Function.GetUpdatePath writes it.
+-- Menus: the root (level 1), groups (levels 3 and 5; 6-9 and 17-23 the ControlPanel's, their pages below) and one function per Manage
+-- page (level 7), F_Path as T_Function.GetUpdatePath writes it.
 -- A page's function keeps the id its List_Data passes to T_User.GetFunctionViewActionStringByUserId (e.g. User = 343).
 INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
 SELECT column1, lower(hex(randomblob(16))), 0, column3, '', 1, '', 0, column2, column4, column5, column1, 1, datetime('now','localtime'), 1, datetime('now','localtime') FROM (VALUES
@@ -22,13 +23,24 @@ SELECT column1, lower(hex(randomblob(16))), 0, column3, '', 1, '', 0, column2, c
 (3, 1, '内容管理', 3, ',1,,1,,3,,3,'),
 (4, 1, '教务管理', 3, ',1,,1,,4,,4,'),
 (5, 1, '工资管理', 3, ',1,,1,,5,,5,'),
+(6, 1, '学校管理', 3, ',1,,1,,6,,6,'),
+(7, 1, '办公管理', 3, ',1,,1,,7,,7,'),
+(8, 1, '宿舍管理', 3, ',1,,1,,8,,8,'),
+(9, 1, '企业管理', 3, ',1,,1,,9,,9,'),
 (10, 2, '用户权限', 5, ',1,,1,,2,,2,,10,,10,'),
 (11, 2, '系统设置', 5, ',1,,1,,2,,2,,11,,11,'),
 (12, 2, '系统数据', 5, ',1,,1,,2,,2,,12,,12,'),
 (13, 3, '内容', 5, ',1,,1,,3,,3,,13,,13,'),
 (14, 3, '产品', 5, ',1,,1,,3,,3,,14,,14,'),
 (15, 4, '教务', 5, ',1,,1,,4,,4,,15,,15,'),
-(16, 5, '工资', 5, ',1,,1,,5,,5,,16,,16,'));
+(16, 5, '工资', 5, ',1,,1,,5,,5,,16,,16,'),
+(17, 6, '学籍', 5, ',1,,1,,6,,6,,17,,17,'),
+(18, 6, '成绩', 5, ',1,,1,,6,,6,,18,,18,'),
+(19, 6, '记录', 5, ',1,,1,,6,,6,,19,,19,'),
+(20, 7, '办公', 5, ',1,,1,,7,,7,,20,,20,'),
+(21, 7, '流程项目', 5, ',1,,1,,7,,7,,21,,21,'),
+(22, 8, '宿舍', 5, ',1,,1,,8,,8,,22,,22,'),
+(23, 9, '企业', 5, ',1,,1,,9,,9,,23,,23,'));
 
 INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
 SELECT m.column1, lower(hex(randomblob(16))), 0, m.column3, '', 1, m.column4, 0, m.column2, 7, p.F_Path || ',' || m.column1 || ',,' || m.column1 || ',', m.column1, 1, datetime('now','localtime'), 1, datetime('now','localtime')
@@ -253,27 +265,55 @@ SELECT lower(hex(randomblob(16))), 0, '', column1, column2, substr(column1, 3), 
 
 -- The ControlPanel pages that check WebAction.CheckUserPermission(RawUrl) (the URL must be one of the role's functions; a company
 -- edits its own record through /Company/Edit?Action=Edit):
--- sub-functions (F_IsSystemShow = 0, no menu entry) of the administrator's role.
+-- sub-functions (F_IsSystemShow = 0, no menu entry) of the administrator's role, in the ControlPanel groups.
 INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
 SELECT m.column1, lower(hex(randomblob(16))), 0, m.column3, '', 0, m.column3, 0, m.column2, 7, p.F_Path || ',' || m.column1 || ',,' || m.column1 || ',', m.column1, 1, datetime('now','localtime'), 1, datetime('now','localtime')
 FROM T_Function p JOIN (VALUES
-(3000, 13, '/News/List'), (3001, 13, '/OaNews/List'), (3002, 13, '/OaNews/ListForSearch'), (3003, 13, '/OaFile/List'), (3004, 13, '/OaFile/ListForSearch'),
-(3005, 13, '/OaHelp/List'), (3006, 13, '/OaHelp/ListForSearch'), (3007, 13, '/OaRemind/List'), (3008, 13, '/OaRemind/ListForSearch'),
-(3009, 13, '/OaSchedule/List'), (3010, 13, '/OaSchedule/ListForSearch'), (3011, 13, '/OaWorkFlow/List'), (3012, 13, '/OaWorkFlow/ListForSearch'),
-(3013, 13, '/OaWorkFlowTemplate/List'), (3014, 13, '/OaWorkFlowItem/ListForSearch'), (3015, 13, '/OaWorkLog/List'), (3016, 13, '/OaWorkLog/ListForSearch'),
-(3017, 13, '/OaWorkPlan/List'), (3018, 13, '/OaWorkPlan/ListForSearch'), (3019, 13, '/OaDiscussion/List'), (3020, 13, '/OaDiscussion/ListForAdmin'),
-(3021, 13, '/OaProject/List'), (3022, 13, '/OaProject/ListForSearch'), (3023, 13, '/OaProjectActionItem/ListForSearch'), (3024, 13, '/OaProjectFile/ListForSearch'),
-(3025, 13, '/OaTask/List'), (3026, 13, '/OaTask/ListForSearch'), (3027, 13, '/OaAttendance/List'), (3028, 13, '/OaAttendance/ListForSearch'),
-(3029, 13, '/OaAttendance/ListForSearchMySelf'), (3030, 12, '/Province/List'), (3031, 12, '/Company/List'), (3032, 12, '/ProductRole/List'),
-(3033, 12, '/ProductRoleFunctionRela/List'), (3034, 12, '/CompanyProductRoleRela/List'),
-(3035, 12, '/Company/Edit?Action=Edit'), (3036, 12, '/Company/EditForPhoneSite?Action=Edit')
+(3002, 20, '/OaNews/ListForSearch'), (3004, 20, '/OaFile/ListForSearch'), (3006, 20, '/OaHelp/ListForSearch'), (3008, 20, '/OaRemind/ListForSearch'),
+(3010, 20, '/OaSchedule/ListForSearch'), (3012, 21, '/OaWorkFlow/ListForSearch'), (3014, 21, '/OaWorkFlowItem/ListForSearch'), (3016, 20, '/OaWorkLog/ListForSearch'),
+(3018, 20, '/OaWorkPlan/ListForSearch'), (3020, 20, '/OaDiscussion/ListForAdmin'), (3022, 21, '/OaProject/ListForSearch'),
+(3023, 21, '/OaProjectActionItem/ListForSearch'), (3024, 21, '/OaProjectFile/ListForSearch'), (3026, 20, '/OaTask/ListForSearch'),
+(3028, 20, '/OaAttendance/ListForSearch'), (3029, 20, '/OaAttendance/ListForSearchMySelf'),
+(3035, 23, '/Company/Edit?Action=Edit'), (3036, 23, '/Company/EditForPhoneSite?Action=Edit')
 ) m ON p.F_Id = m.column2;
+-- The ControlPanel menu: the page a user opens first of each built ControlPanel controller whose list needs no id from another
+-- page (City, Grade, HostelRoomBed, Result/List and the *Item lists are opened from a row of another list), named as the controller's
+-- comments name it, else by the controller as the Manage pages are. A list that checks CheckUserPermission is shown under the id of
+-- its check's row (3000-3034), so one row both lists the page and grants it; each page has a 列表 action, which the menu asks for.
+INSERT INTO T_Function (F_Id, F_Guid, F_TypeId, F_Name, F_Logo, F_IsSystemShow, F_Url, F_MarkStatus, F_FatherId, F_Level, F_Path, F_SortOrder, F_AddUserId, F_AddDate, F_UpdateUserId, F_UpdateDate)
+SELECT m.column1, lower(hex(randomblob(16))), 0, m.column3, '', 1, m.column4, 0, m.column2, 7, p.F_Path || ',' || m.column1 || ',,' || m.column1 || ',', m.column1, 1, datetime('now','localtime'), 1, datetime('now','localtime')
+FROM T_Function p JOIN (VALUES
+(3037, 17, 'YearNum', '/YearNum/List'), (3038, 17, '年届', '/YearIn/List'), (3039, 17, '学期', '/Term/List'), (3040, 17, 'Week', '/Week/List'),
+(3041, 17, 'Day', '/Day/List'), (3042, 17, '每天课程', '/Lesson/List'), (3043, 17, 'Subject', '/Subject/List'), (3044, 17, 'Course', '/Course/List'),
+(3045, 17, '年制课程', '/YearNumCourseRela/List'), (3046, 17, 'Class', '/Class/List'), (3047, 17, '科任教师配置', '/ClassTeacher/List'),
+(3048, 17, 'ClassCourse', '/ClassCourse/List'), (3049, 17, '学生', '/Student/List'), (3050, 17, '家长', '/Parent/List'),
+(3051, 17, '升级配置', '/UpgradeConfig/UpgradeConfig'), (3052, 18, 'CommonExam', '/CommonExam/List'), (3053, 18, 'Exam', '/Exam/List'),
+(3054, 18, 'Result', '/Result/AllList'), (3055, 18, '学生报表', '/ReportChart/Student'), (3056, 18, '学生单科报表', '/ReportChart/StudentSubject'),
+(3057, 18, '教师报表', '/ReportChart/Teacher'), (3058, 18, '校长报表', '/ReportChart/SchoolMaster'), (3059, 18, '年届报表', '/ReportChart/YearIn'),
+(3060, 18, '班主任报表', '/ReportChart/HeadTeacher'), (3061, 19, 'ClassCourseLog', '/ClassCourseLog/List'),
+(3062, 19, 'ClassTeacherLog', '/ClassTeacherLog/List'), (3063, 19, 'ClassMasterUserLog', '/ClassMasterUserLog/List'),
+(3064, 19, 'MasterUserLog', '/MasterUserLog/List'), (3000, 20, 'News', '/News/List'), (3001, 20, 'OaNews', '/OaNews/List'),
+(3003, 20, 'OaFile', '/OaFile/List'), (3005, 20, 'OaHelp', '/OaHelp/List'), (3007, 20, 'OaRemind', '/OaRemind/List'),
+(3009, 20, 'OA日程安排', '/OaSchedule/List'), (3015, 20, 'OaWorkLog', '/OaWorkLog/List'), (3017, 20, 'OaWorkPlan', '/OaWorkPlan/List'),
+(3019, 20, 'OaDiscussion', '/OaDiscussion/List'), (3025, 20, 'OaTask', '/OaTask/List'), (3027, 20, 'OaAttendance', '/OaAttendance/List'),
+(3065, 20, '备忘录', '/Memorandum/List'), (3011, 21, 'OA工作流', '/OaWorkFlow/List'), (3013, 21, 'OaWorkFlowTemplate', '/OaWorkFlowTemplate/List'),
+(3021, 21, 'OaProject', '/OaProject/List'), (3066, 22, 'Hostel', '/Hostel/List'), (3067, 22, 'HostelRoom', '/HostelRoom/List'),
+(3068, 22, 'HostelYear', '/HostelYear/List'), (3069, 22, 'HostelChargeType', '/HostelChargeType/List'), (3070, 22, 'HostelChargeItem', '/HostelChargeItem/List'),
+(3071, 22, 'HostelTermCharge', '/HostelTermCharge/List'), (3072, 22, 'HostelCheck', '/HostelCheck/List'), (3073, 22, 'HostelLog', '/HostelLog/List'),
+(3030, 23, '省份', '/Province/List'), (3031, 23, '企业', '/Company/List'), (3032, 23, 'ProductRole', '/ProductRole/List'),
+(3033, 23, 'ProductRoleFunctionRela', '/ProductRoleFunctionRela/List'), (3034, 23, '产品角色企业权限', '/CompanyProductRoleRela/List')
+) m ON p.F_Id = m.column2;
+INSERT INTO T_FunctionAction (F_Guid, F_TypeId, F_FunctionId, F_Name, F_Logo, F_MarkName, F_MarkStatus, F_Url, F_Info, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
+SELECT lower(hex(randomblob(16))), 10427, F_Id, '列表', '', '操作', 0, substr(F_Url, 2, instr(substr(F_Url, 2), '/') - 1) || '_List', '列表', 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1
+FROM T_Function WHERE F_Id >= 3000 AND F_IsSystemShow = 1;
+INSERT INTO T_RoleFunctionActionRela (F_Guid, F_TypeId, F_Name, F_MarkName, F_MarkStatus, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId, F_RoleId, F_FunctionId, F_FunctionAcitonId)
+SELECT lower(hex(randomblob(16))), 0, F_Name, F_MarkName, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1, 1, F_FunctionId, F_Id FROM T_FunctionAction WHERE F_FunctionId >= 3000;
 INSERT INTO T_RoleFunctionRela (F_RoleId, F_FunctionId, F_IsView, F_Name, F_CreateDate, F_UserId)
 SELECT 1, F_Id, 1, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Id >= 3000;
 -- In their modules, so that a product role can grant them to the companies that have it (ProductRole/ProductRoleFunctionRela).
 INSERT INTO T_ModuleFunctionRela (F_ModuleId, F_FunctionId, F_IsView, F_SortOrder, F_Name, F_CreateDate, F_UserId)
 SELECT F_FatherId, F_Id, 1, F_Id, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Id >= 3000;
-UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela) WHERE F_Id = 1;
+UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela), F_ItemFunctionActionCount = (SELECT count(*) FROM T_RoleFunctionActionRela) WHERE F_Id = 1;
 
 -- The type roots the ControlPanel edit forms pick from (T_Type.GetItemList(root): the types whose F_Path holds the root id) and
 -- the lists show by name (News, OaNews, OaHelp, OaFile, OaDiscussion), F_Path and F_Level as T_Type.GetUpdatePath writes them;
