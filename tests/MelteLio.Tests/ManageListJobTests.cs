@@ -313,6 +313,23 @@ namespace MelteLio.Tests
             Assert.DoesNotContain("i12 english", await Post("Manage/LanguageType/Action_GetLanguageTypeList", query));
         }
 
+        /// <summary>A type saved from the edit page its list's edit link opens keeps its parent, so it stays in its list.</summary>
+        [Fact]
+        public async Task ATypeEditedFromItsListStaysUnderItsParent()
+        {
+            await SignIn();
+            const string c = "CaiJiKeyWordType";
+            var list = await Get("Manage/" + c + "/List");
+            var form = await Form(WebUtility.HtmlDecode(Regex.Match(list, "href=\"/(Manage/" + c + "/Edit\\?Action=Add[^\"]*)\" target=\"_blank\"").Groups[1].Value));
+            form["F_Name"] = "i27 keywords";
+            Assert.Contains("添加成功", await Save(c, form));
+            var type = "TypeId=" + Regex.Match(list, "name=\"TypeId\" value=\"(\\d+)\"").Groups[1].Value;
+            form = await Form(Regex.Match(await Rows(c, "i27", type), "href='/(Manage/" + c + "/Edit\\?Action=Edit[^']*)'").Groups[1].Value);
+            form["F_Name"] = "i27 search words";
+            Assert.Contains("更新成功", await Save(c, form));
+            Assert.Contains("i27 search words", await Rows(c, "i27", type));
+        }
+
         [Fact]
         public async Task DictionaryAndTypeSubclassesListAndSaveInTheirOwnModules()
         {

@@ -319,6 +319,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 //编辑
                 if (!checkAction(sign + "Edit", "编辑")) { return null; }
                 model = T_Type.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
+                model.F_TypeId = model.F_FatherId; // the form's F_TypeId is the parent Action_Edit_Add reads (F_FatherId = F_TypeId)
             }
             else
             {
