@@ -150,6 +150,16 @@ namespace MelteLio.Tests
             Assert.Equal("[\"true\"]", await Post("Manage/KeyValue/Action_RemoveCacheAll", new Dictionary<string, string>()));
         }
 
+        /// <summary>A setting added from the list's 添加 link takes its type from the edit page's select, so the list still shows.</summary>
+        [Fact]
+        public async Task ASettingAddedFromTheListHasATypeAndTheListShowsIt()
+        {
+            await SignIn();
+            var add = WebUtility.HtmlDecode(Regex.Match(await Get("Manage/SystemConfig/List"), "href=\"/(Manage/SystemConfig/Edit\\?Action=Add[^\"]*)\"").Groups[1].Value);
+            Assert.Contains("添加成功", await Send(add, "F_Name=i27 branch site"));
+            Assert.Contains("i27 branch site", await Get("Manage/SystemConfig/List_Data?" + Query + "i27"));
+        }
+
         [Fact]
         public async Task RelationsTypeTreesReadReceiptsAndTheSiteListSaveAndShow()
         {
