@@ -160,6 +160,16 @@ namespace MelteLio.Tests
             Assert.Contains("i27 branch site", await Get("Manage/SystemConfig/List_Data?" + Query + "i27"));
         }
 
+        /// <summary>The BaseModule list sorts by each column its header offers.</summary>
+        [Fact]
+        public async Task BaseModuleListSortsByEachHeaderColumn()
+        {
+            await SignIn();
+            await Add("BaseModule", "i27 sorted");
+            foreach (Match m in Regex.Matches(await Rows("BaseModule", "i27"), "Item_OrderBy\\('(\\w+)'\\)"))
+                Assert.Contains("i27 sorted", await Rows("BaseModule", "i27", "strOrder=" + m.Groups[1].Value));
+        }
+
         [Fact]
         public async Task RelationsTypeTreesReadReceiptsAndTheSiteListSaveAndShow()
         {

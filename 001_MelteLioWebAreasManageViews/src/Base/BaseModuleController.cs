@@ -15,7 +15,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
     public class BaseModuleController : BaseSystemAdmin
     {
         public String ListHead = "Id#分类#名称-标题#相册#状态#浏览次数#收藏次数#排序值#更新日期#更新人";
-        public String ListHeadEn = "F_Id#F_TypeId#F_Name#F_Logo#F_MarkStatus#F_ViewNum#F_SaveNum#F_SortOrder#F_UpdateDate#F_UpdateUserId";
+        public String ListHeadEn = "Id#TypeId#Name#Logo#MarkStatus#ViewNum#SaveNum#SortOrder#UpdateDate#UpdateUserId";
 
 		public const String sign = "BaseModule_";
 
