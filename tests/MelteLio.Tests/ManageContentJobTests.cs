@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -81,11 +82,13 @@ namespace MelteLio.Tests
             Assert.Contains("week plan", await Rows(c, "i13", "strMarkStatus=-1"));
         }
 
-        /// <summary>Each module subclass (and BaseFile opened directly) opens its own list, its add link saves a record that stays in its module, its view shows it.</summary>
+        /// <summary>Each module subclass (and BaseFile opened directly) opens its own list, its add link saves a record that stays in its module, its view shows it;
+        /// its list (as its page sends it) holds no record of another module.</summary>
         [Fact]
         public async Task EachModuleSubclassListsAndSavesWithinItsOwnModule()
         {
             await SignIn();
+            var marks = new Dictionary<string, string>();
             foreach (var c in ("BaseFile FunctionBaseFavorite FunctionBaseFileType FunctionBaseImage FunctionBaseImageType FunctionBasePingJia FunctionBaseScore FunctionBaseVedio"
                 + " FunctionBaseVedioType FunctionBasePage KeyValueBasePage FunctionBasePageType KeyValueBasePageType CmsProductBaseImage CmsProductBasePage"
                 + " CmsProductCommonProblemBasePage CmsProductHandBookBasePage").Split(' '))
@@ -98,6 +101,9 @@ namespace MelteLio.Tests
                 var form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
                 Assert.Equal(mark, form.ContainsKey("F_ModuleMarkName") ? form["F_ModuleMarkName"] : form["F_ModelMarkName"]);
                 Assert.Contains("i13 " + c, await Get("Manage/" + c + "/View/" + id + "/?Guid=" + form["F_Guid"]));
+                var own = await Rows(c, "i13", "strModuleMarkName=" + Regex.Match(list, "name=\"strModuleMarkName\" value=\"(\\w*)\"").Groups[1].Value);
+                foreach (var other in marks.Where(m => m.Value != mark)) Assert.DoesNotContain(other.Key, own);
+                marks["i13 " + c] = mark;
             }
         }
 
