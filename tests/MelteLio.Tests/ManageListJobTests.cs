@@ -150,6 +150,26 @@ namespace MelteLio.Tests
             Assert.Equal("[\"true\"]", await Post("Manage/KeyValue/Action_RemoveCacheAll", new Dictionary<string, string>()));
         }
 
+        /// <summary>A setting added from the list's 添加 link takes its type from the edit page's select, so the list still shows.</summary>
+        [Fact]
+        public async Task ASettingAddedFromTheListHasATypeAndTheListShowsIt()
+        {
+            await SignIn();
+            var add = WebUtility.HtmlDecode(Regex.Match(await Get("Manage/SystemConfig/List"), "href=\"/(Manage/SystemConfig/Edit\\?Action=Add[^\"]*)\"").Groups[1].Value);
+            Assert.Contains("添加成功", await Send(add, "F_Name=i27 branch site"));
+            Assert.Contains("i27 branch site", await Get("Manage/SystemConfig/List_Data?" + Query + "i27"));
+        }
+
+        /// <summary>The BaseModule list sorts by each column its header offers.</summary>
+        [Fact]
+        public async Task BaseModuleListSortsByEachHeaderColumn()
+        {
+            await SignIn();
+            await Add("BaseModule", "i27 sorted");
+            foreach (Match m in Regex.Matches(await Rows("BaseModule", "i27"), "Item_OrderBy\\('(\\w+)'\\)"))
+                Assert.Contains("i27 sorted", await Rows("BaseModule", "i27", "strOrder=" + m.Groups[1].Value));
+        }
+
         [Fact]
         public async Task RelationsTypeTreesReadReceiptsAndTheSiteListSaveAndShow()
         {
@@ -311,6 +331,23 @@ namespace MelteLio.Tests
             Assert.Contains("i12 english", list);
             Assert.Equal("[\"true\"]", await Get("Manage/LanguageType/Action_DeleteLanguageTypeByIds?ids=" + Regex.Match(list, "LanguageType_DelItem\\('(\\d+)").Groups[1].Value + ","));
             Assert.DoesNotContain("i12 english", await Post("Manage/LanguageType/Action_GetLanguageTypeList", query));
+        }
+
+        /// <summary>A type saved from the edit page its list's edit link opens keeps its parent, so it stays in its list.</summary>
+        [Fact]
+        public async Task ATypeEditedFromItsListStaysUnderItsParent()
+        {
+            await SignIn();
+            const string c = "CaiJiKeyWordType";
+            var list = await Get("Manage/" + c + "/List");
+            var form = await Form(WebUtility.HtmlDecode(Regex.Match(list, "href=\"/(Manage/" + c + "/Edit\\?Action=Add[^\"]*)\" target=\"_blank\"").Groups[1].Value));
+            form["F_Name"] = "i27 keywords";
+            Assert.Contains("添加成功", await Save(c, form));
+            var type = "TypeId=" + Regex.Match(list, "name=\"TypeId\" value=\"(\\d+)\"").Groups[1].Value;
+            form = await Form(Regex.Match(await Rows(c, "i27", type), "href='/(Manage/" + c + "/Edit\\?Action=Edit[^']*)'").Groups[1].Value);
+            form["F_Name"] = "i27 search words";
+            Assert.Contains("更新成功", await Save(c, form));
+            Assert.Contains("i27 search words", await Rows(c, "i27", type));
         }
 
         [Fact]
