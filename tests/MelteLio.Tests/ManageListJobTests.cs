@@ -287,6 +287,21 @@ namespace MelteLio.Tests
             Assert.DoesNotContain("/Manage/User/List", tree);
         }
 
+        /// <summary>A type added from a type page's list sits under the page's base type (a row of the initial data), so it gets its path.</summary>
+        [Fact]
+        public async Task TypesAddedFromTheirListsGetTheirPathAndTree()
+        {
+            await SignIn("admin", "admin123");
+            foreach (var c in new[] { "Type", "CmsImgType" })
+            {
+                var root = Regex.Match(await Get("Manage/" + c + "/List"), "name=\"TypeId\" value=\"(\\d+)\"").Groups[1].Value;
+                var type = await Add(c, "i26 " + c, "&F_TypeId=" + root);
+                await Add(c, "i26 " + c + " child", "", "F_TypeId=" + type);
+                Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/Action_ReSetTree", new Dictionary<string, string>()));
+                Assert.Contains("\"name\":\"i26 " + c + " child\"", await Get("Manage/" + c + "/Action_GetType?id=" + type + "&typeid=" + root));
+            }
+        }
+
         [Fact]
         public async Task TagsMessagesNoticesDictionariesTypesAndLanguagesRunTheirListJobs()
         {

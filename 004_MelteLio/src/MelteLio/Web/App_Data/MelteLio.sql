@@ -280,9 +280,13 @@ UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela
 -- the pages of a discussion, workflow, workflow template and project link their items with 1000010582, 1000010633, 1000010635,
 -- 1000010623 and 1000010624 (e.g. /OaDiscussionItem/ListForEdit/1000010582/{discussion}); News/ForClient lists the news of 1000010172.
 -- The settings row of T_SystemConfig sits under 10144, the type SystemConfigController.Edit gives it.
+-- The base types the Manage type pages (TypeBaseController's subclasses, baseTypeId) add their types under, named as the pages.
 INSERT INTO T_Type (F_Id, F_Guid, F_TypeId, F_Name, F_FatherId, F_Level, F_Path, F_IsView, F_MarkStatus, F_SortOrder, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId)
-SELECT column1, lower(hex(randomblob(16))), 0, column2, column3, column3 > 0, CASE WHEN column3 > 0 THEN ',' || column3 || ',' ELSE '' END || ',' || column1 || ',',
+SELECT column1, lower(hex(randomblob(16))), 0, column2, column3, column3 > 0, CASE WHEN column3 > 0 THEN ',' || printf('%08d', column3) || ',' ELSE '' END || ',' || printf('%08d', column1) || ',',
   1, 0, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1 FROM (VALUES
 (1000010296, '新闻分类', 0), (1000010172, '客户端新闻', 1000010296), (1000010386, '办公新闻分类', 0), (1000010387, '帮助分类', 0),
 (1000010388, '文件分类', 0), (1000010544, '讨论分类', 0), (1000010582, '讨论发言', 0), (1000010633, '流程审批', 0), (1000010635, '流程模版节点', 0),
-(1000010623, '项目行动', 0), (1000010624, '项目文件', 0), (10144, '系统配置', 0));
+(1000010623, '项目行动', 0), (1000010624, '项目文件', 0), (10144, '系统配置', 0),
+(10007, 'Type', 0), (10172, 'CmsType', 0), (10405, 'CmsAdType', 0), (10181, 'CmsDownloadType', 0), (11446, 'CmsGuestBookType', 0), (10185, 'CmsHireType', 0),
+(10188, 'CmsImgType', 0), (10191, 'CmsProductType', 0), (13924, 'CmsTagType', 0), (10410, 'CmsTeacherType', 0), (10183, 'CmsVedioType', 0),
+(13983, 'CaiJiKeyWordType', 0));
