@@ -113,6 +113,11 @@ namespace MelteLio.Entities
             set { if (OnPropertyChanging("F_TypeId", value)) { _F_TypeId = value; OnPropertyChanged("F_TypeId"); } }
         }
 
+        private String _F_TypeIds;
+        /// <summary>相关分类</summary>
+        [BindColumn(3, "F_TypeIds", "相关分类", null, "nvarchar(1000)", 0, 0, true)]
+        public virtual String F_TypeIds { get { return _F_TypeIds; } set { if (OnPropertyChanging("F_TypeIds", value)) { _F_TypeIds = value; OnPropertyChanged("F_TypeIds"); } } }
+
         private Int32 _F_BasePageTypeId;
         /// <summary>类别ID</summary>
         [DisplayName("类别ID")]

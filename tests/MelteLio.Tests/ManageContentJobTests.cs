@@ -15,7 +15,8 @@ namespace MelteLio.Tests
         public ManageContentJobTests(ProgramFixture app) : base(app) { }
 
         /// <summary>Each routable class of its own code, opened directly: its list page, add (and the code's duplicate-name message where
-        /// it checks one), search, paging, edit, view, a status batch, the Excel export of what the batch marked, delete (to -1, then gone).</summary>
+        /// it checks one), search, paging, edit, view, the types batch (多类别) and the list filtered by that type, a status batch, the Excel
+        /// export of what the batch marked, delete (to -1, then gone).</summary>
         [Theory]
         [InlineData("BaseFavorite", null), InlineData("BaseFileType", "名称已经存在"), InlineData("BaseImage", "名称已经存在"),
          InlineData("BaseImageType", "名称已经存在"), InlineData("BasePage", "名称已经存在"), InlineData("BasePageType", "名称已经存在"), InlineData("BasePingJia", null),
@@ -41,6 +42,10 @@ namespace MelteLio.Tests
             Assert.Contains("更新成功", await Save(c, form));
             Assert.Contains("i13 " + c + " first", await Get("Manage/" + c + "/View/" + id + "/?Guid=" + form["F_Guid"]));
 
+            var type = await Add("Type", "i26 " + c, "&F_TypeId=10007");
+            Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/BatchAction?actionName=types&actionArg=," + type + ",&ids=" + id));
+            Assert.DoesNotContain(" two", rows = await Rows(c, "i13 " + c, "TypeId=" + type));
+            Assert.Contains(" first", rows);
             Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/BatchAction?actionName=markstatus&actionArg=10&ids=" + id));
             Assert.DoesNotContain(" first", await Rows(c, "i13 " + c));
             var xls = await app.Http.GetAsync("Manage/" + c + "/List_Data?isData=false&isAll=true&" + Query.Replace("strMarkStatus=0", "strMarkStatus=10") + "i13");
