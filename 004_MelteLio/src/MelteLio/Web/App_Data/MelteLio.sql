@@ -197,7 +197,6 @@ INSERT INTO T_RoleFunctionRela (F_RoleId, F_FunctionId, F_IsView, F_Name, F_Crea
 SELECT 1, F_Id, 1, '', datetime('now','localtime'), 1 FROM T_Function WHERE F_Level = 7;
 INSERT INTO T_RoleFunctionActionRela (F_Guid, F_TypeId, F_Name, F_MarkName, F_MarkStatus, F_AddDate, F_AddUserId, F_UpdateDate, F_UpdateUserId, F_RoleId, F_FunctionId, F_FunctionAcitonId)
 SELECT lower(hex(randomblob(16))), 0, F_Name, F_MarkName, 0, datetime('now','localtime'), 1, datetime('now','localtime'), 1, 1, F_FunctionId, F_Id FROM T_FunctionAction;
-UPDATE T_Role SET F_ItemFunctionCount = (SELECT count(*) FROM T_RoleFunctionRela), F_ItemFunctionActionCount = (SELECT count(*) FROM T_RoleFunctionActionRela) WHERE F_Id = 1;
 
 -- Dictionaries the back office reads (T_KeyValueItem.Name_*): the settings groups that SystemConfig (3), CmsConfig (31) and
 -- WagesConfig (1059) read, the control types (2), the list search fields (4, 5), the action kinds (6) and the class periods (1051),
