@@ -15,9 +15,9 @@ namespace MelteLio.Tests
     {
         public ManageContentJobTests(ProgramFixture app) : base(app) { }
 
-        /// <summary>Each routable class of its own code, opened directly: its list page, add (and the code's duplicate-name message where
-        /// it checks one), search, paging, edit, view, the types batch (多类别) and the list filtered by that type, a status batch, the Excel
-        /// export of what the batch marked, delete (to -1, then gone).</summary>
+        /// <summary>Each routable class of its own code, opened directly: its list page, add through its toolbar's 添加 (and the code's
+        /// duplicate-name message where it checks one) into the list as the page lists it, search, paging, edit, view, the types batch
+        /// (多类别) and the list filtered by that type, a status batch, the Excel export of what the batch marked, delete (to -1, then gone).</summary>
         [Theory]
         [InlineData("BaseFavorite", null), InlineData("BaseFileType", "名称已经存在"), InlineData("BaseImage", "名称已经存在"),
          InlineData("BaseImageType", "名称已经存在"), InlineData("BasePage", "名称已经存在"), InlineData("BasePageType", "名称已经存在"), InlineData("BasePingJia", null),
@@ -32,10 +32,13 @@ namespace MelteLio.Tests
             form["F_Name"] = "i13 " + c + " one";
             Assert.Contains("添加成功", await Save(c, form));
             if (duplicate != null) Assert.Contains(duplicate, await Save(c, form));
-            await Add(c, "i13 " + c + " two");
-            var rows = await Rows(c, "i13 " + c + " one");
+            form["F_Name"] = "i13 " + c + " two";
+            Assert.Contains("添加成功", await Save(c, form));
+            var listed = "TypeId=" + Regex.Match(list, "name=\"TypeId\" value=\"(\\d+)\"").Groups[1].Value; // the list's rows as the page asks for them
+            var rows = await Rows(c, "i13 " + c + " one", listed);
             Assert.DoesNotContain(" two", rows);
-            Assert.Contains(" two", await Rows(c, "i13 " + c, "pageSize=1", "currentPage=2"));
+            Assert.Contains(" two", await Rows(c, "i13 " + c + " two", listed));
+            Assert.Contains(" two", await Rows(c, "i13 " + c, listed, "pageSize=1", "currentPage=2"));
 
             var id = Regex.Match(rows, "name=\"Item_ids\" value=\"(\\d+)\"").Groups[1].Value;
             form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
