@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using System.Xml;
+using System.Xml.Xsl;
 using Xunit;
 
 namespace MelteLio.Tests
@@ -170,6 +172,13 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             foreach (var s in new[] { 0, 1, 2, 6 }) Assert.Contains("<title><![CDATA[" + Sections[s][3] + "]]></title>", rss);
             foreach (var s in new[] { 0, 1, 2, 3, 6 })
                 Assert.Contains("<title><![CDATA[" + Sections[s][3] + "]]></title>", await Page("rss/" + Sections[s][1] + ".xml"));
+            // The stylesheet the feeds name shows a browser the channel title and each item's title, linked, with its date.
+            var xslt = new XslCompiledTransform();
+            xslt.Load(XmlReader.Create(new StringReader(await Page("App_Themes/Skin_Site/School_Pre/css/rss.xslt"))));
+            var html = new StringWriter();
+            xslt.Transform(XmlReader.Create(new StringReader(rss)), null, html);
+            Assert.Contains("<h1>学校网站</h1>", html.ToString());
+            Assert.Matches("<a href=\"/CmsNews/20001/1.html\">School news</a> \\w{3}, \\d\\d \\w{3} \\d{4} \\d\\d:\\d\\d:\\d\\d GMT", html.ToString());
         }
 
         [Fact]
