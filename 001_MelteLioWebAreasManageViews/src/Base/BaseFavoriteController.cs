@@ -172,7 +172,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     {
                         tableData += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
                             .Replace("$F_Id", data[i].F_Id.ToString())
-                            .Replace("$F_Name", data[i].F_Name.DefaultIsNullOrEmpty(""));
+                            .Replace("$F_Name", HttpUtility.HtmlEncode(data[i].F_Name.DefaultIsNullOrEmpty("")));
                     }
                     if (ListHead.IndexOf("序号") >= 0)
                     {
@@ -227,7 +227,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {strView}
 ";
                     tableTd = string.Format(tableTd, new string[]{ data[i].F_Id.ToString(),
-                                    data[i].F_TypeId.ToString(), "\"", "{", "}",data[i].F_Name,
+                                    data[i].F_TypeId.ToString(), "\"", "{", "}",HttpUtility.HtmlEncode(data[i].F_Name.DefaultIsNullOrEmpty("")),
                                     data[i].F_Guid.ToString(),this.GetMouleName()});
                     tableData += WebAction.GetTableTdInfo((tableTd), "", "", "", 160);
                     tableData += "</tr>";
@@ -543,11 +543,17 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 String[] _ids = ids.Split(',');
                 if (_ids.Length>1)
                 {
-                    checkAction(sign + "DeleteMore",  "多选删除");
+                    if (checkAction(sign + "DeleteMore",  "多选删除") == false)
+                    {
+                        return null;
+                    }
                 }
                 else
                 {
-                    checkActionMore(sign + "DeleteMore" + "," + sign + "Delete" + ",", "多选删除");
+                    if (checkActionMore(sign + "DeleteMore" + "," + sign + "Delete" + ",", "多选删除") == false)
+                    {
+                        return null;
+                    }
                 }
 
                 for (int i = 0; i < _ids.Length; i++)
