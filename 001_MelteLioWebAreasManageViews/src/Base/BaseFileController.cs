@@ -169,7 +169,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 dataJosn += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!hasPermit)
                 {
-                    dataJosn += @"<td><input name=""Item_ids"" value=""$F_Id"" type=""checkbox"" alt=""$F_Name""></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    dataJosn += @"<td><input name=""Item_ids"" value=""$F_Id"" type=""checkbox"" alt=""$F_Name""></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -242,7 +242,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ", delStr, editStr, viewStr);
-                allBtnStr = string.Format(allBtnStr, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), GetMouleName());
+                allBtnStr = string.Format(allBtnStr, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), GetMouleName());
                 dataJosn += WebAction.GetTableTdInfo(allBtnStr, "", "", "", 160);
                 dataJosn += "</tr>";
             }
@@ -443,6 +443,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 model.F_Logo = StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Logo"], "");
                 model.F_Imgs = StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Imgs"], "");
                 model.F_MarkName = StringExpand.DefaultIsNullOrEmpty(Request.Form["F_MarkName"], "");
+                if (Request.Form["Action"].ToString() == "Edit" && !string.IsNullOrEmpty(moduleMarkName) && model.F_ModuleMarkName != moduleMarkName)
+                {
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
+                }
                 model.F_ModuleMarkName = StringExpand.DefaultIsNullOrEmpty(Request.Form["F_ModuleMarkName"], "");
                 model.F_ModuleInfoId = int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_ModuleInfoId"], ""));
                 model.F_ModuleInfoGuid = Guid.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_ModuleInfoGuid"], ""));
@@ -602,7 +606,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 }
             }
-            catch { Resault = "false"; }
+            catch
+            {
+                Resault = "false";
+                retListWrong.Add(Resault);
+                return Json(retListWrong, JsonRequestBehavior.AllowGet);
+            }
             Resault = "true";
             retListWrong.Add(Resault);
             return Json(retListWrong, JsonRequestBehavior.AllowGet);
