@@ -146,7 +146,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 msg += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!IsRecord)
                 {
-                    msg += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    msg += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -201,7 +201,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {2}
 ", ListActToolBar_Items_Info_Delete, ListActToolBar_Items_Info_Edit, ListActToolBar_Items_Info_View);
 
-                ListActToolBar_Info = string.Format(ListActToolBar_Info, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), this.GetMouleName());
+                ListActToolBar_Info = string.Format(ListActToolBar_Info, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), this.GetMouleName());
                 msg += WebAction.GetTableTdInfo(ListActToolBar_Info, "", "", "", 160);
                 msg += "</tr>";
             }
