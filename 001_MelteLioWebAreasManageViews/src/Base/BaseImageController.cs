@@ -344,6 +344,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (actionType == "Edit")
             {
                 model = T_BaseImage.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (!string.IsNullOrEmpty(moduleMarkName) && model.F_ModuleMarkName != moduleMarkName)
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             }
             try
             {
