@@ -162,7 +162,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     strHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
                         .Replace("$F_Id", models[i].F_Id.ToString())
-                        .Replace("$F_Name", models[i].F_Name.ToString());
+                        .Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (this.ListHead.IndexOf("序号") >= 0)
                 {
@@ -235,7 +235,7 @@ models[i].F_Logo,50,50), "", "", "", 80);
 {1}
 {2}
 ", strDel, strEdit, strView);
-                strOperate = string.Format(strOperate, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), GetMouleName());
+                strOperate = string.Format(strOperate, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), GetMouleName());
                 strHtml += WebAction.GetTableTdInfo(strOperate, "", "", "", 160);
                 #endregion
 
@@ -418,6 +418,10 @@ models[i].F_Logo,50,50), "", "", "", 80);
             }
             try
             {
+                if (Request.Form["Action"].ToString() == "Edit" && !string.IsNullOrEmpty(moduleMarkName) && model.F_ModuleMarkName != moduleMarkName)
+                {
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
+                }
                 model.F_Id =
 int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Id"], ""));
                 model.F_TypeId =
@@ -587,12 +591,12 @@ int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_SortOrder"], ""));
 							model.Delete();
 						}
                 }
+                success = "true";
             }
             catch
             {
                 success = "false";
             }
-            success = "true";
             resault.Add(success);
             return Json(resault, JsonRequestBehavior.AllowGet);
         }
