@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Mvc;
 using MelteLio.Common.Expand;
@@ -139,6 +140,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			{
 				pageSize = int.MaxValue;
 			}
+			strWhere = "";
+			if (strOrder != null && !Regex.IsMatch(strOrder, @"^\s*[\w\.\[\]]+(\s+(asc|desc))?(\s*,\s*[\w\.\[\]]+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase))
+			{
+				strOrder = "";
+			}
 			T_BaseModulePager pager = T_BaseModule.GetPager(paras, strWhere, strOrder, currentPage, pageSize);
 			List<T_BaseModule> models = pager.Data;
 			if (isData == "false")
@@ -244,7 +250,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				}
 				String tdHtml = String.Format("\r\n<td>\r\n{0}\r\n{1}\r\n{2}\r\n</td>", tdActionStr, tdEditActionStr,tdViewActionStr);
 				html += String.Format(tdHtml, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"",
-					"{", "}",models[i].F_Name, models[i].F_Guid.ToString());
+					"{", "}",HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
 				html += "</tr>";
 			}
 			html += "</tbody></table>";
@@ -262,7 +268,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				titles.Add(StringHelper.Split(ListHead, new string[] { "#" })[i]);
 			}
 			String NewfileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-			String filename = Server.MapPath("/upload/") + NewfileName;
+			String filename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 			ExcelFile file = new ExcelFile();
 			ExcelWorksheet sheet = file.Worksheets.Add("Sheet1");
 
@@ -328,8 +334,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			}
 			file.SaveXls(filename);
 
-			String tmpPath = Server.MapPath("/upload/" + NewfileName);
-			return File(tmpPath, "application/ms-excel", NewfileName);
+			byte[] fileData = System.IO.File.ReadAllBytes(filename);
+			System.IO.File.Delete(filename);
+			return File(fileData, "application/ms-excel", NewfileName);
 		}
 		/*
 			编辑页面调用
