@@ -168,10 +168,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (!permitAtion)
                 {
                     tableHtml = tableHtml +
-                    "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Id, ""), "", "", "", 80); }
-                if (ListHead.IndexOf("标题") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1); }
+                if (ListHead.IndexOf("标题") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1); }
                 if (ListHead.IndexOf("是否图片内容") >= 0) { tableHtml = tableHtml + ("<td>$F_Item</td>".Replace("$F_Item", models[i].F_IsImg.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/cross.png' title='否' />")); }
                 if (ListHead.IndexOf("封面图") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(WebAction.GetListImage("F_Logo", models[i].F_Logo, 50, 50), "", "", "", 80); }
                 if (ListHead.IndexOf("状态") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(DataDroupInfo._MarkStatusInfo(models[i].F_MarkStatus), "", "", "", -1); }
@@ -213,7 +213,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ", strDel, strEdit, strView);
-                strAction = String.Format(strAction, new string[] { models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(),GetMouleName() });
+                strAction = String.Format(strAction, new string[] { models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(),GetMouleName() });
                 tableHtml = tableHtml + WebAction.GetTableTdInfo(strAction, "", "", "", 160);
                 tableHtml = tableHtml +
                "</tr>";
@@ -233,7 +233,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 ListHeadArray.Add(ListHead.Split('#')[i]);
             }
             string fileName = "BasePage_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filePath = Server.MapPath("/upload/") + fileName;
+            string filePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
             int columns = ListHeadArray.Count;
@@ -266,9 +266,20 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("更新日期") >= 0) ws.Cells[i + startRow, 9].Value = models[i].F_UpdateDate.ToString();
                 if (ListHead.IndexOf("更新人") >= 0) ws.Cells[i + startRow, 10].Value = models[i].F_UpdateUserId.ToString();
             }
-            ef.SaveXls(filePath);
-            string purl = Server.MapPath("/upload/" + fileName);
-            return File(purl, "application/ms-excel", fileName);
+            byte[] fileBytes;
+            try
+            {
+                ef.SaveXls(filePath);
+                fileBytes = System.IO.File.ReadAllBytes(filePath);
+            }
+            finally
+            {
+                if (System.IO.File.Exists(filePath))
+                {
+                    System.IO.File.Delete(filePath);
+                }
+            }
+            return File(fileBytes, "application/ms-excel", fileName);
         }
         #endregion
 
