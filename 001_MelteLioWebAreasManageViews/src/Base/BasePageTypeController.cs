@@ -225,7 +225,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 strList += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (isGetSelect == false)
                 {
-                    strList += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    strList += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 //name:#序号#标题#封面图#状态#排序#更新日期#更新人
                 //ename:F_Id#F_Name#F_Logo#F_MarkStatus#F_SortOrder#F_UpdateDate#F_UpdateUserId
@@ -235,7 +235,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    strList += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    strList += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
@@ -287,7 +287,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ",btnDel,btnEdit,btnView);
-                caozuo = string.Format(caozuo, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(),GetMouleName());
+                caozuo = string.Format(caozuo, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(),GetMouleName());
                 strList += WebAction.GetTableTdInfo(caozuo, "", "", "", 160);
                 strList += "</tr>";
                 //#region end
