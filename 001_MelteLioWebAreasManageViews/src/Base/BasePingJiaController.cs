@@ -206,7 +206,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 html += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!isNone)
                 {
-                    html += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", List[i].F_Id.ToString()).Replace("$F_Name", StringExpand.DefaultIsNullOrEmpty(List[i].F_Name, ""));
+                    html += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", List[i].F_Id.ToString()).Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(List[i].F_Name, "")));
                 }
 
                 //判断哪些需要显示出来
@@ -216,7 +216,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("评分") >= 0)
                 {
-                    html += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(List[i].F_Value, ""), "", "", "", 80);
+                    html += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(List[i].F_Value, "")), "", "", "", 80);
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
@@ -224,7 +224,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("IP地址信息") >= 0)
                 {
-                    html += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(List[i].F_IpCnName, ""), "", "", "", 80);
+                    html += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(List[i].F_IpCnName, "")), "", "", "", 80);
                 }
                 if (ListHead.IndexOf("添加日期") >= 0)
                 {
@@ -260,7 +260,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ", delItem, editItem, viewItem);
-                tdInfo = String.Format(tdInfo, List[i].F_Id.ToString(), List[i].F_TypeId.ToString(), "\"", "{", "}", List[i].F_Name, List[i].F_Guid.ToString(),GetMouleName());
+                tdInfo = String.Format(tdInfo, List[i].F_Id.ToString(), List[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(List[i].F_Name), List[i].F_Guid.ToString(),GetMouleName());
 
                 html += WebAction.GetTableTdInfo(tdInfo, "", "", "", 160);
 
@@ -564,11 +564,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (idsArr.Length > 1)
                 {
-                    checkAction(sign + "DeleteMore", "多选删除");
+                    if (!checkAction(sign + "DeleteMore", "多选删除"))
+                        return null;
                 }
                 else
                 {
-                    checkActionMore(sign + "DeleteMore," + sign + "Delete,", "多选删除");
+                    if (!checkActionMore(sign + "DeleteMore," + sign + "Delete,", "多选删除"))
+                        return null;
                 }
 
 
