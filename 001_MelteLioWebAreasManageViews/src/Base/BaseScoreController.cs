@@ -164,7 +164,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     strHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
                         .Replace("$F_Id", models[i].F_Id.ToString())
-                        .Replace("$F_Name", StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""));
+                        .Replace("$F_Name", HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")));
                 }
                  
                 if (ListHead.IndexOf("序号") >= 0)
@@ -188,14 +188,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("IP") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Ip, ""), "", "", "", 80);
+                    strHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Ip, "")), "", "", "", 80);
                 }
 
 
 
                 if (ListHead.IndexOf("IP地址信息") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_IpCnName, ""), "", "", "", 80);
+                    strHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_IpCnName, "")), "", "", "", 80);
                 }
                  
                 if (ListHead.IndexOf("添加日期") >= 0)
@@ -246,7 +246,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     "\"",
                     "{",
                     "}",
-                    models[i].F_Name,
+                    HttpUtility.HtmlEncode(models[i].F_Name),
                     models[i].F_Guid.ToString(),
                     GetMouleName());
                 strHtml += WebAction.GetTableTdInfo(strBtn, "", "", "", 160);
