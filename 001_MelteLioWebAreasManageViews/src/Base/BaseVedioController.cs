@@ -272,7 +272,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {2}
 ";
                 theActionHtml = string.Format(theActionHtml, new string[] { contr_Delete, contr_Edit, contr_Details });
-                theActionHtml = string.Format(theActionHtml, new object[] { models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), GetMouleName() });
+                theActionHtml = string.Format(theActionHtml, new object[] { models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), GetMouleName() });
 
                 html += WebAction.GetTableTdInfo(theActionHtml, "", "", "", 160);
 
@@ -526,6 +526,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 model.F_MarkName = StringExpand.DefaultIsNullOrEmpty(Request.Form["F_MarkName"], "");
 
+                if (Request.Form["Action"].ToString() == "Edit" && !string.IsNullOrEmpty(moduleMarkName) && model.F_ModuleMarkName != moduleMarkName)
+                {
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
+                }
                 model.F_ModuleMarkName = StringExpand.DefaultIsNullOrEmpty(Request.Form["F_ModuleMarkName"], "");
                 model.F_ModuleInfoId = int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_ModuleInfoId"], ""));
                 model.F_ModuleInfoGuid = Guid.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_ModuleInfoGuid"], ""));
@@ -767,7 +771,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             string varactionArg = actionArgs[i];
                             if (!string.IsNullOrEmpty(varactionArg))
                             {
-                                T_Recommend.Recommend(ids, ModuleMarkName.BaseArticle.ToString(), StringExpand.DefaultIsNullOrEmpty(varactionArg, 0));
+                                T_Recommend.Recommend(ids, ModuleMarkName.BaseVedio.ToString(), StringExpand.DefaultIsNullOrEmpty(varactionArg, 0));
                             }
                         }
                     }
