@@ -162,7 +162,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 str += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!CheckPermission)
                 {
-                    str += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    str += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -221,7 +221,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ", tdbtn, editbtn, viewbtn);
-                btnStr = string.Format(btnStr, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), GetMouleName());
+                btnStr = string.Format(btnStr, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), GetMouleName());
                 str += WebAction.GetTableTdInfo(btnStr,"","","",160);
 
                 str += "</tr>";
