@@ -232,7 +232,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 /***单选多选开始*****/
                 if (!BanShowActionTd)
                 {
-                    listData += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    listData += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 /***单选多选结束*****/
                 if (ListHead.IndexOf("序号") >= 0)
@@ -293,7 +293,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 
                 string actions = "\r\n" + del + "\r\n" + edit + "\r\n" + view + "\r\n";
-                actions = string.Format(actions, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                actions = string.Format(actions, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 listData += WebAction.GetTableTdInfo(actions, "", "", "", 160);
                 /*********系统默认操作权限结束***************/
                 #endregion
