@@ -174,6 +174,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (F_Id != 0)
             {
                 M = T_CmsAd.FindByID(F_Id);
+                if (M == null)
+                {
+                    return Content(page_return_message("信息不存在。", "red"));
+                }
 
                 T_LogsBusiness.Logs_Data_Update_View(
 
