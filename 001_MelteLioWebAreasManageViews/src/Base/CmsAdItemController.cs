@@ -164,6 +164,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (fId != 0)
             {
                 entity = T_CmsAdItem.FindByID(fId);
+                if (entity == null)
+                {
+                    return Content(BaseAdmin.page_return_message("信息不存在。", "red"));
+                }
                 //写入访问日志
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsAdItem.ToString(), ModuleMarkName.CmsAdItem.ToString(), ModelActionType.Update_View.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid, entity.F_Name);
 
