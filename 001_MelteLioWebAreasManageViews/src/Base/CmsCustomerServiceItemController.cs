@@ -150,8 +150,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (modelId != 0)
             {
                 // The log call and Guid check that follow read model fields, so an id with no
-                // stored entry fails here.
+                // stored entry is answered with a message first.
                 model = T_CmsCustomerServiceItem.FindByID(modelId);
+                if (model == null)
+                {
+                    return base.Content(BaseAdmin.page_return_message("信息不存在。", "red"));
+                }
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.Data.ToString(), ModuleMarkName.Articles.ToString(), ModuleMarkName.Articles.ToString(), ModelActionType.UPDATEVIEW.ToString(), base.GetUser().F_Name, model.F_Id, model.F_Guid, model.F_Name);
                 // The Guid from the query string must match the stored one, so a bare F_Id cannot
                 // open the edit form; comparison ignores case. The update-view log is written
