@@ -187,6 +187,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (editID != 0) //编辑状态
             {
                 M = T_CmsGuestBook.FindByID(editID);
+                if (M == null)
+                {
+                    return Content(BaseAdmin.page_return_message("信息不存在。", "red"));
+                }
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.Cms.ToString(), ModuleMarkName.CmsGuestBook.ToString(), ModuleMarkName.CmsGuestBook.ToString(), ModelActionType.Edit.ToString(), GetUser().F_Name, M.F_Id, M.F_Guid, M.F_Name);
 
                 // The F_Guid in the link must match the stored one, case-insensitively, so an edit
