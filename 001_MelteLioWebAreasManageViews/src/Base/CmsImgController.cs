@@ -202,6 +202,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 //修改
                 wheres = T_CmsImg.FindByID(thisid);
+                if (wheres == null)
+                { return Content(page_return_message("信息不存在。", "red")); }
                 //记录日志
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.Admin.ToString(), ModuleMarkName.CmsImg.ToString(), ModuleMarkName.CmsImg.ToString()
                     , ModelActionType.UpdateUI.ToString(), GetUser().F_Name, wheres.F_Id, wheres.F_Guid, wheres.F_Name);
