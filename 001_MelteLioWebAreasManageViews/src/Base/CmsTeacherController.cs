@@ -174,6 +174,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			if (getF_Id != 0)
 			{
 				_T_CmsTeacher = T_CmsTeacher.FindByID(getF_Id);
+				if (_T_CmsTeacher == null)
+				{
+					return Content(page_return_message("信息不存在。", "red"));
+				}
 				T_LogsBusiness.Logs_Data_Update_View(SystemType.EnterpriseManage.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModuleMarkName.CmsTeacher.ToString(), ModelActionType.Edit.ToString(), GetUser().F_Name, _T_CmsTeacher.F_Id, _T_CmsTeacher.F_Guid, _T_CmsTeacher.F_Name);
 				// Both the id and its guid must match before the record opens. The guid check
 				// ignores case, so a guessed id on its own is refused.
