@@ -275,8 +275,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 // Without IsNew the action cannot tell add from update, so it stops here.
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            // Only "false" loads the stored record. Any other value keeps the fresh entity.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            // Any value other than "true" loads the stored record. Only "true" keeps the fresh entity.
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 r = T_CoreClass.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
