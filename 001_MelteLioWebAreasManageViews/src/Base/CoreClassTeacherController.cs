@@ -276,6 +276,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             T_LogsBusiness.Logs_Data_Delete_Remove(SystemType.Base.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModuleMarkName.CoreClassTeacher.ToString(), ModelActionType.Remove.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                             model.Delete();
                         }
+                        T_CoreClass.ResetNum(model.F_CoreClassId);
                     }
                 }
             }
