@@ -139,9 +139,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (InfoID != 0)
             {
                 infoModel = T_CoreSubject.FindByID(InfoID);
+                if (infoModel == null)
+                {
+                    return Content(BaseAdmin.page_return_message("信息不存在。", "red"));
+                }
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.Platform.ToString(), ModuleMarkName.Module.ToString(), ModuleMarkName.Module.ToString(), ModelActionType.Edit.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, infoModel.F_Id, infoModel.F_Guid, infoModel.F_Name);
                 // The Guid check runs after the edit-view log entry, so a rejected request is
-                // still logged. A missing record makes infoModel null and throws at the log call.
+                // still logged. A missing record returns the not-found message before the log call.
                 if (infoModel.F_Guid.ToString().ToLower() != (Request.QueryString["F_Guid"] ?? "").DefaultIsNullOrEmpty("").ToLower())
                 {
                     return Content(BaseAdmin.page_return_message("安全参数：唯一参数校验失败，终止访问。", "red"));
