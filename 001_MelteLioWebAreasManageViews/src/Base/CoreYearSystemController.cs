@@ -157,6 +157,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (F_Id != 0)
             {
                 k = T_CoreYearSystem.FindByID(F_Id);
+                if (k == null)
+                {
+                    return Content(page_return_message("信息不存在。", "red"));
+                }
                 #region 写入日志
                 T_LogsBusiness.Logs_Data_Update_View(Entities.Enum.SystemType.LogsModel.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(), Common.Enums.ModuleMarkName.CoreYearSystem.ToString(),
                     Entities.Enum.ModelActionType.Modify.ToString(), T_User.FindByID(Common.Utils.WebAction.GetUserId()).F_Name, k.F_Id, k.F_Guid, k.F_Name);
