@@ -227,7 +227,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    jsonHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    jsonHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
@@ -283,7 +283,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             //生成导出文件名
             string fileName = sign + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string pSavePath = Server.MapPath("/upload/") + fileName;
+            string pSavePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             //声明文件对象，用于保存数据
             ExcelFile pSaveExcelFile = new ExcelFile();
             // 添加工作簿
@@ -361,8 +361,16 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             //保存数据
             pSaveExcelFile.SaveXls(pSavePath);
-            string fileDown = Server.MapPath("/upload/" + fileName);
-            return File(fileDown, "application/ms-excel", fileName);
+            byte[] fileBytes;
+            try
+            {
+                fileBytes = System.IO.File.ReadAllBytes(pSavePath);
+            }
+            finally
+            {
+                System.IO.File.Delete(pSavePath);
+            }
+            return File(fileBytes, "application/ms-excel", fileName);
         }
 
         [AdminAuthorize(sign + "View")]
