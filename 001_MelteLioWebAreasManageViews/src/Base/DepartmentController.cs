@@ -222,13 +222,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (!ischeckbox)
                     body += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".
                             Replace("$F_Id", itemList[i].F_Id.ToString()).Replace("$F_Name",
-                                itemList[i].F_Name.ToString());
+                                System.Web.HttpUtility.HtmlEncode(itemList[i].F_Name.ToString()));
                 if (ListHead.IndexOf("序号") >= 0)
                     body += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(itemList[i].F_Id, ""), "", "", "", 40);
                 if (ListHead.IndexOf("封面图") >= 0)
                     body += WebAction.GetTableTdInfo(WebAction.GetListImage("F_Logo", itemList[i].F_Logo, 50, 50), "", "", "", 80);
                 if (ListHead.IndexOf("名称") >= 0)
-                    body += WebAction.GetTableTdInfo(T_Department.GetPath(itemList[i].F_Path) + itemList[i].F_Name, "left", "", "bold", -1);
+                    body += WebAction.GetTableTdInfo(T_Department.GetPath(itemList[i].F_Path) + System.Web.HttpUtility.HtmlEncode(itemList[i].F_Name), "left", "", "bold", -1);
                 if (ListHead.IndexOf("状态") >= 0)
                     body += WebAction.GetTableTdInfo(DataDroupInfo._MarkStatusInfo(itemList[i].F_MarkStatus), "", "", "", 80);
                 if (ListHead.IndexOf("排序") >= 0)
@@ -265,7 +265,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ", action, edit, view);
-                action_html = string.Format(action_html, itemList[i].F_Id.ToString(), itemList[i].F_TypeId.ToString(), "\"", "{", "}", itemList[i].F_Name, itemList[i].F_Guid.ToString());
+                action_html = string.Format(action_html, itemList[i].F_Id.ToString(), itemList[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(itemList[i].F_Name), itemList[i].F_Guid.ToString());
 
                 body += WebAction.GetTableTdInfo(action_html, "", "", "", 160);
                 body += "</tr>";
@@ -317,9 +317,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("序号") >= 0)
                     ws.Cells[i + unit, 0].Value = models[i].F_Id.ToString();
                 if (ListHead.IndexOf("名称") >= 0)
-                    ws.Cells[i + unit, 1].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
+                    ws.Cells[i + unit, 2].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
                 if (ListHead.IndexOf("封面图") >= 0)
-                    ws.Cells[i + unit, 2].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
+                    ws.Cells[i + unit, 1].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
                 if (ListHead.IndexOf("状态") >= 0)
                     ws.Cells[i + unit, 3].Value = models[i].F_MarkStatus.ToString();
                 if (ListHead.IndexOf("排序") >= 0)
@@ -337,9 +337,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("差评数量") >= 0)
                     ws.Cells[i + unit, 10].Value = models[i].F_BadNum.ToString();
                 if (ListHead.IndexOf("更新日期") >= 0)
-                    ws.Cells[i + unit, 11].Value = models[i].F_UpdateDate.ToString();
+                    ws.Cells[i + unit, 7].Value = models[i].F_UpdateDate.ToString();
                 if (ListHead.IndexOf("更新人") >= 0)
-                    ws.Cells[i + unit, 12].Value = models[i].F_UpdateUserId.ToString();
+                    ws.Cells[i + unit, 8].Value = models[i].F_UpdateUserId.ToString();
 
             }
             ef.SaveXls(urlexl);
