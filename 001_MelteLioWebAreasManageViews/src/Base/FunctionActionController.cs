@@ -190,7 +190,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 returntext += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (HeadCheckBox == false)
                 {
-                    returntext += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    returntext += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -258,7 +258,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {aEdit}
 {aView}
 ";
-                aAction = string.Format(aAction, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                aAction = string.Format(aAction, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
                 returntext += WebAction.GetTableTdInfo(aAction, "", "", "", 160);
                 returntext += "</tr>";
             }
@@ -281,7 +281,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 ListHead_C.Add(ListHead.Split('#')[j]);
             }
             string FileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string path = Server.MapPath("/upload/") + FileName;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
 
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
@@ -315,38 +315,46 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("按钮名称") >= 0)
                 {
-                    ws.Cells[i + StartRow, 1].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
+                    ws.Cells[i + StartRow, 2].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
-                    ws.Cells[i + StartRow, 2].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
+                    ws.Cells[i + StartRow, 1].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
-                    ws.Cells[i + StartRow, 3].Value = models[i].F_MarkStatus.ToString();
+                    ws.Cells[i + StartRow, 4].Value = models[i].F_MarkStatus.ToString();
                 }
                 if (ListHead.IndexOf("链接Url") >= 0)
                 {
-                    ws.Cells[i + StartRow, 4].Value = models[i].F_Url == null ? "" : models[i].F_Url.ToString();
+                    ws.Cells[i + StartRow, 5].Value = models[i].F_Url == null ? "" : models[i].F_Url.ToString();
                 }
                 if (ListHead.IndexOf("排序") >= 0)
                 {
-                    ws.Cells[i + StartRow, 5].Value = models[i].F_SortOrder.ToString();
+                    ws.Cells[i + StartRow, 6].Value = models[i].F_SortOrder.ToString();
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    ws.Cells[i + StartRow, 6].Value = models[i].F_UpdateDate.ToString();
+                    ws.Cells[i + StartRow, 7].Value = models[i].F_UpdateDate.ToString();
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    ws.Cells[i + StartRow, 7].Value = models[i].F_UpdateUserId.ToString();
+                    ws.Cells[i + StartRow, 8].Value = models[i].F_UpdateUserId.ToString();
                 }
             }
 
-            ef.SaveXls(path);
-            string filename = Server.MapPath("/upload/" + FileName);
+            byte[] fileBytes;
+            try
+            {
+                ef.SaveXls(path);
+                fileBytes = System.IO.File.ReadAllBytes(path);
+            }
+            finally
+            {
+                if (System.IO.File.Exists(path)) System.IO.File.Delete(path);
+            }
 
-            return File(filename, "application/ms-excel", FileName);
+            return File(fileBytes, "application/ms-excel", FileName);
 
         }
 
