@@ -260,7 +260,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 strTableHtml += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!NoPermit)
                 {
-                    strTableHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    strTableHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlAttributeEncode(models[i].F_Name.ToString()));
                 }
 
                 #region 自定义表头
@@ -440,37 +440,45 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     worksheet.Cells[i + _startRowNumber, 2].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
                 }
-                if (ListHead.IndexOf("子项数量") >= 0)
+                if (ListHead.IndexOf("按钮") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 3].Value = models[i].F_ItemCount == null ? "" : models[i].F_ItemCount.ToString();
+                    worksheet.Cells[i + _startRowNumber, 2].Value = models[i].F_ItemCount == null ? "" : models[i].F_ItemCount.ToString();
                 }
-                if (ListHead.IndexOf("是否系统展示") >= 0)
+                if (ListHead.IndexOf("系统展示") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 4].Value = models[i].F_IsSystemShow.ToString().ToLower() == "true" ? "是" : "否";
+                    worksheet.Cells[i + _startRowNumber, 3].Value = models[i].F_IsSystemShow.ToString().ToLower() == "true" ? "是" : "否";
+                }
+                if (ListHead.IndexOf("子节点") >= 0)
+                {
+                    worksheet.Cells[i + _startRowNumber, 4].Value = models[i].F_MidItemCount.ToString();
+                }
+                if (ListHead.IndexOf("全子节点") >= 0)
+                {
+                    worksheet.Cells[i + _startRowNumber, 5].Value = models[i].F_ItemAllCount.ToString();
                 }
                 if (ListHead.IndexOf("功能链接") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 5].Value = models[i].F_Url == null ? "" : models[i].F_Url.ToString();
+                    worksheet.Cells[i + _startRowNumber, 6].Value = models[i].F_Url == null ? "" : models[i].F_Url.ToString();
                 }
                 if (ListHead.IndexOf("扩展分类") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 6].Value = models[i].F_MarkName == null ? "" : models[i].F_MarkName.ToString();
+                    worksheet.Cells[i + _startRowNumber, 7].Value = models[i].F_MarkName == null ? "" : models[i].F_MarkName.ToString();
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 7].Value = models[i].F_MarkStatus == null ? "" : models[i].F_MarkStatus.ToString();
+                    worksheet.Cells[i + _startRowNumber, 8].Value = models[i].F_MarkStatus == null ? "" : models[i].F_MarkStatus.ToString();
                 }
                 if (ListHead.IndexOf("排序") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 8].Value = models[i].F_SortOrder == null ? "" : models[i].F_SortOrder.ToString();
+                    worksheet.Cells[i + _startRowNumber, 9].Value = models[i].F_SortOrder == null ? "" : models[i].F_SortOrder.ToString();
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 9].Value = models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString();
+                    worksheet.Cells[i + _startRowNumber, 10].Value = models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString();
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    worksheet.Cells[i + _startRowNumber, 10].Value = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString();
+                    worksheet.Cells[i + _startRowNumber, 11].Value = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString();
                 }
             }
 
