@@ -227,7 +227,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 string tdInfo = "\r\n{0}\r\n{1}\r\n{2}\r\n";
                 tdInfo = string.Format(tdInfo, "", action1, action2);
-                tdInfo = string.Format(tdInfo, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString(), GetMouleName());
+                tdInfo = string.Format(tdInfo, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString(), GetMouleName());
                 jsonstr += WebAction.GetTableTdInfo(tdInfo , "", "", "", 160);
                 jsonstr += "</tr>";
             }
@@ -278,21 +278,21 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    sheet.Cells[i + startRow, 1].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
+                    sheet.Cells[i + startRow, 2].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
-                    sheet.Cells[i + startRow, 2].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
+                    sheet.Cells[i + startRow, 1].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
                 }
-                if (ListHead.IndexOf("是否系统配置") >= 0)
+                if (ListHead.IndexOf("系统配置") >= 0)
                 {
                     sheet.Cells[i + startRow, 3].Value = models[i].F_IsSystem.ToString().ToLower() == "true" ? "是" : "否";
                 }
-                if (ListHead.IndexOf("系统实体缓存") >= 0)
+                if (ListHead.IndexOf("实体缓存") >= 0)
                 {
                     sheet.Cells[i + startRow, 4].Value = models[i].F_IsSystemConfig.ToString().ToLower() == "true" ? "是" : "否";
                 }
-                if (ListHead.IndexOf("系统缓存类名称") >= 0)
+                if (ListHead.IndexOf("缓存类名称") >= 0)
                 {
                     sheet.Cells[i + startRow, 5].Value = models[i].F_SystemConfigName == null ? "" : models[i].F_SystemConfigName.ToString();
                 }
@@ -326,11 +326,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    sheet.Cells[i + startRow, 13].Value = models[i].F_UpdateDate.ToString();
+                    sheet.Cells[i + startRow, 9].Value = models[i].F_UpdateDate.ToString();
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    sheet.Cells[i + startRow, 14].Value = models[i].F_UpdateUserId.ToString();
+                    sheet.Cells[i + startRow, 10].Value = models[i].F_UpdateUserId.ToString();
                 }
             }
             file.SaveXls(fileUrl);
@@ -539,12 +539,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         model.Update();                        
                     }
                 }
+                retu = "true";
             }
             catch
             {
                 retu = "false";
             }
-            retu = "true";
             error.Add(retu);
             return Json(error, JsonRequestBehavior.AllowGet);
         }
