@@ -207,7 +207,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 r += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!isHeaderWithCheckbox)
-                    r += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    r += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
 
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -218,20 +218,20 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     if (models[i].T_KeyValue == null)
                     { r += WebAction.GetTableTdInfo("", "left", "", "", 100); }
                     else
-                    { r += WebAction.GetTableTdInfo(models[i].T_KeyValue.F_Name.DefaultIsNullOrEmpty(""), "left", "", "", 160); }
+                    { r += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].T_KeyValue.F_Name.DefaultIsNullOrEmpty("")), "left", "", "", 160); }
 
                 }
                 if (ListHead.IndexOf("副标题") >= 0)
                 {
-                    r += WebAction.GetTableTdInfo(models[i].F_SubTitle.DefaultIsNullOrEmpty(""), "left", "", "", 160);
+                    r += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_SubTitle.DefaultIsNullOrEmpty("")), "left", "", "", 160);
                 }
                 if (ListHead.IndexOf("键值名称") >= 0)
                 {
-                    r += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "green", "bold", 160);
+                    r += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "green", "bold", 160);
                 }
                 if (ListHead.IndexOf("键值") >= 0)
                 {
-                    r += WebAction.GetTableTdInfo(models[i].F_Value.DefaultIsNullOrEmpty(""), "left", "", "", -1);
+                    r += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Value.DefaultIsNullOrEmpty("")), "left", "", "", -1);
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
@@ -239,7 +239,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("归类") >= 0)
                 {
-                    r += WebAction.GetTableTdInfo(models[i].F_MarkName.DefaultIsNullOrEmpty(""), "", "", "", 80);
+                    r += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_MarkName.DefaultIsNullOrEmpty("")), "", "", "", 80);
                 }
                 if (ListHead.IndexOf("控件类型") >= 0)
                 {
@@ -308,7 +308,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {editInfo}
 {viewInfo}
 ";
-                actionsHtml = string.Format(actionsHtml, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                actionsHtml = string.Format(actionsHtml, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
 
                 r += WebAction.GetTableTdInfo(actionsHtml, "", "", "", 160);
                 //====================
@@ -338,7 +338,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             //========================
             string excelFileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string Path = Server.MapPath("/upload/") + excelFileName;
+            string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             //验证和功能实现====================
             ExcelFile ef = new ExcelFile();
@@ -392,11 +392,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("键值名称") >= 0)
                 {
-                    ws.Cells[rowIndex + row, 2].Value = models[rowIndex].F_Name == null ? "" : models[rowIndex].F_Name.ToString();
+                    ws.Cells[rowIndex + row, 3].Value = models[rowIndex].F_Name == null ? "" : models[rowIndex].F_Name.ToString();
                 }
-                if (ListHead.IndexOf("键值第二标题") >= 0)
+                if (ListHead.IndexOf("副标题") >= 0)
                 {
-                    ws.Cells[rowIndex + row, 3].Value = models[rowIndex].F_SubTitle == null ? "" : models[rowIndex].F_SubTitle.ToString();
+                    ws.Cells[rowIndex + row, 2].Value = models[rowIndex].F_SubTitle == null ? "" : models[rowIndex].F_SubTitle.ToString();
                 }
                 if (ListHead.IndexOf("键值") >= 0)
                 {
@@ -406,7 +406,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     ws.Cells[rowIndex + row, 5].Value = models[rowIndex].F_MarkStatus.ToString();
                 }
-                if (ListHead.IndexOf("扩展分类标识") >= 0)
+                if (ListHead.IndexOf("归类") >= 0)
                 {
                     ws.Cells[rowIndex + row, 6].Value = models[rowIndex].F_MarkName == null ? "" : models[rowIndex].F_MarkName.ToString();
                 }
@@ -430,8 +430,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             //========================
             ef.SaveXls(Path);
-            string fileName = Server.MapPath("/upload/" + excelFileName);
-            return File(fileName, "application/ms-excel", excelFileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(Path);
+            System.IO.File.Delete(Path);
+            return File(fileData, "application/ms-excel", excelFileName);
         }
         #endregion
 
@@ -782,6 +783,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         [HttpPost]
         public ActionResult Action_Edit_UpdateBaiduMap(string id, string jingdu, string weidu)
         {
+            if (!checkAction("KeyValueItem_Edit", "编辑")) { return null; }
 
             AjaxModel jsonModel = new AjaxModel();
 
