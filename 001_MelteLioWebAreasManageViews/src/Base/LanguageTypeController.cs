@@ -134,7 +134,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 }
 if(listHeadCn.IndexOf("名称") >= 0)
 {
-            strReturn +="<td>$F_Item</td>".Replace("$F_Item", TList[i].F_Name.ToString());
+            strReturn +="<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(TList[i].F_Name.ToString()));
 }
 if(listHeadCn.IndexOf("排序") >= 0)
 {
