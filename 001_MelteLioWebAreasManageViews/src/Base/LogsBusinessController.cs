@@ -205,14 +205,14 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             T_LogsBusiness riModel = new T_LogsBusiness();
 
-            // IsNew must be present; "false" loads the stored row to edit, and any value other
-            // than "true" is treated as an edit further down.
+            // IsNew must be present; any value other than "true" loads the stored row and is
+            // treated as an edit further down.
             if (Request.Form["IsNew"] == null)
             {
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
 
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 //修改时0条数据，用初始化entity的方法生成数据,修改时执行安全校验
                 riModel = T_LogsBusiness.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));   //取出原始数据
