@@ -66,7 +66,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 tableTR += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", _ItemList[i].F_Id.ToString());
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    tableTR += WebAction.GetTableTdInfoTitle(_ItemList[i].F_Name.DefaultIsNullOrEmpty(""));
+                    tableTR += WebAction.GetTableTdInfoTitle(Server.HtmlEncode(_ItemList[i].F_Name.DefaultIsNullOrEmpty("")));
                 }
                 if (ListHead.IndexOf("阅读人数") >= 0)
                 {
@@ -109,7 +109,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     "<a class='btnEdit' href='/Manage/Message/Edit?Action=Edit&F_TypeId={1}&F_Id={0}' target='dialog' title='[编辑]{5}' max='true' rel='Message_List_Item_Info_{0}' resizable='true' drawable='true' close='Item_closedialog' param={2}{3}msg:'gogo'{4}{2}>\r\n" +
                     "<span>编辑</span>\r\n" +
                     "</a>\r\n" +
-                    "</td>", _ItemList[i].F_Id.ToString(), _ItemList[i].F_TypeId.ToString(), "\"", "{", "}", _ItemList[i].F_Name);
+                    "</td>", _ItemList[i].F_Id.ToString(), _ItemList[i].F_TypeId.ToString(), "\"", "{", "}", Server.HtmlEncode(_ItemList[i].F_Name.DefaultIsNullOrEmpty("")));
                 tableTR += "</tr>";
             }
 
