@@ -80,7 +80,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
               "<a class='btnInfo' href='/Manage/MessageRead/View/{0}/' target='dialog' title='[查看]{5}' max='true' rel='MessageRead_List_Item_Info_{0}' resizable='true' drawable='true' close='Item_closedialog' param={2}{3}msg:'gogo'{4}{2}>\r\n" +
               "<span>查看</span>\r\n" +
               "</a>\r\n" +
-              "</td>", list[i].F_Id.ToString(), list[i].F_TypeId.ToString(), "\"", "{", "}", list[i].F_Name);
+              "</td>", list[i].F_Id.ToString(), list[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(list[i].F_Name));
 
                 html += "</tr>";
             }
