@@ -187,7 +187,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
                 if (isAction == false) {
                     tableInfo +=
                         "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
-                            .Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString()); //表数据列
+                            .Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString())); //表数据列
                 }
 
                 if (ListHead.IndexOf("序号") >= 0) {
@@ -201,7 +201,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
                 }
 
                 if (ListHead.IndexOf("名称") >= 0) {
-                    tableInfo += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold",
+                    tableInfo += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold",
                         -1); //表数据列
                 }
 
@@ -270,7 +270,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
 ", actionDel, viewEdit, viewInfo, moduleConfig);
 
                 actionOp = string.Format(actionOp, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}",
-                    models[i].F_Name, models[i].F_Guid.ToString());
+                    HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
 
                 tableInfo += WebAction.GetTableTdInfo(actionOp, "", "", "", 160); //表数据列
                 tableInfo += @"</tr>";
@@ -325,25 +325,28 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
                     ws.Cells[i + iFristRowNum, 0].Value = models[i].F_Id.ToString();
                 }
                 if (ListHead.IndexOf("名称") >= 0) {
-                    ws.Cells[i + iFristRowNum, 1].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
+                    ws.Cells[i + iFristRowNum, 2].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
+                }
+                if (ListHead.IndexOf("归属系统") >= 0) {
+                    ws.Cells[i + iFristRowNum, 3].Value = models[i].F_MarkName == null ? "" : models[i].F_MarkName.ToString();
                 }
                 if (ListHead.IndexOf("子项数量") >= 0) {
-                    ws.Cells[i + iFristRowNum, 2].Value = models[i].F_ItemCount.ToString();
+                    ws.Cells[i + iFristRowNum, 4].Value = models[i].F_ItemCount.ToString();
                 }
                 if (ListHead.IndexOf("封面图") >= 0) {
-                    ws.Cells[i + iFristRowNum, 3].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
+                    ws.Cells[i + iFristRowNum, 1].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
                 }
                 if (ListHead.IndexOf("状态") >= 0) {
-                    ws.Cells[i + iFristRowNum, 4].Value = models[i].F_MarkStatus.ToString();
+                    ws.Cells[i + iFristRowNum, 5].Value = models[i].F_MarkStatus.ToString();
                 }
                 if (ListHead.IndexOf("排序") >= 0) {
-                    ws.Cells[i + iFristRowNum, 5].Value = models[i].F_SortOrder.ToString();
+                    ws.Cells[i + iFristRowNum, 6].Value = models[i].F_SortOrder.ToString();
                 }
                 if (ListHead.IndexOf("更新人") >= 0) {
-                    ws.Cells[i + iFristRowNum, 6].Value = models[i].F_UpdateUserId.ToString();
+                    ws.Cells[i + iFristRowNum, 7].Value = models[i].F_UpdateUserId.ToString();
                 }
                 if (ListHead.IndexOf("更新日期") >= 0) {
-                    ws.Cells[i + iFristRowNum, 7].Value = models[i].F_UpdateDate.ToString();
+                    ws.Cells[i + iFristRowNum, 8].Value = models[i].F_UpdateDate.ToString();
                 }
             }
             ef.SaveXls(lujing);
