@@ -196,7 +196,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     TableBody += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
                                                   .Replace("$F_Id", models[i].F_Id.ToString())
-                                                  .Replace("$F_Name", models[i].F_Name.ToString());
+                                                  .Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -273,7 +273,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ", delTarget, EditItem, ViewItem);
-                CaoZuo = String.Format(CaoZuo, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                CaoZuo = String.Format(CaoZuo, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
                 TableBody += WebAction.GetTableTdInfo(CaoZuo, "", "", "", 160);
                 #endregion
                 TableBody += "</tr>";
