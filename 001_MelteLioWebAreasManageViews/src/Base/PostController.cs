@@ -10,6 +10,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Web;
 using System.Web.Mvc;
 using XCode;
 namespace MelteLio.Web.Areas.Manage.Views.Base
@@ -205,7 +206,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 					str += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
 					if (!flag2)
 					{
-						str += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[j].F_Id.ToString()).Replace("$F_Name", models[j].F_Name.ToString());
+						str += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[j].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[j].F_Name.ToString()));
 					}
 					if (this.ListHead.IndexOf("序号") >= 0)
 					{
@@ -217,7 +218,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 					}
 					if (this.ListHead.IndexOf("名称") >= 0)
 					{
-						str += WebAction.GetTableTdInfo(T_Post.GetPath(models[j].F_Path) + models[j].F_Name.ToString(), "left", "", "bold", -1);
+						str += WebAction.GetTableTdInfo(T_Post.GetPath(models[j].F_Path) + HttpUtility.HtmlEncode(models[j].F_Name.ToString()), "left", "", "bold", -1);
 					}
 					if (this.ListHead.IndexOf("状态") >= 0)
 					{
@@ -237,7 +238,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 					}
 					if (this.ListHead.IndexOf("更新日期") >= 0)
 					{
-						str += WebAction.GetTableTdInfo(models[j].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+						str += WebAction.GetTableTdInfo(models[j].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
 					}
 					if (this.ListHead.IndexOf("更新人") >= 0)
 					{
@@ -274,7 +275,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 						"\"",
 						"{",
 						"}",
-						models[j].F_Name,
+						HttpUtility.HtmlEncode(models[j].F_Name),
 						models[j].F_Guid.ToString()
 					});
 					str += WebAction.GetTableTdInfo(text, "", "", "", 160);
