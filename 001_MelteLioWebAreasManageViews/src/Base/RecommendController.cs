@@ -209,7 +209,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (!isshow)
                 {
                     Info = Info + "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".
-                        Replace("$F_Id", pagerList[i].F_Id.ToString()).Replace("$F_Name", pagerList[i].F_Name.DefaultIsNullOrEmpty(""));
+                        Replace("$F_Id", pagerList[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(pagerList[i].F_Name.DefaultIsNullOrEmpty("")));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -278,7 +278,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 "
      , DelInfo, EditInfo, ViewInfo
      );
-                MoreInfo = string.Format(MoreInfo, pagerList[i].F_Id.ToString(), pagerList[i].F_TypeId.ToString(), "\"", "{", "}", pagerList[i].F_Name,pagerList[i].F_Guid.ToString());
+                MoreInfo = string.Format(MoreInfo, pagerList[i].F_Id.ToString(), pagerList[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(pagerList[i].F_Name),pagerList[i].F_Guid.ToString());
 
 
                 Info = Info + WebAction.GetTableTdInfo(MoreInfo, "", "", "", 160);
@@ -336,29 +336,33 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     ws.Cells[i + s, 1].Value = (models[i].F_TypeId == null ? ""  : models[i].F_TypeId.ToString());
                 }
+                if (ListHead.IndexOf("信息模型") >= 0)
+                {
+                    ws.Cells[i + s, 2].Value = (models[i].F_MarkName == null ? ""  : models[i].F_MarkName.ToString());
+                }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    ws.Cells[i + s, 2].Value = (models[i].F_Name == null ? ""  : models[i].F_Name.ToString());
+                    ws.Cells[i + s, 3].Value = (models[i].F_Name == null ? ""  : models[i].F_Name.ToString());
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
-                    ws.Cells[i + s, 3].Value = (models[i].F_MarkStatus == null ? ""  : models[i].F_MarkStatus.ToString());
+                    ws.Cells[i + s, 4].Value = (models[i].F_MarkStatus == null ? ""  : models[i].F_MarkStatus.ToString());
                 }
                 if (ListHead.IndexOf("内容ID") >= 0)
                 {
-                    ws.Cells[i + s, 4].Value = (models[i].F_InfoId == null ? ""  : models[i].F_InfoId.ToString());
+                    ws.Cells[i + s, 5].Value = (models[i].F_InfoId == null ? ""  : models[i].F_InfoId.ToString());
                 }
                 if (ListHead.IndexOf("排序") >= 0)
                 {
-                    ws.Cells[i + s, 5].Value = (models[i].F_SortOrder == null ? ""  : models[i].F_SortOrder.ToString());
+                    ws.Cells[i + s, 6].Value = (models[i].F_SortOrder == null ? ""  : models[i].F_SortOrder.ToString());
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    ws.Cells[i + s, 6].Value = (models[i].F_UpdateDate == null ? ""  : models[i].F_UpdateDate.ToString());
+                    ws.Cells[i + s, 7].Value = (models[i].F_UpdateDate == null ? ""  : models[i].F_UpdateDate.ToString());
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    ws.Cells[i + s, 7].Value = (models[i].F_UpdateUserId == null ? ""  : models[i].F_UpdateUserId.ToString());
+                    ws.Cells[i + s, 8].Value = (models[i].F_UpdateUserId == null ? ""  : models[i].F_UpdateUserId.ToString());
                 }
             }
             ef.SaveXls(path);
