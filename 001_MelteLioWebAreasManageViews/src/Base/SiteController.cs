@@ -132,7 +132,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    strResult = strResult + "<td>$F_Item</td>".Replace("$F_Item", tabInfo[i].F_Name.ToString());
+                    strResult = strResult + "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(tabInfo[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
