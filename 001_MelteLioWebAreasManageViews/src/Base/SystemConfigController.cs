@@ -43,67 +43,67 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("分类") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].T_Type.F_Name == null ? "" : rows[i].T_Type.F_Name.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].T_Type.F_Name == null ? "" : HttpUtility.HtmlEncode(rows[i].T_Type.F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("网站名称") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Name == null ? "" : rows[i].F_Name.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Name == null ? "" : HttpUtility.HtmlEncode(rows[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("Seo标题") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Title == null ? "" : rows[i].F_Title.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Title == null ? "" : HttpUtility.HtmlEncode(rows[i].F_Title.ToString()));
                 }
                 if (ListHead.IndexOf("Seo关键字") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_KeyWord == null ? "" : rows[i].F_KeyWord.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_KeyWord == null ? "" : HttpUtility.HtmlEncode(rows[i].F_KeyWord.ToString()));
                 }
                 if (ListHead.IndexOf("Seo描述") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Description == null ? "" : rows[i].F_Description.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Description == null ? "" : HttpUtility.HtmlEncode(rows[i].F_Description.ToString()));
                 }
                 if (ListHead.IndexOf("网站链接") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_SiteUrl == null ? "" : rows[i].F_SiteUrl.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_SiteUrl == null ? "" : HttpUtility.HtmlEncode(rows[i].F_SiteUrl.ToString()));
                 }
                 if (ListHead.IndexOf("网站LOGO") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Logo == null ? "" : rows[i].F_Logo.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Logo == null ? "" : HttpUtility.HtmlEncode(rows[i].F_Logo.ToString()));
                 }
                 if (ListHead.IndexOf("联系人") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_AdminName == null ? "" : rows[i].F_AdminName.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_AdminName == null ? "" : HttpUtility.HtmlEncode(rows[i].F_AdminName.ToString()));
                 }
                 if (ListHead.IndexOf("联系邮箱") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_AdminEmail == null ? "" : rows[i].F_AdminEmail.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_AdminEmail == null ? "" : HttpUtility.HtmlEncode(rows[i].F_AdminEmail.ToString()));
                 }
                 if (ListHead.IndexOf("联系电话") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_AdminPhone == null ? "" : rows[i].F_AdminPhone.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_AdminPhone == null ? "" : HttpUtility.HtmlEncode(rows[i].F_AdminPhone.ToString()));
                 }
                 if (ListHead.IndexOf("联系移动电话") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_ContactMobilePhone == null ? "" : rows[i].F_ContactMobilePhone.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_ContactMobilePhone == null ? "" : HttpUtility.HtmlEncode(rows[i].F_ContactMobilePhone.ToString()));
                 }
                 if (ListHead.IndexOf("联系地址") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Address == null ? "" : rows[i].F_Address.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_Address == null ? "" : HttpUtility.HtmlEncode(rows[i].F_Address.ToString()));
                 }
                 if (ListHead.IndexOf("百度经度") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_BaiduJingDu == null ? "" : rows[i].F_BaiduJingDu.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_BaiduJingDu == null ? "" : HttpUtility.HtmlEncode(rows[i].F_BaiduJingDu.ToString()));
                 }
                 if (ListHead.IndexOf("百度纬度") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_BaiduWeiDu == null ? "" : rows[i].F_BaiduWeiDu.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_BaiduWeiDu == null ? "" : HttpUtility.HtmlEncode(rows[i].F_BaiduWeiDu.ToString()));
                 }
                 if (ListHead.IndexOf("站点统计代码") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_SiteCountCode == null ? "" : rows[i].F_SiteCountCode.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_SiteCountCode == null ? "" : HttpUtility.HtmlEncode(rows[i].F_SiteCountCode.ToString()));
                 }
                 if (ListHead.IndexOf("站点分享代码") >= 0)
                 {
-                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_SiteShareCode == null ? "" : rows[i].F_SiteShareCode.ToString());
+                    pagestr += "<td style='text-align:left;' class='Item_Td'>$F_Item</td>".Replace("$F_Item", rows[i].F_SiteShareCode == null ? "" : HttpUtility.HtmlEncode(rows[i].F_SiteShareCode.ToString()));
                 }
                 if (ListHead.IndexOf("是否开启站点") >= 0)
                 {
@@ -126,7 +126,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 <a class='btnEdit' href='/Manage/SystemConfig/Edit?Action=Edit&F_TypeId={1}&F_Id={0}' target='dialog' title='[编辑]{5}' max='true' rel='SystemConfig_List_Item_Info_{0}' resizable='true' drawable='true' close='Item_closedialog' param={2}{3}msg:'gogo'{4}{2}>
 <span>编辑</span>
 </a>
-</td>", rows[i].F_Id.ToString(),rows[i].F_TypeId.ToString(),"\"","{","}",rows[i].F_Name);
+</td>", rows[i].F_Id.ToString(),rows[i].F_TypeId.ToString(),"\"","{","}",HttpUtility.HtmlEncode(rows[i].F_Name));
                 pagestr += "</tr>";
             }
             pagestr += "</tbody></table>";
