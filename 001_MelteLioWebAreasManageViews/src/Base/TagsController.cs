@@ -212,7 +212,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 list += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!editpower)
                 {
-                    list += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    list += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -235,7 +235,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    list += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "green", "bold");
+                    list += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "green", "bold");
                 }
 
                 if (ListHead.IndexOf("状态") >= 0)
@@ -289,7 +289,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {1}
 {2}
 ", btnDelete, btnEdit, btnView);
-                action = string.Format(action, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), '"', "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                action = string.Format(action, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), '"', "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
                 list += WebAction.GetTableTdInfo(action, "", "", "", 160);
                 list += "</tr>";
             }
@@ -345,11 +345,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    worksheet.Cells[i + startRow, 2].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
+                    worksheet.Cells[i + startRow, 3].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString();
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
-                    worksheet.Cells[i + startRow, 3].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
+                    worksheet.Cells[i + startRow, 2].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString();
                 }
 
                 if (ListHead.IndexOf("状态") >= 0)
@@ -381,11 +381,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    worksheet.Cells[i + startRow, 10].Value = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString();
+                    worksheet.Cells[i + startRow, 6].Value = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString();
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    worksheet.Cells[i + startRow, 11].Value = models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString();
+                    worksheet.Cells[i + startRow, 7].Value = models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString();
                 }
             }
             workbook.SaveXls(url);
