@@ -149,10 +149,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 strHtml += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!isNoRightView)
                 {
-                    strHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    strHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("ID") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].F_Id.DefaultIsNullOrEmpty(""), "", "", "", 80); }
-                if (ListHead.IndexOf("名称") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "green", "bold", -1); }
+                if (ListHead.IndexOf("名称") >= 0) { strHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "green", "bold", -1); }
                 if (ListHead.IndexOf("系统名称") >= 0) { strHtml += @"<td>$F_Item</td>".Replace("$F_Item", models[i].F_IsSystemPoint.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/cross.png' title='否' />"); }
                 if (ListHead.IndexOf("系统类型") >= 0) { strHtml += WebAction.GetTableTdInfo(T_KeyValueItem.GetKeyName(T_KeyValueItem.Name_SystemName, models[i].F_MarkName), "left", "", "", -1); }
                 if (ListHead.IndexOf("推荐首页") >= 0) { strHtml += @"<td>$F_Item</td>".Replace("$F_Item", models[i].F_CmsIndexSupport.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/cross.png' title='否' />"); }
@@ -271,13 +271,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("ID") >= 0) { ws.Cells[i + startItemRow, 0].Value = models[i].F_Id == null ? "" : models[i].F_Id.ToString(); }
                 if (ListHead.IndexOf("名称") >= 0) { ws.Cells[i + startItemRow, 1].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString(); }
-                if (ListHead.IndexOf("状态") >= 0) { ws.Cells[i + startItemRow, 2].Value = models[i].F_MarkStatus == null ? "" : models[i].F_MarkStatus.ToString(); }
+                if (ListHead.IndexOf("状态") >= 0) { ws.Cells[i + startItemRow, 5].Value = models[i].F_MarkStatus == null ? "" : models[i].F_MarkStatus.ToString(); }
                 if (ListHead.IndexOf("浏览次数") >= 0) { ws.Cells[i + startItemRow, 3].Value = models[i].F_ViewNum == null ? "" : models[i].F_ViewNum.ToString(); }
                 if (ListHead.IndexOf("留言次数") >= 0) { ws.Cells[i + startItemRow, 4].Value = models[i].F_GuestBookNum == null ? "" : models[i].F_GuestBookNum.ToString(); }
                 if (ListHead.IndexOf("点赞数量") >= 0) { ws.Cells[i + startItemRow, 5].Value = models[i].F_GoodNum == null ? "" : models[i].F_GoodNum.ToString(); }
                 if (ListHead.IndexOf("差评数量") >= 0) { ws.Cells[i + startItemRow, 6].Value = models[i].F_BadNum == null ? "" : models[i].F_BadNum.ToString(); }
-                if (ListHead.IndexOf("更新日期") >= 0) { ws.Cells[i + startItemRow, 7].Value = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString(); }
-                if (ListHead.IndexOf("更新人") >= 0) { ws.Cells[i + startItemRow, 8].Value = models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString(); }
+                if (ListHead.IndexOf("更新日期") >= 0) { ws.Cells[i + startItemRow, 9].Value = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString(); }
+                if (ListHead.IndexOf("更新人") >= 0) { ws.Cells[i + startItemRow, 10].Value = models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString(); }
             }
             ef.SaveXls(filePath);
             string tmpFileName = Server.MapPath("/upload/" + fileName);
