@@ -204,7 +204,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 {
                     info += ("<td>" + "<input name=\"" + tableName + "_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\">" + "</td>")
                         .Replace("$F_Id", models[i].F_Id.ToString())
-                        .Replace("$F_Name", models[i].F_Name.ToString());
+                        .Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf(("Id")) >= 0)
                 {
@@ -278,7 +278,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {1}
 {2}
 ", info2, info3, info4);
-                info_ = string.Format(info_, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                info_ = string.Format(info_, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 info += WebAction.GetTableTdInfo(info_, "", "", "", 160);
                 
                 info += "</tr>";
