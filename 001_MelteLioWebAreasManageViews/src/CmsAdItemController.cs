@@ -213,13 +213,13 @@ namespace MelteLio.Web.Areas.Manage.Views
                 {
 
                     DateTime _F_TimeBegin = allModels[i].F_TimeBegin;
-                    strReturn += WebAction.GetTableTdInfo(allModels[i].F_TimeBegin.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    strReturn += WebAction.GetTableTdInfo(allModels[i].F_TimeBegin.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("失效时间") >= 0)
                 {
 
                     DateTime _F_TimeEnd = allModels[i].F_TimeEnd;
-                    strReturn += WebAction.GetTableTdInfo(allModels[i].F_TimeEnd.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    strReturn += WebAction.GetTableTdInfo(allModels[i].F_TimeEnd.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("广告图") >= 0)
                 {
@@ -242,7 +242,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 {
 
                     DateTime _F_UpdateDate = allModels[i].F_UpdateDate;
-                    strReturn += WebAction.GetTableTdInfo(allModels[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    strReturn += WebAction.GetTableTdInfo(allModels[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
@@ -346,7 +346,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 {
                     ws.Cells[r + addNum, 0].Value = models[r].F_Id.ToString();
                 }
-                if (ListHead.IndexOf("广告ID") >= 0)
+                if (ListHead.IndexOf("广告位") >= 0)
                 {
                     ws.Cells[r + addNum, 1].Value = models[r].F_CmsAdId.ToString();
                 }
