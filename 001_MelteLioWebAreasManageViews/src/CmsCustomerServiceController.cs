@@ -232,7 +232,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 {
                     string strHTML = "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
                         .Replace("$F_Id", models[i].F_Id.ToString())
-                        .Replace("$F_Name", models[i].F_Name.ToString())
+                        .Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()))
                         ;
                         m_Con += strHTML;
                 }
@@ -651,6 +651,8 @@ namespace MelteLio.Web.Areas.Manage.Views
             catch
             {
                 returnstr = "false";
+                result.Add(returnstr);
+                return Json(result, JsonRequestBehavior.AllowGet);
             }
             returnstr = "true";
             result.Add(returnstr);
