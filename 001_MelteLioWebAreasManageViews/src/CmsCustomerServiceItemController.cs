@@ -239,7 +239,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (!isbatchMode)
                 {
                     str += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
-                        .Replace("$F_Id", BBS_Items[i].F_Id.ToString()).Replace("$F_Name", BBS_Items[i].F_Name.ToString());
+                        .Replace("$F_Id", BBS_Items[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(BBS_Items[i].F_Name.ToString()));
                 }
 
                 if (ListHead.IndexOf("序号") >= 0)//序号 
@@ -317,7 +317,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
 
                 string actionAll = string.Format("\r\n{0}\r\n{1}\r\n{2}\r\n", action_del, action_edit, action_view);
-                actionAll = string.Format(actionAll, BBS_Items[i].F_Id.ToString(), BBS_Items[i].F_TypeId.ToString(), "\"", "{", "}", BBS_Items[i].F_Name, BBS_Items[i].F_Guid.ToString(), baseTypeId.ToString());
+                actionAll = string.Format(actionAll, BBS_Items[i].F_Id.ToString(), BBS_Items[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(BBS_Items[i].F_Name), BBS_Items[i].F_Guid.ToString(), baseTypeId.ToString());
                 str += WebAction.GetTableTdInfo(actionAll, "", "", "", 160);
 
                 str += "</tr>";
