@@ -183,7 +183,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     strGrid += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                     if (!isHiddenCheckBox)
                     {
-                        strGrid += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", retModels[i].F_Id.ToString()).Replace("$F_Name", retModels[i].F_Name.ToString());
+                        strGrid += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", retModels[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(retModels[i].F_Name.ToString()));
                     }
                     if (ListHead.IndexOf("Id") >= 0)
                     {
@@ -284,7 +284,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {2}
 ", btnDel, btnEdit, btnView);
                     mResultTemp = string.Format(mResultTemp
-                        , retModels[i].F_Id.ToString(), retModels[i].F_TypeId.ToString(), "\"", "{", "}", retModels[i].F_Name, retModels[i].F_Guid.ToString(), baseTypeId.ToString());
+                        , retModels[i].F_Id.ToString(), retModels[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(retModels[i].F_Name), retModels[i].F_Guid.ToString(), baseTypeId.ToString());
                     strGrid += WebAction.GetTableTdInfo(mResultTemp
                          , "", "", "", 160);
                     strGrid += "</tr>";
@@ -358,19 +358,19 @@ namespace MelteLio.Web.Areas.Manage.Views
                 {
                     mSheet.Cells[i + head_add_row, 5].Value = models[i].F_MarkStatus == null ? "" : models[i].F_MarkStatus.ToString();
                 }
-                if (ListHead.IndexOf("浏览次数") >= 0)
+                if (ListHead.IndexOf("浏览") >= 0)
                 {
                     mSheet.Cells[i + head_add_row, 6].Value = models[i].F_ViewNum == null ? "" : models[i].F_ViewNum.ToString();
                 }
-                if (ListHead.IndexOf("留言次数") >= 0)
+                if (ListHead.IndexOf("留言") >= 0)
                 {
                     mSheet.Cells[i + head_add_row, 7].Value = models[i].F_GuestBookNum == null ? "" : models[i].F_GuestBookNum.ToString();
                 }
-                if (ListHead.IndexOf("点赞次数") >= 0)
+                if (ListHead.IndexOf("点赞") >= 0)
                 {
                     mSheet.Cells[i + head_add_row, 8].Value = models[i].F_GoodNum == null ? "" : models[i].F_GoodNum.ToString();
                 }
-                if (ListHead.IndexOf("差评次数") >= 0)
+                if (ListHead.IndexOf("差评") >= 0)
                 {
                     mSheet.Cells[i + head_add_row, 9].Value = models[i].F_BadNum == null ? "" : models[i].F_BadNum.ToString();
                 }
