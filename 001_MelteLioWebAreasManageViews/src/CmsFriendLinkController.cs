@@ -195,7 +195,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 string strTableTdInfo = "";
                 if (!IsNoneList)
                 {
-                    strTableTdInfo = "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", modelList[intI].F_Id.ToString()).Replace("$F_Name", modelList[intI].F_Name.ToString());
+                    strTableTdInfo = "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", modelList[intI].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(modelList[intI].F_Name.ToString()));
                     strResult += strTableTdInfo;
                 }
                 //手动添加 CmsFriendLink_Controller_List_Data 方法中listHead 头内容 开始
