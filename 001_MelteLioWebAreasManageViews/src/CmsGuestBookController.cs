@@ -191,7 +191,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 strInfo += @"<tr target=""sid_obj"" rel=""1"" style='text-align:center;'>";
                     if (!admin)
                     {
-                        strInfo += @"<td><input name=""Item_ids"" value=""$F_Id"" type=""checkbox"" alt=""$F_Name""></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                        strInfo += @"<td><input name=""Item_ids"" value=""$F_Id"" type=""checkbox"" alt=""$F_Name""></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(models[i].F_Name ?? ""));
                     }
                     if (ListHead.IndexOf("Id") >= 0)
                     {
@@ -199,19 +199,19 @@ namespace MelteLio.Web.Areas.Manage.Views
                     }
                     if (ListHead.IndexOf("标题") >= 0)
                     {
-                        strInfo += WebAction.GetTableTdInfo(((models[i].F_Name ?? "").ToString()), "left", "", "bold", -1);
+                        strInfo += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode((models[i].F_Name ?? "").ToString()), "left", "", "bold", -1);
                     }
                     if (ListHead.IndexOf("qq") >= 0)
                     {
-                        strInfo += WebAction.GetTableTdInfo(((models[i].F_Qq ?? "").ToString()), "", "", "", 100);
+                        strInfo += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode((models[i].F_Qq ?? "").ToString()), "", "", "", 100);
                     }
                     if (ListHead.IndexOf("联系电话") >= 0)
                     {
-                        strInfo += WebAction.GetTableTdInfo(((models[i].F_Phone ?? "").ToString()), "", "", "", 100);
+                        strInfo += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode((models[i].F_Phone ?? "").ToString()), "", "", "", 100);
                     }
                     if (ListHead.IndexOf("标题") >= 0)
                     {
-                        strInfo += WebAction.GetTableTdInfo(((models[i].F_Title ?? "").ToString()), "", "", "", 80);
+                        strInfo += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode((models[i].F_Title ?? "").ToString()), "", "", "", 80);
                     }
                     if (ListHead.IndexOf("是否查看") >= 0)
                     {
@@ -223,7 +223,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     }
                     if (ListHead.IndexOf("更新人") >= 0)
                     {
-                        strInfo += WebAction.GetTableTdInfo(((models[i].T_UpdateUser == null) ? "" : (models[i].T_UpdateUser.F_Name ?? "").ToString()), "", "", "", -1);
+                        strInfo += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode((models[i].T_UpdateUser == null) ? "" : (models[i].T_UpdateUser.F_Name ?? "").ToString()), "", "", "", -1);
                     }
                     if (ListHead.IndexOf("更新日期") >= 0)
                     {
@@ -256,7 +256,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {2}
 ";
                     strTemp = string.Format(strTemp, delbutton, editbutton, showbutton);
-                    strTemp = string.Format(strTemp, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name,models[i].F_Guid.ToString(),baseTypeId.ToString());
+                    strTemp = string.Format(strTemp, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(models[i].F_Name ?? ""),models[i].F_Guid.ToString(),baseTypeId.ToString());
                     strInfo += WebAction.GetTableTdInfo(strTemp, "", "", "", 160);
                     strInfo += "</tr>";
             }
@@ -280,7 +280,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             string strSaveFileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string _pathPath = Server.MapPath("/upload/") + strSaveFileName;
+            string _pathPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             GemBox.ExcelLite.ExcelFile ef = new GemBox.ExcelLite.ExcelFile();
             // 创建工作薄,添加工作表    
@@ -348,8 +348,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             ef.SaveXls(_pathPath);
-            string fileName = Server.MapPath("/upload/" + strSaveFileName);
-            return File(fileName, "application/ms-excel", strSaveFileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(_pathPath);
+            System.IO.File.Delete(_pathPath);
+            return File(fileData, "application/ms-excel", strSaveFileName);
         }
         /// <summary>
         /// 查看留言
