@@ -194,7 +194,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 strList = strList + "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!isJudgeViewAuth)
                 {
-                    strList = strList + ("<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>").Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    strList = strList + ("<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>").Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
 
                 if (ListHead.IndexOf("Id") >= 0)
@@ -310,7 +310,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {1}
 {2}
 ", opBtnDelInfo, opBtnEditInfo, opBtnViewInfo);
-                htips = string.Format(htips, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                htips = string.Format(htips, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 strList += WebAction.GetTableTdInfo(htips, "", "", "", 160);
                 strList = strList + "</tr>";
             }
