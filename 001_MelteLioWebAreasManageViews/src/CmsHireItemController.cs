@@ -204,7 +204,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 sbList = sbList + "<tr target=\"sid_obj\" rel=\"1\"" + " style='text-align:center;'>";
                 if (!ishide)
                 {
-                    sbList = sbList + "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    sbList = sbList + "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
 
                 if (ListHead.IndexOf("Id") >= 0)
@@ -274,7 +274,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
 
                 string templateActions = string.Format("\r\n{0}\r\n{1}\r\n{2}\r\n", htmlDel, htmlEdit, htmlView);
-                templateActions = string.Format(templateActions, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                templateActions = string.Format(templateActions, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 sbList = sbList + WebAction.GetTableTdInfo(templateActions, "", "", "", 160);
                 sbList = sbList + "</tr>";
             }
@@ -297,7 +297,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
             //导出操作存储目录
             string UploadFileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string Path = Server.MapPath("/upload/") + UploadFileName;
+            string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             //创建新Excel文档
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
@@ -381,10 +381,21 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
 
             }
-            ef.SaveXls(Path);
-            string path = Server.MapPath("/upload/" + UploadFileName);
+            byte[] fileBytes;
+            try
+            {
+                ef.SaveXls(Path);
+                fileBytes = System.IO.File.ReadAllBytes(Path);
+            }
+            finally
+            {
+                if (System.IO.File.Exists(Path))
+                {
+                    System.IO.File.Delete(Path);
+                }
+            }
 
-            return File(path, "application/ms-excel", UploadFileName);
+            return File(fileBytes, "application/ms-excel", UploadFileName);
         }
 
         [AdminAuthorize("CmsHireItem_View", "", false)]
