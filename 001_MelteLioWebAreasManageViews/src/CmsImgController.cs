@@ -187,11 +187,11 @@ namespace MelteLio.Web.Areas.Manage.Views
                 result += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!isOpenExportFun)
                 {
-                    result += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    result += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("Id") >= 0) { result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Id, ""), "", "", "", 80); }
                 if (ListHead.IndexOf("分类") >= 0) { result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].T_Type.F_Name, ""), "", "", "", 80); }
-                if (ListHead.IndexOf("案例名称") >= 0) { result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1); }
+                if (ListHead.IndexOf("案例名称") >= 0) { result += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1); }
                 if (ListHead.IndexOf("封面图") >= 0) { result += WebAction.GetTableTdInfo(WebAction.GetListImage("F_Logo", models[i].F_Logo, 50, 50), "", "", "", 80); }
                 if (ListHead.IndexOf("图片数量") >= 0) { result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_ImgsCount, ""), "", "", "", 80); }
                 if (ListHead.IndexOf("排序") >= 0) { result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_SortOrder, ""), "", "", "", 80); }
@@ -219,7 +219,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     btnDel = "\r\n<a title='删除' href='#this' class='btnDel' onclick={2}Item_DelItem('{0}');{2}>删除</a>";
                 }
                 string btnActionSum = string.Format("\r\n{0}\r\n{1}\r\n{2}\r\n", btnDel, btnEdit, btnView);
-                btnActionSum = String.Format(btnActionSum, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                btnActionSum = String.Format(btnActionSum, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 result += WebAction.GetTableTdInfo(btnActionSum, "", "", "", 160);
                 result += "</tr>";
             }
@@ -266,15 +266,15 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("案例名称") >= 0) { excelWorksheet.Cells[r + defRow, 2].Value = models[r].F_Name == null ? "" : models[r].F_Name.ToString(); }
                 if (ListHead.IndexOf("封面") >= 0) { excelWorksheet.Cells[r + defRow, 3].Value = models[r].F_Logo == null ? "" : models[r].F_Logo.ToString(); }
                 if (ListHead.IndexOf("图片列表") >= 0) { excelWorksheet.Cells[r + defRow, 4].Value = models[r].F_Imgs == null ? "" : models[r].F_Imgs.ToString(); }
-                if (ListHead.IndexOf("图片数量") >= 0) { excelWorksheet.Cells[r + defRow, 5].Value = models[r].F_ImgsCount == null ? "" : models[r].F_ImgsCount.ToString(); }
-                if (ListHead.IndexOf("排序") >= 0) { excelWorksheet.Cells[r + defRow, 6].Value = models[r].F_SortOrder == null ? "" : models[r].F_SortOrder.ToString(); }
-                if (ListHead.IndexOf("状态") >= 0) { excelWorksheet.Cells[r + defRow, 7].Value = models[r].F_MarkStatus == null ? "" : models[r].F_MarkStatus.ToString(); }
-                if (ListHead.IndexOf("浏览数量") >= 0) { excelWorksheet.Cells[r + defRow, 8].Value = models[r].F_ViewNum == null ? "" : models[r].F_ViewNum.ToString(); }
-                if (ListHead.IndexOf("留言数量") >= 0) { excelWorksheet.Cells[r + defRow, 9].Value = models[r].F_GuestBookNum == null ? "" : models[r].F_GuestBookNum.ToString(); }
-                if (ListHead.IndexOf("点赞数量") >= 0) { excelWorksheet.Cells[r + defRow, 10].Value = models[r].F_GoodNum == null ? "" : models[r].F_GoodNum.ToString(); }
-                if (ListHead.IndexOf("差评数量") >= 0) { excelWorksheet.Cells[r + defRow, 11].Value = models[r].F_BadNum == null ? "" : models[r].F_BadNum.ToString(); }
-                if (ListHead.IndexOf("更新日期") >= 0) { excelWorksheet.Cells[r + defRow, 12].Value = models[r].F_UpdateDate == null ? "" : models[r].F_UpdateDate.ToString(); }
-                if (ListHead.IndexOf("更新人") >= 0) { excelWorksheet.Cells[r + defRow, 13].Value = models[r].F_UpdateUserId == null ? "" : models[r].F_UpdateUserId.ToString(); }
+                if (ListHead.IndexOf("图片数量") >= 0) { excelWorksheet.Cells[r + defRow, 4].Value = models[r].F_ImgsCount == null ? "" : models[r].F_ImgsCount.ToString(); }
+                if (ListHead.IndexOf("排序") >= 0) { excelWorksheet.Cells[r + defRow, 5].Value = models[r].F_SortOrder == null ? "" : models[r].F_SortOrder.ToString(); }
+                if (ListHead.IndexOf("状态") >= 0) { excelWorksheet.Cells[r + defRow, 6].Value = models[r].F_MarkStatus == null ? "" : models[r].F_MarkStatus.ToString(); }
+                if (ListHead.IndexOf("浏览") >= 0) { excelWorksheet.Cells[r + defRow, 7].Value = models[r].F_ViewNum == null ? "" : models[r].F_ViewNum.ToString(); }
+                if (ListHead.IndexOf("留言") >= 0) { excelWorksheet.Cells[r + defRow, 8].Value = models[r].F_GuestBookNum == null ? "" : models[r].F_GuestBookNum.ToString(); }
+                if (ListHead.IndexOf("点赞") >= 0) { excelWorksheet.Cells[r + defRow, 9].Value = models[r].F_GoodNum == null ? "" : models[r].F_GoodNum.ToString(); }
+                if (ListHead.IndexOf("差评") >= 0) { excelWorksheet.Cells[r + defRow, 10].Value = models[r].F_BadNum == null ? "" : models[r].F_BadNum.ToString(); }
+                if (ListHead.IndexOf("更新日期") >= 0) { excelWorksheet.Cells[r + defRow, 11].Value = models[r].F_UpdateDate == null ? "" : models[r].F_UpdateDate.ToString(); }
+                if (ListHead.IndexOf("更新人") >= 0) { excelWorksheet.Cells[r + defRow, 12].Value = models[r].F_UpdateUserId == null ? "" : models[r].F_UpdateUserId.ToString(); }
             }
             excelFile.SaveXls(serverFullPath);
             string filepath = Server.MapPath("/upload/" + fileName);
