@@ -200,7 +200,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 #region 根据权限输出CheckBox
                 if (bIsList == false)
                 {
-                    strHtmlInfo += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[iRow].F_Id.ToString()).Replace("$F_Name", models[iRow].F_Name.ToString());
+                    strHtmlInfo += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[iRow].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[iRow].F_Name.ToString()));
                 }
                 #endregion
                 #region 数据信息输出
@@ -212,7 +212,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 //输出栏目标题
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    strHtmlInfo += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[iRow].F_Name, ""), "left", "", "bold", -1);
+                    strHtmlInfo += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[iRow].F_Name, "")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("图片") >= 0)
                 {
@@ -271,7 +271,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     strActionDel += "\r\n<a title='删除' href='#this' class='btnDel' onclick={2}Item_DelItem('{0}');{2}>删除</a>";
                 }
                 string strActionInfo = string.Format("\r\n{0}\r\n{1}\r\n{2}\r\n",strActionDel, strActionEdit, strActionView);
-                strActionInfo = string.Format(strActionInfo, models[iRow].F_Id.ToString(), models[iRow].F_TypeId.ToString(), "\"", "{", "}",models[iRow].F_Name,models[iRow].F_Guid.ToString(),baseTypeId.ToString());
+                strActionInfo = string.Format(strActionInfo, models[iRow].F_Id.ToString(), models[iRow].F_TypeId.ToString(), "\"", "{", "}",HttpUtility.HtmlEncode(models[iRow].F_Name),models[iRow].F_Guid.ToString(),baseTypeId.ToString());
                 strHtmlInfo += WebAction.GetTableTdInfo(strActionInfo, "", "", "", 160);
                 #endregion
                 strHtmlInfo += "</tr>";
@@ -330,43 +330,43 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    ws.Cells[i + startrows, 2].Value = (models[i].F_Name == null ? "" : models[i].F_Name.ToString());
+                    ws.Cells[i + startrows, 1].Value = (models[i].F_Name == null ? "" : models[i].F_Name.ToString());
                 }
                 if (ListHead.IndexOf("图片") >= 0)
                 {
-                    ws.Cells[i + startrows, 3].Value = (models[i].F_Img == null ? "" : models[i].F_Img.ToString());
+                    ws.Cells[i + startrows, 2].Value = (models[i].F_Img == null ? "" : models[i].F_Img.ToString());
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
-                    ws.Cells[i + startrows, 4].Value = (models[i].F_MarkStatus == null ? "" : models[i].F_MarkStatus.ToString());
+                    ws.Cells[i + startrows, 3].Value = (models[i].F_MarkStatus == null ? "" : models[i].F_MarkStatus.ToString());
                 }
                 if (ListHead.IndexOf("排序") >= 0)
                 {
-                    ws.Cells[i + startrows, 5].Value = (models[i].F_SortOrder == null ? "" : models[i].F_SortOrder.ToString());
+                    ws.Cells[i + startrows, 4].Value = (models[i].F_SortOrder == null ? "" : models[i].F_SortOrder.ToString());
                 }
-                if (ListHead.IndexOf("浏览次数") >= 0)
+                if (ListHead.IndexOf("浏览") >= 0)
                 {
-                    ws.Cells[i + startrows, 6].Value = (models[i].F_ViewNum == null ? "" : models[i].F_ViewNum.ToString());
+                    ws.Cells[i + startrows, 5].Value = (models[i].F_ViewNum == null ? "" : models[i].F_ViewNum.ToString());
                 }
-                if (ListHead.IndexOf("留言次数") >= 0)
+                if (ListHead.IndexOf("留言") >= 0)
                 {
-                    ws.Cells[i + startrows, 7].Value = (models[i].F_GuestBookNum == null ? "" : models[i].F_GuestBookNum.ToString());
+                    ws.Cells[i + startrows, 6].Value = (models[i].F_GuestBookNum == null ? "" : models[i].F_GuestBookNum.ToString());
                 }
-                if (ListHead.IndexOf("点赞次数") >= 0)
+                if (ListHead.IndexOf("点赞") >= 0)
                 {
-                    ws.Cells[i + startrows, 8].Value = (models[i].F_GoodNum == null ? "" : models[i].F_GoodNum.ToString());
+                    ws.Cells[i + startrows, 7].Value = (models[i].F_GoodNum == null ? "" : models[i].F_GoodNum.ToString());
                 }
-                if (ListHead.IndexOf("差评次数") >= 0)
+                if (ListHead.IndexOf("差评") >= 0)
                 {
-                    ws.Cells[i + startrows, 9].Value = (models[i].F_BadNum == null ? "" : models[i].F_BadNum.ToString());
+                    ws.Cells[i + startrows, 8].Value = (models[i].F_BadNum == null ? "" : models[i].F_BadNum.ToString());
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    ws.Cells[i + startrows, 10].Value = (models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString());
+                    ws.Cells[i + startrows, 9].Value = (models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString());
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    ws.Cells[i + startrows, 11].Value = (models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString());
+                    ws.Cells[i + startrows, 10].Value = (models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString());
                 }
             }
             ef.SaveXls(fileName);
