@@ -319,7 +319,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             bool IsPermitExcel = false;
             //标记去获取多选打勾的标记
             string funsexcel = T_User.GetFunctionActionStringByUserId(GetUserId()).ToLower();
-            if (funsexcel.IndexOf("," + sign + "List,".ToLower()) < 0 && funsexcel.IndexOf("," + sign + "DeleteMore,".ToLower()) < 0)
+            if (funsexcel.IndexOf(("," + sign + "List,").ToLower()) < 0 && funsexcel.IndexOf(("," + sign + "DeleteMore,").ToLower()) < 0)
             {
                 IsPermitExcel = true;
             }
@@ -331,7 +331,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 getHtml += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!IsPermitExcel)
                 {
-                    getHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    getHtml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
 				//表头F_Id
                 if (ListHead.IndexOf("Id") >= 0)
@@ -389,21 +389,21 @@ namespace MelteLio.Web.Areas.Manage.Views
                 string getinfotagview = "";
 
                 string funcitonsign = GetUserAcitonString().ToLower();
-                if (funcitonsign.IndexOf("," + sign + "Edit,".ToLower()) >= 0)
+                if (funcitonsign.IndexOf(("," + sign + "Edit,").ToLower()) >= 0)
                 {
 getinfotagedit = @"
 <a class='btnEdit' width='1200' height='600'  href='/Manage/CmsModel/Edit?Action=Edit&F_TypeId={1}&F_Id={0}&AllTypeId={7}' target='dialog' title='[编辑]{5}' max='true' rel='CmsModel_List_Item_Info_{0}' resizable='true' drawable='true' close='Item_closedialog' param={2}{3}msg:'gogo'{4}{2}>
 <span>编辑</span>
 </a>";
                 }
-                if (funcitonsign.IndexOf("," + sign + "View,".ToLower()) >= 0)
+                if (funcitonsign.IndexOf(("," + sign + "View,").ToLower()) >= 0)
                 {
     getinfotagview = @"
 <a class='btnView' width='1200' height='600'  href='/Manage/CmsModel/View/{0}/?Guid={6}' target='dialog' title='[查看]{5}' max='true' rel='CmsModel_List_Item_Info_{0}' resizable='true' drawable='true'>
 <span>查看</span>
 </a>";
                 }
-                if (funcitonsign.IndexOf("," + sign + "Delete,".ToLower()) >= 0)
+                if (funcitonsign.IndexOf(("," + sign + "Delete,").ToLower()) >= 0)
                 {
     getinfotag = @"
 <a title='删除' href='#this' class='btnDel' onclick={2}Item_DelItem('{0}');{2}>删除</a>";
@@ -414,7 +414,7 @@ getinfotagedit = @"
 {2}
 ", getinfotag, getinfotagedit, getinfotagview);
 
-                links = string.Format(links, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                links = string.Format(links, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
 
                 getHtml += WebAction.GetTableTdInfo(links, "", "", "", 160);
 
