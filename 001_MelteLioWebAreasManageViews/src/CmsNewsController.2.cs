@@ -216,7 +216,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     {
                         msg += ("<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>" as string)
                        .Replace("$F_Id", list[i].F_Id.ToString())
-                       .Replace("$F_Name", list[i].F_Name.ToString());
+                       .Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                     }
                     if (ListHead.IndexOf("ID") >= 0)
                     {
@@ -307,7 +307,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {1}
 {2}
 ", txtDel, txtEdit, txtView);
-                    txtHandle = string.Format(txtHandle, list[i].F_Id.ToString(), list[i].F_TypeId.ToString(), "\"", "{", "}", list[i].F_Name, list[i].F_Guid.ToString(), baseTypeId.ToString());
+                    txtHandle = string.Format(txtHandle, list[i].F_Id.ToString(), list[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(list[i].F_Name), list[i].F_Guid.ToString(), baseTypeId.ToString());
                     msg += WebAction.GetTableTdInfo(txtHandle, "", "", "", 160);//处理相关按钮
 
 
