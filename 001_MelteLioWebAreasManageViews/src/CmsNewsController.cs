@@ -213,7 +213,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     getStr.Append("<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>");
                     if (!operate)
                     {
-                        getStr.Append("<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString()));
+                        getStr.Append("<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString())));
                     }
                     if (ListHead.IndexOf("ID") >= 0) { getStr.Append(WebAction.GetTableTdInfo(models[i].F_Id.DefaultIsNullOrEmpty(""), "", "", "", 80)); }
                     if (ListHead.IndexOf("分类") >= 0) { if (models[i].T_Type == null) { getStr.Append(WebAction.GetTableTdInfo("", "", "", "", 80)); } else { getStr.Append(WebAction.GetTableTdInfo(models[i].T_Type.F_Name.DefaultIsNullOrEmpty(""), "", "", "", 80)); } }
@@ -261,7 +261,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {2}
 ", operateBtn_Dels, operateBtn_Edits, operateBtn_Views);
 
-                    operateBtns = string.Format(operateBtns, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(),baseTypeId.ToString());
+                    operateBtns = string.Format(operateBtns, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(),baseTypeId.ToString());
 
                     getStr.Append(WebAction.GetTableTdInfo(operateBtns, "", "", "", 160));
                     #endregion
@@ -325,13 +325,13 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("分类") >= 0) { ws.Cells[i + rowIndex, 1].Value = models[i].T_Type == null ? "" : models[i].T_Type.F_Name.ToString(); }
                 if (ListHead.IndexOf("标题") >= 0) { ws.Cells[i + rowIndex, 2].Value = models[i].F_Name == null ? "" : models[i].F_Name.ToString(); }
                 if (ListHead.IndexOf("LOGO") >= 0) { ws.Cells[i + rowIndex, 3].Value = models[i].F_Logo == null ? "" : models[i].F_Logo.ToString(); }
-                if (ListHead.IndexOf("是否图片新闻") >= 0) { ws.Cells[i + rowIndex, 4].Value = models[i].F_IsImg.ToString().ToLower() == "true" ? "是" : "否"; }
+                if (ListHead.IndexOf("图片新闻") >= 0) { ws.Cells[i + rowIndex, 4].Value = models[i].F_IsImg.ToString().ToLower() == "true" ? "是" : "否"; }
                 if (ListHead.IndexOf("状态") >= 0) { ws.Cells[i + rowIndex, 5].Value = models[i].F_MarkStatus.ToString(); }
                 if (ListHead.IndexOf("排序") >= 0) { ws.Cells[i + rowIndex, 6].Value = models[i].F_SortOrder.ToString(); }
-                if (ListHead.IndexOf("浏览次数") >= 0) { ws.Cells[i + rowIndex, 7].Value = models[i].F_ViewNum.ToString(); }
-                if (ListHead.IndexOf("留言次数") >= 0) { ws.Cells[i + rowIndex, 8].Value = models[i].F_GuestBookNum.ToString(); }
-                if (ListHead.IndexOf("点赞次数") >= 0) { ws.Cells[i + rowIndex, 9].Value = models[i].F_GoodNum.ToString(); }
-                if (ListHead.IndexOf("差评次数") >= 0) { ws.Cells[i + rowIndex, 10].Value = models[i].F_BadNum.ToString(); }
+                if (ListHead.IndexOf("浏览") >= 0) { ws.Cells[i + rowIndex, 7].Value = models[i].F_ViewNum.ToString(); }
+                if (ListHead.IndexOf("留言") >= 0) { ws.Cells[i + rowIndex, 8].Value = models[i].F_GuestBookNum.ToString(); }
+                if (ListHead.IndexOf("点赞") >= 0) { ws.Cells[i + rowIndex, 9].Value = models[i].F_GoodNum.ToString(); }
+                if (ListHead.IndexOf("差评") >= 0) { ws.Cells[i + rowIndex, 10].Value = models[i].F_BadNum.ToString(); }
                 if (ListHead.IndexOf("更新日期") >= 0) { ws.Cells[i + rowIndex, 11].Value = models[i].F_UpdateDate.ToString(); }
                 if (ListHead.IndexOf("更新人") >= 0) { ws.Cells[i + rowIndex, 12].Value = models[i].F_UpdateUserId.ToString(); }
             }
