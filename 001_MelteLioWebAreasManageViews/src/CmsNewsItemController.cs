@@ -164,7 +164,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (!twoheadflag)
                 {
                     //多选框
-                    returndata += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    returndata += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("ID") >= 0)
                 {
@@ -230,7 +230,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {2}
 ", s_delete, s_edit, s_view);
 
-                actionString = string.Format(actionString, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(),baseTypeId.ToString());
+                actionString = string.Format(actionString, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(),baseTypeId.ToString());
 
                 returndata += WebAction.GetTableTdInfo(actionString, "", "", "", 160);
                 returndata += @"</tr>";
@@ -256,7 +256,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             //文件名
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss")+ ".xls";
             //文件路径
-            string path = Server.MapPath("/upload/")  + filename;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             //建立EXCEL
             ExcelFile Excel = new ExcelFile();
@@ -303,7 +303,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
             Excel.SaveXls(path);
 
-            FileResult rtn = File(Server.MapPath("/upload/" + filename), "application/ms-excel", filename);
+            byte[] bytes = System.IO.File.ReadAllBytes(path);
+            System.IO.File.Delete(path);
+            FileResult rtn = File(bytes, "application/ms-excel", filename);
 
             return rtn;
             #endregion
