@@ -368,12 +368,12 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (models[i].F_Id == 1)
                 {
                     operationString = "\r\n<td>\r\n{0}\r\n</td>".F(btnViewVar);
-                    dataInfo += operationString.F(models[i].F_Id, models[i].F_TypeId, "\"", "{", "}", models[i].F_Name, models[i].F_Guid);
+                    dataInfo += operationString.F(models[i].F_Id, models[i].F_TypeId, "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid);
                 }
                 else
                 {
                     operationString = "\r\n<td>\r\n{0}\r\n{1}\r\n{2}\r\n</td>".F(btnDelVar, btnEditVar, btnViewVar);
-                    dataInfo += operationString.F(models[i].F_Id, models[i].F_TypeId, "\"", "{", "}", models[i].F_Name, models[i].F_Guid);
+                    dataInfo += operationString.F(models[i].F_Id, models[i].F_TypeId, "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid);
                 }
                 #endregion 操作项 结束
 
@@ -452,9 +452,9 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
 
 
-                if (ListHead.IndexOf("模型Id") >= 0)
+                if (ListHead.IndexOf("模型名称") >= 0)
                 {
-                    worksheet.Cells[i + offset, 1].Value = models[i].F_CmsModelId.ToString();
+                    worksheet.Cells[i + offset, 1].Value = models[i].T_CmsModel.F_Name.DefaultIsNullOrEmpty("");
                 }
 
 
@@ -470,7 +470,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (ListHead.IndexOf("链接") >= 0)
                 {
-                    worksheet.Cells[i + offset, 3].Value = models[i].F_Url == null ? "" : models[i].F_Url.ToString();
+                    worksheet.Cells[i + offset, 5].Value = models[i].F_Url == null ? "" : models[i].F_Url.ToString();
                 }
 
 
@@ -478,7 +478,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (ListHead.IndexOf("排序") >= 0)
                 {
-                    worksheet.Cells[i + offset, 4].Value = models[i].F_SortOrder.ToString();
+                    worksheet.Cells[i + offset, 3].Value = models[i].F_SortOrder.ToString();
                 }
 
 
@@ -486,21 +486,21 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (ListHead.IndexOf("状态") >= 0)
                 {
-                    worksheet.Cells[i + offset, 5].Value = models[i].F_MarkStatus.ToString();
+                    worksheet.Cells[i + offset, 6].Value = models[i].F_MarkStatus.ToString();
                 }
 
 
 
 
-                if (ListHead.IndexOf("子项数量") >= 0)
+                if (ListHead.IndexOf("子类") >= 0)
                 {
-                    worksheet.Cells[i + offset, 6].Value = models[i].F_ItemCount.ToString();
+                    worksheet.Cells[i + offset, 8].Value = models[i].F_ItemCount.ToString();
                 }
 
 
 
 
-                if (ListHead.IndexOf("全部子项数量") >= 0)
+                if (ListHead.IndexOf("全部子类") >= 0)
                 {
                     worksheet.Cells[i + offset, 7].Value = models[i].F_ItemAllCount.ToString();
                 }
@@ -542,7 +542,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    worksheet.Cells[i + offset, 12].Value = models[i].F_UpdateDate.ToString();
+                    worksheet.Cells[i + offset, 9].Value = models[i].F_UpdateDate.ToString();
                 }
 
 
@@ -550,7 +550,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    worksheet.Cells[i + offset, 13].Value = models[i].F_UpdateUserId.ToString();
+                    worksheet.Cells[i + offset, 10].Value = models[i].F_UpdateUserId.ToString();
                 }
 
 
