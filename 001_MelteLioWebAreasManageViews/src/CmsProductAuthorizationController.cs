@@ -193,14 +193,14 @@ namespace MelteLio.Web.Areas.Manage.Views
             {
                 strTableRows += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (!blackCheckType)
-                    strTableRows += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    strTableRows += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 if (ListHead.IndexOf("序号") >= 0)
                 {
                     strTableRows += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Id, ""), "", "", "", 80);
                 }
                 if (ListHead.IndexOf("企业名称") >= 0)
                 {
-                    strTableRows += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold");
+                    strTableRows += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold");
                 }
                 if (ListHead.IndexOf("企业LOGO") >= 0)
                 {
@@ -264,7 +264,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {1}
 {2}
 ", strDeleteLink, strEditLink, strViewLink);
-                strOperate = String.Format(strOperate, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                strOperate = String.Format(strOperate, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 strTableRows += WebAction.GetTableTdInfo(strOperate, "", "", "", 160);
                 strTableRows += "</tr>";
             }
@@ -290,7 +290,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 excelhead.Add(ListHead.Split('#')[i]);
             }
             String resultFileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            String resultFullFileName = Server.MapPath("/upload/") + resultFileName;
+            String resultFullFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
             int headCount = excelhead.Count;
@@ -357,8 +357,9 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
             }
             ef.SaveXls(resultFullFileName);
-            String path = Server.MapPath("/upload/" + resultFileName);
-            return File(path, "application/ms-excel", resultFileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(resultFullFileName);
+            System.IO.File.Delete(resultFullFileName);
+            return File(fileData, "application/ms-excel", resultFileName);
         }
 
         /// <summary>
