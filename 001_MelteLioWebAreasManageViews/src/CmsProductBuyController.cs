@@ -314,7 +314,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 //删除.编辑.查看
                 var SortTdInfo_Item = string.Format(SortTdInfo, strDataList_Item_Del, strDataList_Item_Edit, strDataList_Item_View);
 
-                strDataList += string.Format(SortTdInfo_Item, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                strDataList += string.Format(SortTdInfo_Item, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
 
                 //生成表格权限操作按钮------------- end --------------
 
@@ -347,7 +347,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filepath = Server.MapPath("/upload/") + filename;
+            string filepath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             var ef = new ExcelFile();
             var worksheet = ef.Worksheets.Add("Sheet1");
@@ -415,9 +415,20 @@ namespace MelteLio.Web.Areas.Manage.Views
                 { worksheet.Cells[i + rows_start, 11].Value = models[i].F_UpdateUserId.ToString(); }
             }
 
-            ef.SaveXls(filepath);
-            string filePath = Server.MapPath("/upload/" + filename);
-            return File(filePath, "application/ms-excel", filename);
+            byte[] fileBytes;
+            try
+            {
+                ef.SaveXls(filepath);
+                fileBytes = System.IO.File.ReadAllBytes(filepath);
+            }
+            finally
+            {
+                if (System.IO.File.Exists(filepath))
+                {
+                    System.IO.File.Delete(filepath);
+                }
+            }
+            return File(fileBytes, "application/ms-excel", filename);
         }
 
         #endregion
