@@ -281,7 +281,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         strDel,
         strEdit,
         strView);
-                    strUserDefine = string.Format(strUserDefine, new object[] { models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString() });
+                    strUserDefine = string.Format(strUserDefine, new object[] { models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString() });
                     retHrml += WebAction.GetTableTdInfo(strUserDefine, "", "", "", 160);
                     retHrml += "</tr>";
                 }
