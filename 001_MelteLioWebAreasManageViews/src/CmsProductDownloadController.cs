@@ -187,9 +187,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             for (int i = 0; i < models.Count; i++)
             {
                 TableInfo += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
-                if (!newUserAction) TableInfo += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                if (!newUserAction) TableInfo += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 if (ListHead.IndexOf("序号") >= 0) TableInfo += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Id, ""), "", "", "", 80);
-                if (ListHead.IndexOf("标题") >= 0) TableInfo += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                if (ListHead.IndexOf("标题") >= 0) TableInfo += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 if (ListHead.IndexOf("是否展示") >= 0) TableInfo += "<td>$F_Item</td>".Replace("$F_Item", models[i].F_IsView.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/cross.png' title='否' />");
                 if (ListHead.IndexOf("封面图") >= 0) TableInfo += WebAction.GetTableTdInfo(WebAction.GetListImage("F_Logo", models[i].F_Logo, 50, 50), "", "", "", 80);
                 if (ListHead.IndexOf("状态") >= 0) TableInfo += WebAction.GetTableTdInfo(DataDroupInfo._MarkStatusInfo(models[i].F_MarkStatus), "", "", "", -1);
@@ -218,7 +218,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {1}
 {2}
 ", operateAreaDel, operateAreaEdit, operateAreaView);
-                DataOperate1 = string.Format(DataOperate1, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                DataOperate1 = string.Format(DataOperate1, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 TableInfo += WebAction.GetTableTdInfo(DataOperate1, "", "", "", 160);
                 TableInfo += "</tr>";
             }
