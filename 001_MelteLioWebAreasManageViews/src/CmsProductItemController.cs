@@ -274,8 +274,8 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 #region 拼接json串时，过滤某些不需要的参数，需要的值在这里进行取值，内部拼接
                 strHtml += string.Format(strHtmlTd, new object[] { ls[i].F_Id.ToString(), ls[i].F_TypeId.ToString(),
-                    "\"", "{", "}" ,ls[i].F_Name,ls[i].F_Guid.ToString(),
-                    StringExpand.DefaultIsNullOrEmpty(System.Web.HttpContext.Current.Request.QueryString["F_MarkName"], "") });
+                    "\"", "{", "}" ,HttpUtility.HtmlEncode(ls[i].F_Name),ls[i].F_Guid.ToString(),
+                    HttpUtility.HtmlEncode(HttpUtility.UrlEncode(StringExpand.DefaultIsNullOrEmpty(System.Web.HttpContext.Current.Request.QueryString["F_MarkName"], ""))) });
                 #endregion
                 //追加行尾
                 strHtml += "</tr>";
