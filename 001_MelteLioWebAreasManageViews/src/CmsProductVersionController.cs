@@ -226,7 +226,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (!isView)
                 {
-                    html += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", pagelist[i].F_Id.ToString()).Replace("$F_Name", pagelist[i].F_Name.ToString());
+                    html += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", pagelist[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(pagelist[i].F_Name.ToString()));
                 }
 
                 if (ListHead.IndexOf("序号") >= 0)
