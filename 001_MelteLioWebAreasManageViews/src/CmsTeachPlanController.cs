@@ -275,7 +275,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {1}
 {2}
 </td>", sModel, eModel, vModel);
-                lstData += string.Format(strModel, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                lstData += string.Format(strModel, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
                 #endregion
                 lstData += "</tr>";
             }
