@@ -235,7 +235,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (!editAction)
                 {
-                    html_data = html_data + "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                    html_data = html_data + "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
 
                 if (ListHead.IndexOf("Id") >= 0) { html_data = html_data + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty((models[i].F_Id as object), ""), width: 80); }
@@ -282,7 +282,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {1}
 {2}
 ", jt_Del, jt_Edit, jt_View);
-                jt_Tool = string.Format(jt_Tool, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), baseTypeId.ToString());
+                jt_Tool = string.Format(jt_Tool, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), baseTypeId.ToString());
                 html_data = html_data + WebAction.GetTableTdInfo(jt_Tool, width: 160);
 
                 #endregion 操作按钮设置
