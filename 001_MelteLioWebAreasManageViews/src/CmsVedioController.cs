@@ -144,7 +144,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             {
                 _result += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 //选择框
-                if (!_isEdit) { _result += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_Name", list[i].F_Name.ToString()); }
+                if (!_isEdit) { _result += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(list[i].F_Name.ToString())); }
                 if (ListHead.IndexOf("Id") >= 0) { _result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(list[i].F_Id,""), "", "", "", 80); }
                 if (ListHead.IndexOf("分类") >= 0) { _result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(list[i].F_TypeId,""), "", "", "", 80); }
                 if (ListHead.IndexOf("名称") >= 0) { _result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(list[i].F_Name,""), "left", "", "bold", -1); }
@@ -169,7 +169,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (actionString.IndexOf(("," + sign + "Delete" + ",").ToLower()) >= 0) { deleteButton = "\r\n<a title='删除' href='#this' class='btnDel' onclick={2}Item_DelItem('{0}');{2}>删除</a>"; }
                 #endregion
                 string otherButton = string.Format("\r\n{0}\r\n{1}\r\n{2}\r\n", deleteButton, editButton, viewButton);
-                otherButton = string.Format(otherButton, list[i].F_Id.ToString(), list[i].F_TypeId.ToString(), "\"", "{", "}", list[i].F_Name,list[i].F_Guid.ToString(),baseTypeId.ToString());
+                otherButton = string.Format(otherButton, list[i].F_Id.ToString(), list[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(list[i].F_Name),list[i].F_Guid.ToString(),baseTypeId.ToString());
                 _result += WebAction.GetTableTdInfo(otherButton, "", "", "", 160);
                 #endregion
                 //结尾
