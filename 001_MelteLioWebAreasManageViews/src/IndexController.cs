@@ -67,7 +67,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         [HttpGet]
         public ActionResult GetIndexHeadInfo()
         {
-            String cacheKey = "HeadInfo";
+            String cacheKey = "HeadInfo_" + Session["UserId"] + "_" + HttpContext.Request.UserHostAddress;
             object cacheValue = CacheHelper.Get(cacheKey);
             if (cacheValue != null)
             {
@@ -113,10 +113,10 @@ namespace MelteLio.Web.Areas.Manage.Views
                 Int32 Revision = System.Environment.Version.Revision;//Clr 引擎，修订号
                 String SERVER_NAME = Server.MachineName;//获取32机器名   
                 String LOCAL_ADDR = Request.ServerVariables["LOCAL_ADDR"];//获取服务器IP
-                String REMOTE_ADDR = Request.ServerVariables["SERVER_NAME"];//获取服务器网址
+                String REMOTE_ADDR = HttpUtility.HtmlEncode(Request.ServerVariables["SERVER_NAME"]);//获取服务器网址
                 String REMOTE_PORT = Request.ServerVariables["SERVER_PORT"];//获取服务器端口
                 String SERVER_TIME = System.DateTime.Now.ToString();//服务器时间
-                String SERVER_Language = Request.ServerVariables["HTTP_ACCEPT_LANGUAGE"];//服务器语言 
+                String SERVER_Language = HttpUtility.HtmlEncode(Request.ServerVariables["HTTP_ACCEPT_LANGUAGE"]);//服务器语言 
                 String NUMBER_OF_PROCESSORS = Environment.GetEnvironmentVariable("NUMBER_OF_PROCESSORS");//CPU的数量
                 String PROCESSOR_ARCHITECTURE = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");//CPU架构
                 String SERVER_ENVIRONMENT = System.Environment.OSVersion.ToString();//操作系统
@@ -134,7 +134,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 String lTimeout = Server.ScriptTimeout.ToString();//获取脚本超时时间  
                 String RunTimeInfo = (System.Math.Round((decimal)(System.Environment.TickCount / 600 / 60)) / 100) + " 小时"; //系统运行时间
                 String AppDir = Request.ServerVariables["APPL_PHYSICAL_PATH"];    //目录路径   
-                String FilePath = Request.ServerVariables["PATH_TRANSLATED"];       //文件路径   
+                String FilePath = HttpUtility.HtmlEncode(Request.ServerVariables["PATH_TRANSLATED"]);       //文件路径   
 
                 String videoHtml = "";
                 videoHtml += "<dl style='width:95%'><dt style='text-align:right'>服务器名称：</dt><dd>" + SERVER_NAME + "</dd></dl>";
