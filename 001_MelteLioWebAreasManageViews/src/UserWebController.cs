@@ -236,7 +236,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (!checkA)
                 {
                     info += @"<td><input name=""Item_ids"" value=""$F_Id"" type=""checkbox"" alt=""$F_Name""></td>"
-                        .Replace("$F_Id", returnData[i].F_Id.ToString()).Replace("$F_Name", returnData[i].F_Name.ToString());
+                        .Replace("$F_Id", returnData[i].F_Id.ToString()).Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(returnData[i].F_Name.ToString()));
                 }
 
                 if (ListHead.IndexOf("ID") >= 0)
@@ -328,7 +328,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {2}
 ";
                 oPU = string.Format(oPU, delInfo, editInfo, viewInfo);
-                oPU = string.Format(oPU, returnData[i].F_Id.ToString(), returnData[i].F_TypeId.ToString(), "\"", "{", "}", returnData[i].F_Name, returnData[i].F_Guid.ToString(), baseTypeId.ToString());
+                oPU = string.Format(oPU, returnData[i].F_Id.ToString(), returnData[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(returnData[i].F_Name), returnData[i].F_Guid.ToString(), baseTypeId.ToString());
 
                 info += WebAction.GetTableTdInfo(oPU, "", "", "", 160);
 
