@@ -400,9 +400,10 @@ Item_{0}.config.domain = '{1}';
             {
                 tempCols = cols;
             }
-            // isReadOnly is written straight into the readonly attribute. Any value, even "false",
-            // is read by browsers as read-only, because the attribute's presence is what counts.
-            tempsbExtend.Append(string.Format("<textarea id='{5}' name=\"{0}\" cols=\"{2}\" rows=\"{3}\" readonly=\"{4}\">{1}</textarea>", name, HttpUtility.HtmlEncode(value), tempCols, tempRows, isReadOnly, "Item_" + name));
+            // isReadOnly is written into the readonly attribute unless it is "false", in which case
+            // the attribute is left out, because the attribute's presence is what counts.
+            string tempReadOnly = isReadOnly != null && isReadOnly.Trim().ToLower() == "false" ? "" : string.Format(" readonly=\"{0}\"", isReadOnly);
+            tempsbExtend.Append(string.Format("<textarea id='{5}' name=\"{0}\" cols=\"{2}\" rows=\"{3}\"{4}>{1}</textarea>", name, HttpUtility.HtmlEncode(value), tempCols, tempRows, tempReadOnly, "Item_" + name));
 
             return tempsbExtend.ToString();
         }
@@ -1521,10 +1522,11 @@ Item_{0}.config.domain = '{1}';
             if (!nextPage.Equals("NO"))
             {
                 // The next-page URL is URL-decoded before it is put inside a javascript: string in
-                // single quotes. A quote in the URL would therefore end the string. The AJAX call
+                // single quotes. It is encoded as a JavaScript string and then for the attribute,
+                // so quotes in the URL stay inside the string. The AJAX call
                 // receives both the URL and AppendDom, and AppendDom also prefixes the element ids
                 // and class here.
-                sb.AppendFormat(@"<div class=""load-more " + AppendDom + "-load-more" + @"""><a href=""javascript:AjaxList('{0}','{1}');"" id =""" + AppendDom + "-ajax-more" + @""">点击加载更多<i>&gt;&gt;</i></a></div>", System.Web.HttpUtility.UrlDecode(nextPage), AppendDom);
+                sb.AppendFormat(@"<div class=""load-more " + AppendDom + "-load-more" + @"""><a href=""javascript:AjaxList('{0}','{1}');"" id =""" + AppendDom + "-ajax-more" + @""">点击加载更多<i>&gt;&gt;</i></a></div>", System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.UrlDecode(nextPage)).Replace("%", "\\u0025")), AppendDom);
             }
 
             // The wrapper id is AppendDom + "-this-Page". Page script that replaces this block
