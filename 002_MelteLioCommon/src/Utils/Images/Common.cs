@@ -544,7 +544,7 @@ namespace MelteLio.Common.Utils.Images
             //字符串分割
             string[] s = str.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             //单个字符串长度
-            int x = w - left;
+            int x = w - left - ((int)(Math.Ceiling(font.Size) / 72.0 * 96) + lineH);
             int y = top;
             //行宽度
             int lineWidth = (int)(Math.Ceiling(font.Size) / 72.0 * 96) + lineH;
@@ -666,9 +666,9 @@ namespace MelteLio.Common.Utils.Images
             //模板的宽和高
             int w = template.Width;
             //计算新的空间高度，段落与段落换行
-            CalculateH(str, w, font, top, bottom, left, lineH);
+            int newH = CalculateH(str, w, font, top, bottom, left, lineH);
             //结果模板
-            Bitmap dsImage = new Bitmap(w, template.Height);
+            Bitmap dsImage = new Bitmap(w, Math.Max(newH, template.Height));
             Graphics g = Graphics.FromImage(dsImage);
             g.DrawImage(template, 0, 0, w, template.Height);
 
@@ -1115,12 +1115,17 @@ namespace MelteLio.Common.Utils.Images
                 {
                     image3.Save(savePath,epng,ps);
                 }
+                image3.Dispose();
                 MessageBox.Show("图片合成成功!");
             }
             else
             {
                 MessageBox.Show("两张图片的高度不一致，请重新选择！");
             }
+            image1.Dispose();
+            image2.Dispose();
+            baseImg.Dispose();
+            markImg.Dispose();
 
         }
         //图片拼接（上下相连）
@@ -1150,12 +1155,17 @@ namespace MelteLio.Common.Utils.Images
                 {
                     image3.Save(savePath,epng,ps);
                 }
+                image3.Dispose();
                 MessageBox.Show("图片合成成功!");
             }
             else
             {
                 MessageBox.Show("两张图片的宽度不一致，请重新选择！");
             }
+            image1.Dispose();
+            image2.Dispose();
+            baseImg.Dispose();
+            markImg.Dispose();
         }
         //图片截取
         public static void pic_cut(string template, string savePath, int x, int y, int w, int h)
@@ -1174,12 +1184,16 @@ namespace MelteLio.Common.Utils.Images
                  GraphicsUnit.Pixel
                 );
             gdest.Dispose();
+            ImgOrigin.Dispose();
+            baseImage.Dispose();
             if (Path.GetExtension(savePath).Equals(".jpg"))
             {
                 destBitmap.Save(savePath,ejpeg,ps);
+                destBitmap.Dispose();
                 return;
             }
             destBitmap.Save(savePath,epng,ps);
+            destBitmap.Dispose();
         }
 
 
@@ -1198,7 +1212,17 @@ namespace MelteLio.Common.Utils.Images
             Bitmap bp = Word_Picture(str, font, color,alpha);
             // Rotation enlarges the text bitmap, so left,top position the rotated bounding box,
             // not the start of the text.
-            TemplateAddWater(System.Drawing.Image.FromFile(templatePath), RotateImage(bp, angle), savePath, left, top);
+            Bitmap baseBp;
+            using (Image templateImg = System.Drawing.Image.FromFile(templatePath))
+            {
+                baseBp = new Bitmap(templateImg);
+            }
+            using (baseBp)
+            using (Image rotated = RotateImage(bp, angle))
+            {
+                TemplateAddWater(baseBp, rotated, savePath, left, top);
+            }
+            bp.Dispose();
         }
 
 
