@@ -74,8 +74,10 @@ namespace MelteLio.Common.Utils.Images
         {
             // The file is opened through the Bitmap overload, so a non-barcode image gives an
             // empty string rather than an error.
-            System.Drawing.Image img = System.Drawing.Image.FromFile(filePath);
-            return yiweima_read(img as System.Drawing.Bitmap);
+            using (System.Drawing.Image img = System.Drawing.Image.FromFile(filePath))
+            {
+                return yiweima_read(img as System.Drawing.Bitmap);
+            }
         }
         /// <summary>
         /// 二维码生成
@@ -133,8 +135,10 @@ namespace MelteLio.Common.Utils.Images
 
         public static string erweima_read(string filePath)
         {
-            System.Drawing.Image img = System.Drawing.Image.FromFile(filePath);
-            return erweima_read(img as System.Drawing.Bitmap);
+            using (System.Drawing.Image img = System.Drawing.Image.FromFile(filePath))
+            {
+                return erweima_read(img as System.Drawing.Bitmap);
+            }
         }
 
 
@@ -186,6 +190,7 @@ namespace MelteLio.Common.Utils.Images
 
             //开始画icon
             g.DrawImage(imgImg, r);
+            imgImg.Dispose();
 
             //保存二维码图片,可以实现再次调试更改
             string path = savePath;
