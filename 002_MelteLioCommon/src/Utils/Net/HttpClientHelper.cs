@@ -272,6 +272,13 @@ namespace MelteLio.Common.Utils.Net
                 // throws WebException for those.
                 html = null;
             }
+            finally
+            {
+                if (Response != null)
+                {
+                    Response.Close();
+                }
+            }
             return html;
         }
 
