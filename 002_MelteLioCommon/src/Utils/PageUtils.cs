@@ -14,7 +14,7 @@ namespace MelteLio.Common.Utils
             string parameter = "";
             foreach (string key in HttpContext.Current.Request.QueryString)
             {
-                if (key.ToUpper() != ExceptionQueryName.ToUpper())
+                if (key != null && key.ToUpper() != ExceptionQueryName.ToUpper())
                 {
                     parameter = parameter + "&" + HttpUtility.UrlEncode(key) + "=" + HttpUtility.UrlEncode(HttpContext.Current.Request.QueryString[key]);
                 }
@@ -223,18 +223,18 @@ namespace MelteLio.Common.Utils
                     }
                 }
 
-                // The tail, an ellipsis followed by pages PageCount-1 and PageCount, appears only
-                // with more than 11 pages and the current page before the second-to-last.
-                if (PageCount > 11 && ResultPage < PageCount - 1)
+                // The tail, an ellipsis followed by the last pages not already in the window, appears only
+                // with more than 11 pages, the current page before the second-to-last and the window ending before the last page.
+                if (PageCount > 11 && ResultPage < PageCount - 1 && ePage <= PageCount)
                 {
-                    Page.Append("...");
+                    if (ePage < PageCount - 1) Page.Append("...");
                     if (ResultPage == PageCount - 1)
                     {
                         fPage = PageCount;
                     }
                     else
                     {
-                        fPage = PageCount - 1;
+                        fPage = Math.Max(ePage, PageCount - 1);
                     }
 
                     for (; fPage <= PageCount; fPage++)
