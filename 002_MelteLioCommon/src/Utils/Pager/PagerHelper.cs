@@ -473,6 +473,10 @@ namespace MelteLio.Common.Utils.Pager
                 {
                     sb.Insert(0, "?");
                 }
+                else if (!string.IsNullOrEmpty(sb.ToString()) && !_url.EndsWith("?") && !_url.EndsWith("&"))
+                {
+                    sb.Insert(0, "&");
+                }
             }
             catch { return _url; }
 
