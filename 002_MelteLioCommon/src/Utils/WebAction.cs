@@ -4,6 +4,8 @@ using GemBox.ExcelLite;
 using XCode.DataAccessLayer;
 using System.Text;
 using System.Drawing;
+using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace MelteLio.Common.Utils
 {
@@ -11,7 +13,22 @@ namespace MelteLio.Common.Utils
     {
         public static string GetRelaNumInfo(string tableName, string fieldName, string value)
         {
-            return DAL.Create("MelteLio").Select(string.Format("select count(F_Id) from {0} where {1}={2}", tableName, fieldName, value)).Tables[0].Rows[0][0].ToString();
+            return DAL.Create("MelteLio").Select(string.Format("select count(F_Id) from {0} where {1}={2}", SqlIdentifier(tableName), SqlIdentifier(fieldName), SqlLiteral(value))).Tables[0].Rows[0][0].ToString();
+        }
+
+        private static string SqlIdentifier(string name)
+        {
+            if (name == null || !Regex.IsMatch(name, @"^[\w\.\[\]]+$"))
+                throw new ArgumentException("Invalid identifier.");
+            return name;
+        }
+
+        private static string SqlLiteral(string value)
+        {
+            decimal d;
+            if (value != null && decimal.TryParse(value, NumberStyles.Integer | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out d))
+                return value.Trim();
+            return "'" + (value ?? "").Replace("'", "''") + "'";
         }
 
         public static bool boolCheck(string str)
