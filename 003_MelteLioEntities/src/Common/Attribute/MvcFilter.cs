@@ -5,6 +5,7 @@ using MelteLio.Entities.Common.Attribute.Enum;
 using MelteLio.Entities.Common.Attribute.Model;
 using System;
 using System.Collections.Specialized;
+using System.Text.RegularExpressions;
 using System.Web.Mvc;
 
 namespace MelteLio.Entities.Common.Attribute
@@ -240,6 +241,11 @@ namespace MelteLio.Entities.Common.Attribute
 
             foreach (string each in Collections.Keys)
             {
+                // Passwords and other secrets are left out of the log.
+                if (each != null && Regex.IsMatch(each, "password|pwd|secret", RegexOptions.IgnoreCase))
+                {
+                    continue;
+                }
                 try
                 {
                     resferValue += string.Format("{0}={1}&", each, Collections[each]);
