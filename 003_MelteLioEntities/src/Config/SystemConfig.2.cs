@@ -310,9 +310,9 @@ namespace MelteLio.Entities.Config
                         case nameof(System_IsTrueDeleteLog): System_IsTrueDeleteLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
                         case nameof(System_IsJustViewLog): System_IsJustViewLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
                         case nameof(System_IsListViewLog): System_IsListViewLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
-                        // A blank stored value parses as false and closes the site, even though
-                        // the constructor default is open.
-                        case nameof(System_IsOpenSite): System_IsOpenSite = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        // A blank stored value parses as true and keeps the site open, matching
+                        // the constructor default.
+                        case nameof(System_IsOpenSite): System_IsOpenSite = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("true")); break;
                         case nameof(System_IsOpenSiteViewInfo): System_IsOpenSiteViewInfo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
                         case nameof(System_SiteViewCode): System_SiteViewCode = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
                         case nameof(System_SiteShareCode): System_SiteShareCode = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
