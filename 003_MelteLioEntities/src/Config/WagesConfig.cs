@@ -77,6 +77,8 @@ namespace MelteLio.Entities.Config
                             this.QyId = StringExpand.DefaultIsNullOrEmpty(keyValueItems[i].Value, ""); break;
                         case "QyKey":
                             this.QyKey = StringExpand.DefaultIsNullOrEmpty(keyValueItems[i].Value, ""); break;
+                        case "QyEnterpriseId":
+                            this.QyEnterpriseId = StringExpand.DefaultIsNullOrEmpty(keyValueItems[i].Value, ""); break;
                         case "QySendDomain":
                             this.QySendDomain = StringExpand.DefaultIsNullOrEmpty(keyValueItems[i].Value, ""); break;
                         case "QyEnabled":
