@@ -319,7 +319,7 @@ namespace MelteLio.Entities
                 // so characters such as < or & in a name show as text. The date uses the server
                 // culture's default DateTime format.
                 strBuilder.Append(String.Format
-                    ("<tr class='trbg'><td>{0}</td><td>{1}</td></tr>", System.Web.HttpUtility.HtmlEncode(viewLogs[i].T_User.F_Name), System.Web.HttpUtility.HtmlEncode(viewLogs[i].F_AddDate.ToString())));
+                    ("<tr class='trbg'><td>{0}</td><td>{1}</td></tr>", System.Web.HttpUtility.HtmlEncode(viewLogs[i].T_User == null ? "" : viewLogs[i].T_User.F_Name), System.Web.HttpUtility.HtmlEncode(viewLogs[i].F_AddDate.ToString())));
             }
             // The closing tags are appended after the loop even when it ran zero times, so the
             // returned markup is always balanced.
