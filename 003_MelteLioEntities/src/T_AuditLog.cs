@@ -49,7 +49,7 @@ namespace MelteLio.Entities
             #region where 条件检索
             if (para.F_TypeId != 0)
             {
-                var alltype = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0L, 0L).ToList();
+                var alltype = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0L, 0L).ToList();
                 var typeids = "";
                 for (var i = 0; i < alltype.Count; i++)
                 {
@@ -70,7 +70,7 @@ namespace MelteLio.Entities
                             strWhere += (" and ");
                         }
 
-                        strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId);
+                        strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId);
                     }
                 }
                 catch (Exception e)
