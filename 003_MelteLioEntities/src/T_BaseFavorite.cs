@@ -107,7 +107,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     // This collects every type whose F_Path text contains the requested id.
-                    List<T_Type> list = Entity<T_Type>.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    List<T_Type> list = Entity<T_Type>.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string ids = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -131,7 +131,7 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
                             // A row matches either through its single F_TypeId or through the
                             // F_TypeIds text column, which may hold several type ids.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
 
                         }
                     }
