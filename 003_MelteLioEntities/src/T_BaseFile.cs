@@ -698,7 +698,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //查找子分类
-                    List<T_Type> childPageType = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    List<T_Type> childPageType = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string childPageTypeIds = "";
                     for (int i = 0; i < childPageType.Count; i++)
                     {
@@ -716,7 +716,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", childPageTypeIds, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", childPageTypeIds, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)
