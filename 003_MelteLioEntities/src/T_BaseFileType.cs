@@ -115,10 +115,9 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {
-                    // Collects every T_Type whose F_Path contains the text of F_TypeId, which
-                    // takes in the type and the types below it in the path. F_Path is matched as a
-                    // substring, not as whole ids.
-                    List<T_Type> types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    // Collects every T_Type whose F_Path contains F_TypeId, which takes in the
+                    // type and the types below it in the path. F_Path is matched by whole ids.
+                    List<T_Type> types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string typestr = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -145,7 +144,7 @@ namespace MelteLio.Entities
                             }
                             // A row also matches when F_TypeIds, a multi-type text field, contains
                             // the requested id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typestr, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typestr, para.F_TypeId);
                         }
                     }
                     catch (Exception e)
