@@ -386,7 +386,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //获取下级分类
-                    var addTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    var addTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string _idStr = "";
                     for (int i = 0; i < addTypes.Count; i++)
                     {
@@ -401,7 +401,7 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(_idStr))
                         {
                             if (strWhere.Trim() != "") { strWhere += " and "; }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", _idStr, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", _idStr, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex) { Log4netHelper.Error(ex.Message, ex); }
