@@ -94,7 +94,7 @@ namespace MelteLio.Entities
                 //分类查询
                 if (para.F_TypeId != 0)
                 {
-                    var list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    var list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string ids = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -109,7 +109,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex) { Log4netHelper.Error(ex.Message, ex); }
