@@ -58,7 +58,7 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {
-                    var res = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var res = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     var childId = "";
                     for (int i = 0; i < res.Count; i++)
                     {
@@ -77,7 +77,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere = strWhere + " and ";
                             }
-                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", childId, para.F_TypeId);
+                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", childId, para.F_TypeId);
                         }
 
                     }
