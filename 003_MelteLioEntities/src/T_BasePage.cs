@@ -701,7 +701,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //必须查询下级 所有分类
-                    List<T_Type> listT_Type = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    List<T_Type> listT_Type = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string ids = "";
                     for (int i = 0; i < listT_Type.Count; i++)
                     {
@@ -719,7 +719,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)
