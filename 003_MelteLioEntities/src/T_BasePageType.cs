@@ -467,10 +467,9 @@ namespace MelteLio.Entities
                 #region 分类
                 if (para.F_TypeId != 0)
                 {
-                    // Collects every type whose F_Path contains the digits of the requested id.
-                    // This brings in the type itself and any type whose path text includes those
-                    // digits.
-                    List<T_Type> listTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ");
+                    // Collects every type whose comma-separated F_Path holds the requested id as a
+                    // whole entry. This brings in the type itself and any type beneath it.
+                    List<T_Type> listTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ");
                     string typeIds = "";
                     for (int i = 0; i < listTypes.Count; i++)
                     {
@@ -494,7 +493,7 @@ namespace MelteLio.Entities
                             }
                             // A row also matches when the requested id appears in F_TypeIds, the
                             // multi-type text that Change_Types writes.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeIds, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeIds, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception e)
