@@ -124,10 +124,9 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
 
-                    // This finds every type whose F_Path contains the id as text, so descendants
-                    // of the type are matched as well. Because it is a substring match, an id of 1
-                    // also matches paths that contain 11 or 21.
-                    List<T_Type> listTypeAll = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    // This finds every type whose comma-separated F_Path holds the id as a whole
+                    // entry, so descendants of the type are matched as well.
+                    List<T_Type> listTypeAll = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string typeIds = "";
                     for (int i = 0; i < listTypeAll.Count; i++)
                     {
@@ -149,7 +148,7 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
                             // A record counts as matching if its single F_TypeId is in the set, or
                             // if its multi-type text column F_TypeIds contains the requested id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeIds, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeIds, para.F_TypeId.ToString());
 
                         }
                     }
