@@ -311,7 +311,7 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Meta.DBO.Select("select top 1 F_Id from T_BaseScore where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId.ToString()).Tables[0].Rows.Count > 0)
+            if (Meta.DBO.Select("select top 1 F_Id from T_BaseScore where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId.ToString()).Tables[0].Rows.Count > 0)
             {
                 return true;
             };
