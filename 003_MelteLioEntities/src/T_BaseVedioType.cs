@@ -414,7 +414,7 @@ namespace MelteLio.Entities
                 //按分类
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> listTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    List<T_Type> listTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string sTypids = "";
                     for (int i = 0; i < listTypes.Count; i++)
                     {
@@ -431,7 +431,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", sTypids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", sTypids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
