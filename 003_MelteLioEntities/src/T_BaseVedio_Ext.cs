@@ -224,7 +224,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //分类
-                    List<T_Type> types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    List<T_Type> types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string typeids = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -244,7 +244,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId);
                         }
 
                     }
