@@ -128,7 +128,7 @@ namespace MelteLio.Entities
                 //分类查询
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    List<T_Type> list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string typeStr = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -146,7 +146,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeStr, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeStr, para.F_TypeId.ToString());
 
                         }
                     }
