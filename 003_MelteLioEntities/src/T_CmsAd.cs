@@ -123,7 +123,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //子级
-                    List<T_Type> types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ").ToList();
+                    List<T_Type> types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ").ToList();
                     string childrenids = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -138,7 +138,7 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(childrenids))
                         {
                             if (strWhere.Trim() != "") strWhere += " and ";
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", childrenids, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", childrenids, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex1) { MelteLio.Common.Utils.Log4netHelper.Error(ex1.Message, ex1); }
