@@ -200,7 +200,7 @@ namespace MelteLio.Entities
                 {
                     // Collects every type whose F_Path contains the requested id, so the requested
                     // category and the categories under it are all matched.
-                    List<T_Type> list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList<T_Type>();
+                    List<T_Type> list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList<T_Type>();
                     string strTypes = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -221,7 +221,7 @@ namespace MelteLio.Entities
                             if (strWhere.Trim() != "") strWhere += " and ";
                             // A row matches either by its main category being in the list or by
                             // the requested id appearing in its F_TypeIds text.
-                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strTypes, para.F_TypeId.ToString());
+                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strTypes, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)
@@ -423,8 +423,8 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Checks the title only within rows whose f_classid equals classId.
-            string sql = "select top 1 F_Id from T_CmsAdItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId;
+            // Checks the title only within rows whose f_typeid equals classId.
+            string sql = "select top 1 F_Id from T_CmsAdItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId;
             if (Meta.Session.Dal.Select(sql).Tables[0].Rows.Count > 0)
             {
                 return true;
