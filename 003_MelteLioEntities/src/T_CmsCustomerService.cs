@@ -336,7 +336,7 @@ namespace MelteLio.Entities
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var sql = "select top 1 F_Id from T_CmsCustomerService where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid="+classId;
+            var sql = "select top 1 F_Id from T_CmsCustomerService where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid="+classId;
             if (Meta.Session.Dal.Select(sql).Tables[0].Rows.Count > 0)
             {
                 return true;
