@@ -115,9 +115,9 @@ namespace MelteLio.Entities
                 //父类时，将子类类型取出
                 if (para.F_TypeId != 0)
                 {
-                    // Takes every type whose F_Path contains the digits of F_TypeId as text. A
+                    // Takes every type whose F_Path contains F_TypeId as a whole number. A
                     // parent therefore pulls in all types whose path mentions it.
-                    List<T_Type> lsChildIds = T_Type.FindAll($" F_Path like '%{para.F_TypeId}%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> lsChildIds = T_Type.FindAll($" F_Path like '%,{T_Type.GetFullNumber(para.F_TypeId)},%' ", "", "*", 0, 0).ToList();
                     string ChildIds = "";
                     for (int i = 0; i < lsChildIds.Count; i++)
                     {
@@ -133,14 +133,14 @@ namespace MelteLio.Entities
                     {
                         // When no type matches, no type clause is added at all, so the list is not
                         // filtered by type. An item matches when its main type is in the set, or
-                        // when its F_TypeIds text contains the requested id.
+                        // when its F_TypeIds text contains the requested id as a whole number.
                         if (!string.IsNullOrWhiteSpace(ChildIds))
                         {
                             if (strWhere.Trim() != "")
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ChildIds, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ChildIds, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
@@ -377,8 +377,8 @@ namespace MelteLio.Entities
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // A name counts as a duplicate only within the given class id.
-            DataSet VIPconfig = T_CmsCustomerServiceItem.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsCustomerServiceItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId);
+            // A name counts as a duplicate only within the given class (type) id.
+            DataSet VIPconfig = T_CmsCustomerServiceItem.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsCustomerServiceItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId);
             if (VIPconfig.Tables[0].Rows.Count > 0)
                 return true;
             return false;
