@@ -387,7 +387,7 @@ order by
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId,string name)
         {
-            if (T_CmsDownload.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsDownload where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (T_CmsDownload.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsDownload where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
@@ -495,7 +495,7 @@ update T_CmsDownload set f_typeids='{0}' where f_id in({1})
             {
                 strWhre = " and f_typeid=" + typeId;
             }
-            List<T_CmsDownload> list = T_CmsDownload.FindAll(string.Format("select top 1 * from T_CmsDownload where f_markstatus=0 and f_id<{0} {1}", id, strWhre)).ToList();
+            List<T_CmsDownload> list = T_CmsDownload.FindAll(string.Format("select top 1 * from T_CmsDownload where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, strWhre)).ToList();
             if (list.Count > 0)
             {
                 return list[0];
