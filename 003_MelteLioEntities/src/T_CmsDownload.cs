@@ -471,7 +471,7 @@ update T_CmsDownload set f_typeids='{0}' where f_id in({1})
             string typefilter = "";
             if (typeId != 0) { typefilter = " and f_typeid=" + typeId; }
             // Same rules as GetPre, looking at lower ids.
-            var entlist = FindAll(string.Format(@"select top 1 * from T_CmsDownload where f_markstatus=0 and f_id<{0} {1}", id, typefilter));
+            var entlist = FindAll(string.Format(@"select top 1 * from T_CmsDownload where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, typefilter));
             if (entlist.Count > 0)
             {
                 return entlist[0];
