@@ -153,7 +153,7 @@ namespace MelteLio.Entities
                 //查询子分类数据-----------begin
                 if (para.F_TypeId != 0)
                 {
-                    var allTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var allTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     var typeIds = "";
                     for (int i = 0; i < allTypes.Count; i++)
                     {
@@ -171,7 +171,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format(@"( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeIds, para.F_TypeId);
+                            strWhere += string.Format(@"( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeIds, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
