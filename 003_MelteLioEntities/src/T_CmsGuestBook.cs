@@ -176,8 +176,8 @@ namespace MelteLio.Entities
                 //分类检索
                 if (para.F_TypeId != 0)
                 {
-                    // Collects every type whose F_Path text contains the requested id.
-                    List<T_Type> model_list_Sub = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // Collects every type whose comma-separated F_Path contains the requested id.
+                    List<T_Type> model_list_Sub = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string id = "";
                     for (int i = 0; i < model_list_Sub.Count; i++)
                     {
@@ -198,8 +198,8 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
                             }
                             // A row passes if its main type is in the list or its related-types
-                            // text contains the id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", id, para.F_TypeId);
+                            // list contains the id.
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", id, para.F_TypeId);
                         }
                     }
                     catch (Exception E)
