@@ -144,7 +144,7 @@ namespace MelteLio.Entities{
 
                     // Collects every type whose F_Path text contains the requested id. This lets a
                     // category search include the types stored beneath it in the path.
-                    var list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string typeIdsearch = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -165,7 +165,7 @@ namespace MelteLio.Entities{
                             if (strWhere.Trim() != "") strWhere += " and ";
                             // A posting matches when its main category is one of the collected
                             // types or when its related-category text contains the requested id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')",typeIdsearch,para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')",typeIdsearch,para.F_TypeId);
                             
                         }
                         
@@ -375,8 +375,8 @@ order by
         /// <returns></returns>
         public static Boolean ConfirmName_ClassId(int classId, string name)
         {
-            // Checks for the name only within the given f_classid.
-            var dt = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsHire where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId.ToString() + "");
+            // Checks for the name only within the given f_typeid.
+            var dt = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsHire where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId.ToString() + "");
             if (dt.Tables[0].Rows.Count > 0)
                 return true;
             else
