@@ -53,7 +53,7 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {
-                    var cmstypelist = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var cmstypelist = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string cmstypeids = "";
                     for (int i = 0; i < cmstypelist.Count; i++) { cmstypeids += cmstypelist[i].F_Id + ","; }
                     if (cmstypeids.Length > 0) { cmstypeids = cmstypeids.Substring(0, cmstypeids.Length - 1); }
@@ -63,7 +63,7 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(cmstypeids))
                         {
                             if (strWhere.Trim() != "") { strWhere += " and "; }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", cmstypeids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", cmstypeids, para.F_TypeId);
                         }
                     }
                     catch (Exception exp)
