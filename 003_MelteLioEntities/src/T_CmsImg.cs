@@ -606,8 +606,8 @@ order by
             {
                 appendSql = " and f_typeid=" + typeId;
             }
-            // "Next" is an active album with a smaller id. Like GetPre, the query has no ORDER BY.
-            var list = T_CmsImg.FindAll(string.Format(@"select top 1 * from T_CmsImg where f_markstatus=0 and f_id<{0} {1}", id, appendSql)).ToList();
+            // "Next" is an active album with a smaller id. The nearest one is taken by descending id.
+            var list = T_CmsImg.FindAll(string.Format(@"select top 1 * from T_CmsImg where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, appendSql)).ToList();
 
             if (list.Count > 0)
             {
