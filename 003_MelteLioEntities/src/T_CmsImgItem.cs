@@ -148,9 +148,9 @@ namespace MelteLio.Entities
                 {
 
                     // Selects the category together with every type whose F_Path contains the id
-                    // as a substring, so the filter also covers child categories. The match is
-                    // textual: id 3 also matches any path that contains "13".
-                    List<T_Type> types = Entity<T_Type>.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    // as a comma-delimited entry, so the filter also covers child categories. The
+                    // match is on whole entries: id 3 does not match a path entry "13".
+                    List<T_Type> types = Entity<T_Type>.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string typeIds = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -176,7 +176,7 @@ namespace MelteLio.Entities
 
                             // A row matches by its main category being in the set, or by its
                             // F_TypeIds text containing the requested id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')",   typeIds,  para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')",   typeIds,  para.F_TypeId);
                         }
 
                     }
@@ -442,8 +442,8 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Title check limited to a single f_classid.
-            if (T_CmsImgItem.Meta.DBO.Select("select top 1 F_Id from T_CmsImgItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            // Title check limited to a single category (f_typeid).
+            if (T_CmsImgItem.Meta.DBO.Select("select top 1 F_Id from T_CmsImgItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
