@@ -168,9 +168,9 @@ namespace MelteLio.Entities
                 #region  分类
                 if (para.F_TypeId != 0)
                 {
-                    // Finds categories whose F_Path contains the id as a substring. An id of 1
-                    // also matches paths containing 10, 21 and so on.
-                    List<T_Type> tmpList_Type = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // Finds categories whose comma-separated F_Path contains the id as a whole
+                    // entry, so an id of 1 does not match 10 or 21.
+                    List<T_Type> tmpList_Type = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string para_TypeIds = "";
                     for (int i = 0; i < tmpList_Type.Count; i++)
                     {
@@ -192,7 +192,7 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
                             }
                             //分类存在单独搜索范围
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", para_TypeIds, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", para_TypeIds, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
