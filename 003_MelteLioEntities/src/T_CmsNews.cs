@@ -531,8 +531,8 @@ order by
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // This returns true only when the same name exists under the given f_classid.
-            DataSet dsTemp = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsNews where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId);
+            // This returns true only when the same name exists under the given f_typeid.
+            DataSet dsTemp = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsNews where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId);
             if (dsTemp.Tables[0].Rows.Count > 0)
             {
                 return true;
@@ -556,7 +556,7 @@ order by
 
             // This looks for one status-0 article with an ID greater than the given one,
             // optionally in the same category. It returns null when there is none.
-            List<T_CmsNews> ilistTemp = T_CmsNews.FindAll(string.Format(@"select top 1 * from T_CmsNews where f_markstatus=0 and f_id>{0} {1}", id, strTypeWhere)).ToList();
+            List<T_CmsNews> ilistTemp = T_CmsNews.FindAll(string.Format(@"select top 1 * from T_CmsNews where f_markstatus=0 and f_id>{0} {1} order by f_id asc", id, strTypeWhere)).ToList();
             if (ilistTemp.Count > 0)
             {
                 return ilistTemp[0];
@@ -582,7 +582,7 @@ order by
 
             // This looks for one status-0 article with an ID less than the given one, optionally
             // in the same category. It returns null when there is none.
-            List<T_CmsNews> ilistTemp = T_CmsNews.FindAll(string.Format(@"select top 1 * from T_CmsNews where f_markstatus=0 and f_id<{0} {1}", id, strTypeWhere)).ToList();
+            List<T_CmsNews> ilistTemp = T_CmsNews.FindAll(string.Format(@"select top 1 * from T_CmsNews where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, strTypeWhere)).ToList();
             if (ilistTemp.Count > 0)
             {
                 return ilistTemp[0];
