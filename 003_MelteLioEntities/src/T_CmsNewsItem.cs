@@ -269,7 +269,7 @@ namespace MelteLio.Entities
         /// <param name="classId">分类Id</param>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            string strSql = "select top 1 F_Id from T_CmsNewsItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString() + "";
+            string strSql = "select top 1 F_Id from T_CmsNewsItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString() + "";
             DataTable dt = Meta.DBO.Select(strSql).Tables[0];
             if (dt.Rows.Count > 0)
                 return true;
