@@ -28,6 +28,8 @@ namespace MelteLio.Entities
         /// <summary>全部数据,缓存</summary>
         public static List<T_CmsNode> AllData;
 
+        private static readonly object TreeLock = new object();
+
         /// <summary>标识</summary>
         public const String sign = "T_CmsNode_";
 
@@ -768,7 +770,7 @@ select
         /// <param name="model"></param>
         public static void UpdateNodeTreePath(T_CmsNode model){
 
-            List<T_CmsNode> items = T_CmsNode.FindAll("select * from T_CmsNode where f_path like'%|" + model.F_Id + "|%'").ToList();
+            List<T_CmsNode> items = T_CmsNode.FindAll("select * from T_CmsNode where f_path like'%|" + GetFullNumber(model.F_Id) + "|%'").ToList();
             for (int i = 0; i < items.Count; i++)
             {
                 items[i].F_Path = GetUpdatePath(items[i]);
@@ -945,7 +947,11 @@ update T_CmsNode set f_typeids='{0}' where f_id in({1})
         {
             // Nodes come from the shared AllData list, so building a tree rewrites the children of
             // those shared objects.
-            List<T_CmsNode> Items = ToTree(parentId, T_CmsNode.Get_Static_AllData(),isThis, isAllStatus);
+            List<T_CmsNode> Items;
+            lock (TreeLock)
+            {
+                Items = ToTree(parentId, T_CmsNode.Get_Static_AllData(),isThis, isAllStatus);
+            }
             if (Items == null)
             {
                 return null;
@@ -1070,12 +1076,12 @@ update T_CmsNode set f_typeids='{0}' where f_id in({1})
             if (orderName.DefaultIsNullOrEmpty("") != "")
             {
                 var orderField = Meta.Table.FindByName(orderName.Trim());
-                orderName = orderField == null ? "" : " order by " + orderField.ColumnName + " desc ";
+                orderName = orderField == null ? "" : orderField.ColumnName + " desc, ";
             }
 
             string sql = @"
 
-select top {1} * from T_CmsNode where f_fatherid={0} and f_markstatus=0 {2} order by f_sortorder
+select top {1} * from T_CmsNode where f_fatherid={0} and f_markstatus=0 order by {2}f_sortorder
 
 ";
 
