@@ -163,7 +163,7 @@ namespace MelteLio.Entities
                         {
                             strWhere += " and";
                         }
-                        strWhere += " F_TypeId in(" + nodeids + ") ";
+                        strWhere += nodeids.Length > 0 ? " F_TypeId in(" + nodeids + ") " : " 1<>1 ";
                     }
                     catch
                     {
@@ -465,7 +465,7 @@ select * from T_CmsNode where f_markstatus=0 and f_type={0}", typeId.DefaultIsNu
                 node = T_CmsNode.FindByF_Id(node.F_FatherId.DefaultIsNullOrEmpty<int>(0));
 
             }
-            items = items.OrderByDescending(m => m.F_SortOrder).ToList<T_CmsNode>();
+            items.Reverse();
             return items;
         }
 
@@ -625,8 +625,8 @@ select count(f_id) from T_CmsNode where f_fatherid={0}
         public static int GetAllItemCount(int typeId)
         {
             string sql = string.Format(@"
-select count(f_id) from T_CmsNode where f_path like'%{0}%'
-", GetFullNumber(typeId));
+select count(f_id) from T_CmsNode where f_path like'%{0}%' and f_id<>{1}
+", GetFullNumber(typeId), typeId.ToString());
             return int.Parse(T_CmsNode.Meta.DBO.Select(sql).Tables[0].Rows[0][0].ToString());
         }
         /// <summary>
