@@ -64,7 +64,7 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {
-                    var typelist = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var typelist = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
 
                     string klist = "";
                     for (int b = 0; b < typelist.Count; b++)
@@ -79,7 +79,7 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "") { strWhere += " and "; }
 
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", klist, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", klist, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
@@ -293,7 +293,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            return Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProduct where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0;
+            return Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProduct where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0;
         }
         #endregion 
 
