@@ -56,7 +56,7 @@ namespace MelteLio.Entities
                 #region 分类
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> tdata = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> tdata = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string typeids = "";
                     for (int i = 0; i < tdata.Count; i++)
                     {
@@ -74,7 +74,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
