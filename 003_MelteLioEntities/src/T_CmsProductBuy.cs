@@ -151,9 +151,9 @@ namespace MelteLio.Entities
                 // whose F_Path contains it.
                 if (para.F_TypeId != 0)
                 {
-                    // The like '%id%' test matches on substring. For id 5, paths containing 15 or
-                    // 52 match as well, and their types are included.
-                    List<T_Type> list_class = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();//在Entity中直接使用Find静态方法，而不是使用Meta.Cache，避免进一步加深调用栈
+                    // F_Path holds each id padded to 8 digits between commas, so the test matches
+                    // whole ids only.
+                    List<T_Type> list_class = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();//在Entity中直接使用Find静态方法，而不是使用Meta.Cache，避免进一步加深调用栈
                     String classIds = "";
                     for (int i = 0; i < list_class.Count; i++)
                     {
@@ -349,9 +349,9 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static Boolean ConfirmName_ClassId(int classId, string name)
         {
-            // Same result convention as ConfirmName, but only rows with the given f_classid count
+            // Same result convention as ConfirmName, but only rows with the given F_TypeId count
             // as a clash, so the same name under another class id returns true.
-            List<T_CmsProductBuy> list = FindAll("select * from T_CmsProductBuy where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId+"").ToList<T_CmsProductBuy>();
+            List<T_CmsProductBuy> list = FindAll("select * from T_CmsProductBuy where f_name='" + name.Trim().Replace("'", "''") + "' and F_TypeId=" + classId+"").ToList<T_CmsProductBuy>();
             if (list.Count > 0) return false; return true;
         }
 
