@@ -512,9 +512,10 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
 
-                    // This collects every type whose F_Path contains the requested id as text. The
-                    // id list then covers the type and the types whose path includes it.
-                    List<T_Type> list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // This collects every type whose F_Path contains the requested id as one
+                    // comma-separated entry. The id list then covers the type and the types whose
+                    // path includes it.
+                    List<T_Type> list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string typeids = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -532,9 +533,9 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "") { strWhere += " and "; }
                             // A row matches either through its main type or through its F_TypeIds
-                            // text. For the second, the requested id is searched as a substring of
-                            // the list.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId);
+                            // text. For the second, the requested id is searched as one entry of
+                            // the comma-separated list.
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex) { Log4netHelper.Error(ex.Message, ex); }
@@ -765,7 +766,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            string result = T_CmsProductDownload.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProductDownload where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count.ToString();
+            string result = T_CmsProductDownload.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProductDownload where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count.ToString();
 
             if (result != "0")
             {
