@@ -160,7 +160,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     #region 查询出分类
-                    List<T_Type> TypeList = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> TypeList = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string stringID = "";
                     for (int i = 0; i < TypeList.Count; i++)
                     {
@@ -174,7 +174,7 @@ namespace MelteLio.Entities
                     try
                     {
                         if (strWhere.Trim() != "") { strWhere += " and"; }
-                        strWhere += " F_TypeId in(" + stringID + ") ";
+                        strWhere += stringID.Length > 0 ? " F_TypeId in(" + stringID + ") " : " 1<>1 ";
                     }
                     catch { }
                 }
