@@ -458,7 +458,7 @@ update T_CmsTeachPlan set f_typeids='{0}' where f_id in({1})
             {
                 where = " and f_typeid=" + typeId;
             }
-            var list = T_CmsTeachPlan.FindAll("select top 1 * from T_CmsTeachPlan where f_markstatus=0 and f_id<" + id + " " + where).ToList();
+            var list = T_CmsTeachPlan.FindAll("select top 1 * from T_CmsTeachPlan where f_markstatus=0 and f_id<" + id + " " + where + " order by f_id desc").ToList();
             if (list.Count > 0)
             {
                 return list[0];
