@@ -411,7 +411,7 @@ order by
         {
             str = " and f_typeid=" + typeId.ToString();
         }
-        var model = T_CmsTeacher.FindAll(string.Format("select top 1 * from T_CmsTeacher where f_markstatus=0 and f_id<{0} {1}", id, str)).ToList();
+        var model = T_CmsTeacher.FindAll(string.Format("select top 1 * from T_CmsTeacher where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, str)).ToList();
         if (model.Count > 0)
         {
             return model[0];
