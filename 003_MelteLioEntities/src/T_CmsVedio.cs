@@ -769,7 +769,7 @@ order by
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Entity<T_CmsVedio>.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsVedio where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (Entity<T_CmsVedio>.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsVedio where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
@@ -877,7 +877,7 @@ update T_CmsVedio set f_typeids='{0}' where f_id in({1})
             {
                 w = " and f_typeid=" + typeId;
             }
-            var list = Entity<T_CmsVedio>.FindAll($"select top 1 * from T_CmsVedio where f_markstatus=0 and f_id<{id} {w}").ToList();
+            var list = Entity<T_CmsVedio>.FindAll($"select top 1 * from T_CmsVedio where f_markstatus=0 and f_id<{id} {w} order by f_id desc").ToList();
 
             if (list.Count > 0)
             {
