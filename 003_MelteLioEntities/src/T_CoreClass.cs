@@ -787,7 +787,7 @@ namespace MelteLio.Entities
         /// <returns>存在=true，否则false</returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (T_CoreClass.Meta.Session.Dal.Select("select top 1 F_Id from T_CoreClass where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (T_CoreClass.Meta.Session.Dal.Select("select top 1 F_Id from T_CoreClass where f_name='" + name.Trim().Replace("'", "''") + "' and f_id<>" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
@@ -832,7 +832,7 @@ namespace MelteLio.Entities
             {
                 strWhere = " and f_typeid=" + typeId;
             }
-            var list = FindAll(string.Format("select top 1 * from T_CoreClass where f_markstatus=0 and f_id<{0} {1}", id, strWhere)).ToList();
+            var list = FindAll(string.Format("select top 1 * from T_CoreClass where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, strWhere)).ToList();
             if (list.Count > 0)
             {
                 return list[0];
@@ -951,8 +951,8 @@ update T_CoreClass set f_typeids='{0}' where f_id in({1})
             string cmd = @"
   UPDATE [T_CoreClass]
   SET 
-	[F_NumTeacher]=(SELECT COUNT(1) FROM (SELECT DISTINCT(F_UserId) FROM T_CoreClassTeacher WHERE info.f_markstatus=0 AND [F_CoreClassId]=info.f_id) result)
-	,[F_NumStudent]=(SELECT COUNT(1) FROM T_CoreStudent WHERE info.f_markstatus=0 AND [F_CoreClassId]=info.f_id)
+	[F_NumTeacher]=(SELECT COUNT(1) FROM (SELECT DISTINCT(F_UserId) FROM T_CoreClassTeacher WHERE T_CoreClassTeacher.f_markstatus=0 AND [F_CoreClassId]=info.f_id) result)
+	,[F_NumStudent]=(SELECT COUNT(1) FROM T_CoreStudent WHERE T_CoreStudent.f_markstatus=0 AND [F_CoreClassId]=info.f_id)
   FROM [T_CoreClass] info
   Where info.F_Id={0}
 ";
