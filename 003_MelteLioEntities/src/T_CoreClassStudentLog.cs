@@ -406,7 +406,7 @@ namespace MelteLio.Entities
             if (typeId != 0) where = " and f_typeid=" + typeId;
             // Mirror of GetPre for ids smaller than the given one. It returns null when no such
             // row exists.
-            string sql = string.Format("select top 1 * from T_CoreClassStudentLog where f_markstatus=0 and f_id<{0} {1}", id, where);
+            string sql = string.Format("select top 1 * from T_CoreClassStudentLog where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, where);
             List<T_CoreClassStudentLog> list = T_CoreClassStudentLog.FindAll(sql).ToList();
 
             if (list.Count > 0)
