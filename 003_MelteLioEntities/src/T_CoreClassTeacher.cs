@@ -206,7 +206,7 @@ namespace MelteLio.Entities
 
             if (para.F_TypeId != 0)
             {
-                List<T_Type> list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                List<T_Type> list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                 string ids = "";
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -221,7 +221,7 @@ namespace MelteLio.Entities
                     if (!string.IsNullOrWhiteSpace(ids))
                     {
                         if (strWhere.Trim() != "") { strWhere += " and "; }
-                        strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                        strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                     }
                 }
                 catch (Exception e)
@@ -367,7 +367,7 @@ namespace MelteLio.Entities
 
     public static bool ConfirmName_ClassId(int classId,string name)
     {
-        DataTable dt = Meta.Session.Dal.Select("select top 1 F_Id from T_CoreClassTeacher where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0];
+        DataTable dt = Meta.Session.Dal.Select("select top 1 F_Id from T_CoreClassTeacher where f_name='" + name.Trim().Replace("'", "''") + "' and f_coreclassid=" + classId).Tables[0];
         if (dt.Rows.Count > 0)
         {
             return true;
@@ -435,7 +435,7 @@ WHERE 1=1 AND F_MarkStatus=0 AND F_CoreClassId={0} AND [F_CoreSubjectId]={1} AND
         {
             where = " and f_typeid=" + typeId;
         }
-        List<T_CoreClassTeacher> list = T_CoreClassTeacher.FindAll(string.Format("select top 1 * from T_CoreClassTeacher where f_markstatus=0 and f_id<{0} {1}", id, where)).ToList();
+        List<T_CoreClassTeacher> list = T_CoreClassTeacher.FindAll(string.Format("select top 1 * from T_CoreClassTeacher where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, where)).ToList();
         if (list.Count > 0)
         {
             return list[0];
