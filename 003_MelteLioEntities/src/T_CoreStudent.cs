@@ -719,7 +719,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //构造当前分类及其子分类查询条件
-                    var subTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var subTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string subTypeId = "";
                     for (int i = 0; i < subTypes.Count; i++)
                     {
@@ -743,7 +743,7 @@ namespace MelteLio.Entities
                             }
                             // A row matches if its own type is in the sub-type list or if its
                             // related-types text contains the requested id.
-                            strWhere += string.Format(@"( F_TypeId in({0}) or F_TypeIds like'%{1}%')", subTypeId, para.F_TypeId.ToString());
+                            strWhere += string.Format(@"( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", subTypeId, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)
@@ -1010,9 +1010,8 @@ namespace MelteLio.Entities
             {
                 strType = " and f_typeid=" + typeId;
             }
-            // This picks one active row with an id less than the given one. As with GetPre, there
-            // is no ORDER BY.
-            var data = FindAll(string.Format("select top 1 * from T_CoreStudent where f_markstatus=0 and f_id<{0} {1}", id, strType));
+            // This picks the nearest active row with an id less than the given one.
+            var data = FindAll(string.Format("select top 1 * from T_CoreStudent where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, strType));
             if (data.Count > 0)
             {
                 return data[0];
