@@ -186,7 +186,7 @@ namespace MelteLio.Entities
                     // Collects every type whose F_Path contains the given id text, so child types
                     // are included along with the type itself.
                     List<T_Type> ltype =
-                        T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0L, 0L).ToList();
+                        T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0L, 0L).ToList();
                     string tids = "";
                     for (int i = 0; i < ltype.Count; i++)
                     {
@@ -212,7 +212,7 @@ namespace MelteLio.Entities
                             }
                             // A record matches on its main type in the collected set, or when its
                             // related-type text F_TypeIds contains the requested id.
-                            strWhere = strWhere + String.Format(@"( F_TypeId in({0}) or F_TypeIds like'%{1}%')", tids, para.F_TypeId.ToString());
+                            strWhere = strWhere + String.Format(@"( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", tids, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)
@@ -417,7 +417,7 @@ namespace MelteLio.Entities
                 swhere = " and f_typeid=" + typeId;
             }
             List<T_CoreSubject> list =
-                T_CoreSubject.FindAll(string.Format("select top 1 * from T_CoreSubject where f_markstatus=0 and f_id>{0} {1}", id, swhere))
+                T_CoreSubject.FindAll(string.Format("select top 1 * from T_CoreSubject where f_markstatus=0 and f_id>{0} {1} order by f_id asc", id, swhere))
                     .ToList();
             if (list.Count > 0)
             {
@@ -438,7 +438,7 @@ namespace MelteLio.Entities
                 swhere = " and f_typeid=" + typeId;
             }
             List<T_CoreSubject> list =
-                T_CoreSubject.FindAll(string.Format("select top 1 * from T_CoreSubject where f_markstatus=0 and f_id<{0} {1}", id, swhere))
+                T_CoreSubject.FindAll(string.Format("select top 1 * from T_CoreSubject where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, swhere))
                     .ToList();
             if (list.Count > 0)
             {
