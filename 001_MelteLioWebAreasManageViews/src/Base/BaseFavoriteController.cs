@@ -184,11 +184,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     if (ListHead.IndexOf("IP") >= 0)
                     {
-                        tableData += WebAction.GetTableTdInfo(data[i].F_Ip.DefaultIsNullOrEmpty(""), "", "", "", 80);
+                        tableData += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(data[i].F_Ip.DefaultIsNullOrEmpty("")), "", "", "", 80);
                     }
                     if (ListHead.IndexOf("IP地址信息") >= 0)
                     {
-                        tableData += WebAction.GetTableTdInfo(data[i].F_IpCnName.DefaultIsNullOrEmpty(""), "", "", "", 80);
+                        tableData += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(data[i].F_IpCnName.DefaultIsNullOrEmpty("")), "", "", "", 80);
                     }
                     if (ListHead.IndexOf("收藏日期") >= 0)
                     {
@@ -258,7 +258,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             //创建临时本地文件
             String FileName = "BaseFavorite_"+DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            String FinalXlsPath = Server.MapPath("/upload/") + FileName;
+            String FinalXlsPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             /*-----------GemBox控件导出表格Excel------------------*/
             ExcelFile _ExcelFile = new ExcelFile();
             var worksheet = _ExcelFile.Worksheets.Add("Sheet1");
@@ -315,8 +315,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             _ExcelFile.SaveXls(FinalXlsPath);
             #endregion
-            string filename = Server.MapPath("/upload/" + FileName);
-            return File(filename, "application/ms-excel", FileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(FinalXlsPath);
+            System.IO.File.Delete(FinalXlsPath);
+            return File(fileData, "application/ms-excel", FileName);
         }
         #endregion
         #region 内容管理-View详细
@@ -426,6 +427,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 model = T_BaseFavorite.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (!string.IsNullOrEmpty(moduleMarkName) && model.F_ModuleMarkName != moduleMarkName)
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             }
             /*为实体类赋值*/
             /*Tag lable标签-基础信息-Start*/
