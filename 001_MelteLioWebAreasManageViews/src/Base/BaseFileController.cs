@@ -177,7 +177,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    dataJosn += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    dataJosn += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
 
                 if (ListHead.IndexOf("封面图") >= 0)
@@ -261,7 +261,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 ListHeadArray.Add(ListHead.Split('#')[i]);
             }
             string fileName = "BaseFile_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string templatePath = Server.MapPath("/upload/") + fileName;
+            string templatePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
             int StartIndex = 1;
@@ -328,8 +328,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             ef.SaveXls(templatePath);
-            string localName = Server.MapPath("/upload/" + fileName);
-            return File(localName, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(templatePath);
+            System.IO.File.Delete(templatePath);
+            return File(fileData, "application/ms-excel", fileName);
         }
         //
         // 查看
