@@ -154,7 +154,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    msg += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold");
+                    msg += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold");
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
@@ -221,7 +221,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             string filename_ModuleName = "BaseFileType_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string path = Server.MapPath("/upload/") + filename_ModuleName;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ewSheet = ef.Worksheets.Add("Sheet1");
             int StartRow = 1;
@@ -271,8 +271,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             ef.SaveXls(path);
-            var path1 = Server.MapPath("/upload/" + filename_ModuleName);
-            return File(path1, "application/ms-excel", filename_ModuleName);
+            byte[] fileData = System.IO.File.ReadAllBytes(path);
+            System.IO.File.Delete(path);
+            return File(fileData, "application/ms-excel", filename_ModuleName);
         }
         [AdminAuthorize("View", "", true)]
         public ActionResult View(int id)
@@ -354,6 +355,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 model = T_BaseFileType.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (!string.IsNullOrEmpty(moduleMarkName) && model.F_ModuleMarkName != moduleMarkName)
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             }
             try
             {
