@@ -201,7 +201,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             //定义文件名
             string fileName = "BaseImage_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             //定义物理路径
-            String filePath = Server.MapPath("/upload/") + fileName;
+            String filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             ExcelFile excelfile = new ExcelFile();
             ExcelWorksheet worksheet = excelfile.Worksheets.Add("Sheet1");
@@ -256,8 +256,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             excelfile.SaveXls(filePath);
-            string filePath1 = Server.MapPath("/upload/" + fileName);
-            return File(filePath1, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(filePath);
+            System.IO.File.Delete(filePath);
+            return File(fileData, "application/ms-excel", fileName);
         }
 
         /// <summary>
