@@ -173,7 +173,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (this.ListHead.IndexOf("标题") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    strHtml += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
 
 
@@ -257,7 +257,7 @@ models[i].F_Logo,50,50), "", "", "", 80);
                 excelHeader.Add(ListHead.Split('#')[i]);
             }
             string filename = "BaseImageType_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string url = Server.MapPath("/upload/") + filename;
+            string url = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
 
@@ -317,8 +317,9 @@ models[i].F_Logo,50,50), "", "", "", 80);
                 }
             }
             ef.SaveXls(url);
-            string path = Server.MapPath("/upload/" + filename);
-            return File(path, "application/ms-excel", filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(url);
+            System.IO.File.Delete(url);
+            return File(fileData, "application/ms-excel", filename);
         }
         #endregion
 
