@@ -202,7 +202,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				}
 				if (ListHead.IndexOf("名称-标题") >= 0)
 				{
-					html += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold");
+					html += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold");
 				}
 				if (ListHead.IndexOf("相册") >= 0)
 				{
