@@ -363,6 +363,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_BasePage info = new T_BasePage();
             if (Request.Form["Action"].ToString() == "Edit")
             { info = T_BasePage.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString())); }
+            if (Request.Form["Action"].ToString() == "Edit" && !string.IsNullOrEmpty(moduleMarkName) && info.F_ModuleMarkName != moduleMarkName)
+                return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             try
             {
                 info.F_Id = int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Id"], ""));
