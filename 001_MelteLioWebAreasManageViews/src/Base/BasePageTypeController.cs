@@ -316,7 +316,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             //保存excel文档
             string excelName = "BasePageType_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filename = Server.MapPath("/upload/") + excelName;;
+            string filename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");;
             ExcelFile excelfile = new ExcelFile();
             // Add a worksheet.
             ExcelWorksheet worksheet = excelfile.Worksheets.Add("Sheet1");
@@ -386,8 +386,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             }
             excelfile.SaveXls(filename);
-            string fileName = Server.MapPath("/upload/" + excelName); 
-            return File(fileName, "application/ms-excel", excelName);
+            byte[] fileData = System.IO.File.ReadAllBytes(filename);
+            System.IO.File.Delete(filename);
+            return File(fileData, "application/ms-excel", excelName);
         }
 
         /// <summary>
@@ -496,6 +497,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                
                 model1 = T_BasePageType.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (!string.IsNullOrEmpty(moduleMarkName) && model1.F_ModelMarkName != moduleMarkName)
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             }
             try
             {
