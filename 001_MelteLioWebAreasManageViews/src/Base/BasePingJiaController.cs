@@ -290,7 +290,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             //创建Excel文件
             string fileName = "BasePingJia_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filePath = this.Server.MapPath("/upload/") + fileName;
+            string filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile Excelfile = new ExcelFile();
             ExcelWorksheet ws = Excelfile.Worksheets.Add("Sheet1");
             //输入表数据
@@ -343,8 +343,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             //输出表
             Excelfile.SaveXls(filePath);
-            string excelPath = this.Server.MapPath("/upload/" + fileName);
-            return File(excelPath, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(filePath);
+            System.IO.File.Delete(filePath);
+            return File(fileData, "application/ms-excel", fileName);
         }
         #endregion
 
@@ -456,6 +457,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 t_basepingjia = T_BasePingJia.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (!string.IsNullOrEmpty(moduleMarkName) && t_basepingjia.F_ModuleMarkName != moduleMarkName)
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             }
 
             try
