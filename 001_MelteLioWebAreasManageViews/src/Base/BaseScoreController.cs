@@ -274,7 +274,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             string xlsFileName = "BaseScore_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string xlsFilePath = base.Server.MapPath("/upload/") + xlsFileName;
+            string xlsFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
 
             var xlsFile = new GemBox.ExcelLite.ExcelFile();
@@ -336,8 +336,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             xlsFile.SaveXls(xlsFilePath);
-            string strFilePath = base.Server.MapPath("/upload/" + xlsFileName);
-            return File(strFilePath, "application/ms-excel", xlsFileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(xlsFilePath);
+            System.IO.File.Delete(xlsFilePath);
+            return File(fileData, "application/ms-excel", xlsFileName);
 
         }
         #endregion
@@ -438,6 +439,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 models = T_BaseScore.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (!string.IsNullOrEmpty(moduleMarkName) && models.F_ModuleMarkName != moduleMarkName)
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             }
 
              
