@@ -201,7 +201,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     html += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>"
                                 .Replace("$F_Id", models[i].F_Id.ToString())
-                                .Replace("$F_Name", models[i].F_Name.ToString());
+                                .Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                 }
 
                 if (ListHead.IndexOf("序号") >= 0)
@@ -210,7 +210,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    html += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    html += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
@@ -305,7 +305,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             string xlsname = "BaseVedio_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filename = base.Server.MapPath("/upload/") + xlsname;
+            string filename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             #region Gembox组件生成
 
@@ -379,9 +379,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             ef.SaveXls(filename);
 
-            string FilePath = Server.MapPath("/upload/" + xlsname);
+            byte[] fileData = System.IO.File.ReadAllBytes(filename);
 
-            return File(FilePath, "application/ms-excel", xlsname);
+            System.IO.File.Delete(filename);
+            return File(fileData, "application/ms-excel", xlsname);
 
 
 
