@@ -170,7 +170,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    str += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold");
+                    str += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold");
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
@@ -245,7 +245,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 collist.Add(ListHead.Split('#')[i]);
             }
             string filename = "BaseVedioType_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            var dicPath = Server.MapPath("/upload/") + filename;
+            var dicPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ew = ef.Worksheets.Add("Sheet1");
@@ -298,8 +298,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             }
             ef.SaveXls(dicPath);
-            var newpath = Server.MapPath("/upload/" + filename);
-            return File(newpath, "application/ms-excel", filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(dicPath);
+            System.IO.File.Delete(dicPath);
+            return File(fileData, "application/ms-excel", filename);
         }
 
 
@@ -395,6 +396,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 model = T_BaseVedioType.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (!string.IsNullOrEmpty(moduleMarkName) && model.F_ModuleMarkName != moduleMarkName)
+                    return Json(ReturnInfo.field("模型类别信息不匹配，不允许编辑！"), JsonRequestBehavior.AllowGet);
             }
 
             try
