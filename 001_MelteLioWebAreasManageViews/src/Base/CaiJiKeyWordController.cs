@@ -241,7 +241,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("关键词") >= 0)
                 {
-                    listData += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold");
+                    listData += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold");
                 }
                 if (ListHead.IndexOf("获取数量") >= 0)
                 {
@@ -326,7 +326,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 head.Add(ListHead.Split('#')[m]);
             }
             string nFileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string nFileUrl = Server.MapPath("/upload/") + nFileName;
+            string nFileUrl = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
             //表头  
@@ -389,8 +389,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             ef.SaveXls(nFileUrl); ;
 
-            string realFilePath = Server.MapPath("/upload/" + nFileName);
-            return File(realFilePath, "application/ms-excel", nFileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(nFileUrl);
+            System.IO.File.Delete(nFileUrl);
+            return File(fileData, "application/ms-excel", nFileName);
         }
 
         #endregion
