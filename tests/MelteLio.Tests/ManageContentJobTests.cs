@@ -126,6 +126,32 @@ namespace MelteLio.Tests
             await Add("CmsProductBaseImage", "i13 sports day", "&F_TypeId=0&F_ModuleMarkName=CmsProduct");
         }
 
+        /// <summary>A module subclass edits its own records, and refuses another module's record even when the form names its own module.</summary>
+        [Fact]
+        public async Task AModuleEditsItsOwnRecordsOnly()
+        {
+            await SignIn();
+            var other = await Add("CmsProductBaseImage", "i36 product photo", "&F_TypeId=0&F_ModuleMarkName=CmsProduct");
+            var form = await Form("Manage/CmsProductBaseImage/Edit?Action=Edit&F_Id=" + other);
+            form["F_ModuleMarkName"] = "Function";
+            Assert.Contains("模型类别信息不匹配", await Save("FunctionBaseImage", form));
+            form = await Form("Manage/FunctionBaseImage/Edit?Action=Edit&F_Id=" + await Add("FunctionBaseImage", "i36 gym photo", "&F_TypeId=0&F_ModuleMarkName=Function"));
+            form["F_Name"] = "i36 gym photo new";
+            Assert.Contains("更新成功", await Save("FunctionBaseImage", form));
+        }
+
+        /// <summary>A video's name with markup lists as text; a batch recommend of videos lists under BaseVedio.</summary>
+        [Fact]
+        public async Task AVideoListsItsNameAsTextAndIsRecommendedAsAVideo()
+        {
+            await SignIn();
+            var clip = await Add("BaseVedio", "i36 choir", "", "F_Name=i36 choir <b>loud</b>");
+            Assert.DoesNotContain("<b>loud", await Rows("BaseVedio", "i36"));
+            Assert.Equal("[\"true\"]", await Post("Manage/BaseVedio/BatchAction?actionName=recommend&actionArg=11894,&ids=" + clip));
+            Assert.Contains(clip, Regex.Matches(await Rows("Recommend", "BaseVedio", "strSearchType=markname"), ">BaseVedio</td>.*?正常</td>\\s*<td[^>]*>(\\d+)</td>",
+                RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value));
+        }
+
         [Fact]
         public async Task PageTypesGroupTheirPagesAndScoresAndRatingsListUnderTheRecordTheyRate()
         {
