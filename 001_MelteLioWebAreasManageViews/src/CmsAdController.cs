@@ -212,7 +212,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf(("标题")) >= 0)
                 {
-                    info += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    info += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf(("状态")) >= 0)
                 {
