@@ -248,7 +248,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 					}
 					if (ListHead.IndexOf("客户类型") >= 0)
 					{
-                        m_Con += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold");
+                        m_Con += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold");
 					}
 					if (ListHead.IndexOf("是否启用") >= 0)
 					{
@@ -321,7 +321,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 {2}
 ", temp_Delete, temp_Edit, temp_View);
 
-                strRe = string.Format(strRe, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(),baseTypeId.ToString());
+                strRe = string.Format(strRe, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(),baseTypeId.ToString());
 
 				m_Con += WebAction.GetTableTdInfo(strRe, "", "", "", 160);
 
