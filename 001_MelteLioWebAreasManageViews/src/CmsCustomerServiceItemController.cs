@@ -250,7 +250,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("客服名称") >= 0)//客服名称
                 {
 
-                    str += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(BBS_Items[i].F_Name, ""), "left", "", "bold");
+                    str += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(BBS_Items[i].F_Name, "")), "left", "", "bold");
                 }
                 if (ListHead.IndexOf("账户") >= 0)//账户 
                 {
