@@ -206,7 +206,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (((String)ListHead).IndexOf("名称") >= 0)
                 {
-                    strResult += WebAction.GetTableTdInfo(modelList[intI].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold", -1);
+                    strResult += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(modelList[intI].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold", -1);
                 }
                 if (((String)ListHead).IndexOf("Logo") >= 0)
                 {
@@ -279,7 +279,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 ";
 
                 strFunTd1 = string.Format(strFunTd1, strActionDelete, strActionEdit, strActionView);
-                strFunTd1 = String.Format(strFunTd1, modelList[intI].F_Id.ToString(), modelList[intI].F_TypeId.ToString(), "\"", "{", "}", modelList[intI].F_Name, modelList[intI].F_Guid.ToString(), baseTypeId.ToString());
+                strFunTd1 = String.Format(strFunTd1, modelList[intI].F_Id.ToString(), modelList[intI].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(modelList[intI].F_Name), modelList[intI].F_Guid.ToString(), baseTypeId.ToString());
                 strResult += WebAction.GetTableTdInfo(strFunTd1, "", "", "", 160);
                 //手动添加 CmsFriendLink_Controller_List_Data 方法中listData 操作按钮 开始
                 //手动添加 CmsFriendLink_Controller_List_Data 方法中listData 操作按钮 结束
