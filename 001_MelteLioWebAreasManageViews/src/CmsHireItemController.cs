@@ -213,7 +213,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("应聘人") >= 0)
                 {
-                    sbList = sbList + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    sbList = sbList + WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("联系电话") >= 0)
                 {
