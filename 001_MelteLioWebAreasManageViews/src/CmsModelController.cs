@@ -346,7 +346,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 //表头F_Name
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    getHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    getHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
                 //表头F_EnInfo
                 if (ListHead.IndexOf("英文名称") >= 0)
