@@ -234,7 +234,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("留言标题") >= 0)
                 {
-                    strDataList += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold");
+                    strDataList += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold");
                 }
                 if (ListHead.IndexOf("留言企业") >= 0)
                 {
