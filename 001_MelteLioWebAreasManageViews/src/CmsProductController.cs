@@ -191,7 +191,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     //多选框
                     if (!b_noDelMore)
                     {
-                        retHrml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                        retHrml += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                     }
                     //序号
                     if (this.ListHead.IndexOf("序号") >= 0)
@@ -201,7 +201,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     //名称
                     if (this.ListHead.IndexOf("名称") >= 0)
                     {
-                        retHrml += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold", -1);
+                        retHrml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold", -1);
                     }
                     //Logo
                     if (this.ListHead.IndexOf("Logo") >= 0)
