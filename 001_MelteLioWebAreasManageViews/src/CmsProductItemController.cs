@@ -212,7 +212,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(ls[i].F_Name, ""), "left", "", "bold");  
+                    strHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(ls[i].F_Name, "")), "left", "", "bold");  
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
