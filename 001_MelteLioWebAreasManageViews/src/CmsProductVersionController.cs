@@ -236,7 +236,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    html += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(pagelist[i].F_Name, ""), "left", "", "bold", -1);
+                    html += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(pagelist[i].F_Name, "")), "left", "", "bold", -1);
                 }
 
                 if (ListHead.IndexOf("封面图") >= 0)
@@ -297,7 +297,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 var ButtomTotal = $"\r\n{deleteBtn}\r\n{editBtn}\r\n{viewBtn}\r\n";
 
-                ButtomTotal = string.Format(ButtomTotal, pagelist[i].F_Id.ToString(), pagelist[i].F_TypeId.ToString(), "\"", "{", "}", pagelist[i].F_Name, pagelist[i].F_Guid.ToString(), baseTypeId.ToString());
+                ButtomTotal = string.Format(ButtomTotal, pagelist[i].F_Id.ToString(), pagelist[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(pagelist[i].F_Name), pagelist[i].F_Guid.ToString(), baseTypeId.ToString());
                 html += WebAction.GetTableTdInfo(ButtomTotal, "", "", "", 160);
                 html += "</tr>";
             }
