@@ -245,7 +245,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("昵称") >= 0)
                 {
-                    info += WebAction.GetTableTdInfo(returnData[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold", -1);
+                    info += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(returnData[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("头像") >= 0)
                 {
