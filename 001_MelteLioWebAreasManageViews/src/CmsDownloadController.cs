@@ -206,7 +206,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     }
                     if (ListHead.IndexOf("标题") >= 0)
                     {
-                        strGrid += WebAction.GetTableTdInfo((retModels[i].F_Name.DefaultIsNullOrEmpty(""))
+                        strGrid += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(retModels[i].F_Name.DefaultIsNullOrEmpty(""))
                          , "left", "", "bold", -1);
                     }
                     if (ListHead.IndexOf("封面图") >= 0)
