@@ -216,7 +216,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
                 if (ListHead.IndexOf("岗位名称") >= 0)
                 {
-                    strList += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    strList += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
 
                 if (ListHead.IndexOf("封面图") >= 0)
