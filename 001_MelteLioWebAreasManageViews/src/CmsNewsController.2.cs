@@ -235,7 +235,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     }
                     if (ListHead.IndexOf("标题") >= 0)
                     {
-                        msg += WebAction.GetTableTdInfo(list[i].F_Name.DefaultIsNullOrEmpty(), "left", "", "bold", -1);
+                        msg += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(list[i].F_Name.DefaultIsNullOrEmpty()), "left", "", "bold", -1);
                     }
                     if (ListHead.IndexOf("LOGO") >= 0)
                     {
