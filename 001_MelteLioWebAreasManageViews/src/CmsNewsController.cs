@@ -217,7 +217,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     }
                     if (ListHead.IndexOf("ID") >= 0) { getStr.Append(WebAction.GetTableTdInfo(models[i].F_Id.DefaultIsNullOrEmpty(""), "", "", "", 80)); }
                     if (ListHead.IndexOf("分类") >= 0) { if (models[i].T_Type == null) { getStr.Append(WebAction.GetTableTdInfo("", "", "", "", 80)); } else { getStr.Append(WebAction.GetTableTdInfo(models[i].T_Type.F_Name.DefaultIsNullOrEmpty(""), "", "", "", 80)); } }
-                    if (ListHead.IndexOf("标题") >= 0) { getStr.Append(WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold", -1)); }
+                    if (ListHead.IndexOf("标题") >= 0) { getStr.Append(WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold", -1)); }
                     if (ListHead.IndexOf("LOGO") >= 0) { getStr.Append(WebAction.GetTableTdInfo(WebAction.GetListImage("F_Logo", models[i].F_Logo, 50, 50), "", "", "", 80)); }
                     if (ListHead.IndexOf("图片新闻") >= 0) { getStr.Append("<td>$F_Item</td>".Replace("$F_Item", models[i].F_IsImg.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/Resource/App_Themes/icons/cross.png' title='否' />")); }
                     if (ListHead.IndexOf("状态") >= 0) { getStr.Append(WebAction.GetTableTdInfo(DataDroupInfo._MarkStatusInfo(models[i].F_MarkStatus), "", "", "", -1)); }
