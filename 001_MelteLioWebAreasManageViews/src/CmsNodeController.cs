@@ -289,7 +289,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
 
                 if (ListHead.IndexOf("名称") >= 0)
-                { dataInfo += WebAction.GetTableTdInfo(T_CmsNode.GetPath(models[i].F_Path) + " " + models[i].F_SortOrder + " - " + models[i].F_Name.ToString(), "left"); }
+                { dataInfo += WebAction.GetTableTdInfo(T_CmsNode.GetPath(models[i].F_Path) + " " + models[i].F_SortOrder + " - " + HttpUtility.HtmlEncode(models[i].F_Name.ToString()), "left"); }
 
                 if (ListHead.IndexOf("排序") >= 0)
                 { dataInfo += WebAction.GetTableTdInfo(models[i].F_SortOrder.DefaultIsNullOrEmpty(""), ""); }
