@@ -239,7 +239,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
 
                 if (ListHead.IndexOf("Id") >= 0) { html_data = html_data + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty((models[i].F_Id as object), ""), width: 80); }
-                if (ListHead.IndexOf("名称") >= 0) { html_data = html_data + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty((models[i].F_Name as object), ""), align: "left", fontweight: "bold"); }
+                if (ListHead.IndexOf("名称") >= 0) { html_data = html_data + WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty((models[i].F_Name as object), "")), align: "left", fontweight: "bold"); }
                 if (ListHead.IndexOf("部门") >= 0) { html_data = html_data + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty((models[i].F_Department as object), ""), width: 80); }
                 if (ListHead.IndexOf("岗位") >= 0) { html_data = html_data + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty((models[i].F_Post as object), ""), width: 80); }
                 if (ListHead.IndexOf("封面图") >= 0) { html_data = html_data + WebAction.GetTableTdInfo(WebAction.GetListImage("F_Logo", models[i].F_Logo, 50, 50), width: 80); }
