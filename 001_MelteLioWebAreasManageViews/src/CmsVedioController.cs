@@ -147,7 +147,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (!_isEdit) { _result += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(list[i].F_Name.ToString())); }
                 if (ListHead.IndexOf("Id") >= 0) { _result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(list[i].F_Id,""), "", "", "", 80); }
                 if (ListHead.IndexOf("分类") >= 0) { _result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(list[i].F_TypeId,""), "", "", "", 80); }
-                if (ListHead.IndexOf("名称") >= 0) { _result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(list[i].F_Name,""), "left", "", "bold", -1); }
+                if (ListHead.IndexOf("名称") >= 0) { _result += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(list[i].F_Name,"")), "left", "", "bold", -1); }
                 if (ListHead.IndexOf("封面图") >= 0) { _result += WebAction.GetTableTdInfo(WebAction.GetListImage("F_Logo", list[i].F_Logo,50,50), "", "", "", 80); }
                 if (ListHead.IndexOf("状态") >= 0) { _result += WebAction.GetTableTdInfo(DataDroupInfo._MarkStatusInfo(list[i].F_MarkStatus), "", "", "", -1); }
                 if (ListHead.IndexOf("排序") >= 0) { _result += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(list[i].F_SortOrder,""), "", "", "", 80); }
