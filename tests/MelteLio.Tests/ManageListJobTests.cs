@@ -248,6 +248,13 @@ namespace MelteLio.Tests
             var post = await Add("Post", "i12 post");
             await Cycle("User", "i12 user", "upbxd", "F_Account=i12user", "F_Password=i12user1", "F_IsAllowLogin=true", "F_DepartmentId=" + dept, "F_PostId=" + post);
             await Cycle("UserWeb", "i12 web", "upbxd");
+            // A web user's name stands in its row (cell, checkbox, link titles) as text, not as markup.
+            var web = await Form("Manage/UserWeb/Edit?Action=Add");
+            web["F_Name"] = "i36 <b>web</b>";
+            Assert.Contains("添加成功", await Save("UserWeb", web));
+            var webRows = await Rows("UserWeb", "i36");
+            Assert.Contains("i36 &lt;b&gt;web&lt;/b&gt;", webRows);
+            Assert.DoesNotContain("<b>", webRows);
             await Cycle("Role", "i12 role", "upbxd");
             await Cycle("Module", "i12 module", "upbxd");
             await Cycle("Function", "i12 function", "pbxd");

@@ -67,6 +67,7 @@ namespace MelteLio.Tests
         public async Task UserWithoutPermissionIsRefusedAndTooManyWrongPasswordsLockTheAccount()
         {
             Assert.Equal("/Manage/Index", (await SignIn("admin", "admin123")).Path);
+            Assert.Contains("系统管理员", await app.Http.GetStringAsync("Manage/Index/GetIndexHeadInfo"));
             var user = new Dictionary<string, string> { { "Action", "Add" }, { "F_Id", "0" }, { "F_TypeId", "0" }, { "F_DepartmentId", "1" }, { "F_PostId", "1" },
                 { "F_Account", "clerk" }, { "F_Name", "clerk" }, { "F_Password", "clerk123" }, { "F_IsDepartmentAdmin", "false" }, { "F_IsCreateHr", "false" },
                 { "F_IsBackAdd", "true" }, { "F_IsAllowLogin", "true" }, { "F_MarkStatus", "0" }, { "F_ViewNum", "0" }, { "F_GuestBookNum", "0" }, { "F_GoodNum", "0" }, { "F_BadNum", "0" } };
@@ -77,6 +78,10 @@ namespace MelteLio.Tests
 
             Assert.Contains("用户被禁止登录后台", (await SignIn("barred", "clerk123")).Body);
             Assert.Equal("/Manage/Index", (await SignIn("clerk", "clerk123")).Path);
+            // The header shows the signed-in user's own name, not the one cached for the administrator.
+            var head = await app.Http.GetStringAsync("Manage/Index/GetIndexHeadInfo");
+            Assert.Contains("\"clerk\"", head);
+            Assert.DoesNotContain("系统管理员", head);
             Assert.Contains("无权访问控制器:User中的方法List_Data", await app.Http.GetStringAsync(UserList));
 
             for (var i = 0; i < 6; i++) await SignIn("clerk", "wrong");
