@@ -1634,7 +1634,7 @@ Item_{0}.config.domain = '{1}';
 
             if (!nextPage.Equals("NO"))
             {
-                sb.AppendFormat(@"<span class=""load-more " + AppendDom + "-load-more" + @"""><a href=""javascript:AjaxList('{0}','{1}');"" id =""" + AppendDom + "-ajax-more" + @""">点击加载更多<i>&gt;&gt;</i></a></span>", System.Web.HttpUtility.UrlDecode(nextPage), AppendDom);
+                sb.AppendFormat(@"<span class=""load-more " + AppendDom + "-load-more" + @"""><a href=""javascript:AjaxList('{0}','{1}');"" id =""" + AppendDom + "-ajax-more" + @""">点击加载更多<i>&gt;&gt;</i></a></span>", System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.UrlDecode(nextPage)).Replace("%", "\\u0025")), AppendDom);
             }
 
             sb.AppendFormat(@"<span id=""" + AppendDom + "-this-Page" + @""">" + @"<span class=""{0}_pages"">", cssClass);
