@@ -781,9 +781,9 @@ namespace MelteLio.Common.Utils.Images
             //模板的宽和高
             int w = template.Width;
             //计算新的空间高度，段落与段落换行
-            CalculateH(str, w, font, top, bottom, left, lineH);
+            int newH = CalculateH(str, w, font, top, bottom, left, lineH);
             //结果模板
-            Bitmap dsImage = new Bitmap(w, template.Height);
+            Bitmap dsImage = new Bitmap(w, Math.Max(newH, template.Height));
             Graphics g = Graphics.FromImage(dsImage);
             g.DrawImage(template, 0, 0, w, template.Height);
 
@@ -1080,12 +1080,16 @@ namespace MelteLio.Common.Utils.Images
             Bitmap newamp = new Bitmap(markImg, markImg.Width, markImg.Height);
             Graphics newg = Graphics.FromImage(bitmap1);
             newg.DrawImage(newamp, x, y, markImg.Width, markImg.Height);
+            newg.Dispose();
+            newamp.Dispose();
             if (Path.GetExtension(savePath).Equals(".jpg"))
             {
                 bitmap1.Save(savePath, ejpeg, ps);
+                bitmap1.Dispose();
                 return;
             }
             bitmap1.Save(savePath, epng, ps);
+            bitmap1.Dispose();
         }
         //图片拼接 （左右相连）
         public static void H_merge(string pic1, string pic2, string savePath)
@@ -1240,21 +1244,38 @@ namespace MelteLio.Common.Utils.Images
                     TemplateAddPicture(templatePath, picPath, savePath, left, top);
                     return;
                 }
-                TemplateAddWater(System.Drawing.Image.FromFile(templatePath), ChangeAlpha(System.Drawing.Image.FromFile(picPath), alpha), savePath, left, top);
-                return;
             }
-            //包含旋转
-            if (alpha.Equals(255))
+            // The template is copied and its file closed before the save, so savePath may be the
+            // template; the picture and the images made from it are disposed after the save.
+            Bitmap baseBp;
+            using (Image templateImg = System.Drawing.Image.FromFile(templatePath))
             {
-                // Only rotation is applied here. The rotated picture's transparent corners let the
-                // template show through.
-                TemplateAddWater(System.Drawing.Image.FromFile(templatePath), RotateImage(System.Drawing.Image.FromFile(picPath), angle), savePath, left, top);
-                return;
+                baseBp = new Bitmap(templateImg);
             }
-            // Alpha is applied before rotation, so the new corners from rotation stay fully
-            // transparent and do not take the chosen alpha.
-            TemplateAddWater(System.Drawing.Image.FromFile(templatePath),
-                RotateImage(ChangeAlpha(System.Drawing.Image.FromFile(picPath), alpha), angle), savePath, left, top);
+            using (baseBp)
+            using (Image picImg = System.Drawing.Image.FromFile(picPath))
+            {
+                if (angle.Equals(0))
+                {
+                    using (Image alphaImg = ChangeAlpha(picImg, alpha))
+                        TemplateAddWater(baseBp, alphaImg, savePath, left, top);
+                    return;
+                }
+                //包含旋转
+                if (alpha.Equals(255))
+                {
+                    // Only rotation is applied here. The rotated picture's transparent corners let the
+                    // template show through.
+                    using (Image rotated = RotateImage(picImg, angle))
+                        TemplateAddWater(baseBp, rotated, savePath, left, top);
+                    return;
+                }
+                // Alpha is applied before rotation, so the new corners from rotation stay fully
+                // transparent and do not take the chosen alpha.
+                using (Image alphaImg = ChangeAlpha(picImg, alpha))
+                using (Image rotated = RotateImage(alphaImg, angle))
+                    TemplateAddWater(baseBp, rotated, savePath, left, top);
+            }
         }
     }
 }
