@@ -65,9 +65,8 @@ namespace MelteLio.Entities.Common.Attribute
                 }
                 else
                 {
-                    // The whole form collection is passed to the helper; GetCollections below is
-                    // not used for this.
-                    model.F_Arg_Post = StringExpand.DefaultIsNullOrEmpty(actionExecutedContext.RequestContext.HttpContext.Request.Form, "");
+                    // The form is written as MvcFilter writes it, leaving out passwords and other secrets.
+                    model.F_Arg_Post = new MvcFilter().GetCollections(actionExecutedContext.RequestContext.HttpContext.Request.Form);
                 }
                 model.F_Client_Ip = ServerHelper.GetClientIP;
                 model.F_Client_Ip_CnName = "全国";
