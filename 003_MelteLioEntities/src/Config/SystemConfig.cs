@@ -62,8 +62,7 @@ namespace MelteLio.Entities.Config
             this.System_Ip_NoAllow_Info = "";
             this.System_Ip_Info = "";
             this.System_Ip_Permit_IsOpen = false;
-            // An absent key keeps true here. initData, however, falls back to "false" for this
-            // key, so a present key with an empty value closes the site.
+            // An absent key keeps true here, and so does a present key with an empty value.
             this.System_IsOpenSite = true;
             this.System_SiteViewCode = "";
             this.System_SiteShareCode = "";
@@ -124,9 +123,9 @@ namespace MelteLio.Entities.Config
                         case nameof(System_IsTrueDeleteLog): System_IsTrueDeleteLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
                         case nameof(System_IsJustViewLog): System_IsJustViewLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
                         case nameof(System_IsListViewLog): System_IsListViewLog = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
-                        // A blank stored value parses as false and closes the site, even though
-                        // the constructor default is open.
-                        case nameof(System_IsOpenSite): System_IsOpenSite = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("false")); break;
+                        // A blank stored value parses as true and keeps the site open, matching
+                        // the constructor default.
+                        case nameof(System_IsOpenSite): System_IsOpenSite = bool.Parse(((string)itemList[i].Value).DefaultIsNullOrEmpty("true")); break;
                         case nameof(System_IsOpenSiteViewInfo): System_IsOpenSiteViewInfo = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
                         case nameof(System_SiteViewCode): System_SiteViewCode = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
                         case nameof(System_SiteShareCode): System_SiteShareCode = ((string)itemList[i].Value).DefaultIsNullOrEmpty(""); break;
