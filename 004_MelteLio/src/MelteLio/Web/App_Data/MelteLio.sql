@@ -244,7 +244,8 @@ SELECT lower(hex(randomblob(16))), 0, column1, column2, column2, column3, '', 0,
 (31, 'Site_First_Key', '', 'textinput'), (31, 'Site_Second_Key', '', 'textinput'), (31, 'Site_LastCheckDate', '', 'datetime'),
 (31, 'Site_XiaoXun', '', 'textarea'), (31, 'Site_LiNian', '', 'textarea'), (31, 'Site_YuRenMuBiao', '', 'textarea'),
 (1059, 'FitUser', '', 'textinput'), (1059, 'FitUserPhone', '', 'textinput'), (1059, 'FitUserWeiXin', '', 'textinput'),
-(1059, 'QyId', '', 'textinput'), (1059, 'QyKey', '', 'textinput'), (1059, 'QySendDomain', '', 'textinput'),
+(1059, 'QyId', '', 'textinput'), (1059, 'QyKey', '', 'textinput'), (1059, 'QyEnterpriseId', '', 'textinput'),
+(1059, 'QySendDomain', '', 'textinput'),
 (1059, 'QyEnabled', 'false', 'trueorfalse'), (1059, 'Site_First_Key', '', 'textinput'), (1059, 'Site_Second_Key', '', 'textinput'),
 (1059, 'Site_LastCheckDate', '', 'datetime'));
 UPDATE T_KeyValue SET F_ItemCount = (SELECT count(*) FROM T_KeyValueItem i WHERE i.F_KeyValueId = T_KeyValue.F_Id);
