@@ -1,3 +1,8 @@
+using System.Collections.Specialized;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Mvc;
 using MelteLio.Common.Expand;
 using MelteLio.Common.Utils;
 using MelteLio.Common.Utils.Pager;
@@ -35,6 +40,29 @@ namespace MelteLio.Tests
             Assert.Contains("<span class=\"disabled\">«上一页</span>", html);
             Assert.Equal("", PagerHelper.OutPageList(10, 1, 9, "/list?page=__id__", 5));
             Assert.Equal("/list?a=x+y", PagerHelper.CombUrlTxt("/list", "a={0}&b={1}", "x y", "0"));
+            Assert.Equal("/list?t=1&a=x", PagerHelper.CombUrlTxt("/list?t=1", "a={0}", "x"));
+        }
+
+        [Fact]
+        public void PageLinksListEachPageOnceAndSurviveAValuelessQueryParameter()
+        {
+            var previous = HttpContext.Current;
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/list", "page=8&x"), new HttpResponse(new StringWriter()));
+            try
+            {
+                string html = PageUtils.GetPage(1, 120, 10, 8, "page");
+                Assert.Single(Regex.Matches(html, ">11</a>"));
+                Assert.Single(Regex.Matches(html, ">12</a>"));
+            }
+            finally { HttpContext.Current = previous; }
+        }
+
+        [Fact]
+        public void TextareaIsReadOnlyOnlyWhenAskedAndTheActionLogLeavesPasswordsOut()
+        {
+            Assert.DoesNotContain("readonly", ((HtmlHelper)null).WebInput_MutiRow("F_Info", "x", "5", "40", "false"));
+            Assert.Contains("readonly=\"true\"", ((HtmlHelper)null).WebInput_MutiRow("F_Info", "x", "5", "40", "true"));
+            Assert.Equal("F_Name=a", new MelteLio.Entities.Common.Attribute.MvcFilter().GetCollections(new NameValueCollection { { "F_Name", "a" }, { "F_Password", "pw1" } }));
         }
 
         [Fact]

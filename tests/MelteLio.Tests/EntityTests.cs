@@ -84,6 +84,14 @@ namespace MelteLio.Tests
         }
 
         [Fact]
+        public void ViewLogListsAViewerWhoIsNoLongerAUser()
+        {
+            int infoId = new Random().Next(100000, 900000);
+            T_OaViewLog.AddViewLog(1, 9, infoId, -infoId);
+            Assert.Contains("<tr class='trbg'><td></td>", T_OaViewLog.GetViewLog(1, 9, infoId));
+        }
+
+        [Fact]
         public void CompanyInitGivesTheCompanyItsRolesAndAdministratorOnce()
         {
             var company = new T_Company { F_Name = "c" + Guid.NewGuid().ToString("N"), F_AddDate = DateTime.Now, F_UpdateDate = DateTime.Now };
