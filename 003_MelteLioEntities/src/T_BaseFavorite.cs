@@ -353,8 +353,8 @@ namespace MelteLio.Entities
         /// <returns>true 表示存在，false表示不存在</returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // The name check here is limited to rows with the given f_classid.
-            DataTable dt = T_BaseFavorite.Meta.DBO.Select("select top 1 F_Id from T_BaseFavorite where f_name='" + SqlText(name.Trim()) + "' and f_classid=" + classId).Tables[0];
+            // The name check here is limited to rows with the given f_typeid.
+            DataTable dt = T_BaseFavorite.Meta.DBO.Select("select top 1 F_Id from T_BaseFavorite where f_name='" + SqlText(name.Trim()) + "' and f_typeid=" + classId).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 return true;
