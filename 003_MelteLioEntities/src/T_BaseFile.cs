@@ -950,7 +950,7 @@ namespace MelteLio.Entities
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var query = T_BaseFile.Meta.DBO.Select("select top 1 F_Id from T_BaseFile where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId + "");
+            var query = T_BaseFile.Meta.DBO.Select("select top 1 F_Id from T_BaseFile where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId + "");
             if (query.Tables[0].Rows.Count > 0)
             {
                 return true;
