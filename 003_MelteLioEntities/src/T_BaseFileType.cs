@@ -428,8 +428,8 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmName_ClassId(int classId, String name)
         {
-            // The name is checked only among rows with the given f_classid.
-            DataTable dt = Meta.DBO.Select("select top 1 F_Id from T_BaseFileType where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0];
+            // The name is checked only among rows with the given f_typeid.
+            DataTable dt = Meta.DBO.Select("select top 1 F_Id from T_BaseFileType where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 return true;
