@@ -596,7 +596,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId;
+            string sql = "select top 1 F_Id from T_BaseImage where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId;
             if (T_BaseImage.Meta.DBO.Select(sql).Tables[0].Rows.Count > 0)
             {
                 return true;
