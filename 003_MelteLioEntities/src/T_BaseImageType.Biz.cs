@@ -329,7 +329,7 @@ namespace MelteLio.Entities
         //单个分类判断是否有名称重复
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var ds = Meta.DBO.Select("select top 1 F_Id from T_BaseImageType where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId);
+            var ds = Meta.DBO.Select("select top 1 F_Id from T_BaseImageType where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 return true;
