@@ -293,7 +293,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static Boolean ConfirmName_ClassId(int classId, string name)
         {
-            var list = FindAll("select * from T_BaseModule where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).ToList();
+            var list = FindAll("select * from T_BaseModule where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).ToList();
             if (list.Count > 0)
                 return false;
             return true;
