@@ -1087,7 +1087,7 @@ namespace MelteLio.Entities
         {
 
             //检测数据库
-            if (T_BasePage.Meta.DBO.Select(@"select top 1 F_Id from T_BasePage where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (T_BasePage.Meta.DBO.Select(@"select top 1 F_Id from T_BasePage where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
