@@ -813,9 +813,9 @@ namespace MelteLio.Entities
         public static Boolean ConfirmName_ClassId(int classId, string name)
         {
 
-            // Checks the title against f_classid. classId is an int and is written into the SQL
+            // Checks the title against f_typeid. classId is an int and is written into the SQL
             // directly.
-            if (Entity<T_BasePageType>.Meta.DBO.Select("select top 1 F_Id from T_BasePageType where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (Entity<T_BasePageType>.Meta.DBO.Select("select top 1 F_Id from T_BasePageType where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
