@@ -385,8 +385,8 @@ namespace MelteLio.Entities
         /// <param name="name"> 名称 </param>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // The name is only considered a duplicate within the same f_classid.
-            string strSQL = "select top 1 F_Id from T_BasePingJia where f_name='" + (name.Trim().Replace("'", "''")) + "' and f_classid=" + classId;
+            // The name is only considered a duplicate within the same f_typeid.
+            string strSQL = "select top 1 F_Id from T_BasePingJia where f_name='" + (name.Trim().Replace("'", "''")) + "' and f_typeid=" + classId;
             DataSet ds = Meta.DBO.Select(strSQL);
             if (ds.Tables[0].Rows.Count > 0)
             {
