@@ -698,7 +698,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            DataTable dataTable_1 = Meta.DBO.Select("select top 1 F_Id from T_BaseVedioType where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0];
+            DataTable dataTable_1 = Meta.DBO.Select("select top 1 F_Id from T_BaseVedioType where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0];
 
             if (dataTable_1.Rows.Count > 0)
             {
