@@ -400,7 +400,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            string wherestring = "select top 1 F_Id from T_BaseVedio where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString(); ;
+            string wherestring = "select top 1 F_Id from T_BaseVedio where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString(); ;
             if (T_BaseVedio.Meta.DBO.Select(wherestring).Tables[0].Rows.Count > 0)
             {
                 return true;//验证重复
