@@ -373,7 +373,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (T_CaiJiKeyWord.Meta.DBO.Select(" select top 1 F_Id from T_CaiJiKeyWord where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString() + "").Tables[0].Rows.Count > 0)
+            if (T_CaiJiKeyWord.Meta.DBO.Select(" select top 1 F_Id from T_CaiJiKeyWord where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString() + "").Tables[0].Rows.Count > 0)
             {
                 return true;
             }
