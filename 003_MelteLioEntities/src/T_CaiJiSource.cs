@@ -577,8 +577,8 @@ namespace MelteLio.Entities
 		/// <param name="name">名称</param>
 		public static bool ConfirmName_ClassId( int classId, string name)
 		{
-			// This filters on an f_classid column.
-			string sqlstr = "select top 1 F_Id from T_CaiJiSource where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId;
+			// This filters on an f_typeid column.
+			string sqlstr = "select top 1 F_Id from T_CaiJiSource where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId;
 			DataTable dt = Meta.DBO.Select(sqlstr).Tables[0];
 			if (dt.Rows.Count > 0)
 			{
