@@ -267,7 +267,7 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            string strSql = "select top 1 F_Id from T_CmsAd where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString();
+            string strSql = "select top 1 F_Id from T_CmsAd where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString();
             DataSet ds = Meta.Session.Dal.Select(strSql);
             if (ds.Tables[0].Rows.Count > 0)
             {
