@@ -364,7 +364,7 @@ order by
         /// <returns>true存在 false不存在</returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Meta.DBO.Select(@"select top 1 F_Id from T_CmsDownload where f_name='" + name.Trim().Replace("'", "''") + @"' and f_classid=" + classId.ToString(), new String[0]).Tables[0].Rows.Count > 0)
+            if (Meta.DBO.Select(@"select top 1 F_Id from T_CmsDownload where f_name='" + name.Trim().Replace("'", "''") + @"' and f_typeid=" + classId.ToString(), new String[0]).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
