@@ -402,7 +402,7 @@ namespace MelteLio.Entities
 
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            String strSql = "select top 1 F_Id from T_CmsFriendLink where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId;
+            String strSql = "select top 1 F_Id from T_CmsFriendLink where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId;
             System.Data.DataSet ds = Meta.Session.Dal.Select(strSql);
             if (ds.Tables[0].Rows.Count > 0)
             {
