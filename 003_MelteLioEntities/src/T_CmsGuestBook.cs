@@ -456,8 +456,8 @@ order by
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Same name check, limited to rows with the given f_classid.
-            if (Meta.Session.Dal.Select("select top 1 F_Id from T_CmsGuestBook where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            // Same name check, limited to rows with the given f_typeid.
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_CmsGuestBook where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
