@@ -14,7 +14,8 @@ namespace MelteLio.Tests
 {
     /// <summary>
     /// The public school site (MelteLio.Web.DefaultController through the site routes), as a visitor uses it, on content written
-    /// into the program's fresh database: per section two rows in two types, and twelve news rows of one type for paging.
+    /// into the program's fresh database: per section two rows in two types, twelve news rows of one type for paging, and two more
+    /// downloads of one type for the previous/next links.
     /// </summary>
     [Collection("Program")]
     public class SiteJobTests
@@ -45,6 +46,7 @@ namespace MelteLio.Tests
             Sql(sql + @";
 WITH RECURSIVE n(i) AS (SELECT 3 UNION ALL SELECT i + 1 FROM n WHERE i < 13)
 INSERT INTO T_CmsNews (F_TypeId, F_Name, F_Info, F_MarkStatus, F_ViewNum, F_AddDate, F_UpdateDate) SELECT 20001, 'News ' || i, '', 0, 0, datetime('now'), datetime('now') FROM n;
+INSERT INTO T_CmsDownload (F_TypeId, F_Name, F_Info, F_MarkStatus, F_ViewNum, F_AddDate, F_UpdateDate) VALUES (20004, 'Term dates', '', 0, 0, datetime('now'), datetime('now')), (20004, 'Exam rooms', '', 0, 0, datetime('now'), datetime('now'));
 INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsView, F_MarkStatus, F_AddDate, F_UpdateDate) VALUES (0, 'Parent', 'Hello', 'Hello teacher', 'Thanks', 1, 0, datetime('now'), datetime('now'));");
         }
 
@@ -116,6 +118,13 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             Assert.Contains("第 2/2 页", await Page("cmsnews/search/News/2/"));
             var missing = await app.Http.GetAsync("cmsnews/20001/999.html");
             Assert.EndsWith("/default.html", missing.RequestMessage.RequestUri.AbsolutePath);
+        }
+
+        [Fact]
+        public async Task DownloadDetailLinksTheNextRecordBelowIt()
+        {
+            await Seeded();
+            Assert.Contains(">下一篇 Term dates</a>", await Page("cmsdownloads/20004/" + Sql("SELECT F_Id FROM T_CmsDownload WHERE F_Name = 'Exam rooms';") + ".html"));
         }
 
         [Fact]
