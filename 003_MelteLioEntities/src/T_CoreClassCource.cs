@@ -522,7 +522,7 @@ WHERE 1=1 AND F_MarkStatus=0 AND F_CoreClassId={classId} AND [F_Week]='{SafeSql(
             {
                 typeWhere = " and f_typeid=" + typeId.ToString();
             }
-            var list = FindAll(string.Format("select top 1 * from T_CoreClassCource where f_markstatus=0 and f_id<{0} {1}", id, typeWhere)).ToList();
+            var list = FindAll(string.Format("select top 1 * from T_CoreClassCource where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, typeWhere)).ToList();
             if (list.Count > 0)
             {
                 return list[0];
