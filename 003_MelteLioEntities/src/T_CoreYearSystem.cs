@@ -381,7 +381,7 @@ namespace MelteLio.Entities
             if (typeId != 0) tp = " and f_typeid=" + typeId;
             // Takes one status-0 row whose id is smaller than id. typeId 0 means any type. Returns
             // null when there is no such row.
-            List<T_CoreYearSystem> list_info = T_CoreYearSystem.FindAll(string.Format("select top 1 * from T_CoreYearSystem where f_markstatus=0 and f_id<{0} {1}", id, tp)).ToList();
+            List<T_CoreYearSystem> list_info = T_CoreYearSystem.FindAll(string.Format("select top 1 * from T_CoreYearSystem where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, tp)).ToList();
             if (list_info.Count > 0)
                 return list_info[0];
             else
