@@ -412,7 +412,7 @@ namespace MelteLio.Entities
                 strWhere_Type = " and f_typeid=" + typeId.ToString();
             }
 
-            string strWhere = string.Format("select top 1 * from T_WagesFields where f_markstatus=0 and f_id<{0} {1}", id, strWhere_Type);
+            string strWhere = string.Format("select top 1 * from T_WagesFields where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, strWhere_Type);
             var data = T_WagesFields.FindAll(strWhere).ToList();
             if (data.Count > 0)
             {
