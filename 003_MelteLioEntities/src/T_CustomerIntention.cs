@@ -338,7 +338,7 @@ namespace MelteLio.Entities
                 {
                     where = " and f_typeid="+typeId.ToString();
                 }
-                List<T_CustomerIntention> list=T_CustomerIntention.FindAll(string.Format(@"select top 1 * from T_CustomerIntention where f_markstatus=0 and f_id<{0} {1}", id, where)).ToList();
+                List<T_CustomerIntention> list=T_CustomerIntention.FindAll(string.Format(@"select top 1 * from T_CustomerIntention where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, where)).ToList();
             if (list.Count > 0)
             {
                 return list[0];
