@@ -417,9 +417,8 @@ namespace MelteLio.Entities
             {
                 strTypeId = " and f_typeid=" + typeId;
             }
-            // As in GetPre, no ORDER BY is given, so the row picked among smaller ids is not fixed
-            // by the query.
-            var list = T_CoreYearIn.FindAll(string.Format("select top 1 * from T_CoreYearIn where f_markstatus=0 and f_id<{0} {1}", id, strTypeId)).ToList();
+            // The nearest one among smaller ids is taken by descending id.
+            var list = T_CoreYearIn.FindAll(string.Format("select top 1 * from T_CoreYearIn where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, strTypeId)).ToList();
             if (list.Count > 0)
             {
                 return list[0];
