@@ -470,7 +470,7 @@ namespace MelteLio.Entities
             if (typeId != 0)
                 filterTypeId = " and f_typeid=" + typeId.ToString();
             // Mirror of GetPre for smaller ids; null when none exist.
-            var list = FindAll(string.Format(@"select top 1 * from T_WagesItems where f_markstatus=0 and f_id<{0} {1}", id, filterTypeId));
+            var list = FindAll(string.Format(@"select top 1 * from T_WagesItems where f_markstatus=0 and f_id<{0} {1} order by f_id desc", id, filterTypeId));
             if (list.Count > 0)
             {
                 return list[0];
