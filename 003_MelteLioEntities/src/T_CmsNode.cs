@@ -1417,12 +1417,12 @@ update T_CmsNode set f_typeids='{0}' where f_id in({1})
             if (orderName.DefaultIsNullOrEmpty("") != "")
             {
                 var orderField = Meta.Table.FindByName(orderName.Trim());
-                orderName = orderField == null ? "" : " order by " + orderField.ColumnName + " desc ";
+                orderName = orderField == null ? "" : orderField.ColumnName + " desc, ";
             }
 
             string sql = @"
 
-select top {1} * from T_CmsNode where f_fatherid={0} and f_markstatus=0 {2} order by f_sortorder
+select top {1} * from T_CmsNode where f_fatherid={0} and f_markstatus=0 order by {2}f_sortorder
 
 ";
 
