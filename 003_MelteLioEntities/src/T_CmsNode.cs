@@ -1154,6 +1154,8 @@ select count(f_id) from T_CmsNode where f_path like'%{0}%' and f_id<>{1}
         /// <summary>全部数据,缓存</summary>
         public static List<T_CmsNode> AllData;
 
+        private static readonly object TreeLock = new object();
+
         /// <summary>标识</summary>
         public const String sign = "T_CmsNode_";
 
@@ -1294,7 +1296,11 @@ update T_CmsNode set f_typeids='{0}' where f_id in({1})
         {
             // Nodes come from the shared AllData list, so building a tree rewrites the children of
             // those shared objects.
-            List<T_CmsNode> Items = ToTree(parentId, T_CmsNode.Get_Static_AllData(),isThis, isAllStatus);
+            List<T_CmsNode> Items;
+            lock (TreeLock)
+            {
+                Items = ToTree(parentId, T_CmsNode.Get_Static_AllData(),isThis, isAllStatus);
+            }
             if (Items == null)
             {
                 return null;
