@@ -619,7 +619,8 @@ select * from T_CmsNode where f_markstatus=0 and f_type={0}", typeId.DefaultIsNu
 
                 tmp = T_CmsNode.FindByID(tmp.F_FatherId.DefaultIsNullOrEmpty(0)); //返回节点
             }
-            return items.OrderByDescending(m => m.F_SortOrder).ToList();
+            items.Reverse();
+            return items;
         }
 
         /// <summary>
@@ -821,9 +822,9 @@ select count(f_id) from T_CmsNode where f_fatherid={0} and f_markstatus=0
         {
             //效率高很多，用字符串分析。
             string SqlText = string.Format(@"
-select count(f_id) from T_CmsNode where f_path like'%{0}%'
+select count(f_id) from T_CmsNode where f_path like'%{0}%' and f_id<>{1}
 "
-, T_CmsNode.GetFullNumber(typeId));
+, T_CmsNode.GetFullNumber(typeId), typeId.ToString());
 
             return int.Parse(T_CmsNode.Meta.Session.Dal.Select(SqlText).Tables[0].Rows[0][0].ToString());
         }
