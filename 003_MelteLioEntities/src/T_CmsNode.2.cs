@@ -196,7 +196,7 @@ namespace MelteLio.Entities
                         {
                             strWhere += " and";
                         }
-                        strWhere += " F_TypeId in(" + newTypeIds + ") ";
+                        strWhere += newTypeIds.Length > 0 ? " F_TypeId in(" + newTypeIds + ") " : " 1<>1 ";
                     }
                     catch
                     {
