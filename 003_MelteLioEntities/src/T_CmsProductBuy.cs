@@ -167,7 +167,7 @@ namespace MelteLio.Entities
                     }
                     try
                     {
-                        strWhere = strWhere + ((strWhere.Trim() != "" ? " and" : "") + " F_TypeId in(" + classIds + ") ");
+                        strWhere = strWhere + ((strWhere.Trim() != "" ? " and" : "") + (classIds.Length > 0 ? " F_TypeId in(" + classIds + ") " : " 1<>1 "));
                     }
                     catch {}
                 }
