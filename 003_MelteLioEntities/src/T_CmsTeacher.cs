@@ -369,7 +369,7 @@ order by
     /// <returns></returns>
     public static bool ConfirmName_ClassId(int classId, string name)
     {
-        if (T_CmsTeacher.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeacher where f_name='" + SqlSafe(name.Trim()) + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+        if (T_CmsTeacher.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeacher where f_name='" + SqlSafe(name.Trim()) + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
         {
             return true;
         }
