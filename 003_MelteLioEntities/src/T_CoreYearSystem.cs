@@ -352,11 +352,11 @@ namespace MelteLio.Entities
         }
 
         /// <summary>
-        /// Name check limited to one f_classid value.
+        /// Name check limited to one f_typeid value.
         /// </summary>
         public static Boolean ConfirmName_ClassId(int classId, string name)
         {
-            DataTable dt = T_CoreYearSystem.Meta.Session.Dal.Select("select top 1 F_Id from T_CoreYearSystem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0];
+            DataTable dt = T_CoreYearSystem.Meta.Session.Dal.Select("select top 1 F_Id from T_CoreYearSystem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0];
             if (dt.Rows.Count > 0)
                 return true;
             else
