@@ -414,7 +414,7 @@ namespace MelteLio.Entities
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Meta.Session.Dal.Select("select top 1 F_Id from T_DemoModule where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_DemoModule where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
