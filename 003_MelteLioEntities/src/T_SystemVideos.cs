@@ -339,7 +339,7 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var sql = "select top 1 F_Id from T_SystemVideos where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId;
+            var sql = "select top 1 F_Id from T_SystemVideos where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId;
             int res = T_SystemVideos.Meta.Session.Dal.Select(sql).Tables[0].Rows.Count;
             if (res > 0)
             {
