@@ -444,7 +444,7 @@ select top 10 * from T_WorkPlan where F_AddUserId={userId} order by f_id Desc
         public static bool ConfirmName_ClassId(int classId, string name)
         {
             // Duplicate check limited to one class id.
-            var data = T_WorkPlan.Meta.Session.Dal.Select("select top 1 F_Id from T_WorkPlan where f_name='" + EscapeSql(name.Trim()) + "' and f_classid=" + classId).Tables[0];
+            var data = T_WorkPlan.Meta.Session.Dal.Select("select top 1 F_Id from T_WorkPlan where f_name='" + EscapeSql(name.Trim()) + "' and f_typeid=" + classId).Tables[0];
             if (data.Rows.Count > 0)
             {
                 return true;
