@@ -123,6 +123,12 @@ namespace MelteLio.Tests
             Assert.Contains("更新成功", await Send(teacher + "&F_Id=" + t["F_Id"] + "&F_Guid=" + t["F_Guid"], "F_UserId=1"));
             row = (await Grid("CoreClass", "SearchName=id&SearchKey=" + cls)).Rows[0];
             Assert.Equal("1 1", row["F_NumTeacher"] + " " + row["F_NumStudent"]);
+            // A deleted teacher is counted no more.
+            Assert.Contains("添加成功", await Send(teacher, "F_CoreSubjectId=" + await Made("CoreSubject", "i14化学"), "F_UserId=2"));
+            var second = (await Grid("CoreClassTeacher", "", "?ModuleInfoId=" + cls)).Rows.First(r => (string)r["F_Id"] != (string)t["F_Id"]);
+            Assert.Contains("删除成功", await Post("Manage/CoreClassTeacher/Delete?InfoID=" + second["F_Id"]));
+            row = (await Grid("CoreClass", "SearchName=id&SearchKey=" + cls)).Rows[0];
+            Assert.Equal("1 1", row["F_NumTeacher"] + " " + row["F_NumStudent"]);
             var course = "Manage/CoreClassCource/Edit?ModuleInfoId=" + cls;
             Assert.Contains(">i14物理<", await Get(course));
             string[] lesson = { "F_Name=i14物理课", "F_CoreSubjectId=" + subject, "F_Week=1", "F_Section=2" };

@@ -116,6 +116,9 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             Assert.Contains("<a href=\"/cmsnews/20001/list-1/\">上一页</a>", second);
             Assert.Contains("共 12 条", await Page("cmsnews/search/News/index.html"));
             Assert.Contains("第 2/2 页", await Page("cmsnews/search/News/2/"));
+            var detail = await Page("cmsnews/20001/5.html");
+            Assert.Contains("上一篇 News 6</a>", detail);
+            Assert.Contains("下一篇 News 4</a>", detail);
             var missing = await app.Http.GetAsync("cmsnews/20001/999.html");
             Assert.EndsWith("/default.html", missing.RequestMessage.RequestUri.AbsolutePath);
         }
