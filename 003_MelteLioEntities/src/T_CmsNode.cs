@@ -147,7 +147,7 @@ namespace MelteLio.Entities
                 #region 分类
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> nodes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    List<T_Type> nodes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string nodeids = "";
                     for (int i = 0; i < nodes.Count; i++)
                     {
