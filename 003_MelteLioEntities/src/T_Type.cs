@@ -334,7 +334,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static List<T_Type> Get_Module_User_Type(int typeId)
         {
-            // The id is matched as a substring of F_Path, so it finds the node and its
+            // The padded id is matched as a whole entry of F_Path, so it finds the node and its
             // descendants. The node itself is excluded, as are disabled nodes and nodes whose
             // F_ItemAllCount is not 0. Rows come back in path order, which puts each parent before
             // its children.
@@ -344,7 +344,7 @@ SELECT
 FROM [T_Type]
 WHERE 
 1=1
-AND F_Path LIKE'%{typeId.DefaultIsNullOrEmpty(0)}%' 
+AND F_Path LIKE'%,{GetFullNumber(typeId)},%' 
 AND F_MarkStatus=0 
 AND F_Id<>{typeId.DefaultIsNullOrEmpty(0)} 
 AND F_ItemAllCount=0 
@@ -421,7 +421,7 @@ ORDER BY [F_CmsIndexSortOrder] asc").ToList();
         /// <returns></returns>
         public static List<T_Type> Get_Crm_Type()
         {
-            return FindAll($"select * from T_Type where f_path like'%19162%' and f_id<>19162 and f_markstatus=0").ToList();
+            return FindAll($"select * from T_Type where f_path like'%,00019162,%' and f_id<>19162 and f_markstatus=0").ToList();
         } 
         /// <summary>
         /// 获取树列表
@@ -807,11 +807,11 @@ update T_Type set f_typeids='{0}' where f_id in({1})";
             item.Value = "0";
             tree.Add(item);
 
-            // Matches by substring of F_Path and sorts by path, so parents come before their
-            // children. A page size of 0 means no paging.
+            // Matches the padded id as a whole entry of F_Path and sorts by path, so parents come
+            // before their children. A page size of 0 means no paging.
             IList<T_Type> list = FindAll(
                   " F_SortOrder>=0 "
-                  + " and f_path like '%" + F_TypeId.ToString() + "%'",
+                  + " and f_path like '%," + GetFullNumber(F_TypeId) + ",%'",
                   " F_Path Asc,F_Id Asc", "*", 0, 0);
             if (list.Count != 0)
             {
@@ -918,13 +918,13 @@ select count(1) from T_Type where f_path like'%{GetFullNumber(typeId)}%'
         {
             string _strsql = @"
 
-select * from T_Type where f_path like'%{0}%' and f_markstatus=0
+select * from T_Type where f_path like'%,{0},%' and f_markstatus=0
 
 ";
             try
             {
                 // Any query error is swallowed and the method returns null instead of a list.
-                return FindAll(string.Format(_strsql, fatherCode.ToString())).ToList();
+                return FindAll(string.Format(_strsql, GetFullNumber(fatherCode))).ToList();
             }
             catch
             {
@@ -1146,9 +1146,9 @@ select count(f_id) from [T_Type] where [F_FatherId]={0}", _T_Types[i].F_Id.ToStr
         /// <returns></returns>
         public static void SetAllPathForUpdate(int F_Id)
         {
-            // Matches the unpadded id as a substring of F_Path. Path order makes each parent get
+            // Matches the padded id as a whole entry of F_Path. Path order makes each parent get
             // updated before its descendants.
-            IList<T_Type> List = FindAll("select * from t_type where f_path like'%" + F_Id.ToString() + "%' order by F_Path Asc,F_Id Asc ");
+            IList<T_Type> List = FindAll("select * from t_type where f_path like'%," + GetFullNumber(F_Id) + ",%' order by F_Path Asc,F_Id Asc ");
             for (int i = 0; i < List.Count; i++)
             {
                 GetUpdatePath(List[i]);
@@ -1199,7 +1199,7 @@ select count(f_id) from [T_Type] where [F_FatherId]={0}", _T_Types[i].F_Id.ToStr
         public static T_Type GetCrmTypeByName(string name)
         {
             name = name.DefaultIsNullOrEmpty("");
-            var _list = FindAll($"SELECT TOP 1 *  FROM [T_Type]  where f_path like'%19162%' and f_id<>19162 and F_MarkStatus=0 and f_name='{name.Replace("'", "''")}'");
+            var _list = FindAll($"SELECT TOP 1 *  FROM [T_Type]  where f_path like'%,00019162,%' and f_id<>19162 and F_MarkStatus=0 and f_name='{name.Replace("'", "''")}'");
             if (_list.Count > 0)
             {
                 return _list[0];
@@ -1226,7 +1226,7 @@ FROM
 where 
 	f_level=2 
 	and F_MarkStatus=0 
-	and F_Path like'%{systemFatherId}%'";
+	and F_Path like'%,{GetFullNumber(systemFatherId)},%'";
 
             return Meta.Session.Dal.Select(_strsql).Tables[0];
 
