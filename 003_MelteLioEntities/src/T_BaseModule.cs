@@ -402,7 +402,7 @@ namespace MelteLio.Entities
 				}
 				if (para.F_TypeId != 0)
 				{
-					List<T_Type> modelList = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+					List<T_Type> modelList = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
 					string strids = "";
 					for (int i = 0; i < modelList.Count; i++)
 					{
@@ -419,7 +419,7 @@ namespace MelteLio.Entities
 						{
 							if (strWhere.Trim() != "")
 								strWhere += " and ";
-							strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strids, para.F_TypeId.ToString());
+							strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strids, para.F_TypeId.ToString());
 						}
 					}
 					catch (Exception ex)

@@ -91,7 +91,7 @@ namespace MelteLio.Entities
             {             
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> l_Type = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ");
+                    List<T_Type> l_Type = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ");
                     string strs_Type = "";
                     for (int i = 0; i < l_Type.Count; i++)
                     {
@@ -109,7 +109,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strs_Type, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strs_Type, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception e)

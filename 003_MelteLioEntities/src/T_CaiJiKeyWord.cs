@@ -514,7 +514,7 @@ update T_CaiJiKeyWord set f_typeids='{0}' where f_id in({1})
         public static List<T_CaiJiKeyWord> Get_WeiXinCaiJi_KeyWord_List()
         {
             string strsql = @"
-SELECT * FROM [T_CaiJiKeyWord] where f_typeid in(SELECT f_id  FROM [Site_NorroLia].[dbo].[T_Type] where f_path like'%13988%') order by f_round asc";
+SELECT * FROM [T_CaiJiKeyWord] where f_typeid in(SELECT f_id  FROM [Site_NorroLia].[dbo].[T_Type] where f_path like'%,00013988,%') order by f_round asc";
 
             return T_CaiJiKeyWord.FindAll(strsql);
         }

@@ -356,9 +356,8 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     #region 取得子栏目
-                    // This finds categories whose path contains the id as text. For example, id 3
-                    // also matches paths that contain 13 or 30.
-                    List<T_Type> typelist = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0);
+                    // This finds the category and the categories whose path holds its id.
+                    List<T_Type> typelist = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string typeids = "";
                     for (int i = 0; i < typelist.Count; i++)
                     {
@@ -381,7 +380,7 @@ namespace MelteLio.Entities
                             }
                             // The source's main category must be in the subtree, or its F_TypeIds
                             // text must contain the id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

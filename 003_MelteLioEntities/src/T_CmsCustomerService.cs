@@ -114,10 +114,8 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {
-                    // Every type whose F_Path contains the type id as a substring is matched. For
-                    // example, with F_TypeId 5 a path containing "15" or "50" also matches,
-                    // because the pattern has no delimiters.
-                    List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // Every type whose F_Path holds the type id as a whole entry is matched.
+                    List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     var typeid = "";
                     for (int i = 0; i < typeList.Count; i++)
                     {
@@ -138,9 +136,8 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
                             }
                             // An entry matches either when its main type is one of the matched
-                            // types or when its F_TypeIds text contains the requested type id as a
-                            // substring.
-                            strWhere += string.Format( "( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeid ,para.F_TypeId );
+                            // types or when its F_TypeIds list contains the requested type id.
+                            strWhere += string.Format( "( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeid ,para.F_TypeId );
                         }
                     }
                     catch (Exception e)

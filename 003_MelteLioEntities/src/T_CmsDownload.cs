@@ -85,9 +85,9 @@ namespace MelteLio.Entities
                 #region 分类
                 if (para.F_TypeId != 0)
                 {
-                    // This is a plain substring match on the path text, used to pick up the
+                    // This matches the padded id as a whole entry of the path, to pick up the
                     // category and the types under it.
-                    var typelist = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    var typelist = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     var typefilter = "";
                     for (int i = 0; i < typelist.Count; i++)
                     {
@@ -108,9 +108,8 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            // An item also matches when the id appears anywhere in its F_TypeIds
-                            // text.
-                            strWhere += string.Format(@"( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typefilter, para.F_TypeId.ToString());
+                            // An item also matches when the id is an entry of its F_TypeIds list.
+                            strWhere += string.Format(@"( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typefilter, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)
@@ -608,7 +607,7 @@ FROM
 where 
 	1=1
 	and F_MarkStatus=0 
-	and F_Path like'%10181%'
+	and F_Path like'%,00010181,%'
 	and f_id<>10181
 ";
             if (begin != "")

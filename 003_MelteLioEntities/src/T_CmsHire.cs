@@ -491,7 +491,7 @@ FROM
 where 
 	1=1
 	and F_MarkStatus=0 
-	and F_Path like'%10185%'
+	and F_Path like'%,00010185,%'
 	and f_id<>10185
 ";
             // An empty begin or end leaves that side of the range open. Both bounds are compared

@@ -221,10 +221,9 @@ namespace MelteLio.Entities
                 //分类
                 if (para.F_TypeId != 0)
                 {
-                    // The category match is a substring match on F_Path. With F_TypeId 12, every
-                    // category whose path text contains "12" is included, and so are its
-                    // descendants.
-                    var typelist = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // The category match is on the padded id as a whole entry of F_Path, so the
+                    // category and its descendants are included.
+                    var typelist = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string ids = "";
                     for (int i = 0; i < typelist.Count; i++)
                     {
@@ -249,7 +248,7 @@ namespace MelteLio.Entities
                             }
                             // A row qualifies either through its main category or through the
                             // related-category text F_TypeIds containing the requested id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
@@ -751,7 +750,7 @@ FROM
 where 
 	1=1
 	and F_MarkStatus=0 
-	and F_Path like'%10188%'
+	and F_Path like'%,00010188,%'
 	and f_id<>10188
 ";
 

@@ -197,7 +197,7 @@ namespace MelteLio.Entities
                 {
                     // This collects every category whose F_Path contains the requested ID as text,
                     // so the requested category and the ones under it in the path are included.
-                    List<T_Type> listInfoType = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> listInfoType = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string strTypeIDs = "";
                     for (int i = 0; i < listInfoType.Count; i++)
                     {
@@ -224,7 +224,7 @@ namespace MelteLio.Entities
                             }
                             // An article matches when its main category is in the collected set,
                             // or when its related-category text contains the requested ID.
-                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strTypeIDs, para.F_TypeId);
+                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strTypeIDs, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
@@ -743,7 +743,7 @@ FROM
 where 
 	1=1
 	and F_MarkStatus=0 
-	and F_Path like'%10172%'
+	and F_Path like'%,00010172,%'
 	and f_id<>10172
 ";
 

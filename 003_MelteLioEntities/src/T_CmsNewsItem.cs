@@ -61,7 +61,7 @@ namespace MelteLio.Entities
                 #region 通过分类ID结合两表查询
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    List<T_Type> list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string cids = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -75,7 +75,7 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "")
                                 strWhere += " and ";
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", cids, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", cids, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

@@ -143,7 +143,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //获取所属子分类
-                    List<T_Type> types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string childids = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -160,9 +160,9 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "") strWhere += " and ";
                             // For child ids "4,7" and F_TypeId 4 this adds "( F_TypeId in(4,7) or
-                            // F_TypeIds like'%4%')". A row matches on its main category or on its
+                            // (','+F_TypeIds+',') like '%,4,%')". A row matches on its main category or on its
                             // related-category text.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", childids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", childids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

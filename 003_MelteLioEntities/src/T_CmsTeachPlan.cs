@@ -152,14 +152,14 @@ namespace MelteLio.Entities
                 #region 类别的查询条件
                 if (para.F_TypeId != 0)
                 {
-                    var typeIds = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var typeIds = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     var f_typeids = ""; for (int i = 0; i < typeIds.Count; i++) { f_typeids += typeIds[i].F_Id + ","; } if (f_typeids.Length > 0) { f_typeids = f_typeids.Substring(0, f_typeids.Length - 1); }
                     try
                     {
                         if (!String.IsNullOrWhiteSpace(f_typeids))
                         {
                             if (strWhere.Trim() != "") { strWhere += " and "; }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", f_typeids, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", f_typeids, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception e) { Log4netHelper.Error(e.Message, e); }
@@ -514,7 +514,7 @@ FROM
 where 
 	1=1
 	and F_MarkStatus=0 
-	and F_Path like'%10411%'
+	and F_Path like'%,00010411,%'
 	and f_id<>10411
 ";
             if (begin != "")

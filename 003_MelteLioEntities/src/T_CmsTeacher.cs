@@ -120,7 +120,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
             }
             if (para.F_TypeId != 0)
             {
-                var listType = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                var listType = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                 string typeIds = "";
                 for (int i = 0; i < listType.Count; i++)
                 {
@@ -132,7 +132,7 @@ public partial class T_CmsTeacher : Entity<T_CmsTeacher>, IT_CmsTeacher
                     if (!string.IsNullOrWhiteSpace(typeIds))
                     {
                         if (strWhere.Trim() != "") strWhere += " and ";
-                        strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeIds, para.F_TypeId.ToString());
+                        strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeIds, para.F_TypeId.ToString());
                     }
                 }
                 catch (Exception e)
@@ -538,7 +538,7 @@ FROM
 where 
 	1=1
 	and F_MarkStatus=0 
-	and F_Path like'%10410%'
+	and F_Path like'%,00010410,%'
 	and f_id<>10410
 ";
         if (begin != "")

@@ -539,7 +539,7 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {                   
-                    var inforTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*");
+                    var inforTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*");
                     var ids = "";
                     for (int i = 0; i < inforTypes.Count(); i++)
                     {
@@ -557,7 +557,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
@@ -932,7 +932,7 @@ FROM
 where 
 	1=1
 	and F_MarkStatus=0 
-	and F_Path like'%10183%'
+	and F_Path like'%,00010183,%'
 	and f_id<>10183
 ";
 

@@ -601,7 +601,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //分类关联查询
-                    var types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string ids = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -617,7 +617,7 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "") strWhere += " and ";
 
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

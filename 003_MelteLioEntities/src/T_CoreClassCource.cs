@@ -246,7 +246,7 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)//类型
                 {
-                    var typelist = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0).ToList();
+                    var typelist = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string str = "";
                     for (int i = 0; i < typelist.Count; i++)
                     {
@@ -261,7 +261,7 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(str))
                         {
                             if (strWhere.Trim() != "") strWhere += " and ";
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", str, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", str, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

@@ -168,10 +168,9 @@ namespace MelteLio.Entities
                 //分类
                 if (para.F_TypeId != 0)
                 {
-                    // A category matches itself and every category whose path text contains its
-                    // id. For example, F_TypeId 3 picks up paths containing "3", so the id list
-                    // can be wider than the direct children.
-                    var tmptypelist = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // A category matches itself and every category whose path holds its id, so
+                    // the id list can be wider than the direct children.
+                    var tmptypelist = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string tmptypeids = "";
                     for (int i = 0; i < tmptypelist.Count; i++)
                     {
@@ -191,7 +190,7 @@ namespace MelteLio.Entities
                             if (strWhere.Trim() != "") strWhere = strWhere + " and ";
                             // A record matches on its single category id or on the id appearing
                             // inside its multi-category text.
-                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", tmptypeids, para.F_TypeId);
+                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", tmptypeids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

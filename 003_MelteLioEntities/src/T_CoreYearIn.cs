@@ -168,7 +168,7 @@ namespace MelteLio.Entities
                     // Collects every category whose path text contains the requested id, so child
                     // categories are included. For example, matches with ids 3, 7 and 12 give ids
                     // = "3,7,12".
-                    var list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0L, 0L).ToList();
+                    var list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0L, 0L).ToList();
                     var ids = "";
                     for (int p = 0; p < list.Count; p++)
                     {
@@ -185,10 +185,10 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(ids))
                         {
                             if (strWhere.Trim() != "") { strWhere += " and "; }
-                            // A record also matches when the requested id appears anywhere in its
+                            // A record also matches when the requested id is an entry of its
                             // F_TypeIds text, not only when its main category is in the collected
                             // set.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

@@ -169,7 +169,7 @@ namespace MelteLio.Entities
                 // contains it.
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string typeids = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -187,7 +187,7 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "")
                                 strWhere += " and ";
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

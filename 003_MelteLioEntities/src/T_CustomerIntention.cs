@@ -135,7 +135,7 @@ namespace MelteLio.Entities
                 }             
                 if (para.F_TypeId != 0) //包含自身下级多级分类数据查询 
                 {
-                    List<T_Type> types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string typeIds = "";
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -150,7 +150,7 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(typeIds))
                         {
                             if (strWhere.Trim() != "") strWhere += " and ";
-                            strWhere += string.Format(@"( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeIds,para.F_TypeId);
+                            strWhere += string.Format(@"( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeIds,para.F_TypeId);
                         }
                         
                     }

@@ -151,10 +151,9 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
 
-                    // A type matches when its F_Path contains the requested id as a substring, so
-                    // id 1 also matches paths holding 12 or 21; the result is the type itself plus
-                    // every type whose path mentions it.
-                    List<T_Type> alltypes = T_Type.FindAll(" F_Path like '%"+para.F_TypeId+ "%' ", "", "*", 0, 0).ToList();
+                    // A type matches when its F_Path holds the requested id as a whole entry; the
+                    // result is the type itself plus every type whose path holds it.
+                    List<T_Type> alltypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string typeids = "";
                     // Builds a comma list of matched type ids, e.g. types 3, 7 and 12 give
                     // "3,7,12" once the trailing comma is cut below.
@@ -178,9 +177,8 @@ namespace MelteLio.Entities
                         }
 
                         // An item counts if its main type is in the matched list or its F_TypeIds
-                        // text contains the requested id; the second test is also a substring
-                        // match.
-                        strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId);
+                        // list contains the requested id as one entry.
+                        strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId);
                     }
                     }catch(Exception ex)
                 {

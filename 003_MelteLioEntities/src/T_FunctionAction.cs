@@ -150,7 +150,7 @@ namespace MelteLio.Entities
                 //分类
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> allTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> allTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string typeTreeIds = "";
                     for (int i = 0; i < allTypes.Count; i++)
                     {
@@ -162,7 +162,7 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(typeTreeIds))
                         {
                             if (strWhere.Trim() != "") strWhere += " and ";
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeTreeIds, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeTreeIds, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

@@ -701,7 +701,7 @@ using XCode.Cache;
                 #region 分类
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> typeList = Entity<T_Type>.FindAll($" F_Path like '%{para.F_TypeId.ToString()}%' ", "", "*", 0, 0);
+                    List<T_Type> typeList = Entity<T_Type>.FindAll($" F_Path like '%,{T_Type.GetFullNumber(para.F_TypeId)},%' ", "", "*", 0, 0);
                     string strTypeIds = "";
                     for (int i = 0; i < typeList.Count; i++)
                     {
@@ -719,7 +719,7 @@ using XCode.Cache;
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strTypeIds, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strTypeIds, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

@@ -92,7 +92,7 @@ namespace MelteLio.Entities
                 #region 类别筛选
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> entityTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> entityTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string classids = "";
                     for (int i = 0; i < entityTypes.Count; i++)
                     {
@@ -108,7 +108,7 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "")
                                 strWhere += " and ";
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", classids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", classids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

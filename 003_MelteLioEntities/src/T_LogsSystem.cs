@@ -111,7 +111,7 @@ public static T_LogsSystemPager GetPager(T_LogsSystemParams para, string strWher
             {
                 // Selects every type whose F_Path contains the id text, which covers the type
                 // itself and the types that carry it in their path.
-                List<T_Type> l_type = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                List<T_Type> l_type = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                 string type_ids = "";
                 for (int i = 0; i < l_type.Count; i++)
                 {
@@ -135,7 +135,7 @@ public static T_LogsSystemPager GetPager(T_LogsSystemParams para, string strWher
                         }
                         // A row matches if its main type is in the list or if its related-types
                         // text contains the requested id.
-                        strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", type_ids, para.F_TypeId);
+                        strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", type_ids, para.F_TypeId);
                     }
                 }
                 catch (Exception ex)

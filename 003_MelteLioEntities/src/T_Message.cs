@@ -117,7 +117,7 @@ namespace MelteLio.Entities
             {
                 // This selects every category whose F_Path text contains the requested id and
                 // collects their ids into an IN list.
-                List<T_Type> tt = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0).ToList();
+                List<T_Type> tt = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
 
                 string strSearchIds = "";
                 for (int i = 0; i < tt.Count; i++)

@@ -93,7 +93,7 @@ namespace MelteLio.Entities
             if (para.F_TypeId != 0)
             {
                 //分类信息
-                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                 String wll = "";
                 for (int i = 0; i < typeList.Count; i++)
                 {

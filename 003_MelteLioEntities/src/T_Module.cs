@@ -127,9 +127,8 @@ namespace MelteLio.Entities
                     {
 
                         // Every category whose F_Path contains the requested id as text is taken,
-                        // so the chosen category and the categories under it are included. Because
-                        // this is a substring match, id 3 also matches paths holding 13 or 30.
-                        List<T_Type> _list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "");
+                        // so the chosen category and the categories under it are included.
+                        List<T_Type> _list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "");
                         string _typeids = "";
                         for (int i = 0; i < _list.Count; i++)
                         {
@@ -146,7 +145,7 @@ namespace MelteLio.Entities
                                 if (strWhere.Trim() != "") { strWhere = strWhere + " and "; }
                                 // A module matches when its main category is in the list or when
                                 // its related-category text contains the requested id.
-                                strWhere = strWhere + string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", _typeids, para.F_TypeId);
+                                strWhere = strWhere + string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", _typeids, para.F_TypeId);
                             }
 
                         }

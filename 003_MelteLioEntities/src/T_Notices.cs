@@ -169,9 +169,9 @@ namespace MelteLio.Entities
                 //如果需要根据分类查询
                 if (para.F_TypeId != 0)
                 {
-                    // Collects every category whose F_Path contains the requested id, as a
-                    // substring, so child categories are included along with the category itself.
-                    var all_child = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList<T_Type>();
+                    // Collects every category whose F_Path contains the requested id, so child
+                    // categories are included along with the category itself.
+                    var all_child = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList<T_Type>();
                     string ids = "";
                     for (int i = 0; i < all_child.Count; i++)
                     {
@@ -189,7 +189,7 @@ namespace MelteLio.Entities
                         {
                             if (strWhere.Trim() != "") strWhere += " and ";
                             //以id为单位，内容存放的类型为单个分类id，代表该内容横跨多个分类。
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
 
                         }
                     }

@@ -87,8 +87,8 @@ namespace MelteLio.Entities
         public virtual Int32 F_TypeId { get { return _F_TypeId; } set { if (OnPropertyChanging("F_TypeId", value)) { _F_TypeId = value; OnPropertyChanged("F_TypeId"); } } }
 
         /// <summary>
-        /// Holds related category ids as text. GetPager matches it with a substring LIKE on the
-        /// category id.
+        /// Holds related category ids as text. GetPager matches the category id as one entry of
+        /// the list.
         /// </summary>
         private String _F_TypeIds;
         /// <summary>相关分类</summary>
@@ -338,9 +338,8 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
 
-                    // Matches categories whose path contains the id as plain text. For example, id
-                    // 1 also matches paths holding 11 or 21, which widens the set.
-                    var _types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // Matches categories whose path holds the id as a whole entry.
+                    var _types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string type_ids = "";
                     for (int i = 0; i < _types.Count; i++)
                     {
@@ -360,7 +359,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", type_ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", type_ids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

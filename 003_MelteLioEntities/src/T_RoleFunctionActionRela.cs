@@ -73,11 +73,10 @@ namespace MelteLio.Entities
             // The cache key hashes the serialized filter object, then appends the where, order,
             // page and size, so two requests share an entry only when all of these match.
             String key = EncryptHelper.Sha1EnCode("T_RoleFunctionActionRela_List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString());
-            // A type filter expands to every type whose F_Path contains the id as text, so id 1
-            // also matches paths holding 10 or 21.
+            // A type filter expands to every type whose F_Path holds the id.
             if (para.F_TypeId != 0)
             {
-                var list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0L, 0L).ToList();
+                var list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0L, 0L).ToList();
                 var strTypeId = "";
                 for (int i = 0; i < list.Count(); i++)
                 {

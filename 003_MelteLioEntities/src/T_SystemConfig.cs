@@ -503,7 +503,7 @@ namespace MelteLio.Entities
             if (para.F_TypeId != 0)
             {
                 //查询该分类下所有子节点
-                var lsvalues = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                var lsvalues = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                 var proIds = "";
                 for (var i = 0; i < lsvalues.Count; i++)
                 {

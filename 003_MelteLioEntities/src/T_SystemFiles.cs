@@ -173,13 +173,12 @@ namespace MelteLio.Entities
                 }
 
                 // A category filter also includes its sub-categories. It matches every type whose
-                // F_Path contains the id text anywhere, so id 3 also matches paths containing 13
-                // or 30.
+                // F_Path holds the id as a whole entry.
                 if (para.F_TypeId != 0)
                 {
                     // FindAll takes this raw condition; the id is an int, so only digits enter the
                     // text.
-                    List<T_Type> lt = XCode.Entity<T_Type>.FindAll(" F_Path like '%" + para.F_TypeId + "%' ").ToList();
+                    List<T_Type> lt = XCode.Entity<T_Type>.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ").ToList();
                     string ids = "";
                     for (int i = 0; i < lt.Count; i++)
                     {
@@ -203,7 +202,7 @@ namespace MelteLio.Entities
                             }
                             // A file qualifies either by its main category being in the list or by
                             // the requested id appearing inside its F_TypeIds text.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                         }
                     }
                     catch (Exception e)

@@ -113,10 +113,9 @@ namespace MelteLio.Entities
                 //分类
                 if (para.F_TypeId != 0)
                 {
-                    // Matches every type whose F_Path contains the id as text, so the type and its
-                    // children match, but so does any id containing those digits (5 also matches
-                    // 15).
-                    List<T_Type> typelist = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ").ToList();
+                    // Matches every type whose F_Path holds the id, so the type and its children
+                    // match.
+                    List<T_Type> typelist = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ").ToList();
 
                     string typeids = "";
                     for (int i = 0; i < typelist.Count; i++)
@@ -134,7 +133,7 @@ namespace MelteLio.Entities
                             if (strWhere.Trim() != "") { strWhere += " and "; }
                             // A row matches by its main type or by the id appearing in the
                             // comma-joined F_TypeIds text.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typeids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typeids, para.F_TypeId);
                         }
                     }catch(Exception ex)
                     {

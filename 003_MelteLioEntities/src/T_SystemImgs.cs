@@ -128,7 +128,7 @@ namespace MelteLio.Entities
                 #region 获取类型
                 if (para.F_TypeId != 0)
                 {
-                    var childTypesList = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var childTypesList = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     var childTypesIds = "";
                     for (var i = 0; i < childTypesList.Count; i++)
                     {
@@ -146,7 +146,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", childTypesIds, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", childTypesIds, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

@@ -153,7 +153,7 @@ namespace MelteLio.Entities
                 // Selects every type whose F_Path contains the id as text, so the filter covers
                 // all matching types, not only the exact one. Zero and negative ids are excluded
                 // by the check above.
-                var l_lstTypes = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                var l_lstTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                 string aTypeIds = "";
                 for (int j = 0; j < l_lstTypes.Count; j++)
                 {

@@ -143,7 +143,7 @@ namespace MelteLio.Entities
                 #region 分类id
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> list_Sub = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> list_Sub = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string ids = "";
                     for (int i = 0; i < list_Sub.Count; i++)
                     {
@@ -161,7 +161,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

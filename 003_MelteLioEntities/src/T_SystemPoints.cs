@@ -115,7 +115,7 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {
-                    var list_T_Type = Entity<T_Type>.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var list_T_Type = Entity<T_Type>.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string id = "";
                     for (int Index_Type = 0; Index_Type < list_T_Type.Count; Index_Type++)
                     {
@@ -130,7 +130,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", id, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", id, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

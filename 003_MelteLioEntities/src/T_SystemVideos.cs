@@ -148,7 +148,7 @@ namespace MelteLio.Entities
                 //分类 
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string strid = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -163,7 +163,7 @@ namespace MelteLio.Entities
                         if (!string.IsNullOrWhiteSpace(strid))
                         {
                             if (strWhere.Trim() != "") { strWhere += " and "; }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strid, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strid, para.F_TypeId);
                         }
                     }
                     catch (Exception exp) { Log4netHelper.Error(exp.Message, exp); }

@@ -318,7 +318,7 @@ namespace MelteLio.Entities
                 //类别查询
                 if (para.F_TypeId != 0)
                 {
-                    List<T_Type> cl = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ");
+                    List<T_Type> cl = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ");
                     string strIds = "";
                     for (int i = 0; i < cl.Count; i++)
                     {
@@ -336,7 +336,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere += " and ";
                             }
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strIds, para.F_TypeId.ToString());
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strIds, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

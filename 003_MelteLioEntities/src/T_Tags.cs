@@ -147,7 +147,7 @@ namespace MelteLio.Entities {
                     if (para.F_TypeId != 0)
                     {
                         List<T_Type> CurrentList = T_Type
-                                .FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                                .FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                         string rootid = "";
                         for (int i = 0; i < CurrentList.Count; i++)
                         {
@@ -160,7 +160,7 @@ namespace MelteLio.Entities {
                             if (!string.IsNullOrWhiteSpace(rootid))
                             {
                                 if (strWhere.Trim() != "") strWhere += " and ";
-                                strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", rootid, para.F_TypeId.ToString());//获取当前类下的所有类。
+                                strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", rootid, para.F_TypeId.ToString());//获取当前类下的所有类。
                             }
                         }
                         catch (Exception e)

@@ -231,7 +231,7 @@ namespace MelteLio.Entities
                     {
                         // Collects the selected type and the types whose F_Path contains its id
                         // text, so users in child categories are included.
-                        List<T_Type> listT = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                        List<T_Type> listT = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                         string strTypeIds = "";
                         //获取孩子栏目的TypeId
                         for (int i = 0; i < listT.Count; i++)
@@ -258,7 +258,7 @@ namespace MelteLio.Entities
                                 }
                                 // A user matches if the primary type is in the list, or if the
                                 // related-type text F_TypeIds contains the selected id.
-                                strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", strTypeIds, para.F_TypeId.ToString());
+                                strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strTypeIds, para.F_TypeId.ToString());
                             }
                         }catch (Exception e) {
                             Log4netHelper.Error(e.Message, e);

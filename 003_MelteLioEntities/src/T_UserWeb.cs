@@ -129,9 +129,9 @@ namespace MelteLio.Entities
                 // A type id of 0 means "all types".
                 if (para.F_TypeId != 0)
                 {
-                    // The type ids are matched as a substring of F_Path, so id 3 selects every
-                    // type whose path text contains "3", including paths with 13 or 30.
-                    List<T_Type> ts = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0, 0);
+                    // The type id is matched as a whole entry of F_Path, so it selects the type
+                    // and the types under it.
+                    List<T_Type> ts = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                     string typestr = "";
                     for (int i = 0; i < ts.Count; i++)
                     {
@@ -155,10 +155,10 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
                             }
                             // Matches either the primary type in the expanded set or the requested
-                            // id appearing anywhere in the F_TypeIds text. Example: F_TypeId 5
-                            // with child types 5 and 8 gives "( F_TypeId in(5,8) or F_TypeIds
-                            // like'%5%')".
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", typestr, para.F_TypeId.ToString());
+                            // id as an entry of the F_TypeIds text. Example: F_TypeId 5 with child
+                            // types 5 and 8 gives "( F_TypeId in(5,8) or (','+F_TypeIds+',')
+                            // like '%,5,%')".
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", typestr, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

@@ -147,7 +147,7 @@ namespace MelteLio.Entities
 
                 if (para.F_TypeId != 0)
                 {
-                    var classList = T_Type.FindAll(" F_Path like '%" + para.F_TypeId.ToString() + "%' ", "", "*", 0L, 0L).ToList();
+                    var classList = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0L, 0L).ToList();
                     string zid = "";
                     for (int z = 0; z < classList.Count; z++)
                     {
@@ -166,7 +166,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere = strWhere + " and ";
                             }
-                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", zid, para.F_TypeId.ToString());
+                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", zid, para.F_TypeId.ToString());
                         }
                     }
                     catch (Exception ex)

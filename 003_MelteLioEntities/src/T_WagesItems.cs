@@ -154,7 +154,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //查询操作
-                    var typeList = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var typeList = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     var allTypeids = "";
                     for (int i = 0; i < typeList.Count; i++)
                     {
@@ -176,7 +176,7 @@ namespace MelteLio.Entities
 
                             // A row matches if its main type is in the gathered list, or if its
                             // F_TypeIds text contains the requested id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", allTypeids, para.F_TypeId);
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", allTypeids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)

@@ -174,7 +174,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //查询该菜单及子级菜单
-                    var listChildId = T_Type.FindAll($" F_Path like '%{para.F_TypeId}%' ", "", "*", 0, 0).ToList();
+                    var listChildId = T_Type.FindAll($" F_Path like '%,{T_Type.GetFullNumber(para.F_TypeId)},%' ", "", "*", 0, 0).ToList();
                     string strChildIds = "";
                     // Joins the collected ids with commas and drops the trailing one, e.g. types
                     // 3, 7 and 12 give "3,7,12".
@@ -198,7 +198,7 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
                             }
 
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')",
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')",
                                 strChildIds,
                                 para.F_TypeId.ToString());
                         }
