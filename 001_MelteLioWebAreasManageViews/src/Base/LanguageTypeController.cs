@@ -73,7 +73,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> _76_T_Types = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> _76_T_Types = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int i = 0; i < _76_T_Types.Count; i++)
                 {

@@ -67,7 +67,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             #region 类型+
             if (TypeId.Trim() != "")
             {
-                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", strOrder.Trim(), "*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", strOrder.Trim(), "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typeList.Count; i++)
                 {
