@@ -363,7 +363,7 @@ namespace NewLife.GalbeTra.Entities
           // Rows with a negative sort order are always left out of the dropdown.
           String where = " F_SortOrder>=0 ";
 
-          where += " and f_path like '%" + F_TypeId.ToString() + "%'";
+          where += " and f_path like '%," + F_TypeId.ToString("00000000") + ",%'";
 
           // Sorting by path string and then by id keeps each child right after its ancestors in
           // the list. The base depth is also taken from whichever row sorts first.
