@@ -64,7 +64,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (TypeId.Trim() != "")
             {
                 //这里根据TypeId选择该类下所有子类
-                List<T_Type> fList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> fList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int iTypeId = 0; iTypeId < fList.Count; iTypeId++)
                 {

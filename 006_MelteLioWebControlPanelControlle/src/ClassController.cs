@@ -95,7 +95,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //匹配分类
             if (TypeId.Trim() != "")
             {
-                string Sql = " F_Path like '%" + TypeId.Replace("'", "''") + "%' ";
+                string Sql = " F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ";
                 var typeList = T_Type.FindAll(Sql, "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typeList.Count; i++)
@@ -358,7 +358,7 @@ where
             //匹配分类
             if (TypeId.Trim() != "")
             {
-                string Sql = " F_Path like '%" + TypeId.Replace("'", "''") + "%' ";
+                string Sql = " F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ";
                 var typeList = T_Type.FindAll(Sql, "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typeList.Count; i++)
@@ -575,7 +575,7 @@ where
             //匹配分类
             if (TypeId.Trim() != "")
             {
-                string Sql = " F_Path like '%" + TypeId.Replace("'", "''") + "%' ";
+                string Sql = " F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ";
                 var typeList = T_Type.FindAll(Sql, "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typeList.Count; i++)

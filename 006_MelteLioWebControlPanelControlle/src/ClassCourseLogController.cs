@@ -51,7 +51,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 二次处理查询条件
             if (TypeId.Trim() != "")
             {
-                List<T_Type> TypeInfo = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> TypeInfo = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int k = 0; k < TypeInfo.Count; k++)
                 {

@@ -51,7 +51,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             if (TypeId.Trim() != "")
             {
-                List<T_Type> tempModel = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> tempModel = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int i = 0; i < tempModel.Count; i++)
                 {

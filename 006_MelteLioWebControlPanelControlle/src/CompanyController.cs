@@ -56,7 +56,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> T_TypeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> T_TypeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < T_TypeList.Count; i++)
                 { TypeId += T_TypeList[i].F_Id.ToString() + ","; }
@@ -209,7 +209,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> T_TypeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> T_TypeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < T_TypeList.Count; i++)
                 { TypeId += T_TypeList[i].F_Id.ToString() + ","; }

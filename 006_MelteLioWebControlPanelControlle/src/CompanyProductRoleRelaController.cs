@@ -59,7 +59,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //指定类别
             if (TypeId.Trim() != "")
             {
-                listData = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                listData = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < listData.Count; i++)
                 {

@@ -69,7 +69,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> ListType = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> ListType = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < ListType.Count; i++)
                 {

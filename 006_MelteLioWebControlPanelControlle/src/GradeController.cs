@@ -51,7 +51,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 处理类型获取，遇到为查看子类型所有用户时，查询子类型得到类型数组，进行拼接
             if (TypeId.Trim() != "")
             {
-                List<T_Type> listType = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> listType = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 //声明为数组进行类型ID拼接
                 TypeId = "";
                 for (int i = 0; i < listType.Count; i++)

@@ -32,7 +32,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 页面筛选
             if (TypeId.Trim() != "")
             {
-                List<T_Type> listT_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*");
+                List<T_Type> listT_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*");
                 TypeId = "";
                 for (int i = 0; i < listT_Type.Count; i++)
                 {

@@ -66,7 +66,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //处理类型
             if (TypeId.Trim() != "")
             {
-                List<T_Type> typelist = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> typelist = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typelist.Count; i++)
                 {

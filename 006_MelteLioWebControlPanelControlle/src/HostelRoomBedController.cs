@@ -39,7 +39,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 根据分类创建条件
             if (TypeId.Trim() != "")
             {
-                List<T_Type> t_type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> t_type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < t_type.Count; i++)
                 {

@@ -36,7 +36,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
        {
            if (TypeId.Trim() != "")  //查询条件 父栏目不为空 则查询子栏目
            {
-               List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+               List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                TypeId = "";
                for (int i = 0; i < typeList.Count; i++)
                {

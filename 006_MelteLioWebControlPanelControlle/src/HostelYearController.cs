@@ -28,7 +28,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //处理节点信息
             if (TypeId.Trim() != "")
             {
-                List<T_Type> typetemp = XCode.Entity<T_Type>.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> typetemp = XCode.Entity<T_Type>.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int t = 0; t < typetemp.Count; t++)
                 {

@@ -28,7 +28,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //扩展自定义搜索条件
             if (TypeId.Trim() != "")
             { 
-                List<T_Type> Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < Type.Count; i++)
                 {

@@ -69,7 +69,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //
             if (TypeId.Trim() != "")
             {
-                IEnumerable<T_Type> objTypeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                IEnumerable<T_Type> objTypeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < objTypeList.Count(); i++)
                 {
@@ -234,7 +234,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //
             if (TypeId.Trim() != "")
             {
-                IEnumerable<T_Type> objTypeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                IEnumerable<T_Type> objTypeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < objTypeList.Count(); i++)
                 {
@@ -412,7 +412,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //
             if (TypeId.Trim() != "")
             {
-                IEnumerable<T_Type> objTypeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                IEnumerable<T_Type> objTypeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < objTypeList.Count(); i++)
                 {

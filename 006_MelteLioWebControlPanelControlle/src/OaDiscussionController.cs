@@ -70,7 +70,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 将类型拼接
             if (TypeId.Trim() != "")
             {
-                List<T_Type> list = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> list = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int j = 0; j < list.Count; j++)
                 {
@@ -256,7 +256,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 将类型拼接
             if (TypeId.Trim() != "")
             {
-                List<T_Type> list = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> list = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int j = 0; j < list.Count; j++)
                 {
@@ -520,7 +520,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 将类型拼接
             if (TypeId.Trim() != "")
             {
-                List<T_Type> list = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> list = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int j = 0; j < list.Count; j++)
                 {

@@ -101,7 +101,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> fater = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> fater = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < fater.Count; i++)
                 {
@@ -273,7 +273,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> fater = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> fater = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < fater.Count; i++)
                 {
@@ -435,7 +435,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> fater = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> fater = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < fater.Count; i++)
                 {
@@ -568,7 +568,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> fater = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> fater = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < fater.Count; i++)
                 {

@@ -75,7 +75,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //搜索类型
             if (TypeId.Trim() != "")
             {
-                List<T_Type> objT_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> objT_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
 
 
                 TypeId = "";
@@ -265,7 +265,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //搜索类型
             if (TypeId.Trim() != "")
             {
-                List<T_Type> objT_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> objT_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
 
 
                 TypeId = "";

@@ -59,7 +59,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (TypeId.Trim() != "")
             {
                 //取得所有的分类Id
-                myList_T_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                myList_T_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (i = 0; i < myList_T_Type.Count; i++)
                 {
@@ -321,7 +321,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (TypeId.Trim() != "")
             {
                 //取得所有的分类Id
-                myList_T_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                myList_T_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (i = 0; i < myList_T_Type.Count; i++)
                 {

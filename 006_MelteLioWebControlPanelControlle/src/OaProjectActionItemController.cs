@@ -127,7 +127,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<MelteLio.Entities.T_Type> list_Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<MelteLio.Entities.T_Type> list_Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (var i = 0; i < list_Type.Count; i++)
                 {
@@ -289,7 +289,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<MelteLio.Entities.T_Type> list_Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<MelteLio.Entities.T_Type> list_Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (var i = 0; i < list_Type.Count; i++)
                 {
@@ -423,7 +423,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<MelteLio.Entities.T_Type> list_Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<MelteLio.Entities.T_Type> list_Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (var i = 0; i < list_Type.Count; i++)
                 {

@@ -80,7 +80,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             List<T_Type> listType;
             if (TypeId.Trim() != "")
             {
-                listType = MelteLio.Entities.T_Type.FindAll(" F_Path like '%"+TypeId.Replace("'", "''")+"%' ", "", "*", 0, 0);
+                listType = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < listType.Count; i++)
                 {
@@ -255,7 +255,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             List<T_Type> listType;
             if (TypeId.Trim() != "")
             {
-                listType = MelteLio.Entities.T_Type.FindAll(" F_Path like '%"+TypeId.Replace("'", "''")+"%' ", "", "*", 0, 0);
+                listType = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < listType.Count; i++)
                 {
@@ -405,7 +405,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             List<T_Type> listType;
             if (TypeId.Trim() != "")
             {
-                listType = MelteLio.Entities.T_Type.FindAll(" F_Path like '%"+TypeId.Replace("'", "''")+"%' ", "", "*", 0, 0);
+                listType = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < listType.Count; i++)
                 {

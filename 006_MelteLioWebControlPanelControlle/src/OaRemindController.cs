@@ -48,7 +48,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             if (TypeId.Trim() != "")
             {
-                List<T_Type> f = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> f = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int i = 0; i < f.Count; i++)
                 {
@@ -207,7 +207,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //考虑属性
             if (TypeId.Trim() != "")
             {
-                List<T_Type> f = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> f = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int i = 0; i < f.Count; i++)
                 {

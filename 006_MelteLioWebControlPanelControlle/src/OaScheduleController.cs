@@ -134,7 +134,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> TypeS = T_Type.FindAll(" F_Path like '%" + ToSqlText(TypeId) + "%' ", "", "*", 0, 0);
+                List<T_Type> TypeS = T_Type.FindAll(" F_Path like '%," + ToSqlText(TypeId.PadLeft(8, '0')) + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < TypeS.Count; i++)
                 {
@@ -386,7 +386,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> TypeS = T_Type.FindAll(" F_Path like '%" + ToSqlText(TypeId) + "%' ", "", "*", 0, 0);
+                List<T_Type> TypeS = T_Type.FindAll(" F_Path like '%," + ToSqlText(TypeId.PadLeft(8, '0')) + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < TypeS.Count; i++)
                 {

@@ -76,7 +76,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #endregion
             if (TypeId.Trim() != "")
             {
-                List<T_Type> TypeInfo_list = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> TypeInfo_list = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int s = 0; s < TypeInfo_list.Count; s++)
                 {
@@ -272,7 +272,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #endregion
             if (TypeId.Trim() != "")
             {
-                List<T_Type> TypeInfo_list = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> TypeInfo_list = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int s = 0; s < TypeInfo_list.Count; s++)
                 {

@@ -198,7 +198,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> ListT_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> ListT_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
 
                 TypeId = "";
 
@@ -470,7 +470,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> ListT_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> ListT_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
 
                 TypeId = "";
 

@@ -54,7 +54,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 			//根据TypeId 得到这个下属于父类编号 的所有编号
             if (TypeId.Trim() != "")
             {
-                List<T_Type> i = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> i = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int j = 0; j < i.Count; j++)
                 {
@@ -204,7 +204,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 			//根据TypeId 得到这个下属于父类编号 的所有编号
             if (TypeId.Trim() != "")
             {
-                List<T_Type> i = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> i = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int j = 0; j < i.Count; j++)
                 {
@@ -357,7 +357,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 			//根据TypeId 得到这个下属于父类编号 的所有编号
             if (TypeId.Trim() != "")
             {
-                List<T_Type> i = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> i = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int j = 0; j < i.Count; j++)
                 {

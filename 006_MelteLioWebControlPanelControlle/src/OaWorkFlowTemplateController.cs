@@ -58,7 +58,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             if (TypeId.Trim() != "")
             {
-                List<T_Type> types = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> types = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int i = 0; i < types.Count; i++)
                 {
@@ -197,7 +197,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             if (TypeId.Trim() != "")
             {
-                List<T_Type> types = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ");
+                List<T_Type> types = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
                 for (int i = 0; i < types.Count; i++)
                 {

@@ -58,7 +58,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (CookieHelper.GetCookieValue("pageItemCount") != pageSize.ToString()) CookieHelper.SetCookie("pageItemCount", pageSize.ToString(), DateTime.Now.AddYears(1));
             if (TypeId.Trim() != "")
             {
-                List<T_Type> type_List = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> type_List = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i_Type = 0; i_Type < type_List.Count; i_Type++)
                 {
@@ -209,7 +209,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (CookieHelper.GetCookieValue("pageItemCount") != pageSize.ToString()) CookieHelper.SetCookie("pageItemCount", pageSize.ToString(), DateTime.Now.AddYears(1));
             if (TypeId.Trim() != "")
             {
-                List<T_Type> type_List = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> type_List = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i_Type = 0; i_Type < type_List.Count; i_Type++)
                 {
@@ -322,7 +322,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (CookieHelper.GetCookieValue("pageItemCount") != pageSize.ToString()) CookieHelper.SetCookie("pageItemCount", pageSize.ToString(), DateTime.Now.AddYears(1));
             if (TypeId.Trim() != "")
             {
-                List<T_Type> type_List = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> type_List = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i_Type = 0; i_Type < type_List.Count; i_Type++)
                 {

@@ -55,7 +55,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 首先把传入的文章类型查询出来拼接成字符串传回
             if (TypeId.Trim() != "")
             {
-                mT_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                mT_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < mT_Type.Count; i++)
                 {
@@ -207,7 +207,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 首先把传入的文章类型查询出来拼接成字符串传回
             if (TypeId.Trim() != "")
             {
-                mT_Type = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                mT_Type = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < mT_Type.Count; i++)
                 {

@@ -53,7 +53,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             //类型
             if(TypeId.Trim()!=""){
-                System.Collections.Generic.List<MelteLio.Entities.T_Type> Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%"+TypeId.Replace("'", "''")+"%' ", "", "*", 0, 0);
+                System.Collections.Generic.List<MelteLio.Entities.T_Type> Type = XCode.Entity<MelteLio.Entities.T_Type>.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for(int TypeIndex=0;TypeIndex<Type.Count;TypeIndex++){
     TypeId = TypeId + Type[TypeIndex].F_Id.ToString() + ",";

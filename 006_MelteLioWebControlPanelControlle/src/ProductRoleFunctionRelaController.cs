@@ -49,7 +49,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             List<T_Type> TypeList;
             if (TypeId.Trim() != "")
             {
-                TypeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                TypeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < TypeList.Count; i++)
                 {

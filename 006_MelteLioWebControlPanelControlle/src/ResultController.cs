@@ -97,7 +97,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //栏目条件
             if (TypeId.Trim() != "")
             {
-                List<T_Type> tl = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> tl = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < tl.Count; i++)
                 {
@@ -350,7 +350,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //栏目条件
             if (TypeId.Trim() != "")
             {
-                List<T_Type> tl = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> tl = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < tl.Count; i++)
                 {
@@ -712,7 +712,7 @@ where
             //栏目条件
             if (TypeId.Trim() != "")
             {
-                List<T_Type> tl = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> tl = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < tl.Count; i++)
                 {
@@ -1005,7 +1005,7 @@ where
             //栏目条件
             if (TypeId.Trim() != "")
             {
-                List<T_Type> tl = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> tl = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < tl.Count; i++)
                 {
@@ -1299,7 +1299,7 @@ where
             //栏目条件
             if (TypeId.Trim() != "")
             {
-                List<T_Type> tl = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> tl = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < tl.Count; i++)
                 {

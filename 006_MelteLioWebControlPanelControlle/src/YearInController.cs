@@ -61,7 +61,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //年届分类
             if (TypeId.Trim() != "")
             {
-                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typeList.Count; i++)
                 {

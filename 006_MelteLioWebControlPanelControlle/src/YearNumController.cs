@@ -55,7 +55,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //按类型查询 
             if (TypeId.Trim() != "")
             {
-                var typeList = T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                var typeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typeList.Count; i++)
                 {

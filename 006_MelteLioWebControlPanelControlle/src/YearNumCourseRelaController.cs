@@ -73,7 +73,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             if (TypeId.Trim() != "")
             {
-                List<MelteLio.Entities.T_Type> TypeInfo = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
+                List<MelteLio.Entities.T_Type> TypeInfo = MelteLio.Entities.T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < TypeInfo.Count; i++)
                 {
