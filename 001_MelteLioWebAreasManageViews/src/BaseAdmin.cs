@@ -373,7 +373,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             else
             {
                 if (ttype == null) { return null; }
-                if (ttype.F_Path.IndexOf(typeid.ToString()) < 0) { return null; } //表示不属于当前节点
+                if (ttype.F_Path.IndexOf("," + T_Type.GetFullNumber(typeid) + ",") < 0) { return null; } //表示不属于当前节点
 
                 List<T_Type> list = new List<T_Type>();
                 list = T_Type.GetListByDirectFatherCode(fid);
