@@ -37,9 +37,9 @@ namespace MelteLio.Tests
         async Task Seed()
         {
             await app.Http.GetAsync("cmsguestbook/sub"); // the first request creates the database
-            string sql = "INSERT INTO T_Type (F_Id, F_Name, F_FatherId, F_Path, F_CmsIndexSupport, F_MarkStatus) VALUES (20009, 'T20009', 0, ',20009,', 0, 0)";
+            string sql = "INSERT INTO T_Type (F_Id, F_Name, F_FatherId, F_Path, F_CmsIndexSupport, F_MarkStatus) VALUES (20009, 'T20009', 0, ',00020009,', 0, 0)";
             foreach (var s in Sections.Select((s, i) => new { id = s[2], father = new[] { 10172, 10188, 10410, 10181, 10183, 0, 0 }[i] }))
-                sql += ", (" + s.id + ", 'T" + s.id + "', " + s.father + ", '," + s.id + ",', 1, 0)";
+                sql += ", (" + s.id + ", 'T" + s.id + "', " + s.father + ", '," + s.id.PadLeft(8, '0') + ",', 1, 0)";
             foreach (var s in Sections)
                 sql += ";\nINSERT INTO " + s[0] + " (F_TypeId, F_Name, " + (s[0] == "T_CmsHire" ? "F_RequireInfo" : "F_Info") + ", F_MarkStatus, F_ViewNum, F_AddDate, F_UpdateDate)"
                     + " VALUES (" + s[2] + ", '" + s[3] + "', 'About " + s[3] + "', 0, 0, datetime('now'), datetime('now')), (20009, 'Notice', 'About notice', 0, 0, datetime('now'), datetime('now'))";
