@@ -64,6 +64,17 @@ namespace MelteLio.Tests
             Assert.DoesNotContain(" first", await Rows(c, "i13 " + c, "strMarkStatus=-1"));
         }
 
+        /// <summary>The type filter takes the type and the types under it by whole ids: a record of 客户端新闻 (1000010172, under
+        /// 1000010296) lists under its parent, not under CmsType (10172), whose digits its id holds.</summary>
+        [Fact]
+        public async Task TypeFilterTakesTheTypesUnderItByWholeIds()
+        {
+            await SignIn();
+            await Add("BaseFavorite", "i36 client news", "&F_TypeId=1000010172");
+            Assert.Contains("i36 client news", await Rows("BaseFavorite", "i36", "TypeId=1000010296"));
+            Assert.DoesNotContain("i36 client news", await Rows("BaseFavorite", "i36", "TypeId=10172"));
+        }
+
         [Fact]
         public async Task BaseModuleKeepsNamesUniqueOnAddAndEditAndSetsStatusByEdit()
         {
