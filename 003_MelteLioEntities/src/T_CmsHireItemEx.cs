@@ -208,7 +208,7 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (T_CmsHireItem.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsHireItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (T_CmsHireItem.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsHireItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             { return true; }
             return false;
         }
