@@ -556,8 +556,8 @@ order by
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Same check, limited to one f_classid.
-            var ds = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsImg where f_name='" + SqlSafe(name.Trim()) + "' and f_classid=" + classId);
+            // Same check, limited to one f_typeid.
+            var ds = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsImg where f_name='" + SqlSafe(name.Trim()) + "' and f_typeid=" + classId);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 return true;
