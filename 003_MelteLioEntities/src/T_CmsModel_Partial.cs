@@ -404,8 +404,8 @@ namespace MelteLio.Entities
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Filters on an f_classid column, which this entity does not map.
-            if (T_CmsModel.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsModel where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString()).Tables[0].Rows.Count > 0)
+            // Filters on the f_typeid column.
+            if (T_CmsModel.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsModel where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString()).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
