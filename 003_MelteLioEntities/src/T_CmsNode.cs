@@ -509,7 +509,7 @@ select
         }
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (FindAll("select * from T_CmsNode where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString()).Count > 0)
+            if (FindAll("select * from T_CmsNode where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString()).Count > 0)
             {
                 return false;//已经存在
             }
