@@ -305,7 +305,7 @@ namespace MelteLio.Entities
         public static bool ConfirmName_ClassId(int classId, string name)
         {
 
-            DataTable table = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProductAuthorization where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0];
+            DataTable table = Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProductAuthorization where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0];
             if (table.Rows.Count > 0)
             {
                 return true;
