@@ -297,7 +297,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            List<MelteLio.Entities.T_CmsProductItem> _list = FindAll("select * from T_CmsProductItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString()).ToList();
+            List<MelteLio.Entities.T_CmsProductItem> _list = FindAll("select * from T_CmsProductItem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString()).ToList();
             if (_list.Count > 0)
             {
                 return false;
