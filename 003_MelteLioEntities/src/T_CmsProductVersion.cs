@@ -418,8 +418,8 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Limits the name check to rows with the given f_classid value.
-            if (T_CmsProductVersion.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProductVersion where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            // Limits the name check to rows with the given f_typeid value.
+            if (T_CmsProductVersion.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsProductVersion where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
