@@ -359,7 +359,7 @@ order by
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var dt = T_CmsTeachPlan.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeachPlan where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0];
+            var dt = T_CmsTeachPlan.Meta.Session.Dal.Select("select top 1 F_Id from T_CmsTeachPlan where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 return true;
