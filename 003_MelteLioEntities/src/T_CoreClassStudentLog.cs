@@ -368,7 +368,7 @@ namespace MelteLio.Entities
         public static bool ConfirmName_ClassId(int classId, string name)
         {
             // The duplicate check is limited to records in the given class.
-            DataSet ds = Meta.Session.Dal.Select("select top 1 F_Id from T_CoreClassStudentLog where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId);
+            DataSet ds = Meta.Session.Dal.Select("select top 1 F_Id from T_CoreClassStudentLog where f_name='" + name.Trim().Replace("'", "''") + "' and f_coreclassid=" + classId);
             if (ds.Tables[0].Rows.Count > 0)
                 return true;
             return false;
