@@ -396,7 +396,7 @@ namespace MelteLio.Entities
          public static bool ConfirmName_ClassId(int classId, string name)
         {
             // The same name check, limited to one class id.
-            DataSet ds = T_CoreSubject.Meta.Session.Dal.Select("select top 1 F_Id from T_CoreSubject where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId);
+            DataSet ds = T_CoreSubject.Meta.Session.Dal.Select("select top 1 F_Id from T_CoreSubject where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 return true;
