@@ -375,8 +375,8 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // This query filters on an f_classid column; T_CoreYearIn binds no such column.
-            string strsql = "select top 1 F_Id from T_CoreYearIn where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId;
+            // This query filters on the f_typeid column.
+            string strsql = "select top 1 F_Id from T_CoreYearIn where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId;
             DataSet ds = Meta.Session.Dal.Select(strsql);
             if (ds.Tables[0].Rows.Count > 0)
             {
