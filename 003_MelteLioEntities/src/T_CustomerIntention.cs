@@ -310,7 +310,7 @@ namespace MelteLio.Entities
         /// <returns>是否已存在</returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Meta.Session.Dal.Select(@"select top 1 F_Id from T_CustomerIntention where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString()).Tables[0].Rows.Count > 0)
+            if (Meta.Session.Dal.Select(@"select top 1 F_Id from T_CustomerIntention where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString()).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
