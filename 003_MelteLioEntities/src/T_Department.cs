@@ -200,7 +200,7 @@ select top {1} * from T_Department where f_fatherid={0} and f_markstatus=0 {2}
         /// <param name="name">名称</param>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Meta.DBO.Select("select top 1 F_Id from T_Department where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (Meta.DBO.Select("select top 1 F_Id from T_Department where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
