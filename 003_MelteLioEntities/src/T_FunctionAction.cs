@@ -519,7 +519,7 @@ select * from T_FunctionAction where f_markstatus=0
         {
 
             var sb = new StringBuilder();
-            sb.Append("select top 1 F_Id from T_FunctionAction where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString() + "");
+            sb.Append("select top 1 F_Id from T_FunctionAction where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString() + "");
 
             if (T_FunctionAction.Meta.Session.Dal.Select(sb.ToString()).Tables[0].Rows.Count > 0)
             {
