@@ -269,7 +269,7 @@ namespace MelteLio.Entities
 
         public static bool ConfirmName_ClassId(int classId, String name)
         {
-            String strSql = "select top 1 F_Id from T_KeyValue where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId + "";
+            String strSql = "select top 1 F_Id from T_KeyValue where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId + "";
             DataSet ds = Meta.Session.Dal.Select(strSql);
             if (ds.Tables[0].Rows.Count > 0)
             {
