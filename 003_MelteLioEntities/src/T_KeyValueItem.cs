@@ -973,7 +973,7 @@ using XCode.Cache;
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Meta.DBO.Select("select top 1 F_Id from T_KeyValueItem where f_name='" + SafeSql(name.Trim()) + "' and f_classid=" + classId.ToString()).Tables[0].Rows.Count > 0)
+            if (Meta.DBO.Select("select top 1 F_Id from T_KeyValueItem where f_name='" + SafeSql(name.Trim()) + "' and f_typeid=" + classId.ToString()).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
