@@ -294,7 +294,7 @@ namespace MelteLio.Entities
         }
         public static bool ConfirmName_ClassId(int classId,string name)
         {
-            DataSet ds = T_LogsBusiness.Meta.Session.Dal.Select("select top 1 F_Id from T_LogsBusiness where f_name='" + SafeSql(name.Trim()) + "' and f_classid=" + classId);
+            DataSet ds = T_LogsBusiness.Meta.Session.Dal.Select("select top 1 F_Id from T_LogsBusiness where f_name='" + SafeSql(name.Trim()) + "' and f_typeid=" + classId);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 return true;
