@@ -314,7 +314,7 @@ return false;
 /// Name check limited to one class id.
 /// </summary>
 public static bool ConfirmName_ClassId(int classId,string name) {
-string q = "select top 1 F_Id from T_LogsSystem where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId;
+string q = "select top 1 F_Id from T_LogsSystem where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId;
 if (Meta.Session.Dal.Select(q).Tables[0].Rows.Count > 0) {
 return true;
 }
