@@ -323,7 +323,7 @@ namespace MelteLio.Entities
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var _sql_exists = "select top 1 F_Id from T_Module where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId;
+            var _sql_exists = "select top 1 F_Id from T_Module where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId;
             var result_e = T_Module.Meta.DBO.Select(_sql_exists).Tables[0];
             if (result_e.Rows.Count > 0) { return true; }
             return false;
