@@ -149,9 +149,9 @@ namespace MelteLio.Entities
             /// <returns>实体对象</returns>
             public static bool ConfirmName_ClassId(int classId, string name)
             {
-                // Matches name together with f_classid. classId is an int, so it goes into the SQL
+                // Matches name together with f_typeid. classId is an int, so it goes into the SQL
                 // text without quoting.
-                if (T_Post.Meta.DBO.Select(@"select top 1 F_Id from T_Post where f_name='" + name.Trim().Replace("'", "''") + @"' and f_classid=" + classId.ToString()).Tables[0].Rows.Count > 0)
+                if (T_Post.Meta.DBO.Select(@"select top 1 F_Id from T_Post where f_name='" + name.Trim().Replace("'", "''") + @"' and f_typeid=" + classId.ToString()).Tables[0].Rows.Count > 0)
                 {
                     return true;
                 }
