@@ -578,8 +578,8 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Filters on f_classid, a column that T_Recommend does not declare.
-            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Recommend where f_name='" + EscapeSql(name.Trim()) + "' and f_classid=" + classId + "").Tables[0].Rows.Count > 0)
+            // Filters on f_typeid.
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Recommend where f_name='" + EscapeSql(name.Trim()) + "' and f_typeid=" + classId + "").Tables[0].Rows.Count > 0)
             {
                 return true;
             }
