@@ -345,7 +345,7 @@ namespace MelteLio.Entities
         /// <returns>存在或不存在</returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var query = T_Role.Meta.Session.Dal.Select("select top 1 F_Id from T_Role where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString());
+            var query = T_Role.Meta.Session.Dal.Select("select top 1 F_Id from T_Role where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString());
             return query.Tables[0].Rows.Count > 0;
         }
 
