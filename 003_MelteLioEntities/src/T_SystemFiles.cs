@@ -430,11 +430,11 @@ namespace MelteLio.Entities
         }
 
         /// <summary>
-        /// Returns true when the name is already used by another row with the given f_classid.
+        /// Returns true when the name is already used by another row with the given f_typeid.
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (MelteLio.Entities.T_SystemFiles.Meta.Session.Dal.Select("select top 1 F_Id from T_SystemFiles where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (MelteLio.Entities.T_SystemFiles.Meta.Session.Dal.Select("select top 1 F_Id from T_SystemFiles where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
