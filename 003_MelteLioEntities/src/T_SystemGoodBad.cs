@@ -318,7 +318,7 @@ namespace MelteLio.Entities
         public static bool ConfirmName_ClassId(int classId,string name)
         {
             // The name is unique only within one class id here.
-            if (Meta.Session.Dal.Select("select top 1 F_Id from T_SystemGoodBad where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId).Tables[0].Rows.Count > 0) { return true; }
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_SystemGoodBad where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0) { return true; }
 
             return false;
         }
