@@ -343,7 +343,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            DataTable dt = T_SystemImgs.Meta.Session.Dal.Select("select top 1 F_Id from T_SystemImgs where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0];
+            DataTable dt = T_SystemImgs.Meta.Session.Dal.Select("select top 1 F_Id from T_SystemImgs where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 return true;
