@@ -402,7 +402,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            DataSet result = Meta.Session.Dal.Select("select top 1 F_Id from " + ConfigHelper.tablePrefix + "SystemNews where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId);
+            DataSet result = Meta.Session.Dal.Select("select top 1 F_Id from " + ConfigHelper.tablePrefix + "SystemNews where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId);
             //返回信息
             if (result.Tables[0].Rows.Count > 0)
             {
