@@ -547,7 +547,7 @@ namespace MelteLio.Entities
         public static bool ConfirmName_ClassId(int classId, string name)
         {
             if (Meta.DBO.Select("select top 1 F_Id from T_Tag where f_name='"
-                + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+                + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
