@@ -297,7 +297,7 @@ namespace MelteLio.Entities {
         /// <returns>true已被占用，false不存在</returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            DataSet ds = Meta.Session.Dal.Select("select top 1 F_Id from T_Tags where f_name='" + SqlEscape(name.Trim()) + "' and f_classid=" + classId + "");
+            DataSet ds = Meta.Session.Dal.Select("select top 1 F_Id from T_Tags where f_name='" + SqlEscape(name.Trim()) + "' and f_typeid=" + classId + "");
             if (ds.Tables[0].Rows.Count > 0)
             {
                 return true;
