@@ -602,8 +602,8 @@ ORDER BY [F_CmsIndexSortOrder] asc").ToList();
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Name check limited to rows whose f_classid equals classId.
-            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Type where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count>0)
+            // Name check limited to rows whose f_typeid equals classId.
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Type where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count>0)
             {
                 return true;
             }
