@@ -597,7 +597,7 @@ namespace MelteLio.Entities
         public static bool ConfirmName_ClassId(int classId, string name)
         {
             //是否相应的条件限制
-            if (Meta.DBO.Select("select top 1 F_Id from T_User where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).Tables[0].Rows.Count > 0)
+            if (Meta.DBO.Select("select top 1 F_Id from T_User where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
