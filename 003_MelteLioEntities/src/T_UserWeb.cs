@@ -359,8 +359,8 @@ namespace MelteLio.Entities
         /// </summary>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Checks the name only within one f_classid.
-            if (T_UserWeb.Meta.DBO.Select("select top 1 F_Id from T_UserWeb where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString()).Tables[0].Rows.Count > 0)
+            // Checks the name only within one f_typeid.
+            if (T_UserWeb.Meta.DBO.Select("select top 1 F_Id from T_UserWeb where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString()).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
