@@ -367,7 +367,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static Boolean ConfirmName_ClassId(int classId, string name)
         {
-            string strSql = "select top 1 F_Id from T_WagesFields where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString();
+            string strSql = "select top 1 F_Id from T_WagesFields where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString();
             if (Meta.Session.Dal.Select(strSql).Tables[0].Rows.Count > 0)
             {
                 return true;
