@@ -428,8 +428,8 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // Name check limited to one f_classid.
-            var ds = Meta.Session.Dal.Select("select top 1 F_Id from T_WagesItems where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + @classId.ToString());
+            // Name check limited to one f_typeid.
+            var ds = Meta.Session.Dal.Select("select top 1 F_Id from T_WagesItems where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + @classId.ToString());
             if (ds.Tables[0].Rows.Count > 0)
             {
                 return true;
