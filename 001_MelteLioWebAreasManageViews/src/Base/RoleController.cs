@@ -321,7 +321,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 headers.Add(MelteLio.Common.Utils.StringHelper.Split(ListHead, new string[] { "#" })[i]);
             }
             string sampleName = sign + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string localFilename = Server.MapPath("/upload/") + sampleName;
+            string localFilename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             ExcelFile file = new ExcelFile();
             ExcelWorksheet ws = file.Worksheets.Add("Sheet1");
@@ -384,8 +384,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             file.SaveXls(localFilename);
-            string path = Server.MapPath("/upload/" + sampleName);
-            return File(path, "application/ms-excel", sampleName);
+            byte[] fileData = System.IO.File.ReadAllBytes(localFilename);
+            System.IO.File.Delete(localFilename);
+            return File(fileData, "application/ms-excel", sampleName);
         }
         #endregion
 
