@@ -335,7 +335,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             #endregion
             #region Excel文档
             string _excelName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string excelName = Server.MapPath("/upload/") + _excelName;
+            string excelName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             GemBox.ExcelLite.ExcelFile ef = new GemBox.ExcelLite.ExcelFile();
             GemBox.ExcelLite.ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
             int rowsCount = models.Count;
@@ -392,8 +392,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             ef.SaveXls(excelName);
-            string filePath = Server.MapPath("/upload/" + _excelName);
-            return File(filePath, "application/ms-excel", _excelName);
+            byte[] fileData = System.IO.File.ReadAllBytes(excelName);
+            System.IO.File.Delete(excelName);
+            return File(fileData, "application/ms-excel", _excelName);
             #endregion
         }
         #endregion
