@@ -434,7 +434,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             string baseName = sign + DateTime.Now.ToString("yyyyMMddhhmmss");
             var FileUrl = baseName + ".xls";
-            var path = Server.MapPath("/upload/") + FileUrl;
+            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
 
             //模板  
@@ -522,10 +522,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             ef.SaveXls(path);
 
-            var filePath = Server.MapPath("/upload/" + FileUrl);
+            byte[] fileData = System.IO.File.ReadAllBytes(path);
+            System.IO.File.Delete(path);
 
 
-            return File(filePath, "application/ms-excel", FileUrl);
+            return File(fileData, "application/ms-excel", FileUrl);
         }
         /// <summary>
         /// 浏览内容
