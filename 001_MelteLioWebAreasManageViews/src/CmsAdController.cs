@@ -300,7 +300,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filePath = Server.MapPath("/upload/") + filename;
+            string filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             ExcelFile excelfile = new ExcelFile();
             ExcelWorksheet worksheet = excelfile.Worksheets.Add("Sheet1");
@@ -382,8 +382,9 @@ namespace MelteLio.Web.Areas.Manage.Views
 
             excelfile.SaveXls(filePath);
 
-            var path = Server.MapPath("/upload/" + filename);
-            return File(path, "application/ms-excel", filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(filePath);
+            System.IO.File.Delete(filePath);
+            return File(fileData, "application/ms-excel", filename);
         }
 
         /// <summary>
