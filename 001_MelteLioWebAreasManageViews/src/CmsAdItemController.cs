@@ -314,7 +314,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 listHeader.Add(ListHead.Split(new string[] { "#" }, StringSplitOptions.None)[h]);
             }
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            var filePath = Server.MapPath("/upload/") + filename;
+            var filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             var ef = new ExcelFile();
             var ws = ef.Worksheets.Add("Sheet1");
             int colNum = listHeader.Count;
@@ -393,8 +393,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             ef.SaveXls(filePath);
-            string getUrl = Server.MapPath("/upload/" + filename);
-            return File(getUrl, "application/ms-excel", filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(filePath);
+            System.IO.File.Delete(filePath);
+            return File(fileData, "application/ms-excel", filename);
         }
         #endregion
 
