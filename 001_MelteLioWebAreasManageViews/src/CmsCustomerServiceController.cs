@@ -351,7 +351,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
 
             string strColName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string saveFile = Server.MapPath("/upload/") + strColName; //文件保存路径
+            string saveFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls"); //文件保存路径
 
             GemBox.ExcelLite.ExcelFile ef = new GemBox.ExcelLite.ExcelFile();
             var ws = ef.Worksheets.Add("Sheet1");
@@ -406,8 +406,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             ef.SaveXls(saveFile);
-	        string path = Server.MapPath("/upload/" + strColName);
-	        return File(path, "application/ms-excel", strColName);
+	        byte[] fileData = System.IO.File.ReadAllBytes(saveFile);
+	        System.IO.File.Delete(saveFile);
+	        return File(fileData, "application/ms-excel", strColName);
         }
 
 
