@@ -358,7 +358,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
             //使用GemBox.ExcelLite.dll组件导出Excel
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string file_name = Server.MapPath("/upload/") + filename;
+            string file_name = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             GemBox.ExcelLite.ExcelFile excelDocument = new GemBox.ExcelLite.ExcelFile();//新建文件
             GemBox.ExcelLite.ExcelWorksheet worksheet = excelDocument.Worksheets.Add("Sheet1");//新建表
@@ -441,10 +441,11 @@ namespace MelteLio.Web.Areas.Manage.Views
             excelDocument.SaveXls(file_name);
             //导出结束  
 
-            string strfileName = Server.MapPath("/upload/" + filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(file_name);
+            System.IO.File.Delete(file_name);
 
 
-            return File(strfileName, "application/ms-excel", filename);
+            return File(fileData, "application/ms-excel", filename);
         }
         #endregion
 
