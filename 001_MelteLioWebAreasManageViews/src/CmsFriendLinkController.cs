@@ -303,7 +303,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 names.Add(ListHead.Split('#')[intI]);
             }
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string url = Server.MapPath("/upload/") + fileName;
+            string url = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             //****************创建excel文档并且添加头部行*******************
             var file = new GemBox.ExcelLite.ExcelFile();
@@ -382,8 +382,9 @@ namespace MelteLio.Web.Areas.Manage.Views
 
             //***********************保存excel文档*************************
             file.SaveXls(url);
-            var strFile = Server.MapPath("/upload/" + fileName);
-            return File(strFile, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(url);
+            System.IO.File.Delete(url);
+            return File(fileData, "application/ms-excel", fileName);
         }
 
 
