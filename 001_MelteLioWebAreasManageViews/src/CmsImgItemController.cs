@@ -296,7 +296,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 head.Add(ListHead.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries)[i]);
             }
             string fname = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string fileName = Server.MapPath("/upload/") + fname;
+            string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
             int startrows = 1;
@@ -370,8 +370,9 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
             }
             ef.SaveXls(fileName);
-            string filedownloadpath = Server.MapPath("/upload/" + fname);
-            return File(filedownloadpath, "application/ms-excel", fname);
+            byte[] fileData = System.IO.File.ReadAllBytes(fileName);
+            System.IO.File.Delete(fileName);
+            return File(fileData, "application/ms-excel", fname);
         }
 
         #endregion
