@@ -52,7 +52,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             //拼接Excel路径
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
             string Excelpath = Server.MapPath("/upload/");
-            string filepath = Excelpath + fileName;
+            string filepath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile xlsFile = new ExcelFile();
             ExcelWorksheet worksheet = xlsFile.Worksheets.Add("Sheet1");
             int datarowindex = 1;
@@ -148,8 +148,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
             #endregion
             xlsFile.SaveXls(filepath); // Save to XLS file.   
-            string path = Server.MapPath("/upload/" + fileName);//路径 
-            return File(path, "application/ms-excel", fileName);//返回文件 
+            byte[] fileData = System.IO.File.ReadAllBytes(filepath);
+            System.IO.File.Delete(filepath);
+            return File(fileData, "application/ms-excel", fileName);//返回文件 
         }
         #endregion
 
