@@ -307,7 +307,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 headerList.Add(this.ListHead.Split('#')[i]);
             }
             string getfile_name = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filepath = Server.MapPath("/upload/") + getfile_name;
+            string filepath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             var ef = new GemBox.ExcelLite.ExcelFile();
             var sheet = ef.Worksheets.Add("Sheet1");
 
@@ -354,8 +354,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             #endregion
 
             ef.SaveXls(filepath);
-            string path = Server.MapPath("/upload/" + getfile_name);
-            return File(path, "application/ms-excel", getfile_name);
+            byte[] fileData = System.IO.File.ReadAllBytes(filepath);
+            System.IO.File.Delete(filepath);
+            return File(fileData, "application/ms-excel", getfile_name);
         }
         #endregion
         #region #CmsProduct_View@t_cms_product详情
