@@ -239,7 +239,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             IList<string> item_Head = new List<string>();
             for (int j1 = 0; j1 < ListHead.Split('#').Length; j1++) item_Head.Add(ListHead.Split('#')[j1]);
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string path = Server.MapPath("/upload/") + filename;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             var workbook = new ExcelFile();
             var stats = workbook.Worksheets.Add("Sheet1");
@@ -278,8 +278,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             workbook.SaveXls(path);
-            string fileUriAbs = Server.MapPath("/upload/" + filename);
-            return File(fileUriAbs, "application/ms-excel", filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(path);
+            System.IO.File.Delete(path);
+            return File(fileData, "application/ms-excel", filename);
         }
 
         /// <summary>
