@@ -299,7 +299,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 cellcaptions.Add(ListHead.Split('#')[i]);
             }
             string fileFromName = sign + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            String strFilePath = @Server.MapPath("/upload/") + fileFromName;
+            String strFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             var file = new ExcelFile();
             //整体打印设置为单页最好
             ExcelWorksheet workSheet = file.Worksheets.Add("Sheet1");
@@ -371,8 +371,9 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
             #endregion
             file.SaveXls(strFilePath); //必须先保存再返回，不然打开的时候报损坏。
-            String path = Server.MapPath("/upload/" + fileFromName);
-            return File(path, "application/ms-excel", fileFromName);
+            byte[] fileData = System.IO.File.ReadAllBytes(strFilePath);
+            System.IO.File.Delete(strFilePath);
+            return File(fileData, "application/ms-excel", fileFromName);
         }
         #endregion
         #endregion
