@@ -323,7 +323,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 ToTableHead.Add(ListHead.Split('#')[j]);
             }
             string fileName = sign + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filepath = Server.MapPath("/upload/") + fileName;
+            string filepath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             //添加Excel文档
             ExcelFile workbook = new ExcelFile();
@@ -403,8 +403,9 @@ namespace MelteLio.Web.Areas.Manage.Views
 
             workbook.SaveXls(filepath);
 
-            var path = Server.MapPath("/upload/" + fileName);
-            return File(path, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(filepath);
+            System.IO.File.Delete(filepath);
+            return File(fileData, "application/ms-excel", fileName);
         }
 
         /// <summary>
