@@ -368,7 +368,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 			
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string path = Server.MapPath("/upload/") + fileName;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             var excelFile = new GemBox.ExcelLite.ExcelFile();
 
@@ -422,8 +422,9 @@ namespace MelteLio.Web.Areas.Manage.Views
 
             excelFile.SaveXls(path);
 
-            string url = Server.MapPath("/upload/" + fileName);
-            return File(url, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(path);
+            System.IO.File.Delete(path);
+            return File(fileData, "application/ms-excel", fileName);
             #endregion
         }
         #endregion
