@@ -204,7 +204,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 //存在记录则获取Entity重新保存
                 entity = T_CmsAdItem.FindByID(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Id"], 0));
