@@ -194,7 +194,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             // For an existing entry the stored record is loaded first so that fields not posted
             // (for example F_AddDate, F_AddUserId, F_Guid) keep their saved values; the posted
             // fields below then overwrite it.
-            if (base.Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (base.Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 model = T_CmsCustomerServiceItem.FindByID(base.Request.Form["F_Id"].DefaultIsNullOrEmpty<int>(0));
             }
@@ -244,9 +244,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return base.Content(BaseAdmin.error_message("内容输入格式有误。" + ex.Message.ToString()));
             }
-            // IsNew is compared case-insensitively; a value other than "true" or "false" skips
-            // both the load and the Guid check and falls through to Update on a new, unloaded
-            // model.
+            // IsNew is compared case-insensitively; any value other than "true" loaded the stored
+            // model above and goes to Update.
             if (base.Request.Form["IsNew"].ToString().ToLower() == "true")
             {
                 try
