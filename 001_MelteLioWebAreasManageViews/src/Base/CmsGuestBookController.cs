@@ -225,13 +225,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             T_CmsGuestBook M = new T_CmsGuestBook();
 
-            // IsNew is required. "false" loads the stored row, and any other value is treated as
-            // an add.
+            // IsNew is required. Any value other than "true" loads the stored row; only "true" is
+            // treated as an add.
             if (Request.Form["IsNew"] == null)
             {
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 M = T_CmsGuestBook.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
