@@ -246,13 +246,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             var fi = new T_CmsImg();
 
-            // IsNew must be present. Only "false" loads the stored entry, and only "true" takes
-            // the add path. Any other value still reaches the guid check and Update below.
+            // IsNew must be present. Any value other than "true" loads the stored entry and reaches
+            // the guid check and Update below; only "true" takes the add path.
             if (Request.Form["IsNew"] == null)
             {
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 //修改
                 fi = T_CmsImg.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
