@@ -216,10 +216,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 		{
 			T_CmsTeacher _T_CmsTeacher = new T_CmsTeacher();
 
-			// IsNew must be posted. Only "false" (any case) loads an existing record, and only
-			// "true" takes the add branch below.
+			// IsNew must be posted. Any value other than "true" (any case) loads an existing record,
+			// and only "true" takes the add branch below.
 			if (Request.Form["IsNew"] == null) { return Content(error_message("添加失败，未传入执行参数！")); }
-			if (Request.Form["IsNew"].ToString().ToLower() == "false")
+			if (Request.Form["IsNew"].ToString().ToLower() != "true")
 			{
 				// For an edit, the stored record is loaded first and each posted field then
 				// overwrites it. Fields that are not posted keep their stored values.
