@@ -225,6 +225,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (Id != 0)
             {
                 r = MelteLio.Entities.T_CoreClass.FindByID(Id);
+                if (r == null)
+                {
+                    return Content(page_return_message("信息不存在。", "red"));
+                }
                 // The view is logged before the Guid check, so a rejected request still leaves a
                 // log entry.
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.AdminSystem_Web.ToString(), ModuleMarkName.GB_CoreClass.ToString(),
