@@ -178,10 +178,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
 
-            // Only the exact text "false" (any case) loads the stored record. If F_Id matches no
+            // Any value other than "true" (any case) loads the stored record. If F_Id matches no
             // record, infoModel is null and the assignments below throw inside the try, which
             // returns the format error.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 infoModel = T_CoreSubject.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
@@ -231,8 +231,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(BaseAdmin.error_message("内容输入格式有误。" + ex.Message.ToString()));
             }
 
-            // IsNew was already checked for "false" above. Any other value except "true" falls
-            // through to Update on a new, unsaved model.
+            // Any value other than "true" loaded the stored record above and goes to Update.
             if (Request.Form["IsNew"].ToString().ToLower() == "true")
             {
                 try
