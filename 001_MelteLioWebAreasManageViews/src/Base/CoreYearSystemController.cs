@@ -202,7 +202,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             else
             {
-                if (Request.Form["IsNew"].ToString().ToLower() == "false")
+                if (Request.Form["IsNew"].ToString().ToLower() != "true")
                 {
                     k = T_CoreYearSystem.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
                 }
