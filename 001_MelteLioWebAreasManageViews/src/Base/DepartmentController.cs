@@ -239,7 +239,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     body += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(itemList[i].F_ItemAllCount, ""), "", "green", "bold", 80);
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    body += WebAction.GetTableTdInfo(itemList[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    body += WebAction.GetTableTdInfo(itemList[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                     body += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(itemList[i].T_UpdateUser.F_Name, ""), "", "", "", 80);
@@ -288,7 +288,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             for (i = 0; i < ListHead.Split('#').Length; i++)
                 propertyName.Add(ListHead.Split('#')[i]);
             var filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            var urlexl = Server.MapPath("/upload/") + filename;
+            var urlexl = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             var ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
             var unit = 1;
@@ -343,8 +343,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             }
             ef.SaveXls(urlexl);
-            var filePath = Server.MapPath("/upload/" + filename);
-            return File(filePath, "application/ms-excel", filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(urlexl);
+            System.IO.File.Delete(urlexl);
+            return File(fileData, "application/ms-excel", filename);
         }
 
         #endregion
