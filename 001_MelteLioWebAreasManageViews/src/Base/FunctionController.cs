@@ -273,7 +273,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("名称") >= 0)
                 {
                     //名称
-                    strTableHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    strTableHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
 
                 if (ListHead.IndexOf("按钮") >= 0)
@@ -305,7 +305,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     //功能链接
                     if (models[i].F_Level == 7)
                     {
-                        strTableHtml += WebAction.GetTableTdInfo(@"<a class='button' width='1200' height='600' href='$Url' target='dialog' title='$Name' max='true' rel='ItemEditPage$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'><span>$Url</span></a>".Replace("$Url", models[i].F_Url.ToString()).Replace("$Name", models[i].F_Name.ToString()).Replace("$Id", models[i].F_Id.ToString()), "left", "", "", -1);
+                        strTableHtml += WebAction.GetTableTdInfo(@"<a class='button' width='1200' height='600' href='$Url' target='dialog' title='$Name' max='true' rel='ItemEditPage$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'><span>$Url</span></a>".Replace("$Url", models[i].F_Url.ToString()).Replace("$Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString())).Replace("$Id", models[i].F_Id.ToString()), "left", "", "", -1);
                     }
                     else
                     {
@@ -341,7 +341,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     //更新日期
                     DateTime _updateDate = models[i].F_UpdateDate;
-                    strTableHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    strTableHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 #endregion
 
@@ -377,7 +377,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {actionEditIeHtml}
 {actionViewHtml}
 ";
-                newaction = string.Format(newaction, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                newaction = string.Format(newaction, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
                 strTableHtml += WebAction.GetTableTdInfo(newaction, "", "", "", 160);
                 strTableHtml += "</tr>";
             }
@@ -400,7 +400,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 heads.Add((ListHead.Split('#')[i]));
             }
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filePath = Server.MapPath("/upload/") + fileName;
+            string filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
 
             //用ExcelFile类的 Worksheets.Add 方法增加一个电子表格
@@ -483,8 +483,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             ef.SaveXls(filePath);
-            string file = Server.MapPath("/upload/" + fileName);
-            return File(file, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(filePath);
+            System.IO.File.Delete(filePath);
+            return File(fileData, "application/ms-excel", fileName);
         }
 
         ///<summary>
