@@ -174,7 +174,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    jsonstr += WebAction.GetTableTdInfo(models[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold", -1);
+                    jsonstr += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("系统配置") >= 0)
                 {
@@ -202,7 +202,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    string showTime = models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss");
+                    string showTime = models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss");
                     jsonstr += WebAction.GetTableTdInfo(showTime, "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
@@ -249,7 +249,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 rthead.Add(ListHead.Split('#')[i]);
             }
             string fileName = "KeyValue_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string fileUrl = Server.MapPath("/upload/") + fileName;
+            string fileUrl = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             
             ExcelFile file = new ExcelFile();
             ExcelWorksheet sheet = file.Worksheets.Add("Sheet1");
@@ -334,8 +334,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             file.SaveXls(fileUrl);
-            string sourceFile = Server.MapPath("/upload/" + fileName);
-            return File(sourceFile, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(fileUrl);
+            System.IO.File.Delete(fileUrl);
+            return File(fileData, "application/ms-excel", fileName);
 
         }
 
