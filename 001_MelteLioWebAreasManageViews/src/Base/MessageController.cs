@@ -157,7 +157,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             string newFileName = "Message_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string FileFullPath = Server.MapPath("/upload/") + newFileName;
+            string FileFullPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             ExcelFile ef = new ExcelFile();
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
@@ -200,9 +200,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             ef.SaveXls(FileFullPath);
 
-            string path = Server.MapPath("/upload/" + newFileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(FileFullPath);
+            System.IO.File.Delete(FileFullPath);
 
-            return File(path, "application/ms-excel", newFileName);
+            return File(fileData, "application/ms-excel", newFileName);
         }
         #endregion
 
