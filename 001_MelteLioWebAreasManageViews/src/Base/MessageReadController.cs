@@ -67,7 +67,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 html += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", list[i].F_Id.ToString());
 
-                if (ListHead.IndexOf("消息内容") >= 0) { html += WebAction.GetTableTdInfoTitle(list[i].T_Message.F_Name.DefaultIsNullOrEmpty("")); }
+                if (ListHead.IndexOf("消息内容") >= 0) { html += WebAction.GetTableTdInfoTitle(HttpUtility.HtmlEncode(list[i].T_Message.F_Name.DefaultIsNullOrEmpty(""))); }
                 if (ListHead.IndexOf("阅读人") >= 0) { html += WebAction.GetTableTdInfo(list[i].F_UserId.DefaultIsNullOrEmpty("")); }
                 if (ListHead.IndexOf("状态") >= 0) { html += WebAction.GetTableTdInfo(DataDroupInfo._MarkStatusInfo(list[i].F_MarkStatus)); }
                 if (ListHead.IndexOf("添加日期") >= 0) { html += WebAction.GetTableTdInfo(list[i].F_AddDate.DefaultIsNullOrEmpty("")); }
@@ -130,7 +130,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             string file_name = "MessageRead_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string path_name = Server.MapPath("/upload/") + file_name;
+            string path_name = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 
             GemBox.ExcelLite.ExcelFile ef = new GemBox.ExcelLite.ExcelFile();
             GemBox.ExcelLite.ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
@@ -163,9 +163,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             ef.SaveXls(path_name);
-            string download_file = Server.MapPath("/upload/" + file_name);
-            // Server.MapPath方法回去文件的绝对路径。
-            return File(download_file, "application/ms-excel", file_name);
+            byte[] fileData = System.IO.File.ReadAllBytes(path_name);
+            System.IO.File.Delete(path_name);
+            return File(fileData, "application/ms-excel", file_name);
         }
         #endregion
 
