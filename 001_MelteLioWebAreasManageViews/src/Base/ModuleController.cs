@@ -230,7 +230,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
                         80); //表数据列
                 }
                 if (ListHead.IndexOf("更新日期") >= 0) {
-                    tableInfo += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    tableInfo += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
 
                 var viewEdit = "";
@@ -295,7 +295,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
             }
 
             var tmpFile = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            var lujing = Server.MapPath("/upload/") + tmpFile;
+            var lujing = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             var ef = new ExcelFile();
             var ws = ef.Worksheets.Add("Sheet1");
 
@@ -350,8 +350,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
                 }
             }
             ef.SaveXls(lujing);
-            var path2 = Server.MapPath("/upload/" + tmpFile);
-            return File(path2, "application/ms-excel", tmpFile);
+            byte[] fileData = System.IO.File.ReadAllBytes(lujing);
+            System.IO.File.Delete(lujing);
+            return File(fileData, "application/ms-excel", tmpFile);
         } //导出EXCEL
 
         //查看内容
