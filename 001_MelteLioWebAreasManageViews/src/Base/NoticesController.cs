@@ -204,7 +204,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    TableBody += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    TableBody += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
@@ -303,7 +303,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 HeadList.Add(ListHead.Split('#')[j]);
             }
             String nametime = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            String strTempFileName = Server.MapPath("/upload/") + nametime;
+            String strTempFileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile excel = new ExcelFile();
             ExcelWorksheet sheet = excel.Worksheets.Add("Sheet1");
             int headRow = 1;
@@ -373,8 +373,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             excel.SaveXls(strTempFileName);
-            strTempFileName = Server.MapPath("/upload/" + nametime);
-            return File(strTempFileName, "application/ms-excel", nametime);
+            byte[] fileData = System.IO.File.ReadAllBytes(strTempFileName);
+            System.IO.File.Delete(strTempFileName);
+            return File(fileData, "application/ms-excel", nametime);
 
         }
         #endregion
