@@ -303,7 +303,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				})[i]);
 			}
 			string text = "Post_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-			string filename = base.Server.MapPath("/upload/") + text;
+			string filename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
 			ExcelFile excelFile = new ExcelFile();
 			ExcelWorksheet excelWorksheet = excelFile.Worksheets.Add("Sheet1");
 			int num = 1;
@@ -370,8 +370,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				}
 			}
 			excelFile.SaveXls(filename);
-			string text2 = base.Server.MapPath("/upload/" + text);
-			return base.File(text2, "application/ms-excel", text);
+			byte[] fileData = System.IO.File.ReadAllBytes(filename);
+			System.IO.File.Delete(filename);
+			return base.File(fileData, "application/ms-excel", text);
 		}
 
 
@@ -585,13 +586,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 						tEntity.Delete();
 					}
 				}
+				text = "true";
 			}
 			catch
 			{
 				text = "false";
 
 			}
-			text = "true";
 			
 			list.Add(text);
 			
