@@ -217,7 +217,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("类别") >= 0)
                 {
-                    Info = Info + WebAction.GetTableTdInfo(pagerList[i].T_Type==null?"": pagerList[i].T_Type.F_Name.DefaultIsNullOrEmpty(""), "left", "", "", 120);
+                    Info = Info + WebAction.GetTableTdInfo(pagerList[i].T_Type==null?"": HttpUtility.HtmlEncode(pagerList[i].T_Type.F_Name.DefaultIsNullOrEmpty("")), "left", "", "", 120);
                 }
                 if (ListHead.IndexOf("信息模型") >= 0)
                 {
@@ -225,7 +225,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 } 
                 if (ListHead.IndexOf("标题") >= 0)
                 {
-                    Info = Info + WebAction.GetTableTdInfo(pagerList[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold",-1);
+                    Info = Info + WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(pagerList[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold",-1);
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
@@ -301,7 +301,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             String fileName =sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
            
-            String path = Server.MapPath("/upload/") + fileName;
+            String path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile ef = new ExcelFile();
            
             ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");
@@ -366,8 +366,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             ef.SaveXls(path);
-            string filePath = Server.MapPath("/upload/" + fileName);
-            return File(filePath, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(path);
+            System.IO.File.Delete(path);
+            return File(fileData, "application/ms-excel", fileName);
         }
 
         #region View
