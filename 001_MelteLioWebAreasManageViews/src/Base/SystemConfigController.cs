@@ -153,7 +153,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 headList.Add(ListHead.Split('#')[i]);
             }
             string fileName = "SystemConfig_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string outputFile = Server.MapPath("/upload/") + fileName;
+            string outputFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             var excelFile = new GemBox.ExcelLite.ExcelFile();
             var sheet1 = excelFile.Worksheets.Add("Sheet1");
             int columnCount = headList.Count;//计算Excel表格的列数
@@ -203,8 +203,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             }
             excelFile.SaveXls(outputFile);
-            var filepath = Server.MapPath("/upload/" + fileName);
-            return File(filepath, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(outputFile);
+            System.IO.File.Delete(outputFile);
+            return File(fileData, "application/ms-excel", fileName);
         }
         #endregion
 
