@@ -226,7 +226,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     else
                     {
-                        list += WebAction.GetTableTdInfo(models[i].T_Type.F_Name.DefaultIsNullOrEmpty(""), "", "", "", 120);
+                        list += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].T_Type.F_Name.DefaultIsNullOrEmpty("")), "", "", "", 120);
                     }
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
@@ -252,7 +252,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
                     DateTime AddDate = models[i].F_UpdateDate;
-                    list += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    list += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
@@ -312,7 +312,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             string filename = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string url = Server.MapPath("/upload/") + filename;
+            string url = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             var workbook = new ExcelFile();
             var worksheet = workbook.Worksheets.Add("Sheet1");
 
@@ -389,8 +389,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             workbook.SaveXls(url);
-            string local_file_name = Server.MapPath("/upload/" + filename);
-            return File(local_file_name, "application/ms-excel", filename);
+            byte[] fileData = System.IO.File.ReadAllBytes(url);
+            System.IO.File.Delete(url);
+            return File(fileData, "application/ms-excel", filename);
         }
 
         [AdminAuthorize("Tags_View")]
