@@ -169,7 +169,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("点赞数量") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].F_GoodNum.DefaultIsNullOrEmpty(""), "", "", "", 80); }
                 if (ListHead.IndexOf("差评数量") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].F_BadNum.DefaultIsNullOrEmpty(""), "", "", "", 80); }
 
-                if (ListHead.IndexOf("更新日期") >= 0) { var M_F_UpdateDate = models[i].F_UpdateDate; strHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160); }
+                if (ListHead.IndexOf("更新日期") >= 0) { var M_F_UpdateDate = models[i].F_UpdateDate; strHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160); }
                 if (ListHead.IndexOf("更新人") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", -1); }
 
                 #region 列表功能按钮权限
@@ -203,7 +203,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {2}
 ", Btn_Del, Btn_Edit, Btn_View);
 
-                tmpStr = string.Format(tmpStr, models[i].F_Id.ToString(), TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString(), GetMouleName());
+                tmpStr = string.Format(tmpStr, models[i].F_Id.ToString(), TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString(), GetMouleName());
 
                 strHtml += WebAction.GetTableTdInfo(tmpStr, "", "", "", 160);
                 #endregion
@@ -231,7 +231,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             #region 定义Excel相关
             string fileName = "Type_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string filePath = Server.MapPath("/upload/") + fileName;
+            string filePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             GemBox.ExcelLite.ExcelFile ef = new GemBox.ExcelLite.ExcelFile();
             GemBox.ExcelLite.ExcelWorksheet ws = ef.Worksheets.Add("Sheet1");//声明要操作的工作薄
             #endregion
@@ -280,8 +280,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("更新人") >= 0) { ws.Cells[i + startItemRow, 10].Value = models[i].F_UpdateUserId == null ? "" : models[i].F_UpdateUserId.ToString(); }
             }
             ef.SaveXls(filePath);
-            string tmpFileName = Server.MapPath("/upload/" + fileName);
-            return File(tmpFileName, "application/ms-excel", fileName);
+            byte[] fileData = System.IO.File.ReadAllBytes(filePath);
+            System.IO.File.Delete(filePath);
+            return File(fileData, "application/ms-excel", fileName);
         }
 
         #endregion
