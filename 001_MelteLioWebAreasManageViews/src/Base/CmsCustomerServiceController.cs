@@ -272,7 +272,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
 
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 entityClass = T_CmsCustomerService.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
