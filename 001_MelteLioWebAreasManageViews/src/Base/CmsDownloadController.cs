@@ -229,10 +229,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
 
-            // When IsNew is "false" the stored row is loaded first so the form values overwrite
-            // it. Any other value except "true" keeps the blank new entity and then goes down the
-            // update branch.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            // When IsNew is not "true" the stored row is loaded first so the form values overwrite
+            // it, and it then goes down the update branch.
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 entity = T_CmsDownload.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
