@@ -154,6 +154,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                 //初始化实体
                 entity = T_CmsFriendLink.FindByID(id);
+                if (entity == null) { return Content(page_return_message("信息不存在。", "red")); }
                 //操作日志部分
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.ManageWeb.ToString()
                     , ModuleMarkName.Edu_CmsFriendLink.ToString()
@@ -199,7 +200,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
             T_CmsFriendLink entity = new T_CmsFriendLink();
             if (Request.Form["IsNew"] == null) { return Content(error_message("添加失败，未传入执行参数！")); }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
                 {
                 entity = T_CmsFriendLink.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
                 }
