@@ -269,9 +269,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
-            // Only the exact text "false", in any case, loads the stored record. Every other value
+            // Every value other than "true", in any case, loads the stored record. Only "true"
             // starts from a new entity.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 m = T_CmsHire.FindByID(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Id"], 0));
             }
