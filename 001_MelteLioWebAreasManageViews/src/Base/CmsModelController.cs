@@ -169,7 +169,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
-            else if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            else if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 model = T_CmsModel.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
