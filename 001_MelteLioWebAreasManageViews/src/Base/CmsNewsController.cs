@@ -163,6 +163,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 //修改
                 model = T_CmsNews.FindByID(F_Id);
+                if (model == null)
+                {
+                    return Content(BaseAdmin.page_return_message("信息不存在。", "red"));
+                }
                 // Editing needs both the id and the matching Guid from the query, so a bare id
                 // cannot open another article; the Guid is compared without regard to case.
                 if (model.F_Guid.ToString().ToLower() != Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
@@ -196,9 +200,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            // IsNew "false" loads the stored row so that fields not posted keep their values; any
-            // other value starts from an empty entity.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            // An IsNew other than "true" loads the stored row so that fields not posted keep their
+            // values; "true" starts from an empty entity.
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 model = T_CmsNews.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
