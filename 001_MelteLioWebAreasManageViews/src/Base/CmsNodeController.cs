@@ -224,7 +224,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
 
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 // For updates the stored row is loaded first so unposted fields (model id, F_Type,
                 // add date) keep their stored values.
