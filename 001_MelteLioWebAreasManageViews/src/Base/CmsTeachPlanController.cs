@@ -248,9 +248,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
 
-            // Only the literal "false" loads the existing entry. Any other value builds on a new
-            // instance, but the add branch below runs only for "true".
-            if (Request.Form["IsNew"].ToString().ToLower() == "false") //false修改
+            // Any value other than "true" loads the existing entry. Only "true" builds on a new
+            // instance and runs the add branch below.
+            if (Request.Form["IsNew"].ToString().ToLower() != "true") //false修改
             {
                 p_Model = T_CmsTeachPlan.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
