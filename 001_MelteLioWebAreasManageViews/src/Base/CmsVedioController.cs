@@ -220,9 +220,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            // Only "false" loads the stored entry. "true" keeps the new empty entity, and all
-            // posted fields are then copied over either one.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            // Any value other than "true" loads the stored entry. "true" keeps the new empty entity,
+            // and all posted fields are then copied over either one.
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 p = T_CmsVedio.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
