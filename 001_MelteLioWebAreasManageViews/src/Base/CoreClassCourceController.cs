@@ -213,10 +213,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return this.Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 // For an edit, the record is loaded first so fields not posted keep their stored
-                // values. IsNew values other than "true" or "false" leave a new, blank entity.
+                // values. Any IsNew value other than "true" is such an edit.
                 m = T_CoreClassCource.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
             try
