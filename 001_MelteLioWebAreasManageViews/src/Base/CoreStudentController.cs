@@ -133,6 +133,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (F_Id != 0)
             {
                 model = T_CoreStudent.FindByID(F_Id);
+                if (model == null)
+                {
+                    return Content(page_return_message("信息不存在。", "red"));
+                }
                 T_LogsBusiness.Logs_Data_Update_View(MelteLio.Entities.Enum.SystemType.Default.ToString(), ModuleMarkName.CoreStudent.ToString(), ModuleMarkName.CoreStudent.ToString(), ModelActionType.Edit.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, model.F_Id, model.F_Guid, model.F_Name);
                 if (model.F_Guid.ToString().ToLower() != Request.QueryString["F_Guid"].DefaultIsNullOrEmpty("").ToLower())
                 {
@@ -170,7 +174,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             //是否为编辑
             int oldCoreClassId=0;
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 model = T_CoreStudent.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
                 oldCoreClassId = model.F_CoreClassId;
