@@ -160,6 +160,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (InfoId != 0)/*如果是编辑信息*/
             {
                 item = Model.FindByID(InfoId);
+                if (item == null)
+                {
+                    return Content(page_return_message("信息不存在。", "red"));
+                }
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.管理端.ToString(), ModuleMarkName.操作员设置.ToString(), ModuleMarkName.操作员设置.ToString(), ModelActionType.修改类展示.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name,
                     item.F_Id, item.F_Guid, item.F_Name);
 
@@ -196,9 +200,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             Model item = new Model();
             if (Request.Form["IsNew"] == null) return Content(error_message("添加失败，未传入执行参数！"));
-            // Only the exact text "false" loads the stored record. Any other value except "true"
-            // falls through the later branches as an update of a fresh, unsaved entity.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            // Any value other than "true" loads the stored record and goes through the later
+            // branches as an update.
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 item = Model.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
