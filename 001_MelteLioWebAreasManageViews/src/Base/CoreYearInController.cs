@@ -192,7 +192,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 CoreYearIn = T_CoreYearIn.FindByID(HttpContext.Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
