@@ -240,9 +240,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
 
-            // Only an explicit "false" loads the stored record. In every other case the fields
-            // below are written onto a fresh instance.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            // Any value other than "true" loads the stored record. For "true" the fields below are
+            // written onto a fresh instance.
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 info = T_LogsSystem.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
