@@ -205,7 +205,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 temp_model = T_SystemFiles.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
