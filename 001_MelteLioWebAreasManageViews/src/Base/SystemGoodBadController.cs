@@ -224,13 +224,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             T_SystemGoodBad Model = new T_SystemGoodBad();
 
-            // IsNew must be posted. "false" loads the stored record so that fields not set below
-            // keep their values, and "true" starts from a new entity.
+            // IsNew must be posted. Any value other than "true" loads the stored record so that
+            // fields not set below keep their values, and "true" starts from a new entity.
             if (Request.Form["IsNew"] == null)
             {
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 Model = T_SystemGoodBad.FindByID(((string)Request.Form["F_Id"] ?? "").DefaultIsNullOrEmpty(0));
             }
