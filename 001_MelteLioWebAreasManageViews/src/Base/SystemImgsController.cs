@@ -132,6 +132,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (F_Id != 0)
             {
                 entity = T_SystemImgs.FindByID(F_Id);
+                if (entity == null)
+                {
+                    return Content(page_return_message("信息不存在。", DevView.layUiIconColor_red));
+                }
                 //Log开始
                 T_LogsBusiness.Logs_Data_Update_View(Entities.Enum.SystemType._100.ToString(), ModuleMarkName._226.ToString(), ModuleMarkName._226.ToString(), ModelActionType._200.ToString(), GetUser().F_Name, entity.F_Id, entity.F_Guid,entity.F_Name);
                 //Log结束
@@ -166,7 +170,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             T_SystemImgs entity = new T_SystemImgs();
 
             if (Request.Form["IsNew"] == null) { return Content(error_message("添加失败，未传入执行参数！")); }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 entity = T_SystemImgs.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
