@@ -256,7 +256,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 editModel = T_SystemNews.FindByID(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Id"], 0));
             }
@@ -294,9 +294,8 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 editModel.F_GoodNum = int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_GoodNum"], ""));
                 editModel.F_BadNum = int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_BadNum"], ""));
 
-                // IsNew is compared as lower-case text. Only "true" creates and only "false" loads
-                // the existing row. Any other value skips the load and is handled as an update
-                // when saving.
+                // IsNew is compared as lower-case text. Only "true" creates; any other value loads
+                // the existing row and is handled as an update when saving.
                 if (Request.Form["IsNew"].ToString().ToLower() == "true")
                 {
                     editModel.F_AddDate = System.DateTime.Now;
