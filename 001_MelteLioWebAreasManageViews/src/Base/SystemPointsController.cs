@@ -250,13 +250,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             // 取参数
             T_SystemPoints viewData = new T_SystemPoints();
-            // IsNew decides between insert and update. A value other than "true" or "false" still
-            // goes through the update branch below, but on a blank entity.
+            // IsNew decides between insert and update. Any value other than "true" loads the stored
+            // row and goes through the update branch below.
             if (Request.Form["IsNew"] == null)
             {
                 return Content(error_message("添加失败，未传入执行参数！"));
             }
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 // When editing, the stored row is loaded first so that fields this form does not
                 // post keep their saved values. FindByID can return null, and the property writes
