@@ -249,7 +249,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             // When editing, the stored record is loaded first and then overwritten field by field
             // from the form. Any column not listed below keeps its stored value.
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {  //add or update
                 _T_SystemVideos = T_SystemVideos.FindByID(("" + Request.Form["F_Id"]).DefaultIsNullOrEmpty(0));
             }
