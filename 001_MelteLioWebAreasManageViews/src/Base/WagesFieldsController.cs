@@ -212,7 +212,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             if (Request.Form["IsNew"] == null) { return Content(error_message("添加失败，未传入执行参数！")); }
 
-            if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 entity =T_WagesFields.FindByID(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Id"],0));
             }
