@@ -156,6 +156,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (F_Id != 0)
             {
                 paramObj = T_WagesItems.FindByID(F_Id);
+                if (paramObj == null)
+                {
+                    return Content(BaseAdmin.page_return_message("信息不存在。", "red"));
+                }
                 //添加额外操作日志
                 T_LogsBusiness.Logs_Data_Update_View(SystemType.IndividualOffice.ToString(), ModuleMarkName.WagesItems.ToString(), ModuleMarkName.WagesItems.ToString(), ModelActionType.UpdateView.ToString(), T_User.FindByID(WebAction.GetUserId()).F_Name, F_Id, paramObj.F_Guid, paramObj.F_Name);
 
@@ -197,7 +201,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 return Content(BaseAdmin.error_message("添加失败，未传入执行参数！"));
             }
-            else if (Request.Form["IsNew"].ToString().ToLower() == "false")
+            else if (Request.Form["IsNew"].ToString().ToLower() != "true")
             {
                 paramObj = T_WagesItems.FindByID(Request.Form["F_Id"].DefaultIsNullOrEmpty(0));
             }
