@@ -176,7 +176,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
               T_WorkPlan Cmd = new T_WorkPlan();
               //Model trans
                   if (Request.Form["IsNew"] == null) { return Content(error_message("添加失败，未传入执行参数！")); }
-                  if (Request.Form["IsNew"].ToString().ToLower() == "false")
+                  if (Request.Form["IsNew"].ToString().ToLower() != "true")
                   {
                      Cmd = T_WorkPlan.FindByID(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_Id"],0));
                   }
