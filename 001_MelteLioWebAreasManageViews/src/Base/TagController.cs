@@ -231,7 +231,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 #region 展示相关数据信息
                 if (!disabledMore)
                 {
-                    strDate = strDate + @"<td><input name=""Item_ids"" value=""$F_Id"" type=""checkbox"" alt=""$F_Name""></td>".Replace("$F_Id", _list[i].F_Id.ToString()).Replace("$F_Name", _list[i].F_Name.ToString());
+                    strDate = strDate + @"<td><input name=""Item_ids"" value=""$F_Id"" type=""checkbox"" alt=""$F_Name""></td>".Replace("$F_Id", _list[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(_list[i].F_Name.ToString()));
                 }
                 if (ListHead.IndexOf("序号") >= 0)
                 {
@@ -243,7 +243,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    strDate = strDate + WebAction.GetTableTdInfo(_list[i].F_Name.DefaultIsNullOrEmpty(""), "left", "", "bold", -1);
+                    strDate = strDate + WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(_list[i].F_Name.DefaultIsNullOrEmpty("")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("子项数量") >= 0)
                 {
@@ -263,7 +263,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    strDate = strDate + WebAction.GetTableTdInfo(_list[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    strDate = strDate + WebAction.GetTableTdInfo(_list[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 #endregion
 
@@ -306,7 +306,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {3}
 ", delstr, editstr, viewstr, infostr);
                 //格式化标准化信息
-                oper_html = string.Format(oper_html, _list[i].F_Id.ToString(), _list[i].F_TypeId.ToString(), "\"", "{", "}", _list[i].F_Name, _list[i].F_Guid.ToString());
+                oper_html = string.Format(oper_html, _list[i].F_Id.ToString(), _list[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(_list[i].F_Name), _list[i].F_Guid.ToString());
                 strDate = strDate + WebAction.GetTableTdInfo(oper_html, "", "", "", 160);
                 #endregion
                 strDate = strDate + "</tr>";
@@ -364,11 +364,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    ws.Cells[i + excelRowsBegin, 1].Value = models[i].F_Name.DefaultIsNullOrEmpty("").ToString();
+                    ws.Cells[i + excelRowsBegin, 2].Value = models[i].F_Name.DefaultIsNullOrEmpty("").ToString();
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
-                    ws.Cells[i + excelRowsBegin, 2].Value = models[i].F_Logo.DefaultIsNullOrEmpty("").ToString();
+                    ws.Cells[i + excelRowsBegin, 1].Value = models[i].F_Logo.DefaultIsNullOrEmpty("").ToString();
                 }
                 if (ListHead.IndexOf("子项数量") >= 0)
                 {
