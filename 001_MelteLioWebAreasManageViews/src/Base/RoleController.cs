@@ -211,7 +211,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     else
                     {
-                        data += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                        data += "<td><input name=\"Item_ids\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", System.Web.HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                     }
                 }
                 //循环输出列表项目，按照ListHead来显示
@@ -225,7 +225,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    data += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", -1);
+                    data += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", -1);
                 }
                 if (ListHead.IndexOf("功能按钮配置") >= 0)
                 {
@@ -267,7 +267,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
                     DateTime dt = models[i].F_UpdateDate;
-                    data += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    data += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
@@ -301,7 +301,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 {2}
 ";
                 plist = string.Format(plist, plist_del, plist_edit, plist_view);
-                plist = string.Format(plist, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                plist = string.Format(plist, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", System.Web.HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
                 data += WebAction.GetTableTdInfo(plist, "", "", "", 160);
                 data += "</tr>";
             }
@@ -352,35 +352,35 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("名称") >= 0)
                 {
-                    ws.Cells[i + indexrow, 1].Value = (models[i].F_Name == null ? "" : models[i].F_Name.ToString());
+                    ws.Cells[i + indexrow, 2].Value = (models[i].F_Name == null ? "" : models[i].F_Name.ToString());
                 }
                 if (ListHead.IndexOf("封面图") >= 0)
                 {
-                    ws.Cells[i + indexrow, 2].Value = (models[i].F_Logo == null ? "" : models[i].F_Logo.ToString());
+                    ws.Cells[i + indexrow, 1].Value = (models[i].F_Logo == null ? "" : models[i].F_Logo.ToString());
                 }
                 if (ListHead.IndexOf("状态") >= 0)
                 {
-                    ws.Cells[i + indexrow, 3].Value = models[i].F_MarkStatus.ToString();
+                    ws.Cells[i + indexrow, 4].Value = models[i].F_MarkStatus.ToString();
                 }
                 if (ListHead.IndexOf("排序") >= 0)
                 {
-                    ws.Cells[i + indexrow, 4].Value = models[i].F_SortOrder.ToString();
+                    ws.Cells[i + indexrow, 5].Value = models[i].F_SortOrder.ToString();
                 }
-                if (ListHead.IndexOf("功能点数量") >= 0)
+                if (ListHead.IndexOf("功能点") >= 0)
                 {
-                    ws.Cells[i + indexrow, 5].Value = models[i].F_ItemFunctionCount.ToString();
+                    ws.Cells[i + indexrow, 6].Value = models[i].F_ItemFunctionCount.ToString();
                 }
-                if (ListHead.IndexOf("功能按钮数量") >= 0)
+                if (ListHead.IndexOf("功能按钮") >= 0)
                 {
-                    ws.Cells[i + indexrow, 6].Value = models[i].F_ItemFunctionActionCount.ToString();
+                    ws.Cells[i + indexrow, 7].Value = models[i].F_ItemFunctionActionCount.ToString();
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    ws.Cells[i + indexrow, 7].Value = models[i].F_UpdateDate.ToString();
+                    ws.Cells[i + indexrow, 8].Value = models[i].F_UpdateDate.ToString();
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    ws.Cells[i + indexrow, 8].Value = models[i].F_UpdateUserId.ToString();
+                    ws.Cells[i + indexrow, 9].Value = models[i].F_UpdateUserId.ToString();
                 }
             }
             file.SaveXls(localFilename);
