@@ -257,7 +257,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     if (!IsAdmin)
                     {
-                        html = html + "<td><input name=\"" + "Item_ids" + "\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", models[i].F_Name.ToString());
+                        html = html + "<td><input name=\"" + "Item_ids" + "\" value=\"$F_Id\" type=\"checkbox\" alt=\"$F_Name\"></td>".Replace("$F_Id", models[i].F_Id.ToString()).Replace("$F_Name", HttpUtility.HtmlEncode(models[i].F_Name.ToString()));
                     }
                     else
                     {
@@ -293,7 +293,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("昵称") >= 0)
                 {
-                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, ""), "left", "", "bold", 120);
+                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].F_Name, "")), "left", "", "bold", 120);
                 }
                 #endregion
 
@@ -309,7 +309,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("部门") >= 0)
                 {
-                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo((models[i].T_Department == null) ? "" : MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].T_Department.F_Name, ""), "", "", "", 60);
+                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo((models[i].T_Department == null) ? "" : HttpUtility.HtmlEncode(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].T_Department.F_Name, "")), "", "", "", 60);
                 }
                 #endregion
 
@@ -325,7 +325,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("岗位") >= 0)
                 {
-                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo((models[i].T_Post == null) ? "" : MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].T_Post.F_Name, ""), "", "", "", 60);
+                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo((models[i].T_Post == null) ? "" : HttpUtility.HtmlEncode(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].T_Post.F_Name, "")), "", "", "", 60);
                 }
                 #endregion
 
@@ -342,7 +342,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 100);
+                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 100);
                 }
                 #endregion
 
@@ -391,7 +391,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
 
                 string btnHtml = string.Format("\r\n{0}\r\n{1}\r\n{2}\r\n{3}\r\n", action_Save, action_Edit, action_View, action_Setconfig);
-                btnHtml = string.Format(btnHtml, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", models[i].F_Name, models[i].F_Guid.ToString());
+                btnHtml = string.Format(btnHtml, models[i].F_Id.ToString(), models[i].F_TypeId.ToString(), "\"", "{", "}", HttpUtility.HtmlEncode(models[i].F_Name), models[i].F_Guid.ToString());
                 html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(btnHtml, "", "", "", 160);
 
                 #endregion
@@ -473,33 +473,33 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("账户") >= 0)
                 {
-                    ws.Cells[dataIndex + rowOffset, 1].Value = models[dataIndex].F_Account == null ? "" : models[dataIndex].F_Account.ToString();
+                    ws.Cells[dataIndex + rowOffset, 2].Value = models[dataIndex].F_Account == null ? "" : models[dataIndex].F_Account.ToString();
 
                 }
                 if (ListHead.IndexOf("昵称") >= 0)
                 {
-                    ws.Cells[dataIndex + rowOffset, 2].Value = models[dataIndex].F_Name == null ? "" : models[dataIndex].F_Name.ToString();
+                    ws.Cells[dataIndex + rowOffset, 3].Value = models[dataIndex].F_Name == null ? "" : models[dataIndex].F_Name.ToString();
 
                 }
-                if (ListHead.IndexOf("是否管理员") >= 0)
+                if (ListHead.IndexOf("管理员") >= 0)
                 {
-                    ws.Cells[dataIndex + rowOffset, 3].Value = models[dataIndex].F_IsAdmin.ToString().ToLower() == "true" ? "是" : "否";
+                    ws.Cells[dataIndex + rowOffset, 4].Value = models[dataIndex].F_IsAdmin.ToString().ToLower() == "true" ? "是" : "否";
                 }
                 if (ListHead.IndexOf("部门") >= 0)
                 {
-                    ws.Cells[dataIndex + rowOffset, 4].Value = models[dataIndex].F_DepartmentId.ToString();
+                    ws.Cells[dataIndex + rowOffset, 5].Value = models[dataIndex].F_DepartmentId.ToString();
                 }
-                if (ListHead.IndexOf("是否部门管理员") >= 0)
+                if (ListHead.IndexOf("部门管理员") >= 0)
                 {
-                    ws.Cells[dataIndex + rowOffset, 5].Value = models[dataIndex].F_IsDepartmentAdmin.ToString().ToLower() == "true" ? "是" : "否";
+                    ws.Cells[dataIndex + rowOffset, 6].Value = models[dataIndex].F_IsDepartmentAdmin.ToString().ToLower() == "true" ? "是" : "否";
                 }
                 if (ListHead.IndexOf("岗位") >= 0)
                 {
-                    ws.Cells[dataIndex + rowOffset, 6].Value = models[dataIndex].F_PostId.ToString();
+                    ws.Cells[dataIndex + rowOffset, 7].Value = models[dataIndex].F_PostId.ToString();
                 }
                 if (ListHead.IndexOf("头像") >= 0)
                 {
-                    ws.Cells[dataIndex + rowOffset, 7].Value = models[dataIndex].F_Logo == null ? "" : models[dataIndex].F_Logo.ToString();
+                    ws.Cells[dataIndex + rowOffset, 1].Value = models[dataIndex].F_Logo == null ? "" : models[dataIndex].F_Logo.ToString();
 
                 }
                 if (ListHead.IndexOf("状态") >= 0)
