@@ -146,7 +146,7 @@ if(listHeadCn.IndexOf("添加日期") >= 0)
 }
 if(listHeadCn.IndexOf("类别ID") >= 0)
 {
-            strReturn +="<td>$F_Item</td>".Replace("$F_Item", TList[i].T_Type.F_Name.ToString());
+            strReturn +="<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(TList[i].T_Type.F_Name.ToString()));
 }
                 strReturn += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"LanguageType_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Manage/LanguageType/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[语言]信息编辑\" max=\"true\" rel=\"LanguageTypeEditPage\" resizable=\"true\" drawable=\"true\" close=\"LanguageType_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", TList[i].F_Id.ToString()).Replace("$F_TypeId", TList[i].F_TypeId.ToString());
 
