@@ -232,7 +232,11 @@ namespace MelteLio.Tests
                 var xls = await app.Http.GetAsync("Manage/" + c + (list.Contains("/List_Excel") ? "/List_Excel" : "/List_Data") + "?isData=false&isAll=true&"
                     + Query.Replace("strMarkStatus=0", "strMarkStatus=" + status) + Uri.EscapeDataString(name + " first"));
                 Assert.Equal("application/ms-excel", xls.Content.Headers.ContentType.MediaType);
-                Assert.Equal(1, new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0).LastRowNum);
+                var sheet = new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0);
+                Assert.Equal(1, sheet.LastRowNum);
+                // The name sits under the header that names it.
+                var column = sheet.GetRow(0).Cells.FindIndex(h => new[] { "名称", "标题", "昵称", "键值名称", "按钮名称" }.Contains(h.StringCellValue));
+                if (column >= 0) Assert.Equal(name + " first", sheet.GetRow(1).GetCell(column)?.ToString());
             }
             Assert.Equal("[\"true\"]", await Get("Manage/" + c + "/Delete?ids=" + id + ","));
             Assert.Contains(name + " first", await Rows(c, name, "strMarkStatus=-1"));
@@ -353,6 +357,19 @@ namespace MelteLio.Tests
             Assert.Contains("i12 english", list);
             Assert.Equal("[\"true\"]", await Get("Manage/LanguageType/Action_DeleteLanguageTypeByIds?ids=" + Regex.Match(list, "LanguageType_DelItem\\('(\\d+)").Groups[1].Value + ","));
             Assert.DoesNotContain("i12 english", await Post("Manage/LanguageType/Action_GetLanguageTypeList", query));
+
+            // A name with markup shows as text in the list; deleting a record that is not there is no success.
+            foreach (var c in new[] { "Department", "Function", "FunctionAction", "Module", "Notices", "KeyValue", "Type" })
+            {
+                form = await Form("Manage/" + c + "/Edit?Action=Add");
+                form["F_Name"] = "i36 <b>bold</b>";
+                Assert.Contains("添加成功", await Save(c, form));
+                var rows = await Rows(c, "i36");
+                Assert.Contains("i36 &lt;b&gt;bold&lt;/b&gt;", rows);
+                Assert.DoesNotContain("<b>bold", rows);
+            }
+            foreach (var c in new[] { "KeyValue", "Post" })
+                Assert.Equal("[\"false\"]", await Get("Manage/" + c + "/Delete?ids=999999,"));
         }
 
         /// <summary>A type saved from the edit page its list's edit link opens keeps its parent, so it stays in its list.</summary>

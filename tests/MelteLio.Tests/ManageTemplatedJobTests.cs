@@ -66,6 +66,7 @@ namespace MelteLio.Tests
             Assert.Equal(1, (await List("CoreSubject", "SearchMarkStatus=-1")).Total);
             await Post("Manage/CoreSubject/Delete?InfoID=" + rows[0].Id);
             Assert.Equal(1, (await List("CoreSubject", "SearchName=name&SearchKey=i14科")).Total);
+            Assert.Contains("信息不存在", await Get("Manage/CoreSubject/Edit" + q));
         }
 
         [Fact]
@@ -81,6 +82,7 @@ namespace MelteLio.Tests
                 var rows = (await Grid(m, "SearchName=name&SearchKey=i14" + m + "乙")).Rows;
                 Assert.Equal("i14" + m + "乙", (string)Assert.Single(rows)["F_Name"]);
                 Assert.Contains("i14" + m + "乙", await Get("Manage/" + m + "/Detail?F_Id=" + rows[0]["F_Id"] + "&F_Guid=" + rows[0]["F_Guid"]));
+                Assert.Contains("信息不存在", await Get(edit + "?F_Id=999999&F_Guid=x"));
                 // Each date the list page offers to search by narrows the list.
                 foreach (Match t in Regex.Matches(Regex.Match(await Get("Manage/" + m + "/List"), "name=\"SearchTimeType\">(.*?)</select>").Value, "<option>(\\w+)</option>"))
                 {
