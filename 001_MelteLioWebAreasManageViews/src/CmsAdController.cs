@@ -241,7 +241,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
                     var value = models[i].F_UpdateDate;
-                    info += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    info += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 
                 if (ListHead.IndexOf(("更新人")) >= 0)

@@ -280,7 +280,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 					}
 					if (ListHead.IndexOf("更新日期") >= 0)
 					{
-                        string strF_UpdateDate = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss");
+                        string strF_UpdateDate = models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss");
                         m_Con += WebAction.GetTableTdInfo(strF_UpdateDate, "", "", "", 160);
 					}
 					if (ListHead.IndexOf("更新人") >= 0)

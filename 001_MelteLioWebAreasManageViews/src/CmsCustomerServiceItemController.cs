@@ -290,7 +290,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("更新日期") >= 0)//更新日期
                 {
 
-                    str += WebAction.GetTableTdInfo(BBS_Items[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    str += WebAction.GetTableTdInfo(BBS_Items[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)//更新人
                 {

@@ -227,7 +227,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     }
                     if (ListHead.IndexOf("更新日期") >= 0)
                     {
-                        strInfo += WebAction.GetTableTdInfo((models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss")), "", "", "", 160);
+                        strInfo += WebAction.GetTableTdInfo((models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss")), "", "", "", 160);
                     }
                     string editbutton = "", showbutton = "", delbutton = "";
                     string actionList = GetUserAcitonString().ToLower();

@@ -245,7 +245,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 //输出更新日期
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    strHtmlInfo += WebAction.GetTableTdInfo(models[iRow].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    strHtmlInfo += WebAction.GetTableTdInfo(models[iRow].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 //输出更新人
                 if (ListHead.IndexOf("更新人") >= 0)

@@ -377,7 +377,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 //表头F_UpdateDate
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    getHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    getHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 //表头F_UpdateUserId
                 if (ListHead.IndexOf("更新人") >= 0)

@@ -192,7 +192,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    returndata += WebAction.GetTableTdInfo(models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    returndata += WebAction.GetTableTdInfo(models[i].F_UpdateDate == null ? "" : models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {

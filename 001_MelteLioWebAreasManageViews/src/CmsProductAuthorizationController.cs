@@ -229,7 +229,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
                     if (models[i].F_UpdateDate != null)
-                        strTableRows += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                        strTableRows += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {

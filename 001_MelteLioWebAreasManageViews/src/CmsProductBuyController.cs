@@ -263,7 +263,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
                     var guaAddTime = models[i].F_UpdateDate;
-                    strDataList += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"));
+                    strDataList += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {

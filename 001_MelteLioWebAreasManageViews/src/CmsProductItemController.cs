@@ -240,7 +240,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(ls[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"));
+                    strHtml += WebAction.GetTableTdInfo(ls[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {

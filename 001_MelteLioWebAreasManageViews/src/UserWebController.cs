@@ -274,13 +274,13 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("最后登录日期") >= 0)
                 {
                     var F_LastLoginDate = returnData[i].F_LastLoginDate;
-                    info += WebAction.GetTableTdInfo(returnData[i].F_LastLoginDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    info += WebAction.GetTableTdInfo(returnData[i].F_LastLoginDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
                     var F_UpdateDate = returnData[i].F_UpdateDate;
 
-                    info += WebAction.GetTableTdInfo(returnData[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    info += WebAction.GetTableTdInfo(returnData[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {

@@ -163,7 +163,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
                     if (models[i].F_UpdateDate != null)
-                        result += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                        result += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                     result += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", -1);

@@ -193,7 +193,7 @@ models[i].F_Logo,50,50), "", "", "", 80);
 
                 if (this.ListHead.IndexOf("更新日期") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    strHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
 
                 if (this.ListHead.IndexOf("更新人") >= 0)

@@ -228,7 +228,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("添加日期") >= 0)
                 {
-                    html += WebAction.GetTableTdInfo(List[i].F_AddDate.ToString("yyyy-MM-dd hh:mm:ss"), "", "", "", 160);
+                    html += WebAction.GetTableTdInfo(List[i].F_AddDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("添加人") >= 0)
                 {
