@@ -51,7 +51,6 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
             //拼接Excel路径
             string fileName = sign + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            string Excelpath = Server.MapPath("/upload/");
             string filepath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             ExcelFile xlsFile = new ExcelFile();
             ExcelWorksheet worksheet = xlsFile.Worksheets.Add("Sheet1");
