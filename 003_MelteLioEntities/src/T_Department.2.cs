@@ -246,9 +246,9 @@ select top {1} * from T_Department where f_fatherid={0} and f_markstatus=0 {2}
         /// <returns></returns>
         public static List<T_Department> GetListTreeByParentId(int parentId, bool isThis = false, bool isAllStatus = false)
         {
-            // Works on the shared static list, so the children it sets are seen by every caller of
-            // the cache.
-            List<T_Department> list = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+            // Works on copies of the shared static list, so the children it sets stay local to
+            // this call.
+            List<T_Department> list = ToTree(parentId, Get_Static_AllData().Select(t => t.CloneEntity()).ToList(), isThis, isAllStatus);
             if (list == null)
             {
                 return null;
@@ -536,7 +536,7 @@ update T_Department set f_typeids='{0}' where f_id in({1})
         public static void UpdateNodeTreePath(T_Department model)
         {
             //获取所有与之相关的
-            List<T_Department> list = FindAll("select * from T_Department where f_path like'%|" + model.F_Id.ToString() + "|%'").ToList();
+            List<T_Department> list = FindAll("select * from T_Department where f_path like'%|" + GetFullNumber(model.F_Id) + "|%'").ToList();
             // Each row is saved one at a time with no transaction, so an error part way leaves
             // some paths rebuilt and others stale.
             for (int i = 0; i < list.Count; i++)
