@@ -217,7 +217,7 @@ select top {1} * from T_Department where f_fatherid={0} and f_markstatus=0 {2}
         /// <param name="ids">这里为字符串格式 “,1,2,3,”</param>
         public static void Change_MarkStatus(string ids, int markstatus)
         {
-            ids = ids.DefaultIsNullOrEmpty("");
+            ids = ids.DefaultIsNullOrEmpty("").Trim().Trim(',');
             if (string.IsNullOrWhiteSpace(ids))
             {
                 return;
@@ -248,7 +248,7 @@ update T_Department set f_markstatus={0} where f_id in({1})
         /// <param name="ids">这里为字符串格式 “,1,2,3,”</param>
         public static void Change_Type(string ids, int typeid)
         {
-            ids = ids.DefaultIsNullOrEmpty("");
+            ids = ids.DefaultIsNullOrEmpty("").Trim().Trim(',');
             if (string.IsNullOrWhiteSpace(ids))
             {
                 return;
@@ -278,7 +278,7 @@ update T_Department set f_typeid={0} where f_id in({1})
         /// <param name="typeids"></param>
         public static void Change_Types(string ids, string typeids)
         {
-            ids = ids.DefaultIsNullOrEmpty("");
+            ids = ids.DefaultIsNullOrEmpty("").Trim().Trim(',');
             if (string.IsNullOrWhiteSpace(ids))
             {
                 return;
