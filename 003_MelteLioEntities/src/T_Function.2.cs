@@ -45,6 +45,8 @@ namespace MelteLio.Entities
 
         public static string CacheKey_All = "T_Function_AllData";
 
+        private static readonly object TreeLock = new object();
+
         [Newtonsoft.Json.JsonIgnore]
         T_Function _T_FatherFunction;
 
@@ -164,12 +166,12 @@ namespace MelteLio.Entities
                 {
                     return null;
                 }
-                orderName = " order by " + StringExpand.DefaultIsNullOrEmpty(orderName, "") + " desc ";
+                orderName = StringExpand.DefaultIsNullOrEmpty(orderName, "") + " desc, ";
             }
             string sqlString =
                 @"
 
-select top {1} * from T_Function where f_fatherid={0} and f_markstatus=0 {2} order by f_sortorder
+select top {1} * from T_Function where f_fatherid={0} and f_markstatus=0 order by {2} f_sortorder
 
 ";
             try
@@ -288,6 +290,8 @@ select * from T_Function where f_markstatus=0 order by f_path,f_sortorder
         /// <returns></returns>
         public static List<T_Function> ToTree(int ParentID, List<T_Function> List, bool isThis = false, bool isAllStatus = false)
         {
+            lock (TreeLock)
+            {
             Dictionary<int, T_Function> spc = new Dictionary<int, T_Function>(List.Count);
 
             if (!isAllStatus)
@@ -324,6 +328,7 @@ select * from T_Function where f_markstatus=0 order by f_path,f_sortorder
             }
 
             return spc.Values.Where(t => (t.F_FatherId == ParentID)).ToList();
+            }
         }
 
         public static List<object> Child_List_Loop(IList classList, bool IsShowID = false, string markName = "ALL")
