@@ -139,11 +139,11 @@ namespace MelteLio.Entities
             }
             if (StringExpand.DefaultIsNullOrEmpty(orderName, "") != "")
             {
-                orderName = " order by " + StringExpand.DefaultIsNullOrEmpty(orderName, "") + " desc ";
+                orderName = StringExpand.DefaultIsNullOrEmpty(orderName, "") + " desc, ";
             }
             string TopString = @"
 
-select top {1} * from T_Function where f_fatherid={0} and f_markstatus=0 {2} order by f_sortorder
+select top {1} * from T_Function where f_fatherid={0} and f_markstatus=0 order by {2} f_sortorder
 
 ";
             try
@@ -333,7 +333,7 @@ update T_Function set f_typeids='{0}' where f_id in({1})
         /// <param name="model">数据实体</param>
         public static void UpdateNodeTreePath(T_Function model)
         {
-            List<T_Function> list = T_Function.FindAll("select * from T_Function where f_path like'%|" + model.F_Id.ToString() + "|%'");
+            List<T_Function> list = T_Function.FindAll("select * from T_Function where f_path like'%,," + model.F_Id.ToString() + ",%'");
             for (int i = 0; i < list.Count; i++)
             {
                 list[i].F_Path = T_Function.GetUpdatePath(list[i]);
@@ -406,9 +406,9 @@ select count(1) from T_Function where f_fatherid={0}
         public static int GetAllItemCount(int typeId)
         {
             string sql = string.Format("{0}", @"
-select count(1) from T_Function where f_path like'%{0}%'
+select count(1) from T_Function where f_path like (select f_path from T_Function where f_id={0})+'%'
 ");
-            sql = string.Format(sql, T_Function.GetFullNumber(typeId));
+            sql = string.Format(sql, typeId.ToString());
             int count = int.Parse(T_Function.Meta.DBO.Select(sql).Tables[0].Rows[0][0].ToString());
             return count;
         }
