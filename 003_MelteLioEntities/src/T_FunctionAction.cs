@@ -437,6 +437,7 @@ select * from T_FunctionAction where f_markstatus=0
             if (ActionGUID != "")
             {
                 T_FunctionAction action = Get_Static_AllData().Find(p => p.F_Guid.ToString().ToLower() == ActionGUID.ToLower() && p.F_MarkStatus == 0);
+                if (action == null) return dic;
                 T_Function function = T_Function.FindByID(action.F_FunctionId);
                 title = string.Format("{0} - {1}", function.F_Name, action.F_Name);
                 var list = Get_Static_AllData().FindAll(p => p.F_FunctionId == action.F_FunctionId && p.F_MarkStatus == 0);
