@@ -66,7 +66,7 @@ namespace MelteLio.Entities
              for (int i = 0; i < ss.Count; i++)
              {
                  SelectListItem s = new SelectListItem();
-                 s.Text = ss[i].T_Student.F_Name;
+                 s.Text = ss[i].T_Student != null ? ss[i].T_Student.F_Name : String.Empty;
                  s.Value = ss[i].F_Id.ToString();
                  List.Add(s);
              
@@ -94,7 +94,7 @@ namespace MelteLio.Entities
                  SelectListItem s = new SelectListItem();
                  // The text comes from the lazily loaded student, so each bed can cost one student
                  // lookup. The value stays the bed id so the chosen item maps back to this row.
-                 s.Text = ss[i].T_Student.F_Name;
+                 s.Text = ss[i].T_Student != null ? ss[i].T_Student.F_Name : String.Empty;
                  s.Value = ss[i].F_Id.ToString();
                  List.Add(s);
              
