@@ -198,8 +198,8 @@ namespace MelteLio.Entities
                 {
                     #region 获取子类
                     // This selects every T_Type whose F_Path contains the requested type id as a
-                    // substring, so the requested type and the types under it are included.
-                    List<T_Type> entityList = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // whole number, so the requested type and the types under it are included.
+                    List<T_Type> entityList = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string ids = "";
                     for (int i = 0; i < entityList.Count; i++)
                     {
@@ -224,8 +224,8 @@ namespace MelteLio.Entities
                             }
 
                             // An item matches when its main type is in the collected set, or when
-                            // its F_TypeIds text contains the requested type id.
-                            strWhere += string.Format("( F_TypeId in({0}) or F_TypeIds like'%{1}%')", ids, para.F_TypeId);
+                            // its F_TypeIds text contains the requested type id as a whole number.
+                            strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", ids, para.F_TypeId);
                         }
                     }
                     catch (Exception ex)
