@@ -139,7 +139,7 @@ namespace MelteLio.Entities
                     {
                         strWhere += " and";
                     }
-                    strWhere += " F_TypeId in(" + strSearchIds + ") ";
+                    strWhere += strSearchIds.Length > 0 ? " F_TypeId in(" + strSearchIds + ") " : " 1=0 ";
                 }
                 catch
                 {
