@@ -166,6 +166,8 @@ namespace MelteLio.Entities
         /// </summary>
         public static List<T_Post> AllData;
 
+        private static readonly object treeLock = new object();
+
         public const string sign = "T_Post_";
 
         /// <summary>获取表的所有数据</summary>
@@ -237,43 +239,46 @@ namespace MelteLio.Entities
             if (!isAllStatus)
                 List = List.Where(t => t.F_MarkStatus == 0).OrderByDescending(t => t.F_MarkName).ThenBy(t => t.F_SortOrder).ToList<T_Post>();
 
-            foreach (T_Post tp in List)
+            lock (treeLock)
             {
-                // If an id appears twice, the later instance wins and the earlier one is dropped
-                // from the tree.
-                if (hash.Keys.Contains(tp.F_Id))
-                    hash.Remove(tp.F_Id);
-
-                // Children are cleared first because these objects are reused across calls.
-                // Without this, links from an earlier build would stay and nodes would appear
-                // twice.
-                tp.children = null;
-                hash.Add(tp.F_Id, tp);
-            }
-            foreach (T_Post tp in hash.Values)
-            {
-                // A node whose parent was filtered out, for example a locked parent, is not linked
-                // anywhere. It is returned only if its F_FatherId equals ParentID.
-                if (hash.ContainsKey(tp.F_FatherId))
+                foreach (T_Post tp in List)
                 {
-                    if (hash[tp.F_FatherId].children == null)
+                    // If an id appears twice, the later instance wins and the earlier one is dropped
+                    // from the tree.
+                    if (hash.Keys.Contains(tp.F_Id))
+                        hash.Remove(tp.F_Id);
+
+                    // Children are cleared first because these objects are reused across calls.
+                    // Without this, links from an earlier build would stay and nodes would appear
+                    // twice.
+                    tp.children = null;
+                    hash.Add(tp.F_Id, tp);
+                }
+                foreach (T_Post tp in hash.Values)
+                {
+                    // A node whose parent was filtered out, for example a locked parent, is not linked
+                    // anywhere. It is returned only if its F_FatherId equals ParentID.
+                    if (hash.ContainsKey(tp.F_FatherId))
                     {
-                        hash[tp.F_FatherId].children = new List<T_Post>();
-                    }
-                    // This guard keeps a node from being added twice to the same parent's
-                    // children.
-                    if (!hash[tp.F_FatherId].children.Contains(tp))
-                    {
-                        hash[tp.F_FatherId].children.Add(tp);
+                        if (hash[tp.F_FatherId].children == null)
+                        {
+                            hash[tp.F_FatherId].children = new List<T_Post>();
+                        }
+                        // This guard keeps a node from being added twice to the same parent's
+                        // children.
+                        if (!hash[tp.F_FatherId].children.Contains(tp))
+                        {
+                            hash[tp.F_FatherId].children.Add(tp);
+                        }
                     }
                 }
+                // With isThis, the result is the single node ParentID with its subtree, or an empty
+                // list if that id is not present. Otherwise it is the direct children of ParentID.
+                if (isThis)
+                    return hash.Values.Where(t => t.F_Id == ParentID).ToList<T_Post>();
+                else
+                    return hash.Values.Where(t => t.F_FatherId == ParentID).ToList<T_Post>();
             }
-            // With isThis, the result is the single node ParentID with its subtree, or an empty
-            // list if that id is not present. Otherwise it is the direct children of ParentID.
-            if (isThis)
-                return hash.Values.Where(t => t.F_Id == ParentID).ToList<T_Post>();
-            else
-                return hash.Values.Where(t => t.F_FatherId == ParentID).ToList<T_Post>();
         }
 
         /// <summary>循环子节点集合</summary>
@@ -514,7 +519,7 @@ update T_Post set f_typeids='{0}' where f_id in({1})
         {
             // All rows whose path contains the marker are recomputed one by one, and each
             // recompute walks the parent chain with its own queries.
-            List<T_Post> list = T_Post.FindAll("select * from T_Post where f_path like'%|" + model.F_Id.ToString() + "|%'").ToList();//已获取目录信息
+            List<T_Post> list = T_Post.FindAll("select * from T_Post where f_path like'%|" + GetFullNumber(model.F_Id) + "|%'").ToList();//已获取目录信息
             for (int i = 0; i < list.Count; i++)
             {
                 // Each path is rebuilt from F_FatherId links in the database, not from the old
