@@ -513,6 +513,10 @@ namespace MelteLio.Entities
                 {
                     proIds = proIds.Substring(0, proIds.Length - 1);
                 }
+                else
+                {
+                    proIds = para.F_TypeId.ToString();
+                }
                 try
                 {
                     if (strWhere.Trim() != "") { strWhere += " and"; }
@@ -526,7 +530,7 @@ namespace MelteLio.Entities
                 if (strWhere.Trim() != "") { strWhere += " and"; }
                 strWhere += " F_Name like '%" + para.F_Name.Replace("'", "''") + "%' ";
             }
-            if (para.F_MarkStatus != (int)MarkStatus.All)
+            if (para.F_MarkStatus != (int)MarkStatus.All && Meta.Table.FindByName("F_MarkStatus") != null)
             {
                 if (para.F_MarkStatus == (int)MarkStatus.SiteOpen)
                 {
