@@ -388,6 +388,8 @@ ORDER BY [F_CmsIndexSortOrder] asc").ToList();
         /// </summary>
         public static List<T_Type> AllData;
 
+        private static readonly object _treeLock = new object();
+
         public const string sign = "T_Type_";
         /// <summary>
         /// 获取当前
@@ -432,7 +434,11 @@ ORDER BY [F_CmsIndexSortOrder] asc").ToList();
 
             // Builds the tree from the shared cached list, so the nodes returned are the same
             // objects that other callers see.
-            var _Data = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+            List<T_Type> _Data;
+            lock (_treeLock)
+            {
+                _Data = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+            }
             if (_Data != null)
             {
                 return _Data;
