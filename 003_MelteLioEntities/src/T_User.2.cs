@@ -794,7 +794,7 @@ select
             string sql =string.Format(@"
 SELECT 
 	[F_Name]
-	,(SELECT [F_Name]+',' FROM [School_Soft_PuJiao_Site].[dbo].[T_Role] where f_id in(SELECT [F_RoleId] FROM [T_UserRoleRela] where f_userid=users.F_Id) for xml path('')) F_RoleName
+	,(SELECT [F_Name]+',' FROM [T_Role] where f_id in(SELECT [F_RoleId] FROM [T_UserRoleRela] where f_userid=users.F_Id) for xml path('')) F_RoleName
 	,F_LoginNum
 	,F_LoginIp
 	,F_LastLoginDate
@@ -903,7 +903,7 @@ SELECT
 	,[F_Name]
 	,[F_LoginNum] as F_Num
 FROM 
-	[Enterprise].[dbo].[T_User]
+	[T_User]
 where 
 	1=1 
 	and F_MarkStatus=0
