@@ -20,6 +20,11 @@ namespace JQueryUploadDemo
             string newFilename,saveFilename;
             if (file != null)
             {
+                if (IsBlockedExtension(file.FileName))
+                {
+                    context.Response.Write("0");
+                    return;
+                }
                if(!Directory.Exists(SavePath))
                  {
                      Directory.CreateDirectory(SavePath);
@@ -34,6 +39,20 @@ namespace JQueryUploadDemo
                 context.Response.Write("0");
             }
         }
+        private static readonly string[] BlockedExtensions = {
+            ".asp", ".aspx", ".ashx", ".asmx", ".ascx", ".asax", ".asa", ".axd", ".svc",
+            ".cshtml", ".vbhtml", ".config", ".master", ".cer", ".cdx", ".shtml", ".shtm",
+            ".stm", ".rem", ".soap", ".xamlx", ".resx", ".cs", ".vb", ".dll", ".exe",
+            ".php", ".jsp"
+        };
+
+        private static bool IsBlockedExtension(string fileName)
+        {
+            string name = Path.GetFileName(fileName ?? string.Empty).TrimEnd('.', ' ');
+            string ext = Path.GetExtension(name).ToLowerInvariant();
+            return Array.IndexOf(BlockedExtensions, ext) >= 0;
+        }
+
         public bool IsReusable
         {
             get
