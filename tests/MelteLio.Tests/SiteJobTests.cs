@@ -203,8 +203,9 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             listener.Stop();
             var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "MelteLio-closed-" + port)).FullName;
             File.WriteAllText(Path.Combine(data, "MelteLio.sql"), File.ReadAllText(Path.Combine(app.Repo, "004_MelteLio/src/MelteLio/Web/App_Data/MelteLio.sql")) + @"
-UPDATE T_KeyValueItem SET F_Value = CASE F_Name WHEN 'Site_IsOpen' THEN 'false' WHEN 'Site_Ip_Permit_IsOpen' THEN 'true' WHEN 'Site_IsOpenInfo' THEN 'Closed for repairs' ELSE 'No entry' END
- WHERE F_KeyValueId = 31 AND F_Name IN ('Site_IsOpen', 'Site_Ip_Permit_IsOpen', 'Site_Ip_DescriptionInfo', 'Site_IsOpenInfo');");
+UPDATE T_KeyValueItem SET F_Value = CASE F_Name WHEN 'Site_IsOpen' THEN 'false' WHEN 'Site_Ip_Permit_IsOpen' THEN 'true' WHEN 'Site_IsOpenInfo' THEN 'Closed for repairs'
+ WHEN 'Site_Ip_NoAllow_Info' THEN '10.0.0.5, 127.0.0.12' ELSE 'No entry' END
+ WHERE F_KeyValueId = 31 AND F_Name IN ('Site_IsOpen', 'Site_Ip_Permit_IsOpen', 'Site_Ip_NoAllow_Info', 'Site_Ip_DescriptionInfo', 'Site_IsOpenInfo');");
             Action<string> run = script =>
             {
                 var info = new ProcessStartInfo("bash", "scripts/" + script + " " + port) { WorkingDirectory = app.Repo, UseShellExecute = false, RedirectStandardOutput = true };
@@ -217,8 +218,15 @@ UPDATE T_KeyValueItem SET F_Value = CASE F_Name WHEN 'Site_IsOpen' THEN 'false' 
                 using (var client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + port + "/") })
                 {
                     Assert.StartsWith("Closed for repairs", await client.GetStringAsync("cmsnews/index.html"));
-                    // The site-closed check lets URLs with "/index/" pass; the IP rule then refuses every address.
-                    Assert.StartsWith("No entry", await client.GetStringAsync("default.html?from=/index/"));
+                    // The site-closed check lets URLs with "/index/" pass; the IP rule then refuses the listed addresses only.
+                    Assert.Contains("<!DOCTYPE html>", await client.GetStringAsync("default.html?from=/index/"));
+                    using (var tcp = new TcpClient(new IPEndPoint(IPAddress.Parse("127.0.0.12"), 0)))
+                    {
+                        tcp.Connect(IPAddress.Loopback, int.Parse(port));
+                        var ask = System.Text.Encoding.ASCII.GetBytes("GET /default.html?from=/index/ HTTP/1.0\r\nHost: 127.0.0.1\r\n\r\n");
+                        tcp.GetStream().Write(ask, 0, ask.Length);
+                        Assert.Contains("\r\n\r\nNo entry", new StreamReader(tcp.GetStream()).ReadToEnd());
+                    }
                 }
             }
             finally

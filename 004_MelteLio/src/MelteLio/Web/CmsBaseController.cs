@@ -155,7 +155,7 @@ namespace MelteLio.Web
                 System.Web.HttpContext.Current.Response.End();
             }
 
-            if (CmsConfig.Config().Site_Ip_Permit_IsOpen == true && CmsConfig.Config().Site_Ip_NoAllow_Info.Contains(""))
+            if (CmsConfig.Config().Site_Ip_Permit_IsOpen == true && System.Text.RegularExpressions.Regex.Split(CmsConfig.Config().Site_Ip_NoAllow_Info, @"[^\w.:]+").Contains(System.Web.HttpContext.Current.Request.UserHostAddress))
             {
                 System.Web.HttpContext.Current.Response.ContentType = "text/html";
                 System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/html;charset=UTF-8");
