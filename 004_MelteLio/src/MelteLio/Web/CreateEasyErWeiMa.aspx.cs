@@ -32,7 +32,7 @@ namespace MelteLio.Web
             encoder.QRCodeVersion = 0;
             encoder.QRCodeErrorCorrect = ThoughtWorks.QRCode.Codec.QRCodeEncoder.ERROR_CORRECTION.L;//定义容错率
 
-            string content = "BEGIN:VCARD\r\nBEGIN:VCARD\r\nFN:{0}\r\nORG:{1}\r\nTEL;CELL:{2}\r\nURL:{3}\r\nEND:VCARD";
+            string content = "BEGIN:VCARD\r\nFN:{0}\r\nORG:{1}\r\nTEL;CELL:{2}\r\nURL:{3}\r\nEND:VCARD";
             string input = string.Format(content,
                                     user.F_Name == null ? "" : user.F_Name.Trim(),
                                     user.T_Company == null ? "" : user.T_Company.F_Name.Trim(),
