@@ -32,7 +32,7 @@ namespace MelteLio.Web
             encoder.QRCodeVersion = 0;
             encoder.QRCodeErrorCorrect = ThoughtWorks.QRCode.Codec.QRCodeEncoder.ERROR_CORRECTION.L;//定义容错率
 
-            string content = "BEGIN:VCARD\r\nBEGIN:VCARD\r\nFN:{0}\r\nTITLE:{1}\r\nORG:{2}\r\nTEL;CELL:{3}\r\nTEL;WORK:{4}\r\nADR;WORK:{5}\r\nURL:{6}\r\nEMAIL;WORK:{7}\r\nEND:VCARD";
+            string content = "BEGIN:VCARD\r\nFN:{0}\r\nTITLE:{1}\r\nORG:{2}\r\nTEL;CELL:{3}\r\nTEL;WORK:{4}\r\nADR;WORK:{5}\r\nURL:{6}\r\nEMAIL;WORK:{7}\r\nEND:VCARD";
             string input = string.Format(content,
                                     user.F_Name == null ? "" : user.F_Name.Trim(),
                                     user.T_Post == null ? "" : user.T_Post.F_Name.Trim(),
