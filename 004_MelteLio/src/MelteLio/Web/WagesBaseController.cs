@@ -259,7 +259,7 @@ namespace MelteLio.Web
 
             // 网站黑白名单
             if (CmsConfig.Config().Site_Ip_Permit_IsOpen
-                && CmsConfig.Config().Site_Ip_NoAllow_Info.Contains(""))
+                && System.Text.RegularExpressions.Regex.Split(CmsConfig.Config().Site_Ip_NoAllow_Info, @"[^\w.:]+").Contains(System.Web.HttpContext.Current.Request.UserHostAddress))
             {
                 System.Web.HttpContext.Current.Response.ContentType = "text/html";
                 System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/html;charset=UTF-8");
