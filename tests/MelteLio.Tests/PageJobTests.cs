@@ -86,9 +86,14 @@ namespace MelteLio.Tests
             var soap = new StringContent("<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
                 + "<soap:Body><GetUser xmlns=\"http://tempuri.org/\"/></soap:Body></soap:Envelope>", System.Text.Encoding.UTF8, "text/xml");
             soap.Headers.Add("SOAPAction", "\"http://tempuri.org/GetUser\"");
+            await app.Http.GetStringAsync("Login.aspx"); // signs out: no user table for a visitor
+            var refused = await app.Http.PostAsync("WebService/Test.asmx/GetUserByDataTable", new StringContent(""));
+            Assert.DoesNotContain("<F_Account>", await refused.Content.ReadAsStringAsync());
+            await PostBack(app.Http, "Login.aspx", "btnSub", "x", "txtUserName", "admin", "txtPassword", "admin123");
             Assert.Contains("<F_Account>admin</F_Account>", await (await app.Http.PostAsync("WebService/Test.asmx", soap)).Content.ReadAsStringAsync());
             var table = await app.Http.PostAsync("WebService/Test.asmx/GetUserByDataTable", new StringContent(""));
             Assert.Contains("<F_Account>admin</F_Account>", await table.Content.ReadAsStringAsync());
+            await app.Http.GetStringAsync("Login.aspx");
         }
 
         [Fact]

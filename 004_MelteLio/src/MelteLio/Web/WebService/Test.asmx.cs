@@ -19,21 +19,24 @@ namespace MelteLio.Web.WebService {
             return "Hello World";
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public List<T_User> GetUser() {
+            if (Session["UserId"] == null) throw new HttpException(401, "Unauthorized");
             var list = T_User.FindAll();
             return list;
         }
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public DataTable GetUserByDataTable() {
+            if (Session["UserId"] == null) throw new HttpException(401, "Unauthorized");
             DAL dal = DAL.Create( T_Exam.Meta.ConnName);
             string sql = "Select * From T_User";
             //指定返回表名
             DataTable dt = dal.Select(sql, "User").Tables[0];
             return dt;
         }
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public object GetUserByObject() {
+            if (Session["UserId"] == null) throw new HttpException(401, "Unauthorized");
             DAL dal = DAL.Create(T_Exam.Meta.ConnName);
             string sql = "Select * From T_User";
             //指定返回表名
