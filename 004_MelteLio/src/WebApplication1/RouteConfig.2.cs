@@ -86,12 +86,12 @@ namespace WebApplication1
                 new { Controller = "Default", action = "CmsHireList", pageindex = 1, pagesize = 5 }, new[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.ListPage", "cmshire/list-{pageindex}/",
                 new { Controller = "Default", action = "CmsHireList", pageindex = @"[\d]{1,11}", pagesize = 5 }, new[] { "MelteLio.Web" });
-            // Hire searches are handled by the news search action, but with the hire page size of
+            // Hire searches are handled by the hire search action, with the hire page size of
             // 5.
             routes.MapRoute("Site.CmsHire.SearchList", "cmshire/search/{keyword}/index.html",
-                new { Controller = "Default", action = "CmsNewsSearch", pageindex = 1, pagesize = 5 }, new[] { "MelteLio.Web" });
+                new { Controller = "Default", action = "CmsHireSearch", pageindex = 1, pagesize = 5 }, new[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsHire.SearchListPage", "cmshire/search/{keyword}/{pageindex}/",
-                new { Controller = "Default", action = "CmsNewsSearch", pageindex = @"[\d]{1,11}", pagesize = 5 }, new[] { "MelteLio.Web" });
+                new { Controller = "Default", action = "CmsHireSearch", pageindex = @"[\d]{1,11}", pagesize = 5 }, new[] { "MelteLio.Web" });
             // CmsHire AddOne
             routes.MapRoute("Site.CmsHire.CmsHire_AddOne", "cmshire/addone",
                 new { Controller = "Default", action = "CmsHire_AddOne" }, new[] { "MelteLio.Web" });
@@ -134,12 +134,12 @@ namespace WebApplication1
                 new { Controller = "Default", action = "CmsTeacherList", pageindex = 1, pagesize = 12 }, new[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeacher.ListPage", "cmsteacher/list-{pageindex}/",
                 new { Controller = "Default", action = "CmsTeacherList", pageindex = @"[\d]{1,11}", pagesize = 12 }, new[] { "MelteLio.Web" });
-            // Teacher searches are served by the photo search action, with the teacher page size
+            // Teacher searches are served by the teacher search action, with the teacher page size
             // of 12.
             routes.MapRoute("Site.CmsTeacher.SearchList", "cmsteacher/search/{keyword}/index.html",
-                new { Controller = "Default", action = "CmsImgSearch", pageindex = 1, pagesize = 12 }, new[] { "MelteLio.Web" });
+                new { Controller = "Default", action = "CmsTeacherSearch", pageindex = 1, pagesize = 12 }, new[] { "MelteLio.Web" });
             routes.MapRoute("Site.CmsTeacher.SearchListPage", "cmsteacher/search/{keyword}/{pageindex}/",
-                new { Controller = "Default", action = "CmsImgSearch", pageindex = @"[\d]{1,11}", pagesize = 12 }, new[] { "MelteLio.Web" });
+                new { Controller = "Default", action = "CmsTeacherSearch", pageindex = @"[\d]{1,11}", pagesize = 12 }, new[] { "MelteLio.Web" });
             // CmsTeacher AddOne
             routes.MapRoute("Site.CmsTeacher.CmsTeacher_AddOne", "cmsteacher/addone",
                 new { Controller = "Default", action = "CmsTeacher_AddOne" }, new[] { "MelteLio.Web" });
