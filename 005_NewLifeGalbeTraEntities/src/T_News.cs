@@ -34,9 +34,11 @@ namespace NewLife.GalbeTra.Entities
                 // never trigger a lookup and always return whatever was assigned.
                 if (_T_LanguageType == null && F_Id > 0 && !Dirtys.ContainsKey("T_LanguageType"))
                 {
-                    // int.Parse throws when F_LanguageTypeId is null, empty or not numeric, for
+                    // No row is looked up when F_LanguageTypeId is null, empty or not numeric, for
                     // example "en" or "12a". A value of "3" looks up language row 3.
-                    _T_LanguageType = T_LanguageType.FindByF_Id(int.Parse(_F_LanguageTypeId));
+                    Int32 languageTypeId;
+                    if (Int32.TryParse(_F_LanguageTypeId, out languageTypeId))
+                        _T_LanguageType = T_LanguageType.FindByF_Id(languageTypeId);
                     // Set after the lookup, whether or not it found a row, so a null result stays
                     // null without repeated queries.
                     Dirtys["T_LanguageType"] = true;
