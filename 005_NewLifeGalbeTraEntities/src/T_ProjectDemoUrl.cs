@@ -149,8 +149,8 @@ namespace NewLife.GalbeTra.Entities
             {
                 // Loads the type lazily and only once: the Dirtys key is set even when nothing is
                 // found, so a missing type is not looked up again on every read. An entity with
-                // F_Id 0 (not yet saved) never loads it.
-                if (_T_Type == null && F_Id > 0 && !Dirtys.ContainsKey("T_Type")) { _T_Type = T_Type.FindByF_Id(F_TypeId); Dirtys["T_Type"] = true; }
+                // F_TypeId 0 never loads it.
+                if (_T_Type == null && F_TypeId > 0 && !Dirtys.ContainsKey("T_Type")) { _T_Type = T_Type.FindByF_Id(F_TypeId); Dirtys["T_Type"] = true; }
                 return _T_Type;
             }
             set { _T_Type = value; }
@@ -164,7 +164,7 @@ namespace NewLife.GalbeTra.Entities
             {
                 // Same one-time lazy load as T_Type; assigning the property directly bypasses the
                 // lookup.
-                if (_T_Project == null && F_Id > 0 && !Dirtys.ContainsKey("T_Project")) { _T_Project = T_Project.FindByF_Id(F_ProjectId); Dirtys["T_Project"] = true; }
+                if (_T_Project == null && F_ProjectId > 0 && !Dirtys.ContainsKey("T_Project")) { _T_Project = T_Project.FindByF_Id(F_ProjectId); Dirtys["T_Project"] = true; }
                 return _T_Project;
             }
             set { _T_Project = value; }
