@@ -27,9 +27,9 @@ namespace NewLife.GalbeTra.Entities
         {
             get
             {
-                // Lazy, single-attempt load of the type. It is skipped while F_Id is 0 or less,
+                // Lazy, single-attempt load of the type. It is skipped while F_TypeId is 0 or less,
                 // and the "T_Type" dirty flag stops a missing type from being looked up again.
-                if (_T_Type == null && F_Id > 0 && !Dirtys.ContainsKey("T_Type"))
+                if (_T_Type == null && F_TypeId > 0 && !Dirtys.ContainsKey("T_Type"))
                 {
                     _T_Type = T_Type.FindByF_Id(F_TypeId);
                     // Set even when the lookup found nothing, so an absent type costs one query
