@@ -120,7 +120,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    listContent += "<td>$F_Item</td>".Replace("$F_Item", fCityList[iList].F_Name == null ? "" : fCityList[iList].F_Name.ToString());
+                    listContent += "<td>$F_Item</td>".Replace("$F_Item", fCityList[iList].F_Name == null ? "" : HttpUtility.HtmlEncode(fCityList[iList].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("排序") >= 0)
                 {
@@ -256,8 +256,17 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetCityList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strProvinceId)
         {
             List<string> txtcontent = new List<string>();
-            txtcontent.Add(Static_GetCityList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strProvinceId));
+            txtcontent.Add(Static_GetCityList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strProvinceId));
             return Json(txtcontent, JsonRequestBehavior.AllowGet);
+        }
+
+        private static string SafeOrder(string strOrder)
+        {
+            if (strOrder == null) return "";
+            string[] parts = strOrder.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || parts.Length > 2 || Array.IndexOf(HeadEn, parts[0]) < 0) return "";
+            if (parts.Length == 2 && parts[1].ToLower() != "asc" && parts[1].ToLower() != "desc") return "";
+            return string.Join(" ", parts);
         }
 
 
