@@ -190,10 +190,14 @@ where
                     ids += dt2.Rows[i][0].ToString() + ",";
                 }
 
-                if (sql.Trim() != "")
+                if (ids.Trim() != "")
                 {
                     ids = ids.Substring(0, ids.Length - 1);
-                    strWhere = strWhere + " and f_id in(" + ids + ")";
+                    strWhere = strWhere + (strWhere.Trim() != "" ? " and" : "") + " f_id in(" + ids + ")";
+                }
+                else
+                {
+                    strWhere = strWhere + (strWhere.Trim() != "" ? " and" : "") + " 1=0";
                 }
             }
             #endregion
@@ -241,7 +245,7 @@ where
                 }
                 if (listHeadCn.IndexOf("班级名称") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("班主任") >= 0)
                 {
@@ -670,10 +674,14 @@ where
                     ids += dt2.Rows[i][0].ToString() + ",";
                 }
 
-                if (sql.Trim() != "")
+                if (ids.Trim() != "")
                 {
                     ids = ids.Substring(0, ids.Length - 1);
-                    strWhere = strWhere + " and f_id in(" + ids + ")";
+                    strWhere = strWhere + (strWhere.Trim() != "" ? " and" : "") + " f_id in(" + ids + ")";
+                }
+                else
+                {
+                    strWhere = strWhere + (strWhere.Trim() != "" ? " and" : "") + " 1=0";
                 }
             }
             #endregion
