@@ -165,10 +165,9 @@ where
                 }
                 if (sql.Trim() != "")
                 {
-                    cids = cids.Substring(0, cids.Length - 1);
                     if (strWhere.Trim() != "")
                         strWhere += " and";
-                    strWhere += " f_classid in(" + cids + ")";
+                    strWhere += cids.Length > 0 ? " f_classid in(" + cids.Substring(0, cids.Length - 1) + ")" : " 1=0";
                 }
 
                 
@@ -349,8 +348,26 @@ where
         public ActionResult Action_GetClassCourseList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strWeekId, string strDayId, string strCourseId)
         {
             List<string> listInfo = new List<string>();
-            listInfo.Add(Static_GetClassCourseList(strWhere, strOrder, pageSize, currentPage,TypeId,strName,strYearNumId,strYearInId,strClassId,strWeekId,strDayId,strCourseId));
+            listInfo.Add(Static_GetClassCourseList("", GetAllowedOrder(strOrder), pageSize, currentPage,TypeId,strName,strYearNumId,strYearInId,strClassId,strWeekId,strDayId,strCourseId));
             return Json(listInfo, JsonRequestBehavior.AllowGet);
+        }
+
+        private static string GetAllowedOrder(string strOrder)
+        {
+            if (strOrder == null)
+                return "";
+            string[] parts = strOrder.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length < 1 || parts.Length > 2)
+                return "";
+            if (parts.Length == 2 && !parts[1].Equals("asc", StringComparison.OrdinalIgnoreCase) && !parts[1].Equals("desc", StringComparison.OrdinalIgnoreCase))
+                return "";
+            bool known = parts[0].Equals("F_Id", StringComparison.OrdinalIgnoreCase);
+            for (int i = 0; i < HeadEn.Length; i++)
+            {
+                if (parts[0].Equals(HeadEn[i], StringComparison.OrdinalIgnoreCase))
+                    known = true;
+            }
+            return known ? string.Join(" ", parts) : "";
         }
 
         public ActionResult Action_DeleteClassCourseByIds(string ids)
