@@ -7,6 +7,7 @@ using System.Web.Mvc;
 using System.Web.Security;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
+using System.Text.RegularExpressions;
 using MelteLio.Web.Areas.Manage.Views;
 
 namespace MelteLio.Web.ControlPanel.Controllers
@@ -271,9 +272,17 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetClassCourseLogList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strWeekId, string strDayId, string strCourseId)
         {
             List<string> a = new List<string>();
-            a.Add(Static_GetClassCourseLogList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strWeekId, strDayId, strCourseId));
+            a.Add(Static_GetClassCourseLogList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strWeekId, strDayId, strCourseId));
             return Json(a, JsonRequestBehavior.AllowGet);
 
+        }
+        private static string SafeOrder(string strOrder)
+        {
+            if (strOrder == null || Regex.IsMatch(strOrder, @"^\s*(\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*)?\s*$", RegexOptions.IgnoreCase))
+            {
+                return strOrder;
+            }
+            return "";
         }
         /// <summary>
         /// 删除数据
