@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Mvc;
 using XCode;
@@ -269,8 +270,16 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetClassMasterUserLogList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetClassMasterUserLogList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId));
+            list.Add(Static_GetClassMasterUserLogList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId));
             return Json(list, JsonRequestBehavior.AllowGet);
+        }
+        private static string SafeOrder(string strOrder)
+        {
+            if (strOrder == null || !Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase))
+            {
+                return "";
+            }
+            return strOrder;
         }
         public ActionResult Action_DeleteClassMasterUserLogByIds(string ids)
         {
