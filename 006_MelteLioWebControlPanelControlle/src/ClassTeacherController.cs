@@ -189,7 +189,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("班级") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Class == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_Class.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Class == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_Class.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("课程") >= 0)
                 {
@@ -197,7 +197,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("教师") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Teacher == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + list[i].T_Teacher.F_Name.ToString() + "</span>"));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Teacher == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + HttpUtility.HtmlEncode(list[i].T_Teacher.F_Name.ToString()) + "</span>"));
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
@@ -414,7 +414,7 @@ where
 
                 if (strClassList3.Trim() != "")
                 {
-                    strClassList = strClassList.Substring(0, strClassList.Length - 1);
+                    strClassList = strClassList.Length > 0 ? strClassList.Substring(0, strClassList.Length - 1) : "null";
                     if (strWhere.Trim() != "")
                     {
                         strWhere += " and";
@@ -457,7 +457,7 @@ where
                 }
                 if (listHeadCn_ForReport.IndexOf("班级") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Class == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_Class.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Class == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_Class.F_Name.ToString())));
                 }
                 if (listHeadCn_ForReport.IndexOf("课程") >= 0)
                 {
@@ -465,7 +465,7 @@ where
                 }
                 if (listHeadCn_ForReport.IndexOf("教师") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Teacher == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + list[i].T_Teacher.F_Name.ToString() + "</span>"));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Teacher == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + HttpUtility.HtmlEncode(list[i].T_Teacher.F_Name.ToString()) + "</span>"));
                 }
                 strHTML += @"
 <td>
