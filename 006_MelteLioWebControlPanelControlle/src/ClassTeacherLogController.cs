@@ -31,6 +31,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 			ClassTeacherLogController.HeadEn = strArrays;
 		}
 
+		[HttpPost]
 		public ActionResult Action_DeleteClassTeacherLogByIds(string ids)
 		{
 			List<string> strs = new List<string>();
@@ -125,8 +126,22 @@ namespace MelteLio.Web.ControlPanel.Controllers
 		public ActionResult Action_GetClassTeacherLogList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strCourseId, string strTeacherId)
 		{
 			List<string> strs = new List<string>();
-			strs.Add(ClassTeacherLogController.Static_GetClassTeacherLogList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strCourseId, strTeacherId));
+			strs.Add(ClassTeacherLogController.Static_GetClassTeacherLogList("", ClassTeacherLogController.SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strCourseId, strTeacherId));
 			return base.Json(strs, JsonRequestBehavior.AllowGet);
+		}
+
+		private static string SafeOrder(string strOrder)
+		{
+			string[] parts = (strOrder ?? "").Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (parts.Length == 0 || parts.Length > 2 || (Array.IndexOf(ClassTeacherLogController.HeadEn, parts[0]) < 0 && parts[0] != "F_Id"))
+			{
+				return "";
+			}
+			if (parts.Length == 2 && !parts[1].Equals("asc", StringComparison.OrdinalIgnoreCase) && !parts[1].Equals("desc", StringComparison.OrdinalIgnoreCase))
+			{
+				return "";
+			}
+			return string.Join(" ", parts);
 		}
 
 		public ActionResult Edit()
