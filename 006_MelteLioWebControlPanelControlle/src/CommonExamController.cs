@@ -125,7 +125,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    Content += "<td>$F_Item</td>".Replace("$F_Item", list[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].F_Name.ToString());
+                    Content += "<td>$F_Item</td>".Replace("$F_Item", list[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("是否系统默认") >= 0)
                 {
