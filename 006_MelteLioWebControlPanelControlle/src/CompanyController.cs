@@ -125,19 +125,19 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("企业名称") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Name == null ? "" : LeaveSysUserInfo[i].F_Name.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Name == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("企业地址") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Address == null ? "" : LeaveSysUserInfo[i].F_Address.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Address == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Address.ToString()));
                 }
                 if (listHeadCn.IndexOf("联系电话") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Phone == null ? "" : LeaveSysUserInfo[i].F_Phone.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Phone == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Phone.ToString()));
                 }
                 if (listHeadCn.IndexOf("联系邮箱") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Email == null ? "" : LeaveSysUserInfo[i].F_Email.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Email == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Email.ToString()));
                 }
 
                 if (listHeadCn.IndexOf("更新日期") >= 0)
@@ -506,6 +506,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_DeleteCompanyByIds(string ids)
         {
             List<string> lstReturn = new List<string> { };
+            if (!WebAction.CheckUserPermission("/Company/List"))
+            {
+                lstReturn.Add("false");
+                return Json(lstReturn, JsonRequestBehavior.AllowGet);
+            }
             lstReturn.Add(Static_DeleteCompanyByIds(ids));
 
             return Json(lstReturn, JsonRequestBehavior.AllowGet);
@@ -547,7 +552,14 @@ namespace MelteLio.Web.ControlPanel.Controllers
             T_Company itemModel = new T_Company();
             if (Request.Form["Action"].ToString() == "Edit")
             {
-                itemModel = T_Company.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                int intEditId = int.Parse(Request.Form["F_Id"].ToString());
+                if (intEditId != WebAction.GetCompanyId() && !WebAction.CheckUserPermission("/Company/List"))
+                {
+                    itemAnswerInfo.message = "更新失败，没有权限！";
+                    itemAnswerInfo.statusCode = "300";
+                    return Json(itemAnswerInfo, "text/html");
+                }
+                itemModel = T_Company.FindByF_Id(intEditId);
             }
             try
             {
