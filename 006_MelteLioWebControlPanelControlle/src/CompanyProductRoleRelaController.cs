@@ -122,10 +122,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 listStr += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
 
                 listStr += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", listItems[k].F_Id.ToString());
-                if (listHeadCn.IndexOf("企业") >= 0) { listStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[k].T_Company.F_Name == null ? "" : listItems[k].T_Company.F_Name.ToString()); }
-                if (listHeadCn.IndexOf("产品角色") >= 0) { listStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[k].T_ProductRole.F_Name == null ? "" : listItems[k].T_ProductRole.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("企业") >= 0) { listStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[k].T_Company.F_Name == null ? "" : HttpUtility.HtmlEncode(listItems[k].T_Company.F_Name.ToString())); }
+                if (listHeadCn.IndexOf("产品角色") >= 0) { listStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[k].T_ProductRole.F_Name == null ? "" : HttpUtility.HtmlEncode(listItems[k].T_ProductRole.F_Name.ToString())); }
                 if (listHeadCn.IndexOf("更新日期") >= 0) { listStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[k].F_UpdateDate==null? "":listItems[k].F_UpdateDate.ToString()); }
-                if (listHeadCn.IndexOf("添加人") >= 0) { listStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[k].T_User.F_Name == null ? "" : listItems[k].T_User.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("添加人") >= 0) { listStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[k].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(listItems[k].T_User.F_Name.ToString())); }
                 
                 listStr += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/CompanyProductRoleRela/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[企业权限]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", listItems[k].F_Id.ToString()).Replace("$F_TypeId", listItems[k].F_TypeId.ToString());
 
