@@ -67,6 +67,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
 
 
+            strWhere = strWhere ?? "";
+            strOrder = strOrder ?? "";
+            TypeId = TypeId ?? "";
+            strName = strName ?? "";
             if (TypeId.Trim() != "")
             {
                 List<T_Type> ListType = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
@@ -126,7 +130,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("课程名称") >= 0)
                 {
-                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : List[i].F_Name.ToString());
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(List[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("是否默认") >= 0)
                 {
