@@ -121,7 +121,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : List[i].F_Name.ToString());
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(List[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("排序") >= 0)
                 {
