@@ -119,7 +119,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 //部门名称
                 if (listHeadCn.IndexOf("部门名称") >= 0)
                 {
-                    Static_HTML = Static_HTML + "<td style='text-align:left;margin-left:5px;'>$F_Item</td>".Replace("$F_Item", getTreeString(_viewList, i));
+                    Static_HTML = Static_HTML + "<td style='text-align:left;margin-left:5px;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(getTreeString(_viewList, i)));
                 }
                 //岗位管理
                 if (listHeadCn.IndexOf("岗位管理") >= 0)
@@ -131,7 +131,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "岗位管理（" + Post_Num + "个）").Replace("$Id", _viewList[i].F_Id.ToString()).Replace("$Name", _viewList[i].F_Name).Replace("$Url", "/Post/ListForEdit/1000010177/" + _viewList[i].F_Id.ToString());
+</td>".Replace("$F_Item", "岗位管理（" + Post_Num + "个）").Replace("$Id", _viewList[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(_viewList[i].F_Name)).Replace("$Url", "/Post/ListForEdit/1000010177/" + _viewList[i].F_Id.ToString());
                 }
                 //人员管理
                 if (listHeadCn.IndexOf("人员管理") >= 0)
@@ -143,7 +143,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "人员管理（" + User_Num + "个）").Replace("$Id", _viewList[i].F_Id.ToString()).Replace("$Name", _viewList[i].F_Name).Replace("$Url", "/User/ListForEdit/1000010063/" + _viewList[i].F_Id.ToString());
+</td>".Replace("$F_Item", "人员管理（" + User_Num + "个）").Replace("$Id", _viewList[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(_viewList[i].F_Name)).Replace("$Url", "/User/ListForEdit/1000010063/" + _viewList[i].F_Id.ToString());
                 }
                 //更新日期
                 if (listHeadCn.IndexOf("更新日期") >= 0)
@@ -299,6 +299,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (ids.Length > 0) { ids = ids.Substring(0, ids.Length - 1); }
             try
             {
+                string strCompany = System.Web.HttpContext.Current.Session["Admin"].ToString().Trim() == "admin" ? "0" : System.Web.HttpContext.Current.Session["Admin"].ToString().Trim();
                 string[] idsItem = ids.Split(',');
                 for (int i = 0; i < idsItem.Length; i++)
                 {
@@ -307,7 +308,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     sumNum = sumNum + T_Post.GetPostNumByDepartmentId(int.Parse(idsItem[i]));
                     if (sumNum <= 0)
                     {
-                        T_Department.Delete("F_Id=" + idsItem[i]);
+                        T_Department.Delete("F_Id=" + int.Parse(idsItem[i]).ToString() + " and F_CompanyId=" + strCompany);
                     }
 
                 }
@@ -364,8 +365,22 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetDepartmentList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> jsonList = new List<string>();
-            jsonList.Add(Static_GetDepartmentList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            jsonList.Add(Static_GetDepartmentList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
             return Json(jsonList, JsonRequestBehavior.AllowGet);
+        }
+        private static string SafeOrder(string strOrder)
+        {
+            if (strOrder == null) return "";
+            string result = "";
+            foreach (string part in strOrder.Split(','))
+            {
+                string[] words = part.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0) continue;
+                if (words.Length > 2 || Array.IndexOf(HeadEn, words[0]) < 0) return "";
+                if (words.Length == 2 && words[1].ToLower() != "asc" && words[1].ToLower() != "desc") return "";
+                result = result + words[0] + (words.Length == 2 ? " " + words[1] : "") + ",";
+            }
+            return result;
         }
         /// <summary>
         /// 描述：删除
@@ -541,6 +556,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 upModel.F_Path = upModel.F_Id.ToString();
             }
             T_Department.Update(upModel);
+            IList<T_Department> children = T_Department.FindAll(" F_FatherId=" + F_Id.ToString(), "", "*", 0, 0);
+            foreach (T_Department child in children)
+            {
+                // a father picked under the node itself would loop: its path already holds the child
+                if (("," + upModel.F_Path + ",").Contains("," + child.F_Id.ToString() + ",")) continue;
+                SetPathForUpdate(child.F_Id);
+            }
         }
 
         /// <summary>
