@@ -114,11 +114,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (FunctionController.listHeadCn.IndexOf("ID") >= 0)
                     strJson += "<td>$F_Item</td>".Replace("$F_Item", currentList[i].F_Id.ToString());
                 if (FunctionController.listHeadCn.IndexOf("外部名称") >= 0)
-                    strJson += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", currentList[i].F_Name.ToString());
+                    strJson += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(currentList[i].F_Name.ToString()));
                 if (FunctionController.listHeadCn.IndexOf("内部名称") >= 0)
-                    strJson += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", currentList[i].F_Info.ToString());
+                    strJson += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(currentList[i].F_Info.ToString()));
                 if (FunctionController.listHeadCn.IndexOf("链接") >= 0)
-                    strJson += "<td style='text-align:left;'><a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPage$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'><span>$Name</span></a></td>".Replace("$Url", currentList[i].F_Url.ToString()).Replace("$Name", currentList[i].F_Name.ToString()).Replace("$Id", currentList[i].F_Id.ToString());
+                    strJson += "<td style='text-align:left;'><a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPage$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'><span>$Name</span></a></td>".Replace("$Url", HttpUtility.HtmlEncode(currentList[i].F_Url.ToString())).Replace("$Name", HttpUtility.HtmlEncode(currentList[i].F_Name.ToString())).Replace("$Id", currentList[i].F_Id.ToString());
                 if (FunctionController.listHeadCn.IndexOf("用户功能") >= 0)
                     strJson += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", currentList[i].F_IsUser.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />");
                 if (FunctionController.listHeadCn.IndexOf("更新日期") >= 0)
