@@ -292,8 +292,18 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             //定义返回值
             List<String> returnValue = new List<string>();
-            returnValue.Add(Static_GetHostelChargeItemList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strHostelYearId, strMonth, strHostelId, strHostelRoomId, strHostelChargeTypeId, strIsCharge));
+            returnValue.Add(Static_GetHostelChargeItemList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strHostelYearId, strMonth, strHostelId, strHostelRoomId, strHostelChargeTypeId, strIsCharge));
             return Json(returnValue, JsonRequestBehavior.AllowGet);
+        }
+
+        private static string SafeOrder(string strOrder)
+        {
+            string[] parts = (strOrder ?? "").Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || parts.Length > 2 || Array.IndexOf(HeadEn, parts[0]) < 0)
+                return "";
+            if (parts.Length == 2 && !parts[1].Equals("asc", StringComparison.OrdinalIgnoreCase) && !parts[1].Equals("desc", StringComparison.OrdinalIgnoreCase))
+                return "";
+            return parts[0] + (parts.Length == 2 ? " " + parts[1] : "");
         }
 
         public ActionResult Action_DeleteHostelChargeItemByIds(string ids)
