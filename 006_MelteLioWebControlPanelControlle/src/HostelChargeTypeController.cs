@@ -78,7 +78,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    tableStr += "<td>$F_Item</td>".Replace("$F_Item",list[i].F_Name.ToString());
+                    tableStr += "<td>$F_Item</td>".Replace("$F_Item",HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {

@@ -98,6 +98,8 @@ namespace MelteLio.Tests
             var year = await Cycle("HostelYear", "十七年", "F_Value=2017");
             Assert.Contains("名称不能为空", await Send("HostelChargeType/Edit", "F_Name="));
             var kind = await Cycle("HostelChargeType", "十七费");
+            Assert.Contains("添加成功", await Send("HostelChargeType/Edit", "F_Name=<b>十七粗</b>"));
+            Assert.Contains("<td>&lt;b&gt;十七粗&lt;/b&gt;</td>", await Send("HostelChargeType/List", "strName=十七粗"));
             Assert.Contains("名称不能为空", await Send("HostelLog/Edit", "F_Title="));
             await Cycle("HostelLog", "F_Title=十七日志");
             var at = new[] { "F_HostelId=" + hostel, "F_FloorNum=1", "F_BedNum=2", "F_No=1" };
