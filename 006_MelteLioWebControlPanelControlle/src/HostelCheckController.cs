@@ -163,17 +163,17 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("宿舍楼") >= 0)
                 {
-                    HTMLStr += "<td>$F_Item</td>".Replace("$F_Item", HostelCheckList[i].T_Hostel.F_Name.ToString());
+                    HTMLStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(HostelCheckList[i].T_Hostel.F_Name.ToString()));
                 }
 
                 if (listHeadCn.IndexOf("宿舍") >= 0)
                 {
-                    HTMLStr += "<td>$F_Item</td>".Replace("$F_Item", HostelCheckList[i].T_HostelRoom.F_Name.ToString());
+                    HTMLStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(HostelCheckList[i].T_HostelRoom.F_Name.ToString()));
                 }
 
                 if (listHeadCn.IndexOf("入住人") >= 0)
                 {
-                    HTMLStr += "<td>$F_Item</td>".Replace("$F_Item", HostelCheckList[i].T_HostelRoomBed.T_Student.F_Name.ToString());
+                    HTMLStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(HostelCheckList[i].T_HostelRoomBed.T_Student.F_Name.ToString()));
                 }
 
                 if (listHeadCn.IndexOf("是否在宿舍") >= 0)
