@@ -78,23 +78,23 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    tableStr += "<td>$F_Item</td>".Replace("$F_Item",list[i].F_Name.ToString());
+                    tableStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("地址") >= 0)
                 {
-                    tableStr += "<td>$F_Item</td>".Replace("$F_Item",list[i].F_Address.ToString());
+                    tableStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(list[i].F_Address.ToString()));
                 }
                 if (listHeadCn.IndexOf("紧急联系手机") >= 0)
                 {
-                    tableStr += "<td>$F_Item</td>".Replace("$F_Item", list[i].F_MobilePhone.ToString());
+                    tableStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(list[i].F_MobilePhone.ToString()));
                 }
                 if (listHeadCn.IndexOf("紧急联系人") >= 0)
                 {
-                    tableStr += "<td>$F_Item</td>".Replace("$F_Item",list[i].F_Contact.ToString());
+                    tableStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(list[i].F_Contact.ToString()));
                 }
                 if (listHeadCn.IndexOf("管理员") >= 0)
                 {
-                    tableStr += "<td>$F_Item</td>".Replace("$F_Item", list[i].F_ManageUser.ToString());
+                    tableStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(list[i].F_ManageUser.ToString()));
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
