@@ -79,7 +79,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 try
                 {
-                    if (strWhere.Trim() != "")
+                    if ((strWhere ?? "").Trim() != "")
                     {
                         strWhere += " and";
                     }
@@ -123,7 +123,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("标题") >= 0)
                 {
-                    resultInfo += "<td>$F_Item</td>".Replace("$F_Item", FormDataList[i].F_Title.ToString());
+                    resultInfo += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(FormDataList[i].F_Title.ToString()));
                 }
                 if (listHeadCn.IndexOf("发生日期") >= 0)
                 {
