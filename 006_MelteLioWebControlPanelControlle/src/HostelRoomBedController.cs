@@ -142,9 +142,9 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("学生") >=0 )
                 { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", dataList[i].T_Student.F_Name.ToString()); } //学生
                 if (listHeadCn.IndexOf("床位") >=0 )
-                { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", dataList[i].F_Bed.ToString()); } //床位
+                { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(dataList[i].F_Bed.ToString())); } //床位
                 if (listHeadCn.IndexOf("上下铺") >=0 )
-                { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", ( dataList[i].F_UpOrDown == null ) ? "" : dataList[i].F_UpOrDown.ToString()); } //上下铺
+                { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", ( dataList[i].F_UpOrDown == null ) ? "" : HttpUtility.HtmlEncode(dataList[i].F_UpOrDown.ToString())); } //上下铺
                 if (listHeadCn.IndexOf("是否在住") >=0 )
                 { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", (dataList[i].F_IsIn.ToString().ToLower() == "true") ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); } //是否在住
                 if (listHeadCn.IndexOf("添加日期") >=0 )
