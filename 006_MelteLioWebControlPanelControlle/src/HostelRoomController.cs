@@ -108,13 +108,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
                {
                    strListBody +=
                        "<td>$F_Item</td>"
-                       .Replace("$F_Item", list[i].T_Hostel.F_Name.ToString());
+                       .Replace("$F_Item", HttpUtility.HtmlEncode(list[i].T_Hostel.F_Name.ToString()));
                }
                if (listHeadCn.IndexOf("名称") >= 0)
                {
                    strListBody +=
                        "<td>$F_Item</td>"
-                       .Replace("$F_Item", list[i].F_Name.ToString());
+                       .Replace("$F_Item", HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                }
                if (listHeadCn.IndexOf("类型") >= 0)
                {
@@ -143,7 +143,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                strListBody +=
                    "<td>$F_Item</td>"
-                   .Replace("$F_Item", "<a href='#this' onclick='Open_Url(" + list[i].F_Id.ToString() + ",\"[" + list[i].T_Hostel.F_Name.ToString() + "][" + list[i].F_Name.ToString() + "]\")'>入住管理</a>");
+                   .Replace("$F_Item", "<a href='#this' onclick='Open_Url(" + list[i].F_Id.ToString() + ",\"[" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(list[i].T_Hostel.F_Name.ToString())) + "][" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(list[i].F_Name.ToString())) + "]\")'>入住管理</a>");
 
                strListBody +=
                    "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"HostelRoom_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/HostelRoom/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[宿舍]信息编辑\" max=\"true\" rel=\"HostelRoomEditPage\" resizable=\"true\" drawable=\"true\" close=\"HostelRoom_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>"
