@@ -152,11 +152,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("宿舍") >= 0)
                 {
-                    resultString += "<td>$F_Item</td>".Replace("$F_Item", ListTemp[i].T_HostelRoom.F_Name.ToString());
+                    resultString += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(ListTemp[i].T_HostelRoom.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("住宿人") >= 0)
                 {
-                    resultString += "<td>$F_Item</td>".Replace("$F_Item", ListTemp[i].T_HostelRoomBed.T_Student.F_Name.ToString());
+                    resultString += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(ListTemp[i].T_HostelRoomBed.T_Student.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("费用金额") >= 0)
                 {
