@@ -84,7 +84,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 Init_HostelYear_ListTable += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 Init_HostelYear_ListTable += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", T_HostelYearList[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("序号") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_Id.ToString()); }
-                if (listHeadCn.IndexOf("年份名称") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_Name.ToString()); }
+                if (listHeadCn.IndexOf("年份名称") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(T_HostelYearList[i].F_Name.ToString())); }
                 if (listHeadCn.IndexOf("年份数值") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_Value.ToString()); }
                 if (listHeadCn.IndexOf("添加日期") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_AddDate.ToString()); }
                 if (listHeadCn.IndexOf("更新日期") >= 0) { Init_HostelYear_ListTable += "<td>$F_Item</td>".Replace("$F_Item", T_HostelYearList[i].F_UpdateDate.ToString()); }
