@@ -113,7 +113,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (LanguageTypeController.listHeadCn.IndexOf("序号") >= 0)
                     strJson += "<td>$F_Item</td>".Replace("$F_Item", currentList[i].F_Id.ToString());
                 if (LanguageTypeController.listHeadCn.IndexOf("名称") >= 0)
-                    strJson += "<td>$F_Item</td>".Replace("$F_Item", currentList[i].F_Name.ToString());
+                    strJson += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(currentList[i].F_Name.ToString()));
                 if (LanguageTypeController.listHeadCn.IndexOf("排序") >= 0)
                     strJson += "<td>$F_Item</td>".Replace("$F_Item", currentList[i].F_SortOrder.ToString());
                 if (LanguageTypeController.listHeadCn.IndexOf("添加日期") >= 0)
