@@ -74,10 +74,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 Str_Temp += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 Str_Temp += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", m_M[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("序号") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_Id.ToString());
-                if (listHeadCn.IndexOf("名称") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_Name.ToString());
-                if (listHeadCn.IndexOf("时段") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_TimePlace.ToString());
-                if (listHeadCn.IndexOf("开始时间") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_BeginTime.ToString());
-                if (listHeadCn.IndexOf("结束时间") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_EndTime.ToString());
+                if (listHeadCn.IndexOf("名称") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(m_M[i].F_Name.ToString()));
+                if (listHeadCn.IndexOf("时段") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(m_M[i].F_TimePlace.ToString()));
+                if (listHeadCn.IndexOf("开始时间") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(m_M[i].F_BeginTime.ToString()));
+                if (listHeadCn.IndexOf("结束时间") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(m_M[i].F_EndTime.ToString()));
                 if (listHeadCn.IndexOf("添加日期") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_AddDate.ToString());
                 Str_Temp += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Lesson_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Lesson/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[每天课程]信息编辑\" max=\"true\" rel=\"LessonEditPage\" resizable=\"true\" drawable=\"true\" close=\"Lesson_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", m_M[i].F_Id.ToString()).Replace("$F_TypeId", m_M[i].F_TypeId.ToString());
                 Str_Temp += "</tr>";
@@ -218,7 +218,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     int id = int.Parse(idsArr[i]);
                     List<T_Course> m_M = T_Course.FindAll(" F_LessonId=" + id, "", "*", 0, 1);
                     if (m_M.Count>0)
-                        break;
+                        continue;
                     T_Lesson.Delete("F_Id=" + id);
                 }
             }
