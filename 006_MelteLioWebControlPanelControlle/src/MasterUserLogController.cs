@@ -49,7 +49,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 MelteLio.Common.Utils.CookieHelper.SetCookie("pageItemCount", pageSize.ToString(), DateTime.Now.AddYears(1));
             }
-            if (TypeId.Trim() != "")
+            if ((TypeId ?? "").Trim() != "")
             {
                 List<T_Type> tempModel = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
@@ -73,7 +73,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 catch { }
             }
-            if (strName.Trim() != "")
+            if ((strName ?? "").Trim() != "")
             {
                 if (strWhere.Trim() != "")
                 {
@@ -81,7 +81,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 strWhere += " F_Name like '%" + strName.Replace("'", "''") + "%' ";
             }
-            if (strYearNumId.Trim() != "")
+            if ((strYearNumId ?? "").Trim() != "")
             {
                 if (strYearNumId.Trim() != "all")
                 {
@@ -95,7 +95,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 }
             }
-            if (strGradeId.Trim() != "")
+            if ((strGradeId ?? "").Trim() != "")
             {
                 if (strGradeId.Trim() != "all")
                 {
@@ -136,7 +136,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("年段长") >= 0)
                 {
-                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_MasterUser == null ? "<font style='color:red'>修改为未配置</font>" : "<font style='color:green'>" + list[i].T_MasterUser.F_Name + "</font>");
+                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_MasterUser == null ? "<font style='color:red'>修改为未配置</font>" : "<font style='color:green'>" + HttpUtility.HtmlEncode(list[i].T_MasterUser.F_Name) + "</font>");
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
