@@ -71,14 +71,14 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             int RowCount = 0;
             int PageCount = 0;
-            List<T_Memorandum> m_M = T_Memorandum.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out PageCount, out RowCount);
+            List<T_Memorandum> m_M = T_Memorandum.FindAllByPage(strWhere, SafeOrder(strOrder), "*", currentPage, pageSize, out PageCount, out RowCount);
             for (int i = 0; i < m_M.Count; i++)
             {
                 Str_Temp += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 Str_Temp += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", m_M[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("序号") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_Id.ToString());
-                if (listHeadCn.IndexOf("名称") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_Name.ToString());
-                if (listHeadCn.IndexOf("附件") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_File == null ? "" : m_M[i].F_File.ToString().Replace("|",""));
+                if (listHeadCn.IndexOf("名称") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(m_M[i].F_Name.ToString()));
+                if (listHeadCn.IndexOf("附件") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_File == null ? "" : HttpUtility.HtmlEncode(m_M[i].F_File.ToString().Replace("|","")));
                 if (listHeadCn.IndexOf("过期日期") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_EndDate.ToString());                
                 if (listHeadCn.IndexOf("添加日期") >= 0) Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].F_AddDate.ToString());
                 Str_Temp += "<td>$F_Item</td>".Replace("$F_Item", m_M[i].T_IsOutDate?"<span style='color:red'>是<span>":"<span style='color:green'>否<span>");
@@ -117,6 +117,15 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
 
             return Str_Temp;
+        }
+
+        private static string SafeOrder(string strOrder)
+        {
+            string s = (strOrder ?? "").Trim();
+            foreach (string col in HeadEn)
+                foreach (string dir in new[] { "", " asc", " desc" })
+                    if (string.Equals(s, col + dir, StringComparison.OrdinalIgnoreCase)) return s;
+            return "";
         }
         #endregion
 
@@ -185,7 +194,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetMemorandumList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetMemorandumList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(Static_GetMemorandumList("", strOrder, pageSize, currentPage, TypeId, strName));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
         #endregion
@@ -219,7 +228,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] idsArr = ids.Split(',');
                 for (int i = 0; i < idsArr.Length; i++)
                 {
-                    T_Memorandum.Delete("F_Id=" + int.Parse(idsArr[i]));
+                    T_Memorandum.Delete("F_Id=" + int.Parse(idsArr[i]) + " and F_UserId=" + int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString()));
                 }
             }
             catch 
@@ -253,6 +262,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 m_M = T_Memorandum.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (m_M == null || m_M.F_UserId.ToString() != System.Web.HttpContext.Current.Session["UserId"].ToString())
+                {
+                    m_Answer.message = "更新失败";
+                    m_Answer.statusCode = "300";
+                    return Json(m_Answer, "text/html");
+                }
             }
             
             try
@@ -277,7 +292,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 m_M.F_UpdateDate = DateTime.Parse(Request.Form["F_UpdateDate"].ToString());
                 if (Request.Form["Action"].ToString() == "Edit")
                 {
-                    m_M.F_UserId = int.Parse(Request.Form["F_UserId"].ToString());
+                    m_M.F_UserId = int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString());
                 }
                 else
                 {

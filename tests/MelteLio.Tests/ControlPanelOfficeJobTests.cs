@@ -196,6 +196,21 @@ namespace MelteLio.Tests
         }
 
         [Fact]
+        public async Task MemorandumsAreChangedAndDeletedByTheirOwnerOnly()
+        {
+            await SignIn();
+            var company = Id(await Send("Company/Edit", "F_Name=i38一中", "F_WorkInTime=08:00", "F_WorkOutTime=17:00"));
+            Assert.Contains("true", await Get("Company/Action_CompanyInit?ids=" + company));
+            var memo = Id(await Send("Memorandum/Edit", "F_Name=i38备忘", "F_Info=内容"));
+            // Another user (the company's administrator) sends the memo's id to the save and delete actions: the memo stays the owner's, unchanged.
+            await SignIn("admin" + company, "Aa123456");
+            Assert.DoesNotContain("更新成功", await Send("Memorandum/Edit?Action=Edit&F_TypeId=0&F_Id=" + memo, "F_Name=i38改过"));
+            await Delete("Memorandum", memo);
+            await SignIn();
+            Assert.Contains("i38备忘", await Rows("Memorandum/List", "strName=i38"));
+        }
+
+        [Fact]
         public async Task AttendanceRowsAddedByHandAreFoundByKindAndRemoved()
         {
             await SignIn();
