@@ -117,11 +117,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    listContent += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", fModuleList[iList].F_Name.ToString());
+                    listContent += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(fModuleList[iList].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("内部名称") >= 0)
                 {
-                    listContent += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", fModuleList[iList].F_Info.ToString());
+                    listContent += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(fModuleList[iList].F_Info.ToString()));
                 }
                 if (listHeadCn.IndexOf("创建日期") >= 0)
                 {
@@ -263,6 +263,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// 删除一条或一组记录
         /// </summary>
         /// <returns>Json</returns>
+        [HttpPost]
         public ActionResult Action_DeleteModuleByIds(string ids)
         {
             List<string> txtcontent = new List<string>();
