@@ -40,7 +40,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 try
                 {
-                    if (strWhere.Trim() != "")
+                    if (!string.IsNullOrWhiteSpace(strWhere))
                     {
                         strWhere += " and";
                     }
@@ -80,7 +80,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 t_NewsList += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", News[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("序号") >= 0) { t_NewsList += "<td>$F_Item</td>".Replace("$F_Item", News[i].F_Id.ToString()); }
                 if (listHeadCn.IndexOf("类别名称") >= 0) { t_NewsList += "<td>$F_Item</td>".Replace("$F_Item", News[i].T_Type.F_Name.ToString()); }
-                if (listHeadCn.IndexOf("标题") >= 0) { t_NewsList += "<td style='text-align:left'>$F_Item</td>".Replace("$F_Item", News[i].F_Name.ToString()); }
+                if (listHeadCn.IndexOf("标题") >= 0) { t_NewsList += "<td style='text-align:left'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(News[i].F_Name.ToString())); }
                 if (listHeadCn.IndexOf("添加日期") >= 0) { t_NewsList += "<td>$F_Item</td>".Replace("$F_Item", News[i].F_AddDate.ToString()); }
                 if (listHeadCn.IndexOf("是否显示") >= 0) { t_NewsList += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", News[i].F_IsView.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
                 if (listHeadCn.IndexOf("新闻状态") >= 0) { t_NewsList += "<td>$F_Item</td>".Replace("$F_Item", News[i].F_Status.ToString()); }
@@ -187,7 +187,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             for (int i = 0; i < List.Count; i++)
             {
                
-                sb.Append(string.Format("<li><a href='http://www.newsportal.example/NewsInfo-0-{0}.html' title='$Name' target='_blank'>{1}</a></li>",List[i].F_Id.ToString(),List[i].F_Name.ToString()));
+                sb.Append(string.Format("<li><a href='http://www.newsportal.example/NewsInfo-0-{0}.html' title='$Name' target='_blank'>{1}</a></li>",List[i].F_Id.ToString(),HttpUtility.HtmlEncode(List[i].F_Name.ToString())));
             }
             return Content(sb.ToString());
         }
