@@ -141,7 +141,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strTable += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearchMySelf.IndexOf("考勤类别") >= 0)
                 {
-                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].F_Type == null) ? "" : objList[i].F_Type.ToString()));
+                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].F_Type == null) ? "" : HttpUtility.HtmlEncode(objList[i].F_Type.ToString())));
                 }
                 if (listHeadCn_ListForSearchMySelf.IndexOf("准时时间") >= 0)
                 {
@@ -318,7 +318,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strTable += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("考勤类别") >= 0)
                 {
-                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].F_Type == null) ? "" : objList[i].F_Type.ToString()));
+                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].F_Type == null) ? "" : HttpUtility.HtmlEncode(objList[i].F_Type.ToString())));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("准时时间") >= 0)
                 {
@@ -499,7 +499,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn.IndexOf("考勤类别") >= 0)
                 {
-                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].F_Type == null) ? "" : objList[i].F_Type.ToString()));
+                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].F_Type == null) ? "" : HttpUtility.HtmlEncode(objList[i].F_Type.ToString())));
                 }
                 if (listHeadCn.IndexOf("准时时间") >= 0)
                 {
@@ -569,9 +569,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 // 删除
                 string[] strId = ids.Split(',');
+                string strScope = " and F_CompanyId=" + WebAction.GetCompanyId().ToString();
+                T_User objUser = T_User.FindByF_Id(WebAction.GetUserId());
+                if (objUser.F_IsAdmin == false && !WebAction.CheckUserPermission("/OaAttendance/List")) strScope += " and F_UserId=" + WebAction.GetUserId().ToString();
                 for (int i = 0; i < strId.Length; i++)
                 {
-                    T_OaAttendance.Delete("F_Id=" + int.Parse(strId[i]).ToString());
+                    T_OaAttendance.Delete("F_Id=" + int.Parse(strId[i]).ToString() + strScope);
                 }
                 return "true";
             }
@@ -624,6 +627,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             T_OaAttendance objOaAttendance = new T_OaAttendance();
             objOaAttendance = T_OaAttendance.FindByF_Id(id);
+            T_User objUser = T_User.FindByF_Id(WebAction.GetUserId());
+            if (objOaAttendance == null || objOaAttendance.F_CompanyId != WebAction.GetCompanyId() || (objUser.F_IsAdmin == false && !WebAction.CheckUserPermission("/OaAttendance/List") && !WebAction.CheckUserPermission("/OaAttendance/ListForSearch") && objOaAttendance.F_UserId != WebAction.GetUserId()))
+            {
+                return Redirect("/Index/NoPermission");
+            }
 
             ViewData.Model = objOaAttendance;
             return View();
@@ -685,6 +693,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaAttendanceList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strDepartmentId, string strUserId, string strType, string strIsInTime, string strBeginDate, string strEndDate)
         {
             List<string> strList = new List<string>();
+            T_User objUser = T_User.FindByF_Id(WebAction.GetUserId());
+            if (objUser.F_IsAdmin == false && !WebAction.CheckUserPermission("/OaAttendance/List")) strUserId = WebAction.GetUserId().ToString();
             strList.Add(Static_GetOaAttendanceList("", GetOrderClause(strOrder, HeadEn), pageSize, currentPage, TypeId, strName, strDepartmentId, strUserId, strType, strIsInTime, strBeginDate, strEndDate));
             return Json(strList, JsonRequestBehavior.DenyGet);
         }
@@ -704,6 +714,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaAttendanceList_ListForSearch(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strDepartmentId, string strUserId, string strType, string strIsInTime, string strBeginDate, string strEndDate)
         {
             List<string> strList = new List<string>();
+            T_User objUser = T_User.FindByF_Id(WebAction.GetUserId());
+            if (objUser.F_IsAdmin == false && !WebAction.CheckUserPermission("/OaAttendance/ListForSearch")) strUserId = WebAction.GetUserId().ToString();
             strList.Add(Static_GetOaAttendanceList_ListForSearch("", GetOrderClause(strOrder, HeadEn_ListForSearch), pageSize, currentPage, TypeId, strName, strDepartmentId, strUserId, strType, strIsInTime, strBeginDate, strEndDate));
             return Json(strList, JsonRequestBehavior.DenyGet);
         }
@@ -717,6 +729,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
         // 删除OaAttendance信息
+        [HttpPost]
         public ActionResult Action_DeleteOaAttendanceByIds(string ids)
         {
             List<string> strList = new List<string>();
@@ -754,11 +767,18 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 return Json(objResultInfo, "text/html");
             }
 
+            T_User objCurUser = T_User.FindByF_Id(WebAction.GetUserId());
             T_OaAttendance objOaAttendance = new T_OaAttendance();
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 // 查询并修改
                 objOaAttendance = T_OaAttendance.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (objOaAttendance == null || objOaAttendance.F_CompanyId != WebAction.GetCompanyId() || (objCurUser.F_IsAdmin == false && !WebAction.CheckUserPermission("/OaAttendance/List") && objOaAttendance.F_UserId != WebAction.GetUserId()))
+                {
+                    objResultInfo.message = "更新失败，记录不存在！";
+                    objResultInfo.statusCode = "300";
+                    return Json(objResultInfo, "text/html");
+                }
             }
             //根据输入数据填充字段
             try
@@ -782,6 +802,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             catch (Exception e)
             {
                 objResultInfo.message = "配置失败，系统遇到未知错误，请联系管理员！" + e.ToString();
+                objResultInfo.statusCode = "300";
+                return Json(objResultInfo, "text/html");
+            }
+            if (objCurUser.F_IsAdmin == false && !WebAction.CheckUserPermission("/OaAttendance/List") && objOaAttendance.F_UserId != WebAction.GetUserId())
+            {
+                objResultInfo.message = "保存失败，无权操作该用户的考勤！";
                 objResultInfo.statusCode = "300";
                 return Json(objResultInfo, "text/html");
             }
