@@ -8,6 +8,7 @@ using MelteLio.Common.Helper;
 using MelteLio.Common.Utils;
 using MelteLio.Entities.Model.Common;
 using System.Data;
+using System.Text.RegularExpressions;
 using XCode.DataAccessLayer;
 using MelteLio.Web.Areas.Manage.Views;
 using WebAction = MelteLio.Common.Helper.WebAction;
@@ -370,7 +371,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn.IndexOf("标题") >= 0)
                 {
-                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].F_Name == null ? "" : list_t[i].F_Name.ToString())));
+                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode((list_t[i].F_Name == null ? "" : list_t[i].F_Name.ToString())));
                 }
 
                 if (listHeadCn.IndexOf("邮件通知") >= 0)
@@ -744,7 +745,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 for (int i = 0; i < idsArray.Length; i++)
                 {
 
-                    T_OaDiscussion.Delete("F_Id=" + int.Parse(idsArray[i]).ToString());
+                    T_OaDiscussion.Delete("F_Id=" + int.Parse(idsArray[i]).ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
             }
             catch
@@ -752,6 +753,15 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 return "false";
             }
             return "true";
+        }
+
+        private static string GetSafeOrder(string strOrder)
+        {
+            if (strOrder == null || !Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase))
+            {
+                return "";
+            }
+            return strOrder;
         }
 
         #endregion
@@ -853,8 +863,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetOaDiscussionList(strWhere,
-                strOrder,
+            list.Add(Static_GetOaDiscussionList("",
+                GetSafeOrder(strOrder),
                 pageSize,
                 currentPage,
                 TypeId,
@@ -882,8 +892,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetOaDiscussionList_ListForAdmin(strWhere,
-                strOrder,
+            list.Add(Static_GetOaDiscussionList_ListForAdmin("",
+                GetSafeOrder(strOrder),
                 pageSize,
                 currentPage,
                 TypeId,
@@ -905,8 +915,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetOaDiscussionList_ListForSearch(strWhere,
-                strOrder,
+            list.Add(Static_GetOaDiscussionList_ListForSearch("",
+                GetSafeOrder(strOrder),
                 pageSize,
                 currentPage,
                TypeId,
@@ -936,6 +946,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 t = T_OaDiscussion.FindByF_Id(Int32.Parse(Request.Form["F_Id"].ToString()));
+                if (t == null || t.F_UserId != int.Parse(Session["UserId"].ToString()))
+                {
+                    answerInfo.message = "无权限修改此记录！";
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
             }
 
             try
