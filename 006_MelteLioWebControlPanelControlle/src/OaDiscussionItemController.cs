@@ -357,7 +357,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEditAdmin.IndexOf("发言人") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
                 }
                 if (listHeadCn_ListForEditAdmin.IndexOf("添加日期") >= 0)
                 {
@@ -492,7 +492,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("发言人") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
                 }
                 if (listHeadCn_ListForSearch.IndexOf("添加日期") >= 0)
                 {
@@ -503,7 +503,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", Items[j].F_Id.ToString()).Replace("$Name", Items[j].F_Name).Replace("$Url", "/OaDiscussionItem/View/" + Items[j].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", Items[j].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(Items[j].F_Name)).Replace("$Url", "/OaDiscussionItem/View/" + Items[j].F_Id.ToString());
 
                 strHtml = strHtml + "</tr>";
             }
@@ -627,7 +627,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("发言人") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
@@ -687,7 +687,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] id = ids.Split(',');
                 for (int i = 0; i < id.Length; i++)
                 {
-                    Entity<T_OaDiscussionItem>.Delete("F_Id=" + Int32.Parse(id[i].Trim()));
+                    Entity<T_OaDiscussionItem>.Delete("F_Id=" + Int32.Parse(id[i].Trim()) + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
             }
             catch
@@ -870,6 +870,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 OaDiscussionItem = T_OaDiscussionItem.FindByF_Id(Int32.Parse(Request.Form["F_Id"].ToString()));
+                if (OaDiscussionItem == null || OaDiscussionItem.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    answer.message = "更新失败";
+                    answer.statusCode = "300";
+                    return Json(answer, "text/html");
+                }
             }
 
             try
