@@ -143,7 +143,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 modelCode += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("分类") >= 0) { modelCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", TModel[i].T_Type.F_Name == null ? "" : TModel[i].T_Type.F_Name.ToString()); }
-                if (listHeadCn_ListForSearch.IndexOf("文件名称") >= 0) { modelCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", TModel[i].F_Name == null ? "" : TModel[i].F_Name.ToString()); }
+                if (listHeadCn_ListForSearch.IndexOf("文件名称") >= 0) { modelCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", TModel[i].F_Name == null ? "" : HttpUtility.HtmlEncode(TModel[i].F_Name.ToString())); }
                 if (listHeadCn_ListForSearch.IndexOf("置顶") >= 0) { modelCode += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", TModel[i].F_IsTop.ToString().ToLower()=="true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
                 if (listHeadCn_ListForSearch.IndexOf("邮件通知") >= 0) { modelCode += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", TModel[i].F_IsEmailNotice.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
                 if (listHeadCn_ListForSearch.IndexOf("短信通知") >= 0) { modelCode += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", TModel[i].F_IsSmNotice.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
@@ -154,7 +154,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", TModel[i].F_Id.ToString()).Replace("$Name", TModel[i].F_Name).Replace("$Url", "/OaFile/View/" + TModel[i].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", TModel[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(TModel[i].F_Name)).Replace("$Url", "/OaFile/View/" + TModel[i].F_Id.ToString());
                 modelCode += "</tr>";
 
 
@@ -304,7 +304,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 modelCode += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 modelCode += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", TModel[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("分类") >= 0) { modelCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", TModel[i].T_Type.F_Name == null ? "" : TModel[i].T_Type.F_Name.ToString()); }
-                if (listHeadCn.IndexOf("文件名称") >= 0) { modelCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", TModel[i].F_Name == null ? "" : TModel[i].F_Name.ToString()); }
+                if (listHeadCn.IndexOf("文件名称") >= 0) { modelCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", TModel[i].F_Name == null ? "" : HttpUtility.HtmlEncode(TModel[i].F_Name.ToString())); }
                 if (listHeadCn.IndexOf("置顶") >= 0) { modelCode += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", TModel[i].F_IsTop.ToString().ToLower()=="true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
                 if (listHeadCn.IndexOf("邮件通知") >= 0) { modelCode += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", TModel[i].F_IsEmailNotice.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
                 if (listHeadCn.IndexOf("短信通知") >= 0) { modelCode += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", TModel[i].F_IsSmNotice.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
@@ -367,7 +367,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] id = ids.Split(',');
                 for (int i = 0; i < id.Length; i++)
                 {
-                    T_OaFile.Delete("F_Id=" + int.Parse(id[i]) + "");
+                    T_OaFile.Delete("F_Id=" + int.Parse(id[i]) + " and F_CompanyId=" + WebAction.GetCompanyId() + "");
                 }
             }
             catch  
@@ -424,6 +424,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             T_OaFile model = new T_OaFile();
             model = T_OaFile.FindByF_Id(id);
+            if (model == null || model.F_CompanyId != WebAction.GetCompanyId())
+            {
+                return Redirect("/Index/NoPermission");
+            }
             ViewData.Model = model;
             T_OaViewLog.AddViewLog(WebAction.GetCompanyId(), 3, id, WebAction.GetUserId());
             ViewData["ViewLog"] = T_OaViewLog.GetViewLog(WebAction.GetCompanyId(), 3, id);
@@ -543,6 +547,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 model = T_OaFile.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (model == null || model.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    AI.message = "更新失败";
+                    AI.statusCode = "300";
+                    return Json(AI, "text/html");
+                }
             }
             //获取传过来的dom参数
             try
