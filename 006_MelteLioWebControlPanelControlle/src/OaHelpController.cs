@@ -160,7 +160,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 strList = strList + "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("分类") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].T_Type.F_Name == null ? "" : objM1_List[i].T_Type.F_Name.ToString()); };
-                if (listHeadCn_ListForSearch.IndexOf("标题") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_Name == null ? "" : objM1_List[i].F_Name.ToString()); };
+                if (listHeadCn_ListForSearch.IndexOf("标题") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_Name == null ? "" : HttpUtility.HtmlEncode(objM1_List[i].F_Name.ToString())); };
                 if (listHeadCn_ListForSearch.IndexOf("置顶") >= 0)
                 {
                     strList = strList + "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_IsTop.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />");
@@ -195,7 +195,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ListForSearch.IndexOf("日期") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_UpdateDate.ToString() == null ? "" : objM1_List[i].F_UpdateDate.ToString()); };
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].T_User.F_Name == null ? "" : objM1_List[i].T_User.F_Name.ToString()); };
 
-                strList = strList + "\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>".Replace("$F_Item", "查看").Replace("$Id", objM1_List[i].F_Id.ToString()).Replace("$Name", objM1_List[i].F_Name).Replace("$Url", "/OaHelp/View/" + objM1_List[i].F_Id.ToString());
+                strList = strList + "\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>".Replace("$F_Item", "查看").Replace("$Id", objM1_List[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(objM1_List[i].F_Name)).Replace("$Url", "/OaHelp/View/" + objM1_List[i].F_Id.ToString());
                 strList = strList + "</tr>";
                 strList = strList + "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 objM1_List[i].F_Info = StringUtils.HTML_LostHTML(objM1_List[i].F_Info);
@@ -351,7 +351,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strList = strList + "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 strList = strList + "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", objM1_List[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("分类") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].T_Type.F_Name == null ? "" : objM1_List[i].T_Type.F_Name.ToString()); };
-                if (listHeadCn.IndexOf("标题") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_Name == null ? "" : objM1_List[i].F_Name.ToString()); };
+                if (listHeadCn.IndexOf("标题") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_Name == null ? "" : HttpUtility.HtmlEncode(objM1_List[i].F_Name.ToString())); };
                 if (listHeadCn.IndexOf("置顶") >= 0)
                 {
                     strList = strList + "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_IsTop.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />");
@@ -414,7 +414,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strIds = ids.Split(',');
                 for (int i = 0; i < strIds.Length; i++)
                 {
-                    T_OaHelp.Delete("F_Id=" + int.Parse(strIds[i]).ToString());
+                    T_OaHelp.Delete("F_Id=" + int.Parse(strIds[i]).ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
                 return "true";
             }
@@ -533,6 +533,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             T_OaHelp objM1_OaHelp = new T_OaHelp();
             if (Request.Form["Action"].ToString() == "Edit") objM1_OaHelp = T_OaHelp.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+            if (Request.Form["Action"].ToString() == "Edit" && (objM1_OaHelp == null || objM1_OaHelp.F_CompanyId != WebAction.GetCompanyId()))
+            {
+                objM1_AnswerInfo.message = "更新失败";
+                objM1_AnswerInfo.statusCode = "300";
+                return Json(objM1_AnswerInfo, "text/html");
+            }
 
             try
             {
