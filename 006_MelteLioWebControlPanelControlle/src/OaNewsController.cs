@@ -165,7 +165,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
 				if (listHeadCn_ListForSearch.IndexOf("标题") >= 0)//中文List里面含有该列就显示相关列
 				{
-					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].F_Name == null ? "" : myList[i].F_Name.ToString());
+					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(myList[i].F_Name.ToString()));
 				} 
 
 				if (listHeadCn_ListForSearch.IndexOf("邮件提醒") >= 0)//中文List里面含有该列就显示相关列
@@ -222,7 +222,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 strContent = strContent.Replace("$F_Item", "查看");
                 strContent = strContent.Replace("$Id", myList[i].F_Id.ToString());
-                strContent = strContent.Replace("$Name", myList[i].F_Name);
+                strContent = strContent.Replace("$Name", HttpUtility.HtmlEncode(myList[i].F_Name));
                 strContent = strContent.Replace("$Url", "/OaNews/View/" + myList[i].F_Id.ToString());
 
                 strContent = strContent + "</tr>";
@@ -433,7 +433,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
 				if (listHeadCn.IndexOf("标题") >= 0)//中文List里面含有该列就显示相关列
 				{
-					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].F_Name == null ? "" : myList[i].F_Name.ToString());
+					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(myList[i].F_Name.ToString()));
 				} 
 
 				if (listHeadCn.IndexOf("邮件提醒") >= 0)//中文List里面含有该列就显示相关列
@@ -591,7 +591,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] tempDeleteIds = ids.Split(',');
                 for (int i = 0; i < tempDeleteIds.Length; i++)
                 {
-                    T_OaNews.Delete("F_Id=" + int.Parse(tempDeleteIds[i]).ToString());
+                    T_OaNews.Delete("F_Id=" + int.Parse(tempDeleteIds[i]).ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
             }
             catch
@@ -659,6 +659,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 myItem = T_OaNews.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (myItem == null || myItem.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    answerInfo.message = "更新失败，记录不存在！";
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
             }
             
             //读取页面元素
