@@ -133,7 +133,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strListHTML += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("名称") >= 0)
                 {
-                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].F_Name == null ? "" : list_TOaProject[i].F_Name.ToString())));
+                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].F_Name == null ? "" : HttpUtility.HtmlEncode(list_TOaProject[i].F_Name.ToString()))));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("编号") >= 0)
                 {
@@ -197,7 +197,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>";
                 strButton = strButton.Replace("$F_Item", "查看");
                 strButton = strButton.Replace("$Id", list_TOaProject[i].F_Id.ToString());
-                strButton = strButton.Replace("$Name", list_TOaProject[i].F_Name);
+                strButton = strButton.Replace("$Name", HttpUtility.HtmlEncode(list_TOaProject[i].F_Name));
                 strButton = strButton.Replace("$Url", "/OaProject/View/" + list_TOaProject[i].F_Id.ToString());
                 strListHTML += strButton;
 
@@ -410,11 +410,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].F_Name == null ? "" : list_TOaProject[i].F_Name.ToString())));
+                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].F_Name == null ? "" : HttpUtility.HtmlEncode(list_TOaProject[i].F_Name.ToString()))));
                 }
                 if (listHeadCn.IndexOf("编号") >= 0)
                 {
-                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].F_No == null ? "" : list_TOaProject[i].F_No.ToString())));
+                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].F_No == null ? "" : HttpUtility.HtmlEncode(list_TOaProject[i].F_No.ToString()))));
                 }
                 if (listHeadCn.IndexOf("开始日期") >= 0)
                 {
@@ -588,7 +588,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] getIds = ids.Split(',');
                 for (int i = 0; i < getIds.Length; i++)
                 {
-                    T_OaProject.Delete("F_Id=" + int.Parse(getIds[i]));
+                    T_OaProject objT_OaProject = T_OaProject.FindByF_Id(int.Parse(getIds[i]));
+                    if (objT_OaProject != null && objT_OaProject.F_UserId == WebAction.GetUserId() && objT_OaProject.F_CompanyId == WebAction.GetCompanyId())
+                    {
+                        T_OaProject.Delete("F_Id=" + int.Parse(getIds[i]));
+                    }
                 }
 
             }
@@ -651,6 +655,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             T_OaProject objT_OaProject = new T_OaProject();
             objT_OaProject = T_OaProject.FindByF_Id(id);
+            if (objT_OaProject == null || objT_OaProject.F_CompanyId != WebAction.GetCompanyId())
+            {
+                return Redirect("/Index/NoPermission");
+            }
             ViewData.Model = objT_OaProject;
             return View();
         }
@@ -770,6 +778,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 objT_OaProject = T_OaProject.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));  //F_Id
+                if (objT_OaProject == null || objT_OaProject.F_UserId != WebAction.GetUserId() || objT_OaProject.F_CompanyId != WebAction.GetCompanyId()
+                    || Request.Form["F_UserId"] == null || Request.Form["F_UserId"].ToString().Trim() != objT_OaProject.F_UserId.ToString())
+                {
+                    objT_AnswerInfo.message = "更新失败，无权编辑该记录！";
+                    objT_AnswerInfo.statusCode = "300";
+                    return Json(objT_AnswerInfo, "text/html");
+                }
             }
             try
             {
