@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using MelteLio.Common.Helper;
 using MelteLio.Common;
 using XCode; 
@@ -163,7 +164,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("名称") >= 0)
                 {
-                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : list[i].F_Name.ToString());
+                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : System.Web.HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForEdit.IndexOf("更新日期") >= 0)
                 {
@@ -181,7 +182,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", list[i].F_Id.ToString()).Replace("$Name", list[i].F_Name).Replace("$Url", "/OaProjectFile/View/" + list[i].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", list[i].F_Id.ToString()).Replace("$Name", System.Web.HttpUtility.HtmlEncode(list[i].F_Name)).Replace("$Url", "/OaProjectFile/View/" + list[i].F_Id.ToString());
                 }
                 else
                 {
@@ -528,7 +529,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 tem = ids.Split(',');
                 for (int i = 0; i < tem.Length; i++)
                 {
-                    T_OaProjectFile.Delete("F_Id=" + int.Parse(tem[i]).ToString());
+                    T_OaProjectFile.Delete("F_Id=" + int.Parse(tem[i]).ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
             }
 
@@ -539,6 +540,15 @@ namespace MelteLio.Web.ControlPanel.Controllers
            
 
             return "true";
+        }
+
+        private static string SafeOrder(string strOrder)
+        {
+            if (strOrder == null || !Regex.IsMatch(strOrder, @"^\s*[A-Za-z_][A-Za-z0-9_]*(\s+(asc|desc))?(\s*,\s*[A-Za-z_][A-Za-z0-9_]*(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase))
+            {
+                return "";
+            }
+            return strOrder;
         }
 
         
@@ -661,7 +671,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 List<string> list = new List<string>();
                 
                 ///返回拼装的html
-                list.Add(Controllers.OaProjectFileController.Static_GetOaProjectFileList(strWhere, strOrder, pageSize, currentPage,TypeId ,strName));
+                list.Add(Controllers.OaProjectFileController.Static_GetOaProjectFileList("", SafeOrder(strOrder), pageSize, currentPage,TypeId ,strName));
                 return Json(list, JsonRequestBehavior.AllowGet);
             }
             /// <summary>
@@ -673,7 +683,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 List<string> list = new List<string>();
                 
                 ///返回拼装的html
-                list.Add(Controllers.OaProjectFileController.Static_GetOaProjectFileList_ListForSearch(strWhere, strOrder, pageSize, currentPage,TypeId ,strName));
+                list.Add(Controllers.OaProjectFileController.Static_GetOaProjectFileList_ListForSearch("", SafeOrder(strOrder), pageSize, currentPage,TypeId ,strName));
                 return Json(list, JsonRequestBehavior.AllowGet);
             }
         
@@ -686,7 +696,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 List<string> list = new List<string>();
                 
                 ///返回拼装的html
-                list.Add(Controllers.OaProjectFileController.Static_GetOaProjectFileList_ListForEdit(strWhere, strOrder, pageSize, currentPage,TypeId ,strName,strOaProjectId));
+                list.Add(Controllers.OaProjectFileController.Static_GetOaProjectFileList_ListForEdit("", SafeOrder(strOrder), pageSize, currentPage,TypeId ,strName,strOaProjectId));
                 return Json(list, JsonRequestBehavior.AllowGet);
             }
             /// <summary>
@@ -725,6 +735,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (Request.Form["Action"].ToString() == "Edit")///编辑状态下，先导入数据库实体，然后赋值
                 {
                     Model = T_OaProjectFile.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                    if (Model == null || Model.F_CompanyId != WebAction.GetCompanyId())
+                    {
+                        AnswerModel.message = "更新失败，无权修改该记录！";
+                        AnswerModel.statusCode = "300";
+                        return Json(AnswerModel, "text/html");
+                    }
                 }
                 try
                 {
