@@ -6,6 +6,7 @@ using MelteLio.Entities;
 using MelteLio.Common.Helper;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Common.Utils;
+using System.Text.RegularExpressions;
 using MelteLio.Web.Areas.Manage.Views;
 using WebAction = MelteLio.Common.Helper.WebAction;
 
@@ -23,6 +24,20 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public static String listHeadEn_ListForSearch = "F_Name#F_IsLoginRemind#F_UserId#F_UpdateDate";//需要显示的列
         public static String[] Head_ListForSearch = listHeadCn_ListForSearch.Split('#');
         public static String[] HeadEn_ListForSearch = listHeadEn_ListForSearch.Split('#');
+
+        private static String HtmlText(String s)
+        {
+            return s == null ? "" : HttpUtility.HtmlEncode(s).Replace("'", "&#39;");
+        }
+
+        private static String OrderText(String s)
+        {
+            if (s == null || !Regex.IsMatch(s, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase))
+            {
+                return "";
+            }
+            return s;
+        }
 
         public static String Static_GetOaRemindList_ListForSearch(String strWhere, String strOrder, int pageSize, int currentPage, String TypeId, String strName, String strDepartmentId, String strUserId, String strBeginDate, String strEndDate)
         {
@@ -132,7 +147,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strReturn += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("标题") >= 0)
                 {
-                    strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", rp[i].F_Name == null ? "" : rp[i].F_Name.ToString());
+                    strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HtmlText(rp[i].F_Name));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("是否登录提醒") >= 0)
                 {
@@ -151,7 +166,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", rp[i].F_Id.ToString()).Replace("$Name", rp[i].F_Name).Replace("$Url", "/OaRemind/View/" + rp[i].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", rp[i].F_Id.ToString()).Replace("$Name", HtmlText(rp[i].F_Name)).Replace("$Url", "/OaRemind/View/" + rp[i].F_Id.ToString());
                 strReturn += "</tr>";
                 //第二行
                 strReturn += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
@@ -282,11 +297,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     if (rp[i].F_IsLoginRemind == true)
                     {
-                        strReturn = strReturn + "<td style='text-align:left;color:red;'>$F_Item</td>".Replace("$F_Item", rp[i].F_Name == null ? "" : rp[i].F_Name.ToString());
+                        strReturn = strReturn + "<td style='text-align:left;color:red;'>$F_Item</td>".Replace("$F_Item", HtmlText(rp[i].F_Name));
                     }
                     else
                     {
-                        strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", rp[i].F_Name == null ? "" : rp[i].F_Name.ToString());
+                        strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HtmlText(rp[i].F_Name));
                     }
                     
                 }
@@ -341,7 +356,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 String[] idsArr = (ids).Split(',');
                 for (int i = 0; i < idsArr.Length; i++)
                 {
-                    T_OaRemind.Delete("F_Id=" + int.Parse(idsArr[i]).ToString());
+                    T_OaRemind.Delete("F_Id=" + int.Parse(idsArr[i]).ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString() + " and F_UserId=" + WebAction.GetUserId().ToString());
                 }
             }
             catch
@@ -358,6 +373,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim()!="")
             {
                 model = T_OaRemind.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
+                if (model == null || model.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    return Redirect("/Index/NoPermission");
+                }
             }
             else
             {
@@ -391,6 +410,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             T_OaRemind model = new T_OaRemind();
             model = T_OaRemind.FindByF_Id(id);
+            if (model == null || model.F_CompanyId != WebAction.GetCompanyId())
+            {
+                return Redirect("/Index/NoPermission");
+            }
             ViewData.Model = model;
 
             return View();
@@ -427,7 +450,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaRemindList(String strWhere, String strOrder, int pageSize, int currentPage, String TypeId, String strName, String strBeginDate, String strEndDate)
         {
             List<String> jsonData = new List<string>();
-            jsonData.Add(Static_GetOaRemindList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strBeginDate, strEndDate));
+            jsonData.Add(Static_GetOaRemindList("", OrderText(strOrder), pageSize, currentPage, TypeId, strName, strBeginDate, strEndDate));
             return Json(jsonData, JsonRequestBehavior.AllowGet);
         }
         #endregion
@@ -436,7 +459,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaRemindList_ListForSearch(String strWhere, String strOrder, int pageSize, int currentPage, String TypeId, String strName, String strDepartmentId, String strUserId, String strBeginDate, String strEndDate)
         {
             List<String> jsonData = new List<string>();
-            jsonData.Add(Static_GetOaRemindList_ListForSearch(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strDepartmentId, strUserId, strBeginDate, strEndDate));
+            jsonData.Add(Static_GetOaRemindList_ListForSearch("", OrderText(strOrder), pageSize, currentPage, TypeId, strName, strDepartmentId, strUserId, strBeginDate, strEndDate));
             return Json(jsonData, JsonRequestBehavior.AllowGet);
         }
         #endregion
@@ -463,6 +486,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             T_OaRemind model = new T_OaRemind();
             if (Request.Form["Action"].ToString() == "Edit"){
                 model = T_OaRemind.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (model == null || model.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    answerInfo.message = "无权限操作该记录！";
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
             }
 
             try { 
