@@ -253,7 +253,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     html += 
                     "<td style='text-align:left;'>$F_Item</td>"
-                        .Replace("$F_Item", EntityList[i].F_Name == null ? "" : EntityList[i].F_Name.ToString());
+                        .Replace("$F_Item", EntityList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(EntityList[i].F_Name.ToString()));
                 }
 
                 if (listHeadCn_ListForSearch.IndexOf("开始日期") >= 0)
@@ -299,7 +299,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>"
                     .Replace("$F_Item", "查看")
                     .Replace("$Id", EntityList[i].F_Id.ToString())
-                    .Replace("$Name", EntityList[i].F_Name)
+                    .Replace("$Name", HttpUtility.HtmlEncode(EntityList[i].F_Name))
                     .Replace("$Url", "/OaSchedule/View/" + EntityList[i].F_Id.ToString());
 
                 html += "</tr>";
@@ -533,7 +533,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     html +=
                     "<td style='text-align:left;'>$F_Item</td>"
-                        .Replace("$F_Item", EntityList[i].F_Name == null ? "" : EntityList[i].F_Name.ToString());
+                        .Replace("$F_Item", EntityList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(EntityList[i].F_Name.ToString()));
                 }
 
                 if (listHeadCn.IndexOf("开始日期") >= 0)
@@ -576,7 +576,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>"
                         .Replace("$F_Item", "查看")
                         .Replace("$Id", EntityList[i].F_Id.ToString())
-                        .Replace("$Name", EntityList[i].F_Name)
+                        .Replace("$Name", HttpUtility.HtmlEncode(EntityList[i].F_Name))
                         .Replace("$Url", "/OaSchedule/View/" + EntityList[i].F_Id.ToString());
                 }
                 else
@@ -647,7 +647,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] ArrayId = ids.Split(',');
                 for (int i = 0; i < ArrayId.Length; i++)
                 {
-                    T_OaSchedule.Delete("F_Id=" + int.Parse(ArrayId[i]) + "");
+                    T_OaSchedule.Delete("F_Id=" + int.Parse(ArrayId[i]) + " and F_UserId=" + WebAction.GetUserId() + " and F_CompanyId=" + WebAction.GetCompanyId() + "");
                 }
             }
             catch { return "false"; }
@@ -780,6 +780,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
             {
                 EntityOfT_OaSchedule = T_OaSchedule.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
+                if (EntityOfT_OaSchedule != null && (EntityOfT_OaSchedule.F_CompanyId != WebAction.GetCompanyId() || (EntityOfT_OaSchedule.F_UserId != WebAction.GetUserId() && T_User.FindByF_Id(WebAction.GetUserId()).F_IsAdmin == false)))
+                {
+                    return Redirect("/Index/NoPermission");
+                }
             }
             else
             {
@@ -878,6 +882,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 EntityOfT_OaSchedule = T_OaSchedule.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (EntityOfT_OaSchedule == null || EntityOfT_OaSchedule.F_CompanyId != WebAction.GetCompanyId() || (EntityOfT_OaSchedule.F_UserId != WebAction.GetUserId() && T_User.FindByF_Id(WebAction.GetUserId()).F_IsAdmin == false))
+                {
+                    ajaxResult.message = "更新失败，无权限！";
+                    ajaxResult.statusCode = "300";
+                    return Json(ajaxResult, "text/html");
+                }
 
             } //验证区
 
