@@ -189,7 +189,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User.F_Name == null ? "" : model.T_User.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User == null || model.T_User.F_Name == null ? "" : model.T_User.F_Name.ToString());
                 }
                 listString += @"
 <td style='text-align:center'>
@@ -372,7 +372,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("任务名称") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.F_Name == null ? "" : model.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.F_Name == null ? "" : HttpUtility.HtmlEncode(model.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("开始日期") >= 0)
                 {
@@ -404,7 +404,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User.F_Name == null ? "" : model.T_User.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User == null || model.T_User.F_Name == null ? "" : model.T_User.F_Name.ToString());
                 }
                 if (model.F_UserId != WebAction.GetUserId())
                 {
@@ -468,11 +468,24 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] row = ids.Split(',');
                 for (int i = 0; i < row.Length; i++)
                 {
-                    T_OaTask.Delete("F_Id=" + int.Parse(row[i].Trim()));
+                    int taskId = int.Parse(row[i].Trim());
+                    T_OaTask task = T_OaTask.FindByF_Id(taskId);
+                    if (task == null || task.F_UserId != WebAction.GetUserId()) { return "false"; }
+                    T_OaTask.Delete("F_Id=" + taskId);
                 }
             }
             catch { return "false"; }
             return "true";
+        }
+
+        private static string SafeOrderBy(string strOrder, string[] columns)
+        {
+            if (strOrder == null) return "";
+            string[] parts = strOrder.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || parts.Length > 2) return "";
+            if (Array.IndexOf(columns, parts[0]) < 0 && parts[0] != "F_Id") return "";
+            if (parts.Length == 2 && parts[1].ToLower() != "asc" && parts[1].ToLower() != "desc") return "";
+            return parts[0] + (parts.Length == 2 ? " " + parts[1] : "");
         }
         #endregion
         public ActionResult Edit()
@@ -558,13 +571,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaTaskList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strAddDepartmentId, string strUserId, string strIsBegin, string strIsFinish, string strBeginDate, string strEndDate)
         {
             List<string> json = new List<string>();
-            json.Add(Static_GetOaTaskList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strAddDepartmentId, strUserId, strIsBegin, strIsFinish, strBeginDate, strEndDate));
+            json.Add(Static_GetOaTaskList("", SafeOrderBy(strOrder, HeadEn), pageSize, currentPage, TypeId, strName, strAddDepartmentId, strUserId, strIsBegin, strIsFinish, strBeginDate, strEndDate));
             return Json(json, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Action_GetOaTaskList_ListForSearch(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strAddDepartmentId, string strUserId, string strIsBegin, string strIsFinish, string strBeginDate, string strEndDate)
         {
             List<string> json = new List<string>();
-            json.Add(Static_GetOaTaskList_ListForSearch(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strAddDepartmentId, strUserId, strIsBegin, strIsFinish, strBeginDate, strEndDate));
+            json.Add(Static_GetOaTaskList_ListForSearch("", SafeOrderBy(strOrder, HeadEn_ListForSearch), pageSize, currentPage, TypeId, strName, strAddDepartmentId, strUserId, strIsBegin, strIsFinish, strBeginDate, strEndDate));
             return Json(json, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Action_DeleteOaTaskByIds(string ids)
@@ -592,6 +605,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 model = T_OaTask.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (model == null || model.F_UserId != WebAction.GetUserId()) { answerInfo.message = "更新失败"; answerInfo.statusCode = "300"; return Json(answerInfo, "text/html"); }
             }
             try
             {
@@ -608,8 +622,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 model.F_ChargeUserId = int.Parse(Request.Form["F_ChargeUserId"].ToString());
                 model.F_AddDate = DateTime.Parse(Request.Form["F_AddDate"].ToString());
                 model.F_UpdateDate = DateTime.Parse(Request.Form["F_UpdateDate"].ToString());
-                model.F_UserId = int.Parse(Request.Form["F_UserId"].ToString());
-                model.F_AddDepartmentId = T_User.FindByF_Id(int.Parse(Request.Form["F_UserId"].ToString())).F_DepartmentId;
+                model.F_UserId = WebAction.GetUserId();
+                model.F_AddDepartmentId = T_User.FindByF_Id(model.F_UserId).F_DepartmentId;
                 model.F_Bak1 = Request.Form["F_Bak1"].ToString();
                 model.F_Bak2 = Request.Form["F_Bak2"].ToString();
                 model.F_Bak3 = Request.Form["F_Bak3"].ToString();
