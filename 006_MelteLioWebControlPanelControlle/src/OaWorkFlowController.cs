@@ -165,6 +165,9 @@ namespace MelteLio.Web.ControlPanel.Controllers
             , string strName
             )
         {
+            strWhere = "";
+            strOrder = Static_SafeOrder(strOrder, HeadEn);
+
             #region 整理pageSize数据
             if (pageSize == -1)
             {
@@ -437,6 +440,9 @@ namespace MelteLio.Web.ControlPanel.Controllers
             , string strIsBak
             )
         {
+            strWhere = "";
+            strOrder = Static_SafeOrder(strOrder, HeadEn_ListForSearch);
+
             #region 整理pageSize数据
             if (pageSize == -1)
             {
@@ -655,7 +661,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strData.Append(@"<tr target=""sid_obj"" rel=""1"" style='text-align:center;'>");
 
                 strData.Append(@"<td style='text-align:left;' colspan='7'>$F_Item</td>".Replace("$F_Item",
-                   ListItem[m].F_Info == null ? "" : ListItem[m].F_Info.ToString()
+                   ListItem[m].F_Info == null ? "" : HttpUtility.HtmlEncode(ListItem[m].F_Info.ToString())
                ));
 
                 strData.Append(@"</tr>");
@@ -796,6 +802,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     int itemId = int.Parse(arrayIds[i].Trim());
 
+                    T_OaWorkFlow flow = T_OaWorkFlow.FindByF_Id(itemId);
+                    if (flow == null || flow.F_CompanyId != WebAction.GetCompanyId())
+                    {
+                        continue;
+                    }
+
                     //删除之前构造中的数据
                     XCode.Entity<T_OaWorkFlowItem>.Delete(" f_oaworkflowid=" + itemId.ToString());
 
@@ -808,6 +820,20 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 return "false";
             }
             return "true";
+        }
+
+        private static string Static_SafeOrder(string strOrder, string[] columns)
+        {
+            string[] parts = (strOrder ?? "").Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || parts.Length > 2 || !columns.Contains(parts[0], StringComparer.OrdinalIgnoreCase))
+            {
+                return "";
+            }
+            if (parts.Length == 2 && !parts[1].Equals("asc", StringComparison.OrdinalIgnoreCase) && !parts[1].Equals("desc", StringComparison.OrdinalIgnoreCase))
+            {
+                return "";
+            }
+            return string.Join(" ", parts);
         }
 
         #endregion
@@ -855,6 +881,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 //根据条件去查找数据 如果不确定条件那么不要添加本段语句  注意，判断的代码不要放在这里
                 model = T_OaWorkFlow.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (model == null || model.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    answerInfo.message = "更新失败";
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
             }
 
             try
