@@ -279,7 +279,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 				{
 				    listBody += "</tr>";
                     listBody += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
-                    listBody += "<td style='text-align:left;'colspan='6'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_Opinion == null ? "" : _T_OaWorkFlowItemlist[i].F_Opinion.ToString()));                
+                    listBody += "<td style='text-align:left;'colspan='6'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_Opinion == null ? "" : System.Web.HttpUtility.HtmlEncode(_T_OaWorkFlowItemlist[i].F_Opinion.ToString())));                
 				    listBody += "</tr>";
 				}						
 			}
@@ -482,7 +482,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 for (int i = 0; i < array_ids.Length; i++)
                 {
-                    T_OaWorkFlowItem.Delete("F_Id=" + int.Parse(array_ids[i]).ToString());//执行
+                    T_OaWorkFlowItem.Delete("F_Id=" + int.Parse(array_ids[i]).ToString() + " and F_CompanyId=" + MelteLio.Common.Helper.WebAction.GetCompanyId().ToString());//执行
                     
                 }
             }
@@ -720,6 +720,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
 				item = T_OaWorkFlowItem.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (item == null || item.F_CompanyId != WebAction.GetCompanyId() || item.F_DoUserId.ToString() != WebAction.GetUserId().ToString())
+                {
+                    info.message = "更新失败";
+                    info.statusCode = "300";
+                    return Json(info, "text/html");
+                }
                 if (item.T_OaWorkFlow.F_OaWorkFlowTemplateId != 0 && !T_OaWorkFlowTemplateItem.NodeIsEnd(item.F_OaWorkFlowTemplateItemId))
                 {
                     if (int.Parse(Request.Form["F_UserId"].ToString()) == 0 && bool.Parse(Request.Form["F_IsPass"].ToString()))

@@ -123,11 +123,14 @@ namespace MelteLio.Tests
             Assert.Contains("true", await Delete("OaWorkFlowTemplateItem", spare));
             Assert.DoesNotContain("i16多余", await Rows(nodes));
 
-            // In use, the workflow form offers it and its lookup the first node's person; a flow's step before the last node needs a next approver.
+            // In use, the workflow form offers it and its lookup the first node's person; only a step's approver answers it (the first node's person
+            // here, not the administrator), and a flow's step before the last node needs a next approver.
             Assert.Contains("更新成功", await Send(use, "F_IsUse=true"));
             Assert.Contains("<option value=\"" + template + "\">i16报销</option>", await Get("OaWorkFlow/Edit"));
             Assert.Equal("[[\"0\",\"请选择执行人\"],[\"" + user + "\",\"管理员\"]]", await Get("OaWorkFlowTemplate/GetItemInfoByOaWorkFlowTemplateItem?oaWorkFlowTemplateFlow=" + template));
             Assert.Contains("添加成功", await Send("OaWorkFlow/Edit", "F_Info=i16报销单", "F_OaWorkFlowTemplateId=" + template, "F_CheckUserId=" + user));
+            Assert.Contains("更新失败", await Send(await Step(), "F_IsPass=true", "F_UserId=" + user));
+            Assert.Contains("添加成功", await Send("OaWorkFlow/Edit", "F_Info=i16差旅单", "F_OaWorkFlowTemplateId=" + template, "F_CheckUserId=1"));
             Assert.Contains("还有后续人员需要审批，请选择审批人员", await Send(await Step(), "F_IsPass=true", "F_UserId=0"));
             // A template a flow uses takes no more nodes, and its nodes offer no delete box.
             Assert.Contains("模版流程用，不允许再添加节点信息", await Send(add, node.Concat(new[] { "F_Name=i16补充", "F_SortOrder=4" }).ToArray()));
