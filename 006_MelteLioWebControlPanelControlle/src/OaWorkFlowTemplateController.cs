@@ -267,7 +267,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 //工作流模版名称
                 if (listHeadCn.IndexOf("工作流模版名称") >= 0)
                 {
-                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : list[i].F_Name.ToString());
+                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 //OA工作流模版节点
                 if (listHeadCn.IndexOf("OA工作流模版节点") >= 0)
@@ -352,7 +352,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] arrayids = ids.Split(',');
                 for (int i = 0; i < arrayids.Length; i++)
                 {
-                    T_OaWorkFlowTemplate.Delete("F_Id=" + int.Parse(arrayids[i]).ToString());
+                    int delId = int.Parse(arrayids[i]);
+                    if (!T_OaWorkFlowTemplate.checkOaWorkFlowTemplateIsUse(delId))
+                    {
+                        T_OaWorkFlowTemplate.Delete("F_Id=" + delId.ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
+                    }
                 }
             }
             catch
@@ -443,7 +447,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public System.Web.Mvc.ActionResult Action_GetOaWorkFlowTemplateList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetOaWorkFlowTemplateList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(Static_GetOaWorkFlowTemplateList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
             return Json((System.Object)list, JsonRequestBehavior.AllowGet);
         }
 
@@ -453,8 +457,22 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public System.Web.Mvc.ActionResult Action_GetOaWorkFlowTemplateList_ListForSearch(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetOaWorkFlowTemplateList_ListForSearch(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(Static_GetOaWorkFlowTemplateList_ListForSearch("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
             return Json((System.Object)list, JsonRequestBehavior.AllowGet);
+        }
+
+        private static string SafeOrder(string strOrder)
+        {
+            if (strOrder == null) return "";
+            List<string> cols = new List<string>(HeadEn);
+            cols.AddRange(HeadEn_ListForSearch);
+            foreach (string part in strOrder.Split(','))
+            {
+                string[] t = part.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (t.Length == 0 || t.Length > 2 || !cols.Exists(c => c.Equals(t[0], StringComparison.OrdinalIgnoreCase))) return "";
+                if (t.Length == 2 && t[1].ToLower() != "asc" && t[1].ToLower() != "desc") return "";
+            }
+            return strOrder;
         }
         
         /// <summary>
@@ -485,6 +503,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 item = T_OaWorkFlowTemplate.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (item == null || item.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    result.message = "更新失败";
+                    result.statusCode = "300";
+                    return Json(result, "text/html");
+                }
             }
             try
             {
