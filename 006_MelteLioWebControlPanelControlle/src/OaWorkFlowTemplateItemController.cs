@@ -114,7 +114,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ListForEdit.IndexOf("节点名称") >= 0)//参考
                 {
                     str_Content1 = str_Content1 + "<td style='text-align:left;'>$F_Item</td>"
-                          .Replace("$F_Item", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name == null ? "" : List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name.ToString());
+                          .Replace("$F_Item", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name == null ? "" : HttpUtility.HtmlEncode(List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForEdit.IndexOf("节点类型") >= 0)//参考
                 {
@@ -248,7 +248,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ListForSearch.IndexOf("名称") >= 0)//参考
                 {
                     str_Content1 = str_Content1 + "<td style='text-align:left;'>$F_Item</td>"
-                          .Replace("$F_Item", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name == null ? "" : List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name.ToString());
+                          .Replace("$F_Item", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name == null ? "" : HttpUtility.HtmlEncode(List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("节点类型") >= 0)//参考
                 {
@@ -266,7 +266,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <span>$F_Item</span>
 </a>
 </td>"
-                     .Replace("$F_Item", "查看").Replace("$Id", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Id.ToString()).Replace("$Name", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name)
+                     .Replace("$F_Item", "查看").Replace("$Id", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name ?? ""))
                      .Replace("$Url", "/OaWorkFlowTemplateItem/View/" + List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Id.ToString());
 
                 str_Content1 = str_Content1 + "</tr>";
@@ -424,7 +424,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 ids_List = ids.Split(',');
                 for (int i = 0; i < ids_List.Length; i++)
                 {
-                    XCode.Entity<T_OaWorkFlowTemplateItem>.Delete("F_Id=" + int.Parse(ids_List[i].Trim()).ToString());
+                    int itemId = int.Parse(ids_List[i].Trim());
+                    T_OaWorkFlowTemplateItem item = T_OaWorkFlowTemplateItem.FindByF_Id(itemId);
+                    if (item == null || item.F_CompanyId != WebAction.GetCompanyId() || T_OaWorkFlowTemplate.checkOaWorkFlowTemplateIsUse(item.F_OaWorkFlowTemplateId))
+                        continue;
+                    XCode.Entity<T_OaWorkFlowTemplateItem>.Delete("F_Id=" + itemId.ToString());
                 }
             }
             catch { return "false"; }
@@ -563,6 +567,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 entity = T_OaWorkFlowTemplateItem.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (entity == null || entity.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    answerInfo.message = "更新失败";
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
             }
 
             try
