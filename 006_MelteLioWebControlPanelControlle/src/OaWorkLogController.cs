@@ -314,14 +314,14 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     strContent = strContent + "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", listT_OaWorkLog[i].F_Id.ToString());
                 }
-                if (listHeadCn.IndexOf("标题") >= 0) { strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listT_OaWorkLog[i].F_Name == null ? "" : listT_OaWorkLog[i].F_Name.ToString()); }
+                if (listHeadCn.IndexOf("标题") >= 0) { strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listT_OaWorkLog[i].F_Name == null ? "" : HttpUtility.HtmlEncode(listT_OaWorkLog[i].F_Name.ToString())); }
                 if (listHeadCn.IndexOf("是否发布") >= 0) { strContent = strContent + "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", listT_OaWorkLog[i].F_IsPublic.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }
                 if (listHeadCn.IndexOf("工作日期") >= 0) { strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listT_OaWorkLog[i].F_AddDate == null ? "" : listT_OaWorkLog[i].F_AddDate.ToString()); }
                 if (listHeadCn.IndexOf("更新日期") >= 0) { strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listT_OaWorkLog[i].F_UpdateDate == null ? "" : listT_OaWorkLog[i].F_UpdateDate.ToString()); }
                 if (listHeadCn.IndexOf("添加人") >= 0) { strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listT_OaWorkLog[i].T_User.F_Name == null ? "" : listT_OaWorkLog[i].T_User.F_Name.ToString()); }
                 if (listT_OaWorkLog[i].F_UserId != WebAction.GetUserId())
                 {
-                    strContent = strContent + "\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>".Replace("$F_Item", "查看").Replace("$Id", listT_OaWorkLog[i].F_Id.ToString()).Replace("$Name", listT_OaWorkLog[i].F_Name).Replace("$Url", "/OaWorkLog/View/" + listT_OaWorkLog[i].F_Id.ToString());
+                    strContent = strContent + "\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>".Replace("$F_Item", "查看").Replace("$Id", listT_OaWorkLog[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(listT_OaWorkLog[i].F_Name)).Replace("$Url", "/OaWorkLog/View/" + listT_OaWorkLog[i].F_Id.ToString());
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] strIds = ids.Split(',');
                 for (int i = 0; i < strIds.Length; i++)
                 {
-                    T_OaWorkLog.Delete("F_Id=" + Int32.Parse(strIds[i]).ToString());
+                    T_OaWorkLog.Delete("F_Id=" + Int32.Parse(strIds[i]).ToString() + " and F_UserId=" + WebAction.GetUserId().ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
             }
             catch
@@ -389,6 +389,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.QueryString["F_Id"] != null && Request.QueryString["F_Id"].ToString().Trim() != "")
             {
                 mT_OaWorkLog = T_OaWorkLog.FindByF_Id(int.Parse(Request.QueryString["F_Id"].ToString()));
+                if (mT_OaWorkLog != null && (mT_OaWorkLog.F_UserId != WebAction.GetUserId() || mT_OaWorkLog.F_CompanyId != WebAction.GetCompanyId()))
+                {
+                    return Redirect("/Index/NoPermission");
+                }
             }
             else
             {
@@ -426,6 +430,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region 配置表单
             T_OaWorkLog mT_OaWorkLog = new T_OaWorkLog();
             mT_OaWorkLog = T_OaWorkLog.FindByF_Id(id);
+            if (mT_OaWorkLog != null && mT_OaWorkLog.F_CompanyId != WebAction.GetCompanyId())
+            {
+                return Redirect("/Index/NoPermission");
+            }
             #endregion
             #region 配置退出参数
             ViewData.Model = mT_OaWorkLog;
@@ -532,6 +540,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 mT_OaWorkLog = T_OaWorkLog.FindByF_Id(Int32.Parse(Request.Form["F_Id"].ToString()));
+                if (mT_OaWorkLog == null || mT_OaWorkLog.F_UserId != WebAction.GetUserId() || mT_OaWorkLog.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    mT_AnswerInfo.message = "更新失败，无权修改该记录！";
+                    mT_AnswerInfo.statusCode = "300";
+                    return Json(mT_AnswerInfo, "text/html");
+                }
             }
             #endregion
 
@@ -546,8 +560,8 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 mT_OaWorkLog.F_Info = Request.Form["F_Info"].ToString();
                 mT_OaWorkLog.F_AddDate = DateTime.Parse(Request.Form["F_AddDate"].ToString());
                 mT_OaWorkLog.F_UpdateDate = DateTime.Parse(Request.Form["F_UpdateDate"].ToString());
-                mT_OaWorkLog.F_UserId = Int32.Parse(Request.Form["F_UserId"].ToString());
-                mT_OaWorkLog.F_DepartmentId = T_User.FindByF_Id(Int32.Parse(Request.Form["F_UserId"].ToString())).F_DepartmentId;
+                mT_OaWorkLog.F_UserId = WebAction.GetUserId();
+                mT_OaWorkLog.F_DepartmentId = T_User.FindByF_Id(WebAction.GetUserId()).F_DepartmentId;
                 mT_OaWorkLog.F_Bak1 = Request.Form["F_Bak1"].ToString();
                 mT_OaWorkLog.F_Bak2 = Request.Form["F_Bak2"].ToString();
                 mT_OaWorkLog.F_Bak3 = Request.Form["F_Bak3"].ToString();
