@@ -525,7 +525,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("标题") >= 0)
                 {
-                    strHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", dt[i].F_Name == null ? "" : dt[i].F_Name.ToString());
+                    strHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", dt[i].F_Name == null ? "" : HttpUtility.HtmlEncode(dt[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("是否发布") >= 0)
                 {
@@ -573,7 +573,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>"
                                                .Replace("$F_Item", "查看")
                                                .Replace("$Id", dt[i].F_Id.ToString())
-                                               .Replace("$Name", dt[i].F_Name)
+                                               .Replace("$Name", HttpUtility.HtmlEncode(dt[i].F_Name))
                                                .Replace("$Url", "/OaWorkPlan/View/" + dt[i].F_Id.ToString());
                 }
                 else
@@ -644,7 +644,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 	
                 for (int i = 0; i < _ids.Length; i++)
                 {
-                    T_OaWorkPlan.Delete("F_Id=" + int.Parse(_ids[i]).ToString());
+                    T_OaWorkPlan.Delete("F_Id=" + int.Parse(_ids[i]).ToString() + " and F_UserId=" + WebAction.GetUserId().ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
 
             }
@@ -709,6 +709,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
             #region Edit_Info
             T_OaWorkPlan T_OaWorkPlanInfo = new T_OaWorkPlan();
             T_OaWorkPlanInfo = T_OaWorkPlan.FindByF_Id(id);
+            if (T_OaWorkPlanInfo == null || T_OaWorkPlanInfo.F_CompanyId != WebAction.GetCompanyId()
+                || (T_OaWorkPlanInfo.F_UserId != WebAction.GetUserId() && T_User.FindByF_Id(WebAction.GetUserId()).F_IsAdmin == false))
+            {
+                return Redirect("/Index/NoPermission");
+            }
             #endregion
             ViewData.Model = T_OaWorkPlanInfo;
 
@@ -825,6 +830,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (Request.Form["Action"].ToString() == "Edit")
                 {
                     modifyInfo = T_OaWorkPlan.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                    if (modifyInfo == null || modifyInfo.F_UserId != WebAction.GetUserId() || modifyInfo.F_CompanyId != WebAction.GetCompanyId())
+                    {
+                        info.message = "更新失败";
+                        info.statusCode = "300";
+                        return Json(info, "text/html");
+                    }
                 }
                
                 try
