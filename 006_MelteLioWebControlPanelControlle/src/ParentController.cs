@@ -176,17 +176,17 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
 				if (listHeadCn.IndexOf("家长姓名") >= 0)
 				{
-					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : listCommon[i].F_Name.ToString());
+					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(listCommon[i].F_Name.ToString()));
 				}
 
 				if (listHeadCn.IndexOf("家庭电话") >= 0)
 				{
-					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].F_HomePhone == null ? "" : listCommon[i].F_HomePhone.ToString());
+					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].F_HomePhone == null ? "" : HttpUtility.HtmlEncode(listCommon[i].F_HomePhone.ToString()));
 				}
 
 				if (listHeadCn.IndexOf("家长手机") >= 0)
 				{
-					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].F_Phone == null ? "" : listCommon[i].F_Phone.ToString());
+					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].F_Phone == null ? "" : HttpUtility.HtmlEncode(listCommon[i].F_Phone.ToString()));
 				}
 
 				if (listHeadCn.IndexOf("更新日期") >= 0)
