@@ -8,6 +8,7 @@ using MelteLio.Entities;
 using MelteLio.Entities.Model.Common;
 using XCode;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 
 namespace MelteLio.Web.ControlPanel.Controllers
 {
@@ -119,7 +120,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("岗位名称") >= 0)
                 {
-                    resultValue += "<td>$F_Item</td>".Replace("$F_Item", objs[i].F_Name == null ? "" : objs[i].F_Name.ToString());
+                    resultValue += "<td>$F_Item</td>".Replace("$F_Item", objs[i].F_Name == null ? "" : HttpUtility.HtmlEncode(objs[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                 {
@@ -205,6 +206,19 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     strWhere += " " + " F_TypeId in(" + TypeId + ") " + "";
                 }
                 catch { }
+            }
+            //处理所属公司ID
+            if (HttpContext.Current.Session["Admin"].ToString().Trim() == "admin")
+            {
+                if (strWhere.Trim() != "")
+                    strWhere += " and";
+                strWhere += " " + "F_CompanyId=0" + "";
+            }
+            else
+            {
+                if (strWhere.Trim() != "")
+                    strWhere += " and";
+                strWhere += " " + "F_CompanyId=" + HttpContext.Current.Session["Admin"].ToString().Trim() + " ";
             }
             if (strName.Trim() != "")
             {
@@ -312,9 +326,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
             try
             {
                 string[] idss = ids.Split(',');
+                string companyId = HttpContext.Current.Session["Admin"].ToString().Trim() == "admin" ? "0" : int.Parse(HttpContext.Current.Session["Admin"].ToString().Trim()).ToString();
                 for (int i = 0; i < idss.Length; i++)
                 {
-                    T_Post.Delete("F_Id=" + int.Parse(idss[i]).ToString() + "");
+                    T_Post.Delete("F_Id=" + int.Parse(idss[i]).ToString() + " and F_CompanyId=" + companyId + "");
                 }
             }
             catch
@@ -393,7 +408,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
     public ActionResult Action_GetPostList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strDepartmentid)
     {
         List<string> CbInfo = new List<string>();
-        CbInfo.Add(PostController.Static_GetPostList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strDepartmentid));
+        CbInfo.Add(PostController.Static_GetPostList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strDepartmentid));
         return Json(CbInfo);
     }
 
@@ -404,7 +419,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
     public ActionResult Action_GetPostList_ListForEdit(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strDepartmentId)
     {
         List<string> CbInfo = new List<string>();
-        CbInfo.Add(PostController.Static_GetPostList_ListForEdit(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strDepartmentId));
+        CbInfo.Add(PostController.Static_GetPostList_ListForEdit("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strDepartmentId));
         return Json(CbInfo);
     }
 
@@ -417,6 +432,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
         List<string> CbInfo = new List<string>();
         CbInfo.Add(PostController.Static_DeletePostByIds(ids));
         return Json(CbInfo);
+    }
+
+    private static string SafeOrder(string strOrder)
+    {
+        if (strOrder == null) return "";
+        return Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase) ? strOrder : "";
     }
         /// <summary>
         /// 编辑时Submit值操作 添加编辑公用
@@ -437,6 +458,13 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 obj = T_Post.FindByF_Id(Int32.Parse(Request.Form["F_Id"].ToString()));
+                int companyId = HttpContext.Current.Session["Admin"].ToString().Trim() == "admin" ? 0 : int.Parse(HttpContext.Current.Session["Admin"].ToString().Trim());
+                if (obj == null || obj.F_CompanyId != companyId)
+                {
+                    ai.message = "更新失败";
+                    ai.statusCode = "300";
+                    return Json(ai, "text/html");
+                }
             }
             try
             {
