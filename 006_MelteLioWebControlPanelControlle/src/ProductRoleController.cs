@@ -105,7 +105,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn.IndexOf("产品角色名称")>=0)
                 {
-                    result += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", lstCheck[i].F_Name==null?"":lstCheck[i].F_Name.ToString());
+                    result += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", lstCheck[i].F_Name==null?"":HttpUtility.HtmlEncode(lstCheck[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("是否对外服务") >= 0)
                 {
@@ -240,11 +240,19 @@ Model.F_UserId=MelteLio.Common.Helper.WebAction.GetUserId();
         }
 
         #region Ajax纯数据返回数据方法
+        private static string SafeOrder(string strOrder)
+        {
+            if (strOrder == null) return "";
+            string[] parts = strOrder.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || parts.Length > 2 || Array.IndexOf(HeadEn, parts[0]) < 0) return "";
+            if (parts.Length == 2 && parts[1].ToLower() != "asc" && parts[1].ToLower() != "desc") return "";
+            return parts[0] + (parts.Length == 2 ? " " + parts[1] : "");
+        }
         public ActionResult Action_GetProductRoleList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             #region
             System.Collections.Generic.List<string> strResult = new System.Collections.Generic.List<string>();
-            strResult.Add(Static_GetProductRoleList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            strResult.Add(Static_GetProductRoleList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
             return Json(strResult, JsonRequestBehavior.DenyGet);
             #endregion
         }
