@@ -66,7 +66,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     {
                         strWhere += " and";
                     }
-                    strWhere += " F_TypeId in(" + TypeId + ") ";
+                    strWhere += TypeId.Length > 0 ? " F_TypeId in(" + TypeId + ") " : " 1=0 ";
                 }
                 catch
                 {
@@ -105,16 +105,16 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string strForm = "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>";//第一列
                 strRead += strForm.Replace("$F_Id", LocalList[i].F_Id.ToString());
                 #region
-                if (listHeadCn.IndexOf("产品角色") >= 0) { string strItem = "<td style='text-align:left;'>$F_Item</td>"; strRead += strItem.Replace("$F_Item", LocalList[i].T_ProductRole.F_Name == null ? "" : LocalList[i].T_ProductRole.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("产品角色") >= 0) { string strItem = "<td style='text-align:left;'>$F_Item</td>"; strRead += strItem.Replace("$F_Item", LocalList[i].T_ProductRole.F_Name == null ? "" : HttpUtility.HtmlEncode(LocalList[i].T_ProductRole.F_Name.ToString())); }
                 #endregion
                 #region
-                if (listHeadCn.IndexOf("功能点") >= 0) { string strItem = "<td style='text-align:left;'>$F_Item</td>"; strRead += strItem.Replace("$F_Item", LocalList[i].T_Function.F_Name == null ? "" : LocalList[i].T_Function.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("功能点") >= 0) { string strItem = "<td style='text-align:left;'>$F_Item</td>"; strRead += strItem.Replace("$F_Item", LocalList[i].T_Function.F_Name == null ? "" : HttpUtility.HtmlEncode(LocalList[i].T_Function.F_Name.ToString())); }
                 #endregion
                 #region
                 if (listHeadCn.IndexOf("更新日期") >= 0) { string strItem = "<td style='text-align:left;'>$F_Item</td>"; strRead += strItem.Replace("$F_Item", LocalList[i].F_UpdateDate.ToString()); }
                 #endregion
                 #region
-                if (listHeadCn.IndexOf("添加人") >= 0) { string strItem = "<td style='text-align:left;'>$F_Item</td>"; strRead += strItem.Replace("$F_Item", LocalList[i].T_User.F_Name == null ? "" : LocalList[i].T_User.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("添加人") >= 0) { string strItem = "<td style='text-align:left;'>$F_Item</td>"; strRead += strItem.Replace("$F_Item", LocalList[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(LocalList[i].T_User.F_Name.ToString())); }
                 #endregion
                 //最后一列操作
                 string strLast = "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/ProductRoleFunctionRela/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[产品权限]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>";
