@@ -113,12 +113,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strHtml += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
 
                 if (listHeadCn.IndexOf("名称") >= 0)
-                    strHtml += "<td>$F_Item</td>".Replace("$F_Item", entityList[i].F_Name == null ? "" : entityList[i].F_Name.ToString());
+                    strHtml += "<td>$F_Item</td>".Replace("$F_Item", entityList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(entityList[i].F_Name.ToString()));
 
                 if (listHeadCn.IndexOf("区域管理") >= 0)
                 {
                     string CityCount = XCode.DataAccessLayer.DAL.Create("MelteLio").Select("select count(f_id) from t_city where f_provinceid=" + entityList[i].F_Id.ToString()).Tables[0].Rows[0][0].ToString();
-                    strHtml += "\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>".Replace("$F_Item", "区域管理（" + CityCount + "个）").Replace("$Id", entityList[i].F_Id.ToString()).Replace("$Name", entityList[i].F_Name).Replace("$Url", "/City/List/1000010195/" + entityList[i].F_Id.ToString());
+                    strHtml += "\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>".Replace("$F_Item", "区域管理（" + CityCount + "个）").Replace("$Id", entityList[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(entityList[i].F_Name ?? "")).Replace("$Url", "/City/List/1000010195/" + entityList[i].F_Id.ToString());
                 }
 
 
