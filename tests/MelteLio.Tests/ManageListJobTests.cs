@@ -160,6 +160,16 @@ namespace MelteLio.Tests
             Assert.Contains("i27 branch site", await Get("Manage/SystemConfig/List_Data?" + Query + "i27"));
         }
 
+        /// <summary>The settings list of a type also shows the settings of the types under it.</summary>
+        [Fact]
+        public async Task SettingsListOfATypeShowsItsChildTypesSettings()
+        {
+            await SignIn();
+            var child = await Add("Type", "i38 branch sites", "", "F_TypeId=10144");
+            Assert.Contains("添加成功", await Send("Manage/SystemConfig/Edit?Action=Add&F_TypeId=" + child, "F_Name=i38 branch site"));
+            Assert.Contains("i38 branch site", await Get("Manage/SystemConfig/List_Data?" + Query.Replace("TypeId=0", "TypeId=10144") + "i38"));
+        }
+
         /// <summary>The BaseModule list sorts by each column its header offers.</summary>
         [Fact]
         public async Task BaseModuleListSortsByEachHeaderColumn()
