@@ -310,8 +310,8 @@ namespace MelteLio.Entities
         {
             // The key hashes the serialized params and then appends the raw where, order and
             // paging text. Two calls share a cache entry only when all of these match. For
-            // example, page 2 of size 20 appends "220".
-            String cacheKey = EncryptHelper.Sha1EnCode("T_Recommend_List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString());
+            // example, page 2 of size 20 appends "2_20".
+            String cacheKey = EncryptHelper.Sha1EnCode("T_Recommend_List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + "_" + pageSize.ToString());
             DateTime tmpStart = DateTime.Now;
 
             // F_NoneData adds an always-false clause and skips every other filter, so the query
