@@ -142,7 +142,7 @@ namespace MelteLio.Entities
 
 
             //缓存key
-            string key = EncryptHelper.Sha1EnCode(sign + "List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString());
+            string key = sign + EncryptHelper.Sha1EnCode(sign + "List_" + JsonConvert.SerializeObject(para)) + JsonConvert.SerializeObject(strWhere + strOrder + currentPage.ToString() + pageSize.ToString());
             DateTime beforDT = System.DateTime.Now;
 
             #region 初始条件
