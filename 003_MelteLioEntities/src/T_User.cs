@@ -1032,7 +1032,7 @@ select b.[F_Url] from(
             // Stored in lower case for a fixed 600, rather than the configured back-office cache
             // time used elsewhere.
             CacheHelper.Insert(CacheKeys.Users.userActions(userId), sb.ToString().ToLower(), 600);
-            return sb.ToString();
+            return sb.ToString().ToLower();
         }
         /// <summary>
         /// 获取用户权限浏览[字符串]
@@ -1098,7 +1098,7 @@ select
             string sql = @"
 SELECT 
 	[F_Name]
-	,(SELECT [F_Name]+',' FROM [School_Soft_PuJiao_Site].[dbo].[T_Role] where f_id in(SELECT [F_RoleId] FROM [T_UserRoleRela] where f_userid=users.F_Id) for xml path('')) F_RoleName
+	,(SELECT [F_Name]+',' FROM [T_Role] where f_id in(SELECT [F_RoleId] FROM [T_UserRoleRela] where f_userid=users.F_Id) for xml path('')) F_RoleName
 	,F_LoginNum
 	,F_LoginIp
 	,F_LastLoginDate
