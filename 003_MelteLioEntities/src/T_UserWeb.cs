@@ -497,12 +497,12 @@ update T_UserWeb set f_typeids='{0}' where f_id in({1})
         public override void Valid(bool isNew)
         {
             // The base checks run first. Then any IP that was not set explicitly on this entity is
-            // filled from the current request host, on both insert and update.
+            // filled from the current request host, on insert only.
             base.Valid(isNew);
-            // If the setter was not used, every save overwrites F_RegIp with the current host, not
-            // just the first save.
-            if (!Dirtys["F_RegIp"]) { F_RegIp = NewLife.Web.WebHelper.UserHost; }
-            if (!Dirtys["F_LastLoginIp"]) { F_LastLoginIp = NewLife.Web.WebHelper.UserHost; }
+            // If the setter was not used, the first save fills F_RegIp with the current host;
+            // later saves keep the stored value.
+            if (isNew && !Dirtys["F_RegIp"]) { F_RegIp = NewLife.Web.WebHelper.UserHost; }
+            if (isNew && !Dirtys["F_LastLoginIp"]) { F_LastLoginIp = NewLife.Web.WebHelper.UserHost; }
         }
 
         #region 取得站点用户 通过F_Id
