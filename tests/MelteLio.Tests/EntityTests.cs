@@ -79,8 +79,23 @@ namespace MelteLio.Tests
             new T_UserRoleRela { F_UserId = userId, F_RoleId = userId }.Insert();
             new T_RoleFunctionActionRela { F_RoleId = userId, F_FunctionAcitonId = action.F_Id }.Insert();
 
-            Assert.Equal(",Dept_List" + userId + ",", T_User.GetFunctionActionStringByUserId(userId));
+            // Lower case on the first call as on the cached ones.
+            Assert.Equal(",dept_list" + userId + ",", T_User.GetFunctionActionStringByUserId(userId));
+            Assert.Equal(",dept_list" + userId + ",", T_User.GetFunctionActionStringByUserId(userId));
             Assert.Equal("", T_User.GetFunctionActionStringByUserId(userId + 1));
+        }
+
+        [Fact]
+        public void AWebUserSavedAgainKeepsItsRegistrationAndLoginIp()
+        {
+            var user = new T_UserWeb { F_Name = "web" + Guid.NewGuid().ToString("N"), F_Guid = Guid.NewGuid(), F_RegIp = "10.0.0.1", F_LastLoginIp = "10.0.0.2" };
+            user.Insert();
+            var saved = T_UserWeb.Find("F_Id", user.F_Id);
+            saved.F_Motto = "hello";
+            saved.Update();
+            saved = T_UserWeb.Find("F_Id", user.F_Id);
+            Assert.Equal("10.0.0.1", saved.F_RegIp);
+            Assert.Equal("10.0.0.2", saved.F_LastLoginIp);
         }
 
         [Fact]
