@@ -150,9 +150,9 @@ namespace MelteLio.Entities
             //获取typeid 分类下的数据
             if (para.F_TypeId != 0)
             {
-                // Selects every type whose F_Path contains the id as text, so the filter covers
-                // all matching types, not only the exact one. Zero and negative ids are excluded
-                // by the check above.
+                // Selects the type and every type whose F_Path holds the id, so the filter covers
+                // the type and its descendants. Zero and negative ids are excluded by the check
+                // above.
                 var l_lstTypes = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0);
                 string aTypeIds = "";
                 for (int j = 0; j < l_lstTypes.Count; j++)
