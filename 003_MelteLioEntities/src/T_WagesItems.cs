@@ -149,7 +149,7 @@ namespace MelteLio.Entities
                 }
 
                 // A type id of 0 means no category filter. Otherwise every T_Type whose F_Path
-                // text contains the id is gathered, so nested categories are included along with
+                // holds the id is gathered, so nested categories are included along with
                 // the given one.
                 if (para.F_TypeId != 0)
                 {
@@ -175,7 +175,7 @@ namespace MelteLio.Entities
                                 strWhere += " and ";
 
                             // A row matches if its main type is in the gathered list, or if its
-                            // F_TypeIds text contains the requested id.
+                            // F_TypeIds list contains the requested id.
                             strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", allTypeids, para.F_TypeId);
                         }
                     }
