@@ -169,8 +169,8 @@ namespace MelteLio.Entities
                     strWhere += $" F_AddUserId={para.F_PersonalUserId}";
                 }
                 // A category filter also matches its child categories: every T_Type whose F_Path
-                // contains the id's text is collected. A plan then matches if its main category is
-                // one of those ids or if its related-category string contains the id.
+                // holds the id is collected. A plan then matches if its main category is
+                // one of those ids or if its related-category string contains the id as a comma-separated entry.
                 if (para.F_TypeId != 0)
                 {
                     //查询该菜单及子级菜单
