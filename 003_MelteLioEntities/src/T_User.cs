@@ -2387,7 +2387,7 @@ SELECT
 	,[F_Name]
 	,[F_LoginNum] as F_Num
 FROM 
-	[Enterprise].[dbo].[T_User]
+	[T_User]
 where 
 	1=1 
 	and F_MarkStatus=0
