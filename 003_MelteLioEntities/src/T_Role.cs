@@ -468,7 +468,7 @@ update T_Role set f_typeids='{0}' where f_id in({1})
         {
 
             var str = string.Format(@"
-SELECT *  FROM [School_Soft_PuJiao].[dbo].[T_Role] WHERE F_Id IN(SELECT F_RoleId FROM [School_Soft_PuJiao].[dbo].[T_UserRoleRela] WHERE F_UserId={0})
+SELECT *  FROM [T_Role] WHERE F_Id IN(SELECT F_RoleId FROM [T_UserRoleRela] WHERE F_UserId={0})
 ", userId);
 
 
