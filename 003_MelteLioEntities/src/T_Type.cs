@@ -373,7 +373,7 @@ ORDER BY F_Path").ToList();
             return FindAll($@"
 SELECT 
 *
-FROM [School_Soft_PuJiao].[dbo].[T_Type]
+FROM [T_Type]
 WHERE 
 1=1
 AND F_FatherId={typeId}
