@@ -1095,6 +1095,8 @@ update T_Post set f_typeids='{0}' where f_id in({1})
         /// </summary>
         public static List<T_Post> AllData;
 
+        private static readonly object treeLock = new object();
+
         public const string sign = "T_Post_";
 
         /// <summary>获取表的所有数据</summary>
@@ -1131,7 +1133,10 @@ update T_Post set f_typeids='{0}' where f_id in({1})
 
             // With parentId 0 the result is the top-level posts, each holding its descendants in
             // children.
-            newTree = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+            lock (treeLock)
+            {
+                newTree = ToTree(parentId, Get_Static_AllData(), isThis, isAllStatus);
+            }
 
             if (newTree == null)
                 return null;
