@@ -140,7 +140,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("年份") >= 0)
                 {
-                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_HostelYear.F_Name.ToString());
+                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", System.Web.HttpUtility.HtmlEncode(list[i].T_HostelYear.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("月份") >= 0)
                 {
@@ -148,15 +148,15 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("宿舍楼") >= 0)
                 {
-                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_Hostel.F_Name.ToString());
+                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", System.Web.HttpUtility.HtmlEncode(list[i].T_Hostel.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("宿舍") >= 0)
                 {
-                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_HostelRoom.F_Name.ToString());
+                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", System.Web.HttpUtility.HtmlEncode(list[i].T_HostelRoom.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("费用类型") >= 0)
                 {
-                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_HostelChargeType.F_Name.ToString());
+                    strFTable += "<td>$F_Item</td>".Replace("$F_Item", System.Web.HttpUtility.HtmlEncode(list[i].T_HostelChargeType.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("需交金额") >= 0)
                 {
