@@ -140,7 +140,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("年份") >= 0)
                 {
-                    resultString += "<td>$F_Item</td>".Replace("$F_Item", ListTemp[i].T_HostelYear.F_Name.ToString());
+                    resultString += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(ListTemp[i].T_HostelYear.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("学期") >= 0)
                 {
@@ -148,7 +148,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("宿舍楼") >= 0)
                 {
-                    resultString += "<td>$F_Item</td>".Replace("$F_Item", ListTemp[i].T_Hostel.F_Name.ToString());
+                    resultString += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(ListTemp[i].T_Hostel.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("宿舍") >= 0)
                 {
