@@ -144,7 +144,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_User.F_Name.ToString());
+                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
 
                 strHtml += "</tr>";
