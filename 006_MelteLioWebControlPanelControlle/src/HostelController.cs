@@ -195,7 +195,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetHostelList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> ServiceResultList = new List<string>();
-            ServiceResultList.Add(Static_GetHostelList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            ServiceResultList.Add(Static_GetHostelList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(ServiceResultList, JsonRequestBehavior.AllowGet);
         }
 
