@@ -184,7 +184,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetHostelChargeTypeList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> ServiceResultList = new List<string>();
-            ServiceResultList.Add(Static_GetHostelChargeTypeList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            ServiceResultList.Add(Static_GetHostelChargeTypeList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(ServiceResultList, JsonRequestBehavior.AllowGet);
         }
 
