@@ -203,7 +203,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetHostelLogList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> resultS = new List<string>();
-            resultS.Add(Static_GetHostelLogList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            resultS.Add(Static_GetHostelLogList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(resultS, JsonRequestBehavior.AllowGet);
         }
 
