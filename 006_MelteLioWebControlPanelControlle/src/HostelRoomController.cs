@@ -254,7 +254,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
        public ActionResult Action_GetHostelRoomList(string strWhere, string strOrder, int pageSize, int currentPage,  string TypeId,string strName)
        {
            List<string> msg = new List<string>();
-           msg.Add(Static_GetHostelRoomList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+           msg.Add(Static_GetHostelRoomList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
            return Json(msg, JsonRequestBehavior.AllowGet);
        }
        /// <summary>
