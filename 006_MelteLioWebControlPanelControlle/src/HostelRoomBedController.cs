@@ -316,7 +316,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetHostelRoomBedList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId,string strName,string strHostelId,string strHostelRoomId,string strYearInId,string strClassId,string strStudentId,string strIsIn)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetHostelRoomBedList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strHostelId, strHostelRoomId, strYearInId, strClassId, strStudentId, strIsIn));
+            list.Add(Static_GetHostelRoomBedList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strHostelId, strHostelRoomId, strYearInId, strClassId, strStudentId, strIsIn));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
