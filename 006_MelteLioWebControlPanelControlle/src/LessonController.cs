@@ -181,7 +181,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetLessonList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetLessonList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(Static_GetLessonList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
         #endregion
