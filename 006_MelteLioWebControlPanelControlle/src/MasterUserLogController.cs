@@ -259,7 +259,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetMasterUserLogList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strGradeId)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetMasterUserLogList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strGradeId));
+            list.Add(Static_GetMasterUserLogList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strGradeId));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Action_DeleteMasterUserLogByIds(string ids)
