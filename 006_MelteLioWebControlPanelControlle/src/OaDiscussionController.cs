@@ -140,7 +140,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn_ListForSearch.IndexOf("标题") >= 0)
                 {
-                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].F_Name == null ? "" : list_t[i].F_Name.ToString())));
+                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode((list_t[i].F_Name == null ? "" : list_t[i].F_Name.ToString())));
                 }
 
                 if (listHeadCn_ListForSearch.IndexOf("邮件通知") >= 0)
@@ -174,7 +174,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>"
             .Replace("$F_Item", "查看")
             .Replace("$Id", list_t[i].F_Id.ToString())
-            .Replace("$Name", list_t[i].F_Name)
+            .Replace("$Name", HttpUtility.HtmlEncode(list_t[i].F_Name))
             .Replace("$Url", "/OaDiscussion/View/" + list_t[i].F_Id.ToString());
                 strItem += "</tr>";
             }
@@ -407,7 +407,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>"
             .Replace("$F_Item", "参与讨论（" + strTempCount + "）")
             .Replace("$Id", list_t[i].F_Id.ToString())
-            .Replace("$Name", list_t[i].F_Name)
+            .Replace("$Name", HttpUtility.HtmlEncode(list_t[i].F_Name))
             .Replace("$Url", "/OaDiscussionItem/ListForEdit/1000010582/" + list_t[i].F_Id.ToString());
                 }
 
@@ -421,7 +421,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>"
             .Replace("$F_Item", "查看")
             .Replace("$Id", list_t[i].F_Id.ToString())
-            .Replace("$Name", list_t[i].F_Name)
+            .Replace("$Name", HttpUtility.HtmlEncode(list_t[i].F_Name))
             .Replace("$Url", "/OaDiscussion/View/" + list_t[i].F_Id.ToString());
                 }
                 else
@@ -629,7 +629,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn_ListForAdmin.IndexOf("标题") >= 0)
                 {
-                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].F_Name == null ? "" : list_t[i].F_Name.ToString())));
+                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode((list_t[i].F_Name == null ? "" : list_t[i].F_Name.ToString())));
                 }
 
                 if (listHeadCn_ListForAdmin.IndexOf("邮件通知") >= 0)
@@ -664,7 +664,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>"
         .Replace("$F_Item", "参与讨论")
         .Replace("$Id", list_t[i].F_Id.ToString())
-        .Replace("$Name", list_t[i].F_Name)
+        .Replace("$Name", HttpUtility.HtmlEncode(list_t[i].F_Name))
         .Replace("$Url", "/OaDiscussionItem/ListForEditAdmin/1000010582/" + list_t[i].F_Id.ToString());
                 }
                 strItem += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a></td>"
