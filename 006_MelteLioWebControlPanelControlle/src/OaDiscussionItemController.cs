@@ -778,7 +778,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost_$Id' resizable='true' drawable='true'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", discussion.F_Name).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
+</td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(discussion.F_Name)).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
 
             ViewData["DroupInfo_Department"] = T_Department.GetItemList();
 
@@ -797,7 +797,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost_$Id' resizable='true' drawable='true'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", discussion.F_Name).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
+</td>".Replace("$F_Item", "查看主题").Replace("$Id", discussion.F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(discussion.F_Name)).Replace("$Url", "/OaDiscussion/View/" + discussion.F_Id.ToString());
 
             ViewData["DroupInfo_Department"] = T_Department.GetItemList();
 
