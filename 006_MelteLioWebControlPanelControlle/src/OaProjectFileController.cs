@@ -321,7 +321,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 msg += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("名称") >= 0)
                 {
-                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : list[i].F_Name.ToString());
+                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : System.Web.HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("更新日期") >= 0)
                 {
@@ -336,7 +336,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", list[i].F_Id.ToString()).Replace("$Name", list[i].F_Name).Replace("$Url", "/OaProjectFile/View/" + list[i].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", list[i].F_Id.ToString()).Replace("$Name", System.Web.HttpUtility.HtmlEncode(list[i].F_Name)).Replace("$Url", "/OaProjectFile/View/" + list[i].F_Id.ToString());
                 msg += "</tr>";
             }
             msg += "</tbody></table>";
@@ -473,7 +473,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 msg += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", list[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : list[i].F_Name.ToString());
+                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : System.Web.HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                 {
