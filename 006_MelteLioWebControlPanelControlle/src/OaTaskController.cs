@@ -157,7 +157,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 listString += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("任务名称") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.F_Name == null ? "" : model.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.F_Name == null ? "" : HttpUtility.HtmlEncode(model.F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("开始日期") >= 0)
                 {
@@ -196,7 +196,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", model.F_Id.ToString()).Replace("$Name", model.F_Name).Replace("$Url", "/OaTask/View/" + model.F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", model.F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(model.F_Name)).Replace("$Url", "/OaTask/View/" + model.F_Id.ToString());
                 listString += "</tr>";
                 listString += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 model.F_Info = StringUtils.HTML_LostHTML(model.F_Info);
@@ -413,7 +413,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", model.F_Id.ToString()).Replace("$Name", model.F_Name).Replace("$Url", "/OaTask/View/" + model.F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", model.F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(model.F_Name)).Replace("$Url", "/OaTask/View/" + model.F_Id.ToString());
                 }
                 else
                 {
