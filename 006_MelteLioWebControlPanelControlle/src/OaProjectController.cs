@@ -479,7 +479,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>";
                     strButton = strButton.Replace("$F_Item", "项目文件（" + strCountH + "个）");
                     strButton = strButton.Replace("$Id", list_TOaProject[i].F_Id.ToString());
-                    strButton = strButton.Replace("$Name", list_TOaProject[i].F_Name);
+                    strButton = strButton.Replace("$Name", HttpUtility.HtmlEncode(list_TOaProject[i].F_Name));
                     strButton = strButton.Replace("$Url", "/OaProjectFile/ListForEdit/1000010624/" + list_TOaProject[i].F_Id.ToString());
                     strListHTML += strButton;
                 }
@@ -495,7 +495,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>";
                     strButton = strButton.Replace("$F_Item", "项目进度（" + strCountH + "条）");
                     strButton = strButton.Replace("$Id", list_TOaProject[i].F_Id.ToString());
-                    strButton = strButton.Replace("$Name", list_TOaProject[i].F_Name);
+                    strButton = strButton.Replace("$Name", HttpUtility.HtmlEncode(list_TOaProject[i].F_Name));
                     strButton = strButton.Replace("$Url", "/OaProjectActionItem/ListForEdit/1000010623/" + list_TOaProject[i].F_Id.ToString());
                     strListHTML += strButton;
                 }
@@ -512,7 +512,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 </td>";
                     strButton = strButton.Replace("$F_Item", "查看");
                     strButton = strButton.Replace("$Id", list_TOaProject[i].F_Id.ToString());
-                    strButton = strButton.Replace("$Name", list_TOaProject[i].F_Name);
+                    strButton = strButton.Replace("$Name", HttpUtility.HtmlEncode(list_TOaProject[i].F_Name));
                     strButton = strButton.Replace("$Url", "/OaProject/View/" + list_TOaProject[i].F_Id.ToString());
                     strListHTML += strButton;
                 }
