@@ -178,6 +178,10 @@ namespace MelteLio.Tests
             var admin = await Rows("OaDiscussion/ListForAdmin", "strName=i16");
             Assert.Contains("name=\"ids\" value=\"" + theirs + "\"", admin);
             Assert.Contains("/OaDiscussionItem/ListForEditAdmin/1000010582/" + topic, admin);
+            // Another's topic is not the administrator's to edit, and a title's markup shows as text in the lists.
+            Assert.Contains("无权限修改此记录", await Send("OaDiscussion/Edit?Action=Edit&F_TypeId=1000010544&F_Id=" + theirs, "F_Name=i16改名"));
+            Assert.Contains("添加成功", await Send("OaDiscussion/Edit", "F_TypeId=1000010544", "F_Name=i16<b>游园</b>"));
+            Assert.Contains("i16&lt;b&gt;游园", await Rows("OaDiscussion/ListForAdmin", "strName=i16"));
             Assert.Contains("i16秋游", await Rows("OaDiscussion/ListForSearch", "strName=i16秋"));
             Assert.Contains("i16秋游", await Get("OaDiscussion/View/" + topic));
             var reply = "OaDiscussionItem/Edit?F_TypeId=1000010582&F_OaDiscussionId=" + topic;
