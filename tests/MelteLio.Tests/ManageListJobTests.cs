@@ -108,10 +108,13 @@ namespace MelteLio.Tests
         {
             await SignIn("admin", "admin123");
             var child = await Add("Function", "timetable", "", "F_FatherId=2");
+            // A sibling whose sort order equals the child's id is not under the child.
+            await Add("Function", "period", "", "F_FatherId=2", "F_SortOrder=" + child);
             foreach (var a in new[] { "Action_ReSetTree", "Action_ResetItemCount", "Action_ResetMidItemCount", "Action_ReSetPath", "Action_FlushPermitCache" })
                 Assert.Equal("[\"true\"]", await Post("Manage/Function/" + a, new Dictionary<string, string>()));
             var form = await Form("Manage/Function/Edit?Action=Edit&F_Id=" + child);
             Assert.EndsWith(",,2,,0,," + child + ",", form["F_Path"]);
+            Assert.Equal("1", form["F_ItemAllCount"]);
             Assert.Contains("\"name\":\"timetable\"", await Get("Manage/Function/Action_GetFunctionTree?id=2&typeid=1"));
 
             var school = await Add("Department", "school");
