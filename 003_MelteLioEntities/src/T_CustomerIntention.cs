@@ -418,9 +418,9 @@ update T_CustomerIntention set f_typeids='{0}' where f_id in({1})
             string strSql = @"
 select 
 	 F_DateInfo=datepart(dd,dateinfo)
-	,F_NumCount		=(SELECT count(1) FROM [T_CustomerIntention] where F_MarkStatus=0 and CONVERT(varchar(100), F_AddDate, 23)=info.dateinfo)
-	,F_NumFllow		=(SELECT count(1) FROM [T_CustomerIntention] where F_MarkStatus=0 and CONVERT(varchar(100), F_AddDate, 23)=info.dateinfo and F_IsFllow=1)
-	,F_NumTranCrm	=(SELECT count(1) FROM [T_CustomerIntention] where F_MarkStatus=0 and CONVERT(varchar(100), F_AddDate, 23)=info.dateinfo and F_IsCrmTran=1)
+	,F_NumCount		=(SELECT count(1) FROM [T_CustomerIntention] where F_MarkStatus=0 and CONVERT(varchar(100), F_AddDate, 23)=info.dateinfo {0})
+	,F_NumFllow		=(SELECT count(1) FROM [T_CustomerIntention] where F_MarkStatus=0 and CONVERT(varchar(100), F_AddDate, 23)=info.dateinfo and F_IsFllow=1 {0})
+	,F_NumTranCrm	=(SELECT count(1) FROM [T_CustomerIntention] where F_MarkStatus=0 and CONVERT(varchar(100), F_AddDate, 23)=info.dateinfo and F_IsCrmTran=1 {0})
 from (
 	select 
 		CONVERT(varchar(100), dateadd(dd,number,CONVERT(varchar(100),dateadd(dd,-day(getdate())+1,getdate()), 23)), 23) AS dateinfo
@@ -434,9 +434,9 @@ from (
             string where = "";
             if(markName!="")
             {
-                where += "  and F_MarkName='"+markName+"' ";
+                where += "  and F_MarkName='"+markName.Replace("'", "''")+"' ";
             }
-            strSql = string.Format(strSql, markName);
+            strSql = string.Format(strSql, where);
             return Meta.Session.Dal.Select(strSql).Tables[0];
         }
 
