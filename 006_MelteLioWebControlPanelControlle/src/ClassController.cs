@@ -996,7 +996,7 @@ where
             string strYearNumId, string strYearInId)
         {
             List<string> res = new List<string>();
-            res.Add(Static_GetClassList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId));
+            res.Add(Static_GetClassList("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId));
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
@@ -1005,7 +1005,7 @@ where
             string strYearNumId, string strYearInId)
         {
             List<string> res = new List<string>();
-            res.Add(Static_GetClassList_ForReport(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId));
+            res.Add(Static_GetClassList_ForReport("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId));
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
@@ -1014,7 +1014,7 @@ where
             string strYearNumId, string strYearInId)
         {
             List<string> res = new List<string>();
-            res.Add(Static_GetClassListForCreateAccount(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId));
+            res.Add(Static_GetClassListForCreateAccount("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId));
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
