@@ -629,7 +629,7 @@ where
         public ActionResult Action_GetClassTeacherList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strCourseId, string strTeacherId)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetClassTeacherList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strCourseId, strTeacherId));
+            list.Add(Static_GetClassTeacherList("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strCourseId, strTeacherId));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
@@ -640,7 +640,7 @@ where
         public ActionResult Action_GetClassTeacherList_ForReport(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strCourseId, string strTeacherId)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetClassTeacherList_ForReport(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strCourseId, strTeacherId));
+            list.Add(Static_GetClassTeacherList_ForReport("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strCourseId, strTeacherId));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
