@@ -288,19 +288,19 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 ItemCode += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_Userlist.IndexOf("企业名称") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Name == null ? "" : LeaveSysUserInfo[i].F_Name.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Name == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Name.ToString()));
                 }
                 if (listHeadCn_Userlist.IndexOf("企业地址") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Address == null ? "" : LeaveSysUserInfo[i].F_Address.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Address == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Address.ToString()));
                 }
                 if (listHeadCn_Userlist.IndexOf("联系电话") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Phone == null ? "" : LeaveSysUserInfo[i].F_Phone.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Phone == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Phone.ToString()));
                 }
                 if (listHeadCn_Userlist.IndexOf("联系邮箱") >= 0)
                 {
-                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Email == null ? "" : LeaveSysUserInfo[i].F_Email.ToString());
+                    ItemCode += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", LeaveSysUserInfo[i].F_Email == null ? "" : HttpUtility.HtmlEncode(LeaveSysUserInfo[i].F_Email.ToString()));
                 }
 
                 if (listHeadCn_Userlist.IndexOf("更新日期") >= 0)
@@ -488,7 +488,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetCompanyList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> lstReturn = new List<string> {};
-            lstReturn.Add(Static_GetCompanyList("", strOrder, pageSize, currentPage, TypeId, strName));
+            lstReturn.Add(Static_GetCompanyList("", Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName));
 
             return Json(lstReturn, JsonRequestBehavior.AllowGet);
         }
@@ -497,7 +497,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetCompanyUserlist(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> lstReturn = new List<string> { };
-            lstReturn.Add(Static_GetCompanyList_Userlist("", strOrder, pageSize, currentPage, TypeId, strName));
+            lstReturn.Add(Static_GetCompanyList_Userlist("", Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName));
 
             return Json(lstReturn, JsonRequestBehavior.AllowGet);
         }
