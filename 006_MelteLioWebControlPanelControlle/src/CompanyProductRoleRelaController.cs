@@ -237,7 +237,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetCompanyProductRoleRelaList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> listString = new List<string>();
-            listString.Add(Static_GetCompanyProductRoleRelaList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            listString.Add(Static_GetCompanyProductRoleRelaList("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(listString, JsonRequestBehavior.AllowGet);
         }
 
