@@ -288,7 +288,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetCourseList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetCourseList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(Static_GetCourseList("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
