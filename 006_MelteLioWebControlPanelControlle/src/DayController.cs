@@ -276,7 +276,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetDayList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetDayList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(Static_GetDayList("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\w*( desc| asc)?$") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
