@@ -45,6 +45,8 @@ namespace MelteLio.Tests
             var row = await Send("Province/List", "strName=十七省", "pageSize=20");
             Assert.Contains("区域管理（1个）", row);
             Assert.Contains("/City/List/1000010195/" + province + "'", row);
+            Assert.Contains("添加成功", await Send("City/Edit", "F_Name=<b>十七粗市</b>", "F_ProvinceId=" + other));
+            Assert.Contains("<td>&lt;b&gt;十七粗市&lt;/b&gt;</td>", await Send("City/List/1000010195/" + other));
             var cities = await Send("City/List/1000010195/" + province);
             Assert.Contains("<td>十七省甲</td><td>十七市甲</td>", Cells(cities));
             Assert.DoesNotContain("十七外市", cities);
@@ -78,7 +80,11 @@ namespace MelteLio.Tests
             Assert.Contains("配置成功", await Post("ProductRole/Action_ProductRoleFunctionRela_Config?F_ProductRoleId=" + product, new Dictionary<string, string> { { "c1", "3036" } }));
             Assert.Contains("checked", Regex.Match(await app.Http.GetStringAsync("ProductRole/ProductRoleFunctionRela?F_ProductRoleId=" + product), "value=\"3036\"[^>]*>").Value);
             Assert.DoesNotContain("十七学校甲", await Send("Company/UserList"));
+            var other = Id(await Send("Company/Edit", "F_Name=十七学校丁", "F_WorkInTime=08:00", "F_WorkOutTime=17:00"));
             await SignIn("admin" + company, "Aa123456");
+            // Another company's record is neither overwritten nor deleted by this company's administrator.
+            Assert.Contains("没有权限", await Send("Company/EditForPhoneSite?F_Id=" + other, "F_Address=十七路2号"));
+            Assert.Contains("false", await Delete("Company", other));
             var refused = await app.Http.GetAsync("Company/Edit?Action=Edit");
             Assert.Equal("/Index/NoPermission", refused.RequestMessage.RequestUri.AbsolutePath);
             Assert.Contains("没有权限", await refused.EnsureSuccessStatusCode().Content.ReadAsStringAsync());
