@@ -651,7 +651,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 		public ActionResult Action_GetOaWorkFlowItemList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
 		{
 			List<string> L = new List<string>();
-			L.Add(Static_GetOaWorkFlowItemList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+			L.Add(Static_GetOaWorkFlowItemList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
 			return Json(L, JsonRequestBehavior.AllowGet);
 		}
         /// <summary>
@@ -665,7 +665,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 		public ActionResult Action_GetOaWorkFlowItemList_ListForSearch(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
 		{
 			List<string> L = new List<string>();
-			L.Add(Static_GetOaWorkFlowItemList_ListForSearch(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+			L.Add(Static_GetOaWorkFlowItemList_ListForSearch("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
 			return Json(L, JsonRequestBehavior.AllowGet);
 		}
 
@@ -680,8 +680,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
 		public ActionResult Action_GetOaWorkFlowItemList_ListForEdit(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strOaWorkFlowId)
 		{
 			List<string> L = new List<string>();
-			L.Add(Static_GetOaWorkFlowItemList_ListForEdit(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strOaWorkFlowId));
+			L.Add(Static_GetOaWorkFlowItemList_ListForEdit("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strOaWorkFlowId));
 			return Json(L, JsonRequestBehavior.AllowGet);
+		}
+		private static string SafeOrder(string strOrder)
+		{
+			return strOrder != null && System.Text.RegularExpressions.Regex.IsMatch(strOrder.Trim(), @"^\w+(\s+(asc|desc))?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? strOrder.Trim() : "";
 		}
 
 
