@@ -524,22 +524,26 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             List<string> RecordHtml;
             RecordHtml = new List<string>();
-            RecordHtml.Add(Static_GetOaWorkFlowTemplateItemList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            RecordHtml.Add(Static_GetOaWorkFlowTemplateItemList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
             return Json(RecordHtml, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Action_GetOaWorkFlowTemplateItemList_ListForSearch(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> RecordHtml;
             RecordHtml = new List<string>();
-            RecordHtml.Add(Static_GetOaWorkFlowTemplateItemList_ListForSearch(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            RecordHtml.Add(Static_GetOaWorkFlowTemplateItemList_ListForSearch("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
             return Json(RecordHtml, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Action_GetOaWorkFlowTemplateItemList_ListForEdit(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName,string strOaWorkFlowTemplateId)
         {
             List<string> RecordHtml;
             RecordHtml = new List<string>();
-            RecordHtml.Add(Static_GetOaWorkFlowTemplateItemList_ListForEdit(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strOaWorkFlowTemplateId));
+            RecordHtml.Add(Static_GetOaWorkFlowTemplateItemList_ListForEdit("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName, strOaWorkFlowTemplateId));
             return Json(RecordHtml, JsonRequestBehavior.AllowGet);
+        }
+        private static string SafeOrder(string strOrder)
+        {
+            return strOrder != null && System.Text.RegularExpressions.Regex.IsMatch(strOrder.Trim(), @"^\w+(\s+(asc|desc))?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? strOrder.Trim() : "";
         }
         public ActionResult Action_DeleteOaWorkFlowTemplateItemByIds(string ids)
         {
