@@ -208,8 +208,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult  Action_GetProductRoleFunctionRelaList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(ProductRoleFunctionRelaController.Static_GetProductRoleFunctionRelaList(strWhere,strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(ProductRoleFunctionRelaController.Static_GetProductRoleFunctionRelaList("", SafeOrder(strOrder), pageSize, currentPage, TypeId, strName));
             return Json(list, JsonRequestBehavior.AllowGet);
+        }
+        private static string SafeOrder(string strOrder)
+        {
+            return strOrder != null && System.Text.RegularExpressions.Regex.IsMatch(strOrder.Trim(), @"^\w+(\s+(asc|desc))?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? strOrder.Trim() : "";
         }
 
         //2.删除函数
