@@ -238,8 +238,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetProvinceList(string strWhere, string strOrder, int pageSize, int currentPage,string TypeId,string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetProvinceList( strWhere,  strOrder,  pageSize,  currentPage, TypeId, strName));
+            list.Add(Static_GetProvinceList( "",  SafeOrder(strOrder),  pageSize,  currentPage, TypeId, strName));
              return new JsonResult{Data=list,JsonRequestBehavior= JsonRequestBehavior.DenyGet};
+        }
+        private static string SafeOrder(string strOrder)
+        {
+            return strOrder != null && System.Text.RegularExpressions.Regex.IsMatch(strOrder.Trim(), @"^\w+(\s+(asc|desc))?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? strOrder.Trim() : "";
         }
         /// <summary>
         /// 删除省份信息
