@@ -306,7 +306,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("工作流模版") >= 0)
                 {
                     strData.Append(@"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item",
-                   (ListItem[m].T_OaWorkFlowTemplate == null ? "自由流程" : ListItem[m].T_OaWorkFlowTemplate.F_Name.ToString())
+                   (ListItem[m].T_OaWorkFlowTemplate == null ? "自由流程" : HttpUtility.HtmlEncode(ListItem[m].T_OaWorkFlowTemplate.F_Name.ToString()))
                     ));
                 }
                 if (listHeadCn.IndexOf("是否完成") >= 0)
@@ -348,7 +348,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strData.Append(@"<tr target=""sid_obj"" rel=""1"" style='text-align:center;'>");
 
                 strData.Append(@"<td style='text-align:left;' colspan='7'>$F_Item</td>".Replace("$F_Item",
-                   ListItem[m].F_Info == null ? "" : ListItem[m].F_Info.ToString()
+                   ListItem[m].F_Info == null ? "" : HttpUtility.HtmlEncode(ListItem[m].F_Info.ToString())
                ));
 
                 strData.Append(@"</tr>");
@@ -615,7 +615,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ListForSearch.IndexOf("工作流模版") >= 0)
                 {
                     strData.Append(@"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item",
-                   (ListItem[m].T_OaWorkFlowTemplate == null ? "自由流程" : ListItem[m].T_OaWorkFlowTemplate.F_Name.ToString())
+                   (ListItem[m].T_OaWorkFlowTemplate == null ? "自由流程" : HttpUtility.HtmlEncode(ListItem[m].T_OaWorkFlowTemplate.F_Name.ToString()))
                     ));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("是否完成") >= 0)
