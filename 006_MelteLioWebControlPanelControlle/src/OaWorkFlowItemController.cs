@@ -127,7 +127,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     listBody += "</tr>";
                     listBody += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
-                    listBody += "<td style='text-align:left;'colspan='5'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_Opinion == null ? "" : _T_OaWorkFlowItemlist[i].F_Opinion.ToString()));                
+                    listBody += "<td style='text-align:left;'colspan='5'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_Opinion == null ? "" : System.Web.HttpUtility.HtmlEncode(_T_OaWorkFlowItemlist[i].F_Opinion.ToString())));                
                     listBody += "</tr>";
                 }
 			}
@@ -409,7 +409,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ListForSearch.IndexOf("执行部门") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", _T_OaWorkFlowItemlist[i].F_DoDepartmentId.ToString());
                 if (listHeadCn_ListForSearch.IndexOf("执行人") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", _T_OaWorkFlowItemlist[i].F_DoUserId.ToString());
                 if (listHeadCn_ListForSearch.IndexOf("是否通过") >= 0) listBody += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item",  (_T_OaWorkFlowItemlist[i].F_IsPass.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"));
-                if (listHeadCn_ListForSearch.IndexOf("审核意见") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_Opinion == null ? "" : _T_OaWorkFlowItemlist[i].F_Opinion.ToString()));
+                if (listHeadCn_ListForSearch.IndexOf("审核意见") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_Opinion == null ? "" : System.Web.HttpUtility.HtmlEncode(_T_OaWorkFlowItemlist[i].F_Opinion.ToString())));
                 if (listHeadCn_ListForSearch.IndexOf("更新日期") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", _T_OaWorkFlowItemlist[i].F_UpdateDate.ToString());
                 if (listHeadCn_ListForSearch.IndexOf("是否审核") >= 0) listBody += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_IsAction.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"));                
 				   listBody += @"
