@@ -363,7 +363,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("名称") >= 0)//参考
                 {
                     str_Content1 = str_Content1 + "<td style='text-align:left;'>$F_Item</td>"
-                          .Replace("$F_Item", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name == null ? "" : List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name.ToString());
+                          .Replace("$F_Item", List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name == null ? "" : HttpUtility.HtmlEncode(List_OaWorkFlowTemplateItem[i_OaWorkFlowTemplateItem].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("节点类型") >= 0)//参考
                 {
