@@ -121,7 +121,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 //工作流模版名称
                 if (listHeadCn_ListForSearch.IndexOf("工作流模版名称") >= 0)
                 {
-                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : list[i].F_Name.ToString());
+                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].F_Name == null ? "" : HttpUtility.HtmlEncode(list[i].F_Name.ToString()));
                 }
                 //更新日期
                 if (listHeadCn_ListForSearch.IndexOf("更新日期") >= 0)
