@@ -25,11 +25,6 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public static String[] Head_ListForSearch = listHeadCn_ListForSearch.Split('#');
         public static String[] HeadEn_ListForSearch = listHeadEn_ListForSearch.Split('#');
 
-        private static String HtmlText(String s)
-        {
-            return s == null ? "" : HttpUtility.HtmlEncode(s).Replace("'", "&#39;");
-        }
-
         private static String OrderText(String s)
         {
             if (s == null || !Regex.IsMatch(s, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase))
@@ -147,7 +142,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strReturn += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("标题") >= 0)
                 {
-                    strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HtmlText(rp[i].F_Name));
+                    strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(rp[i].F_Name));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("是否登录提醒") >= 0)
                 {
@@ -166,7 +161,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", rp[i].F_Id.ToString()).Replace("$Name", HtmlText(rp[i].F_Name)).Replace("$Url", "/OaRemind/View/" + rp[i].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", rp[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(rp[i].F_Name)).Replace("$Url", "/OaRemind/View/" + rp[i].F_Id.ToString());
                 strReturn += "</tr>";
                 //第二行
                 strReturn += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
@@ -297,11 +292,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     if (rp[i].F_IsLoginRemind == true)
                     {
-                        strReturn = strReturn + "<td style='text-align:left;color:red;'>$F_Item</td>".Replace("$F_Item", HtmlText(rp[i].F_Name));
+                        strReturn = strReturn + "<td style='text-align:left;color:red;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(rp[i].F_Name));
                     }
                     else
                     {
-                        strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HtmlText(rp[i].F_Name));
+                        strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(rp[i].F_Name));
                     }
                     
                 }
