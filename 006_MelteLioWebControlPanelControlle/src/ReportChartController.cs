@@ -480,6 +480,22 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
                 return Json(result, JsonRequestBehavior.AllowGet);
             }
 
+            //检查操作人是否有权限
+
+            T_User user = T_User.FindByF_Id(int.Parse(Session["UserId"].ToString()));
+            if (!(user.F_IsAdmin))
+            {
+                string teacherSql = @"Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
+                    " and F_YearNum=" + search[3] + " and F_TermId=" + search[4] + " and F_CourseId=" + search[5];
+
+                if (T_ClassTeacher.FindAll(teacherSql).Count == 0)
+                {
+                    result.Add("false");
+                    result.Add("你不是所选配置的教师，无法查看该班级对应学期，对应科目的成绩。");
+                    return Json(result, JsonRequestBehavior.AllowGet);
+                }
+            }
+
             //查询是否有对应的成绩
 
             string sql = @"
@@ -651,6 +667,22 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
                 result.Add("false");
                 result.Add("请选择科目。");
                 return Json(result, JsonRequestBehavior.AllowGet);
+            }
+
+            //检查操作人是否有权限
+
+            T_User user = T_User.FindByF_Id(int.Parse(Session["UserId"].ToString()));
+            if (!(user.F_IsAdmin))
+            {
+                string teacherSql = @"Select * From T_ClassTeacher Where F_TeacherId=" + Session["UserId"].ToString() + " and F_YearInId=" + search[0] + " and F_ClassId=" + search[1] +
+                    " and F_YearNum=" + search[3] + " and F_TermId=" + search[4] + " and F_CourseId=" + search[5];
+
+                if (T_ClassTeacher.FindAll(teacherSql).Count == 0)
+                {
+                    result.Add("false");
+                    result.Add("你不是所选配置的教师，无法查看该班级对应学期，对应科目的成绩。");
+                    return Json(result, JsonRequestBehavior.AllowGet);
+                }
             }
 
             //查询是否有对应的成绩

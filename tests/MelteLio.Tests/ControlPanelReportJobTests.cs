@@ -31,7 +31,8 @@ namespace MelteLio.Tests
             var exam = "Result/Edit?ExamId=" + Id(await Send("Exam/Edit", pupil.Concat(new[] { "F_TermId=" + term, "F_CourseId=" + course, "F_Name=i8期末物理", "F_AllDoNum=2",
                 "F_GradeId=" + Id(await Send("Grade/SystemEdit", "F_Name=i8二年级", "F_YearNumId=" + yearNum, "F_Value=2")), "F_CommonExamId=" + Id(await Send("CommonExam/Edit", "F_Name=i8期末")) }).ToArray()));
             Assert.Contains("添加成功", await Send(exam, "F_StudentId=" + zhao, "F_Num=90"));
-            Assert.Contains("添加成功", await Send(exam, "F_StudentId=" + Id(await Send("Student/Edit", pupil.Append("F_Name=i8钱七").ToArray())), "F_Num=50"));
+            var qian = Id(await Send("Student/Edit", pupil.Append("F_Name=i8钱七").ToArray()));
+            Assert.Contains("添加成功", await Send(exam, "F_StudentId=" + qian, "F_Num=50"));
 
             // The class reports (year in|class|grade number|term|course): per common exam its exams, average, takers, passed, failed.
             var info = string.Join("|", yearIn, klass, 2, term, course);
@@ -59,8 +60,10 @@ namespace MelteLio.Tests
             Assert.Contains("<option value=\"5\">5年级</option>", await Get("ReportChart/Student"));
             foreach (var a in new[] { "Do", "Export" })
                 Assert.Contains("<tr><td>i8期末物理</td><td>90</td></tr>", await Report("ReportChart/" + a + "Student?info=2|" + term + "|" + course));
-            // Not an administrator nor a teacher of the class: the class report refuses.
+            // Not an administrator nor a teacher of the class: the class report and another student's course report refuse.
             Assert.Contains("你不是所选配置的教师", await Report("ReportChart/DoTeacher?info=" + info));
+            foreach (var a in new[] { "Do", "Export" })
+                Assert.Contains("你不是所选配置的教师", Regex.Unescape(await Get("ReportChart/" + a + "StudentSubject?info=" + string.Join("|", yearIn, klass, qian, 2, term, course))));
         }
 
         [Fact]
