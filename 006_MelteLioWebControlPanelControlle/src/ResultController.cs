@@ -495,11 +495,19 @@ where
                 {
                     clsstemp += d.Rows[i][0].ToString() + ",";
                 }
-                if(sql.Trim()!="")
+                if(clsstemp.Length>0)
                 {
                     clsstemp=clsstemp.Substring(0,clsstemp.Length-1);
-                    strWhere += " and f_classid in(" + clsstemp + ")";
                 }
+                else
+                {
+                    clsstemp="null";
+                }
+                if (strWhere.Trim() != "")
+                {
+                    strWhere += " and";
+                }
+                strWhere += " f_classid in(" + clsstemp + ")";
             }
 
 
