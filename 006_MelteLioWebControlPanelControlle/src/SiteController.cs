@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
+using System.Text.RegularExpressions;
 
 using XCode;
 using MelteLio.Entities;
@@ -55,7 +56,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             //如果是根据栏目类型过滤
             if (TypeId.Trim() != "")
             {
-                List<T_Type> MyT_TypeList = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", strOrder.Trim(), "*", 0, 0);
+                List<T_Type> MyT_TypeList = MelteLio.Entities.T_Type.FindAll(" F_Path like '%" + TypeId.Replace("'", "''") + "%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int k = 0; k < MyT_TypeList.Count; k++)
                 {
@@ -106,7 +107,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             
             int F_RowCount = 0;    //记录总数
             int F_PageCount = 0;    //总页数
-            List<MelteLio.Entities.T_Site> MyT_SiteList = MelteLio.Entities.T_Site.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out F_PageCount, out F_RowCount);
+            List<MelteLio.Entities.T_Site> MyT_SiteList = MelteLio.Entities.T_Site.FindAllByPage(strWhere, Static_SafeOrder(strOrder), "*", currentPage, pageSize, out F_PageCount, out F_RowCount);
             for (int i = 0; i < MyT_SiteList.Count; i++)
             {
                 ret = ret + "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
@@ -117,7 +118,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    ret = ret + "<td>$F_Item</td>".Replace("$F_Item", MyT_SiteList[i].F_Name.ToString());
+                    ret = ret + "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(MyT_SiteList[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
@@ -171,6 +172,18 @@ namespace MelteLio.Web.ControlPanel.Controllers
             ret = ret + strPage.Replace("$F_RowCount", F_RowCount.ToString()).Replace("$F_PageSize", pageSize.ToString()).Replace("$F_CurrentPage", currentPage.ToString());
             /*******分页信息 结束********/
             return ret;
+        }
+
+        /// <summary>
+        /// 排序字符串只允许“列名 [asc|desc]”形式
+        /// </summary>
+        private static string Static_SafeOrder(string strOrder)
+        {
+            if (strOrder == null || !Regex.IsMatch(strOrder, @"^\s*[\w\.]+(\s+(asc|desc))?\s*(,\s*[\w\.]+(\s+(asc|desc))?\s*)*$", RegexOptions.IgnoreCase))
+            {
+                return "";
+            }
+            return strOrder.Trim();
         }
         #endregion
 
@@ -261,7 +274,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetSiteList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> result = new List<string>();
-            result.Add(MelteLio.Web.ControlPanel.Controllers.SiteController.Static_GetSiteList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            result.Add(MelteLio.Web.ControlPanel.Controllers.SiteController.Static_GetSiteList("", strOrder, pageSize, currentPage, TypeId, strName));
             return Json(result, JsonRequestBehavior.AllowGet);
         }
         #endregion
