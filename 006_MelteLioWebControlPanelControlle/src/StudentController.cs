@@ -205,8 +205,12 @@ where
 
                 if (strSql.Trim() != "")
                 {
-                    classIds=classIds.Substring(0,classIds.Length-1);
-                    strWhere = strWhere + " and f_classid in(" + classIds + ")";
+                    classIds = classIds.Length > 0 ? classIds.Substring(0, classIds.Length - 1) : "null";
+                    if (strWhere.Trim() != "")
+                    {
+                        strWhere = strWhere + " and";
+                    }
+                    strWhere = strWhere + " f_classid in(" + classIds + ")";
                 }
             }
 
@@ -236,7 +240,7 @@ where
 
                 if (listHeadCn.IndexOf("姓名") >= 0)
                 {
-                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].F_Name.ToString()));
+                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
@@ -441,8 +445,9 @@ where
             //仅管理账户管理时的学生列表
             if (strWhere.Trim() != "")
             {
-                strWhere = strWhere + " and f_account<>'' and f_account is not null ";
+                strWhere = strWhere + " and";
             }
+            strWhere = strWhere + " f_account<>'' and f_account is not null ";
             string str_Return, str_Head;
             str_Return = "";
             str_Head = "<thead style='text-align:center;'><tr>"
@@ -481,7 +486,7 @@ where
                     }
                     if (listHeadCnForAccount.IndexOf("账户") >= 0)
                     {
-                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_Class == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].F_Account.ToString()));
+                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].F_Account == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].F_Account.ToString()));
                     }
                     str_Return += ("<td><a class=\"btnEdit\" href=\"/Student/AccountEdit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[学生]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", lst_Item[i].F_Id.ToString()).Replace("$F_TypeId", lst_Item[i].F_TypeId.ToString()));
                     str_Return += ("</tr>");
@@ -691,8 +696,12 @@ where
 
                 if (strSql.Trim() != "")
                 {
-                    classIds = classIds.Substring(0, classIds.Length - 1);
-                    strWhere = strWhere + " and f_classid in(" + classIds + ")";
+                    classIds = classIds.Length > 0 ? classIds.Substring(0, classIds.Length - 1) : "null";
+                    if (strWhere.Trim() != "")
+                    {
+                        strWhere = strWhere + " and";
+                    }
+                    strWhere = strWhere + " f_classid in(" + classIds + ")";
                 }
             }
 

@@ -172,8 +172,8 @@ namespace MelteLio.Tests
             await SignIn("classkeeper", "keeper123");
             Assert.Equal(new[] { "/Class/List" }, Regex.Matches(await Get("Manage/User/GetUserPermit"), "\"url\":\"(/[^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value));
             Assert.Equal(HttpStatusCode.OK, (await app.Http.GetAsync("Class/List")).StatusCode);
-            // A user who masters no class gets an empty class list.
-            Assert.Contains("totalcount='0'", await Send("Class/List"));
+            // A user who masters no class gets empty class, student and score lists.
+            foreach (var list in new[] { "Class/List", "Student/List", "Result/AllList" }) Assert.Contains("totalcount='0'", await Send(list));
             Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaNews/List")).RequestMessage.RequestUri.AbsolutePath);
         }
 
