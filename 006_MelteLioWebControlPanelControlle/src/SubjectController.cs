@@ -85,7 +85,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 tb = tb + "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", tList[i].F_Id.ToString());
 
                 if (listHeadCn.IndexOf("序号") >= 0) tb = tb + "<td>$F_Item</td>".Replace("$F_Item", tList[i].F_Id.ToString());
-                if (listHeadCn.IndexOf("名称") >= 0) tb = tb + "<td>$F_Item</td>".Replace("$F_Item", tList[i].F_Name.ToString());
+                if (listHeadCn.IndexOf("名称") >= 0) tb = tb + "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(tList[i].F_Name.ToString()));
                 if (listHeadCn.IndexOf("添加日期") >= 0) tb = tb + "<td>$F_Item</td>".Replace("$F_Item", tList[i].F_AddDate.ToString());
                 if (listHeadCn.IndexOf("更新日期") >= 0) tb = tb + "<td>$F_Item</td>".Replace("$F_Item", tList[i].F_UpdateDate.ToString());
 
