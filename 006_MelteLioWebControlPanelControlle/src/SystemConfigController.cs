@@ -123,16 +123,16 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 listStr += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", listItemss[k].F_Id.ToString());
                 if (listHeadCn.IndexOf("序号") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_Id.ToString()); }
-                if (listHeadCn.IndexOf("站点名称") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_Name.ToString()); }
-                if (listHeadCn.IndexOf("网站底部信息") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_DownInfo.ToString()); }
-                if (listHeadCn.IndexOf("标题") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_Title.ToString()); }
-                if (listHeadCn.IndexOf("关键字") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_Keywords.ToString()); }
-                if (listHeadCn.IndexOf("网站描述") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_Discription.ToString()); }
-                if (listHeadCn.IndexOf("公司") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_Company.ToString()); }
-                if (listHeadCn.IndexOf("作者") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_Author.ToString()); }
-                if (listHeadCn.IndexOf("版权") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].F_CopyRight.ToString()); }
-                if (listHeadCn.IndexOf("分类名称") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].T_Type.F_Name.ToString()); }
-                if (listHeadCn.IndexOf("语言名称") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", listItemss[k].T_LanguageType.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("站点名称") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_Name.ToString())); }
+                if (listHeadCn.IndexOf("网站底部信息") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_DownInfo.ToString())); }
+                if (listHeadCn.IndexOf("标题") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_Title.ToString())); }
+                if (listHeadCn.IndexOf("关键字") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_Keywords.ToString())); }
+                if (listHeadCn.IndexOf("网站描述") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_Discription.ToString())); }
+                if (listHeadCn.IndexOf("公司") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_Company.ToString())); }
+                if (listHeadCn.IndexOf("作者") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_Author.ToString())); }
+                if (listHeadCn.IndexOf("版权") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].F_CopyRight.ToString())); }
+                if (listHeadCn.IndexOf("分类名称") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].T_Type.F_Name.ToString())); }
+                if (listHeadCn.IndexOf("语言名称") >= 0) { listStr += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItemss[k].T_LanguageType.F_Name.ToString())); }
 
                 listStr += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"SystemConfig_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/SystemConfig/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[系统配置]信息编辑\" max=\"true\" rel=\"SystemConfigEditPage\" resizable=\"true\" drawable=\"true\" close=\"SystemConfig_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", listItemss[k].F_Id.ToString()).Replace("$F_TypeId",listItemss[k].F_TypeId.ToString());
 
