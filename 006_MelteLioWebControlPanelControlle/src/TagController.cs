@@ -142,7 +142,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    ljaoi += ("<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", TagList[i].F_Name.ToString()));
+                    ljaoi += ("<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(TagList[i].F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("创建日期") >= 0)
                 {
