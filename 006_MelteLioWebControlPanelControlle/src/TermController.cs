@@ -121,7 +121,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn.IndexOf("学期名称") >= 0)
                 {
-                    trHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", item[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : item[i].F_Name.ToString());
+                    trHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", item[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(item[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("开始日期") >= 0)
                 {
