@@ -41,7 +41,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             {
                 strWhere = strWhere + " and";
             }
-            strWhere = strWhere + " F_SortOrder>=0 and F_Path like '%" + TypeId.ToString().Replace("'", "''") + "%'";
+            strWhere = strWhere + " F_SortOrder>=0 and " + PathLike(TypeId.ToString().Replace("'", "''"));
 
             //获取列表头                        
             string strHead = "<thead style='text-align:center;'><tr>";
@@ -102,7 +102,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (!list[i].F_IsView)
                 {
-                    Item_Value = Item_Value + "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Type/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[类型]信息编辑\" max=\"true\" rel=\"TypeEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_TypeId", TypeId.ToString());
+                    Item_Value = Item_Value + "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Type/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[类型]信息编辑\" max=\"true\" rel=\"TypeEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_TypeId", HttpUtility.UrlEncode(TypeId.ToString()));
                 }
                 else
                 {
@@ -155,8 +155,17 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     htmlString = htmlString + "┈┈┈";
                 }
             }
-            htmlString = htmlString + F_Name.ToString();
+            htmlString = htmlString + HttpUtility.HtmlEncode(F_Name.ToString());
             return htmlString;
+        }
+
+        private static string PathLike(string id)
+        {
+            if (id.Length == 0)
+            {
+                return "F_Path like '%%'";
+            }
+            return "(F_Path='" + id + "' or F_Path like '" + id + ",%' or F_Path like '%," + id + ",%' or F_Path like '%," + id + "')";
         }
 
         #region json
@@ -168,7 +177,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             string strWhere = " F_SortOrder>=0 ";
 
-            strWhere = strWhere + " and f_path like '%" + F_TypeId.ToString() + "%'";
+            strWhere = strWhere + " and F_SmallPic='" + WebAction.GetCompanyId().ToString() + "' and " + PathLike(F_TypeId.ToString());
 
             string str = "<option value=\"$F_Value\">$F_Name</option>";
             string F_TypeList = "";
@@ -199,7 +208,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                             htmlString = htmlString + "┈┈";
                         }
                     }
-                    htmlString = htmlString + F_Name.ToString();
+                    htmlString = htmlString + HttpUtility.HtmlEncode(F_Name.ToString());
                     F_TypeList = F_TypeList + str.Replace("$F_Value", models[i].F_Id.ToString()).Replace("$F_Name", htmlString);
                 }
             }
@@ -372,6 +381,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 model = T_Type.FindByF_Id(Int32.Parse(Request.Form["F_Id"].ToString()));
+                if (model == null || model.F_SmallPic != WebAction.GetCompanyId().ToString())
+                {
+                    answerInfo.message = "更新失败";
+                    answerInfo.statusCode = "300";
+                    return Json(answerInfo, "text/html");
+                }
             }
 
             try
@@ -457,7 +472,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             int pages;
             int count;
 
-            IList<T_Type> models = Entity<T_Type>.FindAllByPage(" f_smallpic='" + WebAction.GetCompanyId().ToString() + "' and f_path like '%" + F_TypeId.ToString() + "%' or f_id=" + F_TypeId.ToString() + "  or F_Id=(Select F_FatherId From T_Type Where F_Id='" + F_TypeId.ToString() + "')", " F_Path Asc,F_Id Asc", "*", 0, 10000, out pages, out count);
+            IList<T_Type> models = Entity<T_Type>.FindAllByPage(" f_smallpic='" + WebAction.GetCompanyId().ToString() + "' and " + PathLike(F_TypeId.ToString()) + " or f_id=" + F_TypeId.ToString() + "  or F_Id=(Select F_FatherId From T_Type Where F_Id='" + F_TypeId.ToString() + "')", " F_Path Asc,F_Id Asc", "*", 0, 10000, out pages, out count);
 
             List<T_TypeExt.T_TypeExt_Tree> model = T_TypeExt.ToT_TypeExt_Tree.To_T_TypeExt_TreeList(models);
 
@@ -470,7 +485,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             int pages;
             int count;
 
-            IList<T_Type> models = Entity<T_Type>.FindAllByPage(" f_smallpic='" + WebAction.GetCompanyId().ToString() + "' and f_path like '%" + F_TypeId.ToString() + "%' or f_id=" + F_TypeId.ToString() + "", " F_Path Asc,F_Id Asc", "*", 0, 10000, out pages, out count);
+            IList<T_Type> models = Entity<T_Type>.FindAllByPage(" f_smallpic='" + WebAction.GetCompanyId().ToString() + "' and " + PathLike(F_TypeId.ToString()) + " or f_id=" + F_TypeId.ToString() + "", " F_Path Asc,F_Id Asc", "*", 0, 10000, out pages, out count);
 
             List<T_TypeExt.T_TypeExt_Tree> model = T_TypeExt.ToT_TypeExt_Tree.To_T_TypeExt_TreeList(models);
 
@@ -514,7 +529,25 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 model_type.F_Path = model_type.F_Id.ToString();
             }
             model_type.Update();
+            SetPathForChildren(model_type);
             //-----处理完成
+        }
+
+        private void SetPathForChildren(T_Type model_father)
+        {
+            int pages;
+            int count;
+            IList<T_Type> children = Entity<T_Type>.FindAllByPage(" F_FatherId=" + model_father.F_Id.ToString(), " F_Id Asc", "*", 0, 10000, out pages, out count);
+            foreach (T_Type child in children)
+            {
+                if (("," + model_father.F_Path + ",").Contains("," + child.F_Id.ToString() + ","))
+                {
+                    continue;
+                }
+                child.F_Path = model_father.F_Path + "," + child.F_Id.ToString();
+                child.Update();
+                SetPathForChildren(child);
+            }
         }
         #endregion
 
