@@ -46,10 +46,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 for (int i = 0; i < items.Count; i++)
                 {
                     string PatchOneRow = @"<tr><td style='text-align: center;'>$YearInName</td><td style='text-align: center;'>$YearNum</td><td style='text-align: center;'>$TermName</td><td style='text-align: center;'>$UserName</td><td style='text-align: center;'>$Date</td><td style='text-align: center;font-weight:bolder'>$IsDo</td></tr>";
-                    resultInfo += PatchOneRow.Replace("$YearInName", items[i].T_YearIn.F_Name)
+                    resultInfo += PatchOneRow.Replace("$YearInName", HttpUtility.HtmlEncode(items[i].T_YearIn.F_Name))
                         .Replace("$YearNum", items[i].F_YearNum.ToString() + "年级")
-                        .Replace("$TermName", items[i].T_Term.F_Name)
-                        .Replace("$UserName", items[i].T_User.F_Name)
+                        .Replace("$TermName", HttpUtility.HtmlEncode(items[i].T_Term.F_Name))
+                        .Replace("$UserName", HttpUtility.HtmlEncode(items[i].T_User.F_Name))
                         .Replace("$Date", items[i].F_Date.ToString())
                         .Replace("$IsDo", items[i].F_IsDo ? "<span stryle='color:green'>成功</span>" : "<span stryle='color:red'>失败</span>");
                 }
