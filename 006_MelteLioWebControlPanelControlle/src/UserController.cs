@@ -3,6 +3,7 @@ using System.Data;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
+using System.Text.RegularExpressions;
 using MelteLio.Entities.Model.Common;
 using MelteLio.Entities;
 using System.Collections.Generic;
@@ -39,8 +40,18 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
         #region Static_GetUserList_ErWeiMa
 
+        private static String SafeOrder(String strOrder)
+        {
+            if (strOrder == null || !Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase))
+            {
+                return "";
+            }
+            return strOrder;
+        }
+
         public static String Static_GetUserList_ErWeiMa(String strWhere, String strOrder, Int32 pageSize, Int32 currentPage,string TypeId, string strName, string strIsAdmin, string strSex, string strDepartmentid)
         {
+            strWhere = "";
             string pageItemCount = CookieHelper.GetCookieValue("pageItemCount");
             if (pageSize == -1)
             {
@@ -159,25 +170,25 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             Int32 RowCountOut = 0;
             Int32 RowCount = 0;
-            List<T_User> listItems = T_User.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out RowCount, out RowCountOut);
+            List<T_User> listItems = T_User.FindAllByPage(strWhere, SafeOrder(strOrder).Trim(), "*", currentPage, pageSize, out RowCount, out RowCountOut);
             for (int i = 0; i < listItems.Count; i++)
             {
 
                 TableHeadStr += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ErWeiMa.IndexOf("账户") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Account == null ? "" : listItems[i].F_Account.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Account == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Account.ToString()));
                 if (listHeadCn_ErWeiMa.IndexOf("姓名") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Name == null ? "" : listItems[i].F_Name.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Name == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Name.ToString()));
                 if (listHeadCn_ErWeiMa.IndexOf("岗位") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].T_Post == null ? "无" : listItems[i].T_Post.F_Name.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].T_Post == null ? "无" : HttpUtility.HtmlEncode(listItems[i].T_Post.F_Name.ToString()));
                 if (listHeadCn_ErWeiMa.IndexOf("QQ") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Qq == null ? "" : listItems[i].F_Qq.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Qq == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Qq.ToString()));
                 if (listHeadCn_ErWeiMa.IndexOf("邮箱") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Email == null ? "" : listItems[i].F_Email.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Email == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Email.ToString()));
                 if (listHeadCn_ErWeiMa.IndexOf("手机号码") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Phone == null ? "" : listItems[i].F_Phone.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Phone == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Phone.ToString()));
                 if (listHeadCn_ErWeiMa.IndexOf("固定电话") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_HomePhone == null ? "" : listItems[i].F_HomePhone.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_HomePhone == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_HomePhone.ToString()));
                 if (listHeadCn_ErWeiMa.IndexOf("智能名片") >= 0)
                     TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", "<img src='/CreateEasyErWeiMa.aspx?userId=" + listItems[i].F_Id + "&num=" + DateTime.Now.ToString("hhmmss") + listItems[i].F_Id + "' style='width:120px;height:120px;' />");
 
@@ -238,6 +249,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
         public static String Static_GetUserList(String strWhere, String strOrder, Int32 pageSize, Int32 currentPage, string TypeId, string strName, string strIsAdmin, string strSex, string strDepartmentid)
         {
+            strWhere = "";
             string pageItemCount = CookieHelper.GetCookieValue("pageItemCount");
             if (pageSize == -1)
             {
@@ -356,7 +368,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             Int32 RowCountOut = 0;
             Int32 RowCount = 0;
-            List<T_User> listItems = T_User.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out RowCount, out RowCountOut);
+            List<T_User> listItems = T_User.FindAllByPage(strWhere, SafeOrder(strOrder).Trim(), "*", currentPage, pageSize, out RowCount, out RowCountOut);
             for (int i = 0; i < listItems.Count; i++)
             {
 
@@ -431,6 +443,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         
         public static String Static_GetUserList_ForEdit(String strWhere, String strOrder, Int32 pageSize, Int32 currentPage, string TypeId, string strName, string strIsAdmin, string strSex, string strDepartmentId)
         {
+            strWhere = "";
             string pageItemCount = CookieHelper.GetCookieValue("pageItemCount");
             if (pageSize == -1)
             {
@@ -550,7 +563,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
             Int32 RowCountOut = 0;
             Int32 RowCount = 0;
-            List<T_User> listItems = T_User.FindAllByPage(strWhere, strOrder.Trim(), "*", currentPage, pageSize, out RowCount, out RowCountOut);
+            List<T_User> listItems = T_User.FindAllByPage(strWhere, SafeOrder(strOrder).Trim(), "*", currentPage, pageSize, out RowCount, out RowCountOut);
             for (int i = 0; i < listItems.Count; i++)
             {
 
@@ -974,7 +987,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             else
             {
-                int number = int.Parse(DAL.Create("MelteLio").Select("select count(f_id) from t_user where f_account='" + Request.Form["F_Account"].Trim().Replace("'", "''") + "'").Tables[0].Rows[0][0].ToString());
+                int number = int.Parse(DAL.Create("MelteLio").Select("select count(f_id) from t_user where f_account='" + (WebAction.GetCompanyId().ToString() + "@" + Request.Form["F_Account"].Trim()).Replace("'", "''") + "'").Tables[0].Rows[0][0].ToString());
                 if (number > 0)
                 {
                     answer.message = "添加失败，该账户名称已经存在！";
