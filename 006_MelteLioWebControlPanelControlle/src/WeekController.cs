@@ -7,6 +7,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
     using MelteLio.Entities.Model.Common;
     using System;
     using System.Collections.Generic;
+    using System.Web;
     using System.Web.Mvc;
     using MelteLio.Web.Areas.Manage.Views;
     using DroupInfo = MelteLio.Common.Helper.DroupInfo;
@@ -235,7 +236,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 str2 = str2 + "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn.IndexOf("名称") >= 0)
                 {
-                    str2 = str2 + "<td>$F_Item</td>".Replace("$F_Item", (list2[k] == null) ? "<span style='color:red;line-height:21px;'>已删除</span>" : list2[k].F_Name.ToString());
+                    str2 = str2 + "<td>$F_Item</td>".Replace("$F_Item", (list2[k] == null) ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list2[k].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("排序") >= 0)
                 {
