@@ -118,7 +118,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 _returnString += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", YearInList[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("年届名称") >= 0)
                 {
-                    _returnString += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", YearInList[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : YearInList[i].F_Name.ToString());
+                    _returnString += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", YearInList[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(YearInList[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("年届数值") >= 0)
                 {
