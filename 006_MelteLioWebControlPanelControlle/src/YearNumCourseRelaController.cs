@@ -157,11 +157,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 itemOutList += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", YearNumCourseRelaList[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    itemOutList += "<td>$F_Item</td>".Replace("$F_Item", YearNumCourseRelaList[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : YearNumCourseRelaList[i].T_YearNum.F_Name.ToString());
+                    itemOutList += "<td>$F_Item</td>".Replace("$F_Item", YearNumCourseRelaList[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(YearNumCourseRelaList[i].T_YearNum.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("课程") >= 0)
                 {
-                    itemOutList += "<td>$F_Item</td>".Replace("$F_Item", YearNumCourseRelaList[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : YearNumCourseRelaList[i].T_Course.F_Name.ToString());
+                    itemOutList += "<td>$F_Item</td>".Replace("$F_Item", YearNumCourseRelaList[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(YearNumCourseRelaList[i].T_Course.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("授课班级") >= 0)
                 {
