@@ -141,7 +141,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    trHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", item[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : item[i].T_User.F_Name.ToString());
+                    trHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", item[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(item[i].T_User.F_Name.ToString()));
                 }
 
                 if (!item[i].F_IsSystem)
