@@ -248,7 +248,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    str2 = str2 + "<td>$F_Item</td>".Replace("$F_Item", (list2[k].T_User == null) ? "<span style='color:red;line-height:21px;'>已删除</span>" : list2[k].T_User.F_Name.ToString());
+                    str2 = str2 + "<td>$F_Item</td>".Replace("$F_Item", (list2[k].T_User == null) ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list2[k].T_User.F_Name.ToString()));
                 }
                 str2 = str2 + "</tr>";
             }
