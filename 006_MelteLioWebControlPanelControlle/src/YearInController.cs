@@ -144,7 +144,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
                     //操作员
-                    _returnString += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", YearInList[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : YearInList[i].T_User.F_Name.ToString());
+                    _returnString += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", YearInList[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(YearInList[i].T_User.F_Name.ToString()));
 
                 }
 
