@@ -133,7 +133,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("学生数量") >= 0) { AllHtml += "<td style='text-align:center'><font style='color:green;'>$F_Item</font></td>".Replace("$F_Item", (DAL.Create("MelteLio").Select("select count(f_id) from t_student where f_yearnumid=" + Qlist[i].F_Id)).Tables[0].Rows[0][0].ToString() + "(个)"); }
                 if (listHeadCn.IndexOf("默认年制") >= 0) { AllHtml += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", Qlist[i].F_IsSystem.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />"); }                
                 if (listHeadCn.IndexOf("更新日期") >= 0) { AllHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Qlist[i].F_UpdateDate.ToString("yyyy-MM-dd")); }
-                if (listHeadCn.IndexOf("添加人") >= 0) { AllHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (Qlist[i].T_User == null) ? "<span style='color:red;line-height:21px;'>已删除</span>" : Qlist[i].T_User.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("添加人") >= 0) { AllHtml += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (Qlist[i].T_User == null) ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Qlist[i].T_User.F_Name.ToString())); }
                 //非默认年制，可编辑可删除。默认年制，仅可编辑。
                 if (!Qlist[i].F_IsSystem)
                 {
