@@ -453,6 +453,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 {
                     T_Type.Update(model);
                     T_Type.GetUpdatePath(model);
+                    T_Type.SetAllPathForUpdate(model.F_Id);
                     return Json(ReturnInfo.successForward("更新成功", "/Manage/" + GetMouleName() + "/Edit?Action=Edit&F_TypeId=Type_TypeId&F_Id=" + model.F_Id.ToString(), "Tag_List_Info_" + model.F_Id.ToString()));
                 }
                 catch (Exception e)
