@@ -346,6 +346,21 @@ namespace MelteLio.Tests
             }
         }
 
+        /// <summary>A type moved under another parent takes its children along: their paths follow, so the new parent's tree reaches them.</summary>
+        [Fact]
+        public async Task ATypeMovedToAnotherParentTakesItsChildrenAlong()
+        {
+            await SignIn();
+            var shelf = await Add("Type", "i40 shelf", "&F_TypeId=10007");
+            var box = await Add("Type", "i40 box", "&F_TypeId=10007");
+            var card = await Add("Type", "i40 card", "", "F_TypeId=" + box);
+            await Add("Type", "i40 note", "", "F_TypeId=" + card);
+            var form = await Form("Manage/Type/Edit?Action=Edit&F_Id=" + box);
+            form["F_TypeId"] = shelf;
+            Assert.Contains("更新成功", await Save("Type", form));
+            Assert.Contains("\"name\":\"i40 note\"", await Get("Manage/Type/Action_GetType?id=" + card + "&typeid=" + shelf));
+        }
+
         [Fact]
         public async Task TagsMessagesNoticesDictionariesTypesAndLanguagesRunTheirListJobs()
         {
