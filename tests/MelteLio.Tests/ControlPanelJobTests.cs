@@ -42,6 +42,9 @@ namespace MelteLio.Tests
             Assert.Contains("2026春", list);
             Assert.Contains("name=\"ids\" value=\"" + plain + "\"", list);
             Assert.DoesNotContain("name=\"ids\" value=\"" + system + "\"", list);
+            // A name with markup shows as text.
+            Assert.Contains("添加成功", await Send("Term/Edit", "F_Name=<b>2027春</b>"));
+            Assert.Contains(">&lt;b&gt;2027春&lt;/b&gt;</td>", await Send("Term/List", "strName=2027春"));
 
             var exam = Id(await Send("CommonExam/Edit", "F_Name=期中考试"));
             Assert.Contains("Item_DelItem('" + exam + "')", await Send("CommonExam/List"));
