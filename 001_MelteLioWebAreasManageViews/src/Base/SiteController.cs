@@ -67,7 +67,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             #region 类型+
             if (TypeId.Trim() != "")
             {
-                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", strOrder.Trim(), "*", 0, 0);
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ", "", "*", 0, 0);
                 TypeId = "";
                 for (int i = 0; i < typeList.Count; i++)
                 {
@@ -258,7 +258,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> r = new List<string>();
-            r.Add(Static_GetSiteList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            r.Add(Static_GetSiteList("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\s*\w+(\s+(asc|desc))?\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(r, JsonRequestBehavior.AllowGet);
         }
 
