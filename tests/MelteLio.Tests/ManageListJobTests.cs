@@ -209,6 +209,10 @@ namespace MelteLio.Tests
             Assert.Contains("添加成功", await Save("Site", form));
             var list = JsonConvert.DeserializeObject<string[]>(await Post("Manage/Site/Action_GetSiteList", new Dictionary<string, string> { { "strWhere", "" }, { "strOrder", "" }, { "pageSize", "20" }, { "currentPage", "1" }, { "TypeId", "" }, { "strName", "" } }))[0];
             Assert.Contains("campus", list);
+            // Within a type, sorted by its 添加人 header (a site column the type table has not).
+            form["F_Name"] = "annex"; form["F_TypeId"] = root;
+            Assert.Contains("添加成功", await Save("Site", form));
+            Assert.Contains("annex", await Post("Manage/Site/Action_GetSiteList", new Dictionary<string, string> { { "strWhere", "" }, { "strOrder", "F_UserId" }, { "pageSize", "20" }, { "currentPage", "1" }, { "TypeId", root }, { "strName", "" } }));
             Assert.Equal("[\"true\"]", await Get("Manage/Site/Action_DeleteSiteByIds?ids=" + Regex.Match(list, "Site_DelItem\\('(\\d+)").Groups[1].Value + ","));
         }
 
