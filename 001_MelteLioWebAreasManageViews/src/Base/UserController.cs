@@ -194,6 +194,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 pageSize = int.MaxValue;
             }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_UserPager pager = T_User.GetPager(defindInfo, strWhere, strOrder, currentPage, pageSize);
 
             List<T_User> models = pager.Data;
@@ -285,7 +290,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("账户") >= 0)
                 {
-                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].F_Account, ""), "", "", "", 80);
+                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].F_Account, "")), "", "", "", 80);
                 }
                 #endregion
 
@@ -350,7 +355,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", 60);
+                    html = html + MelteLio.Common.Utils.WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(MelteLio.Common.Expand.StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "", 60);
                 }
                 #endregion
 
