@@ -374,11 +374,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 TableHeadStr += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn.IndexOf("账户") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Account.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItems[i].F_Account.ToString()));
                 if (listHeadCn.IndexOf("部门") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].T_Department == null ? "无" : listItems[i].T_Department.F_Name.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].T_Department == null ? "无" : HttpUtility.HtmlEncode(listItems[i].T_Department.F_Name.ToString()));
                 if (listHeadCn.IndexOf("岗位") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].T_Post == null ? "无" : listItems[i].T_Post.F_Name.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].T_Post == null ? "无" : HttpUtility.HtmlEncode(listItems[i].T_Post.F_Name.ToString()));
                 if (listHeadCn.IndexOf("性别") >= 0)
                     TableHeadStr += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Sex.ToString().ToLower() == "1" ? "<img style='margin-top:2px;' src='/App_Themes/icons/user.png' title='男' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/User_female.png' title='女' />");
                 if (listHeadCn.IndexOf("是否管理员") >= 0)
@@ -392,11 +392,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("生日") >= 0)
                     TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Birthday.ToString("yyyy-MM-dd hh:mm:ss"));
                 if (listHeadCn.IndexOf("QQ") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Qq == null ? "" : listItems[i].F_Qq.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Qq == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Qq.ToString()));
                 if (listHeadCn.IndexOf("邮箱") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Email == null ? "" : listItems[i].F_Email.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Email == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Email.ToString()));
                 if (listHeadCn.IndexOf("手机号码") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Phone == null ? "" : listItems[i].F_Phone.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Phone == null ? "" : HttpUtility.HtmlEncode(listItems[i].F_Phone.ToString()));
 
 
                 TableHeadStr += "</tr>";
@@ -575,7 +575,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ForEdit.IndexOf("ID") >= 0)
                     TableHeadStr += "<td>$F_Item</td>".Replace("$F_Item", listItems[i].F_Id.ToString());
                 if (listHeadCn_ForEdit.IndexOf("账户") >= 0)
-                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Account.ToString());
+                    TableHeadStr += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(listItems[i].F_Account.ToString()));
                 if (listHeadCn_ForEdit.IndexOf("性别") >= 0)
                     TableHeadStr += "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", listItems[i].F_Sex.ToString().ToLower() == "1" ? "<img style='margin-top:2px;' src='/App_Themes/icons/user.png' title='男' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/User_female.png' title='女' />");
                 if (listHeadCn_ForEdit.IndexOf("是否管理员") >= 0)
