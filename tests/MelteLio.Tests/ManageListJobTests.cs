@@ -268,6 +268,9 @@ namespace MelteLio.Tests
             var dept = await Add("Department", "i12 dept");
             var post = await Add("Post", "i12 post");
             await Cycle("User", "i12 user", "upbxd", "F_Account=i12user", "F_Password=i12user1", "F_IsAllowLogin=true", "F_DepartmentId=" + dept, "F_PostId=" + post);
+            // A user's account stands in its row as text, not as markup.
+            await Add("User", "i40 user", "", "F_Account=i40 <b>acct</b>", "F_DepartmentId=" + dept, "F_PostId=" + post);
+            Assert.Contains("i40 &lt;b&gt;acct&lt;/b&gt;", await Rows("User", "i40"));
             await Cycle("UserWeb", "i12 web", "upbxd");
             // A web user's name stands in its row (cell, checkbox, link titles) as text, not as markup.
             var web = await Form("Manage/UserWeb/Edit?Action=Add");
