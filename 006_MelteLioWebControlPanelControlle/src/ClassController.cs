@@ -237,11 +237,11 @@ where
 
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_YearNum.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_YearNum.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_YearIn.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_YearIn.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("班级名称") >= 0)
                 {
@@ -460,11 +460,11 @@ where
 
                 if (listHeadCnForAccountList.IndexOf("年制") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_YearNum.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_YearNum.F_Name.ToString()));
                 }
                 if (listHeadCnForAccountList.IndexOf("年届") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_YearIn.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_YearIn.F_Name.ToString()));
                 }
                 if (listHeadCnForAccountList.IndexOf("班级名称") >= 0)
                 {
@@ -718,11 +718,11 @@ where
 
                 if (listHeadCn_ForReport.IndexOf("年制") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_YearNum.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_YearNum.F_Name.ToString()));
                 }
                 if (listHeadCn_ForReport.IndexOf("年届") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_YearIn.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_YearIn.F_Name.ToString()));
                 }
                 if (listHeadCn_ForReport.IndexOf("班级名称") >= 0)
                 {
