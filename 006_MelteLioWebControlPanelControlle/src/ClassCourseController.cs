@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Web;
 using System.Web.Mvc;
 using XCode;
 using MelteLio.Common.Helper;
@@ -191,11 +192,11 @@ where
                 strPageList += "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", list[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_YearNum.F_Name.ToString());
+                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_YearNum.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_YearIn.F_Name.ToString());
+                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_YearIn.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("班级") >= 0)
                 {
@@ -211,7 +212,7 @@ where
                 }
                 if (listHeadCn.IndexOf("课程") >= 0)
                 {
-                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_Course.F_Name.ToString());
+                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_Course.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                 {
