@@ -142,12 +142,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             for (int i = 0; i < Info.Count; i++)
             {
                 Content += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:left;'>";
-                if (listHeadCn.IndexOf("年制") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_YearNum.F_Name.ToString()); }
-                if (listHeadCn.IndexOf("年届") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_YearIn.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("年制") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Info[i].T_YearNum.F_Name.ToString())); }
+                if (listHeadCn.IndexOf("年届") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Info[i].T_YearIn.F_Name.ToString())); }
                 if (listHeadCn.IndexOf("班级") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_Class == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_Class.F_Name.ToString()); }
                 if (listHeadCn.IndexOf("星期几") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_Week == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_Week.F_Name.ToString()); }
                 if (listHeadCn.IndexOf("第几节") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_Day == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_Day.F_Name.ToString()); }
-                if (listHeadCn.IndexOf("课程") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_Course.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("课程") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Info[i].T_Course.F_Name.ToString())); }
                 if (listHeadCn.IndexOf("更新日期") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].F_UpdateDate.ToString("yyyy-MM-dd")); }
                 if (listHeadCn.IndexOf("添加人") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_User.F_Name.ToString()); }
                 Content += "</tr>";
