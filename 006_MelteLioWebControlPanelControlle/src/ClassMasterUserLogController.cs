@@ -137,11 +137,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strHtml += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:left;'>";
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_YearNum == null ? "" : list[i].T_YearNum.F_Name.ToString());
+                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_YearNum == null ? "" : HttpUtility.HtmlEncode(list[i].T_YearNum.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_YearIn == null ? "" : list[i].T_YearIn.F_Name.ToString());
+                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_YearIn == null ? "" : HttpUtility.HtmlEncode(list[i].T_YearIn.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("班级") >= 0)
                 {
