@@ -181,11 +181,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strHTML += ("<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>").Replace("$F_Id", list[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearNum == null ? "" : list[i].T_YearNum.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearNum == null ? "" : HttpUtility.HtmlEncode(list[i].T_YearNum.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearIn == null ? "" : list[i].T_YearIn.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearIn == null ? "" : HttpUtility.HtmlEncode(list[i].T_YearIn.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("班级") >= 0)
                 {
@@ -193,7 +193,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("课程") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Course == null ? "" : list[i].T_Course.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Course == null ? "" : HttpUtility.HtmlEncode(list[i].T_Course.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("教师") >= 0)
                 {
@@ -449,11 +449,11 @@ where
                 strHTML += ("<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>").Replace("$F_Id", list[i].F_Id.ToString());
                 if (listHeadCn_ForReport.IndexOf("年制") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearNum == null ? "" : list[i].T_YearNum.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearNum == null ? "" : HttpUtility.HtmlEncode(list[i].T_YearNum.F_Name.ToString())));
                 }
                 if (listHeadCn_ForReport.IndexOf("年届") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearIn == null ? "" : list[i].T_YearIn.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_YearIn == null ? "" : HttpUtility.HtmlEncode(list[i].T_YearIn.F_Name.ToString())));
                 }
                 if (listHeadCn_ForReport.IndexOf("班级") >= 0)
                 {
@@ -461,7 +461,7 @@ where
                 }
                 if (listHeadCn_ForReport.IndexOf("课程") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Course == null ? "" : list[i].T_Course.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_Course == null ? "" : HttpUtility.HtmlEncode(list[i].T_Course.F_Name.ToString())));
                 }
                 if (listHeadCn_ForReport.IndexOf("教师") >= 0)
                 {
