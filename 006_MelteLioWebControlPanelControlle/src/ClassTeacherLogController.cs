@@ -325,11 +325,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
 				str = string.Concat(str, "<tr target=\"sid_obj\" rel=\"1\" style='text-align:left;'>");
 				if (ClassTeacherLogController.listHeadCn.IndexOf("年制") >= 0)
 				{
-					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_YearNum == null ? "" : tClassTeacherLogs[k].T_YearNum.F_Name.ToString())));
+					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_YearNum == null ? "" : HttpUtility.HtmlEncode(tClassTeacherLogs[k].T_YearNum.F_Name.ToString()))));
 				}
 				if (ClassTeacherLogController.listHeadCn.IndexOf("年届") >= 0)
 				{
-					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_YearIn == null ? "" : tClassTeacherLogs[k].T_YearIn.F_Name.ToString())));
+					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_YearIn == null ? "" : HttpUtility.HtmlEncode(tClassTeacherLogs[k].T_YearIn.F_Name.ToString()))));
 				}
 				if (ClassTeacherLogController.listHeadCn.IndexOf("班级") >= 0)
 				{
@@ -337,7 +337,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 				}
 				if (ClassTeacherLogController.listHeadCn.IndexOf("课程") >= 0)
 				{
-					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_Course == null ? "" : tClassTeacherLogs[k].T_Course.F_Name.ToString())));
+					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_Course == null ? "" : HttpUtility.HtmlEncode(tClassTeacherLogs[k].T_Course.F_Name.ToString()))));
 				}
 				if (ClassTeacherLogController.listHeadCn.IndexOf("教师") >= 0)
 				{
