@@ -249,11 +249,11 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
 
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : li[i].T_YearNum.F_Name.ToString()));
+                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(li[i].T_YearNum.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : li[i].T_YearIn.F_Name.ToString()));
+                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(li[i].T_YearIn.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("年级") >= 0)
                 {
@@ -265,7 +265,7 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                 }
                 if (listHeadCn.IndexOf("学期") >= 0)
                 {
-                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : li[i].T_Term.F_Name.ToString()));
+                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(li[i].T_Term.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("公共考试") >= 0)
                 {
@@ -273,7 +273,7 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                 }
                 if (listHeadCn.IndexOf("课程") >= 0)
                 {
-                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : li[i].T_Course.F_Name.ToString()));
+                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(li[i].T_Course.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("考试名称") >= 0)
                 {
@@ -300,7 +300,7 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                     strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].F_UpdateDate.ToString("yyyy-MM-dd")));
                 }
 
-                string listInfo = "[" + li[i].T_YearNum.F_Name + "][" + li[i].T_YearIn.F_Name + "][" + li[i].T_Grade.F_Name + "][" + li[i].T_Class.F_Name + "][" + li[i].T_Term.F_Name + "][" + li[i].T_CommonExam.F_Name + "][" + li[i].T_Course.F_Name + "]" + li[i].F_Name;
+                string listInfo = "[" + HttpUtility.HtmlEncode(li[i].T_YearNum.F_Name) + "][" + HttpUtility.HtmlEncode(li[i].T_YearIn.F_Name) + "][" + li[i].T_Grade.F_Name + "][" + li[i].T_Class.F_Name + "][" + HttpUtility.HtmlEncode(li[i].T_Term.F_Name) + "][" + li[i].T_CommonExam.F_Name + "][" + HttpUtility.HtmlEncode(li[i].T_Course.F_Name) + "]" + li[i].F_Name;
                 string btn = "<a class='button' href='/Result/List/$ExamId' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPage$Id' resizable='true' drawable='true' close='Item_closedialog' param=\"{msg:'gogo'}\"><span>成绩管理</span></a>";
 
                 string detailBtn = btn.Replace("$ExamId", li[i].F_Id.ToString()).Replace("$Id", li[i].F_Id.ToString()).Replace("$Name", listInfo);
