@@ -135,7 +135,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 json += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    json += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Items[i].T_YearNum.F_Name.ToString());
+                    json += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Items[i].T_YearNum.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("年级名称") >= 0)
                 {
