@@ -136,7 +136,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("宿舍") >=0 )
                 { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(dataList[i].T_HostelRoom.F_Name.ToString())); } //宿舍
                 if (listHeadCn.IndexOf("年届") >=0 )
-                { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", dataList[i].T_YearIn.F_Name.ToString()); } //年届
+                { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(dataList[i].T_YearIn.F_Name.ToString())); } //年届
                 if (listHeadCn.IndexOf("班级") >=0 )
                 { strHtmls += "<td>$F_Item</td>".Replace("$F_Item", dataList[i].T_Class.F_Name.ToString()); } //班级
                 if (listHeadCn.IndexOf("学生") >=0 )
