@@ -144,7 +144,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("学期") >= 0)
                 {
-                    resultString += "<td>$F_Item</td>".Replace("$F_Item", ListTemp[i].T_Term.F_Name.ToString());
+                    resultString += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(ListTemp[i].T_Term.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("宿舍楼") >= 0)
                 {
