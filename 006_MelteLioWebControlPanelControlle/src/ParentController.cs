@@ -158,11 +158,11 @@ namespace MelteLio.Web.ControlPanel.Controllers
 				sql += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:left;'>";
 				if (listHeadCn.IndexOf("年制") >= 0)
 				{
-					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : listCommon[i].T_YearNum.F_Name.ToString());
+					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(listCommon[i].T_YearNum.F_Name.ToString()));
 				}
 				if (listHeadCn.IndexOf("年届") >= 0)
 				{
-					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : listCommon[i].T_YearIn.F_Name.ToString());
+					sql += "<td>$F_Item</td>".Replace("$F_Item", listCommon[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(listCommon[i].T_YearIn.F_Name.ToString()));
 				}
 				if (listHeadCn.IndexOf("班级") >= 0)
 				{
