@@ -173,7 +173,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 #region 年制
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearNum.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearNum.F_Name.ToString()));
                 }
                 #endregion
 
@@ -181,7 +181,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 #region 年届
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearIn.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearIn.F_Name.ToString()));
                 }
                 #endregion
 
@@ -205,7 +205,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 #region 学期
                 if (listHeadCn.IndexOf("学期") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Term.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Term.F_Name.ToString()));
                 }
                 #endregion
 
@@ -221,7 +221,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 #region 课程
                 if (listHeadCn.IndexOf("课程") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Course.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Course.F_Name.ToString()));
                 }
                 #endregion
 
@@ -548,7 +548,7 @@ where
                 #region 年制
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearNum.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearNum.F_Name.ToString()));
                 }
                 #endregion
 
@@ -556,7 +556,7 @@ where
                 #region 年届
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearIn.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearIn.F_Name.ToString()));
                 }
                 #endregion
 
@@ -580,7 +580,7 @@ where
                 #region 学期
                 if (listHeadCn.IndexOf("学期") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Term.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Term.F_Name.ToString()));
                 }
                 #endregion
 
@@ -596,7 +596,7 @@ where
                 #region 课程
                 if (listHeadCn.IndexOf("课程") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Course.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Course.F_Name.ToString()));
                 }
                 #endregion
 
@@ -841,7 +841,7 @@ where
                 #region 年制
                 if (listHeadCn_ListForStudent.IndexOf("年制") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearNum.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearNum.F_Name.ToString()));
                 }
                 #endregion
 
@@ -849,7 +849,7 @@ where
                 #region 年届
                 if (listHeadCn_ListForStudent.IndexOf("年届") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearIn.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearIn.F_Name.ToString()));
                 }
                 #endregion
 
@@ -873,7 +873,7 @@ where
                 #region 学期
                 if (listHeadCn_ListForStudent.IndexOf("学期") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Term.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Term.F_Name.ToString()));
                 }
                 #endregion
 
@@ -889,7 +889,7 @@ where
                 #region 课程
                 if (listHeadCn_ListForStudent.IndexOf("课程") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Course.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Course.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1134,7 +1134,7 @@ where
                 #region 年制
                 if (listHeadCn_ForClassTeacher.IndexOf("年制") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearNum.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearNum.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1142,7 +1142,7 @@ where
                 #region 年届
                 if (listHeadCn_ForClassTeacher.IndexOf("年届") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearIn.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearIn.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1166,7 +1166,7 @@ where
                 #region 学期
                 if (listHeadCn_ForClassTeacher.IndexOf("学期") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Term.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Term.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1182,7 +1182,7 @@ where
                 #region 课程
                 if (listHeadCn_ForClassTeacher.IndexOf("课程") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Course.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Course.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1427,7 +1427,7 @@ where
                 #region 年制
                 if (listHeadCn_ForClass.IndexOf("年制") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearNum.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearNum.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1435,7 +1435,7 @@ where
                 #region 年届
                 if (listHeadCn_ForClass.IndexOf("年届") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_YearIn.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_YearIn.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1459,7 +1459,7 @@ where
                 #region 学期
                 if (listHeadCn_ForClass.IndexOf("学期") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Term.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Term == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Term.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1475,7 +1475,7 @@ where
                 #region 课程
                 if (listHeadCn_ForClass.IndexOf("课程") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Course.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Course.F_Name.ToString()));
                 }
                 #endregion
 
