@@ -244,11 +244,11 @@ where
                 }
                 if (listHeadCn.IndexOf("年制") >= 0)
                 {
-                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].T_YearNum.F_Name.ToString()));
+                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].T_YearNum.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("年届") >= 0)
                 {
-                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].T_YearIn.F_Name.ToString()));
+                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].T_YearIn.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("班级") >= 0)
                 {
@@ -474,11 +474,11 @@ where
                     }
                     if (listHeadCnForAccount.IndexOf("年制") >= 0)
                     {
-                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].T_YearNum.F_Name.ToString()));
+                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].T_YearNum.F_Name.ToString())));
                     }
                     if (listHeadCnForAccount.IndexOf("年届") >= 0)
                     {
-                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].T_YearIn.F_Name.ToString()));
+                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].T_YearIn.F_Name.ToString())));
                     }
                     if (listHeadCnForAccount.IndexOf("班级") >= 0)
                     {
@@ -731,11 +731,11 @@ where
                     }
                     if (listHeadCn_ListForReport.IndexOf("年制") >= 0)
                     {
-                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].T_YearNum.F_Name.ToString()));
+                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearNum == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].T_YearNum.F_Name.ToString())));
                     }
                     if (listHeadCn_ListForReport.IndexOf("年届") >= 0)
                     {
-                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].T_YearIn.F_Name.ToString()));
+                        str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_YearIn == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].T_YearIn.F_Name.ToString())));
                     }
                     if (listHeadCn_ListForReport.IndexOf("班级") >= 0)
                     {
