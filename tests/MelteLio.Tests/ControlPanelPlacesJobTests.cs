@@ -125,8 +125,10 @@ namespace MelteLio.Tests
             var bed = Id(await Send(beds, pupil.Concat(new[] { "F_Name=1床", "F_StudentId=" + wang }).ToArray()));
             var gone = Id(await Send(beds, pupil.Concat(new[] { "F_Name=2床", "F_StudentId=" + wang }).ToArray()));
             Assert.Contains("更新成功", await Send("HostelRoomBed/Edit?Action=Edit&F_TypeId=0&F_Id=" + gone, "F_StudentId=" + zhao));
+            Assert.Contains("成功", await Send("YearIn/Edit?Action=Edit&F_TypeId=0&F_Id=" + yearIn, "F_Name=<b>十七届</b>"));
             var his = await Send("HostelRoomBed/List", "strStudentId=" + zhao);
             Assert.Contains("十七赵", his);
+            Assert.Contains("<td>&lt;b&gt;十七届&lt;/b&gt;</td>", his);
             Assert.DoesNotContain("十七王", his);
             var page = await Send("HostelRoomBed/List?id=" + room, "pageSize=1", "currentPage=2");
             Assert.Contains("totalcount='2'", page);
