@@ -196,7 +196,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     }
                     if (ListHead.IndexOf("收藏人") >= 0)
                     {
-                        tableData += WebAction.GetTableTdInfo(data[i].T_AddUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", -1);
+                        tableData += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(data[i].T_AddUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", -1);
                     }
                     string strDel = "";
                     string strEdit = "";
