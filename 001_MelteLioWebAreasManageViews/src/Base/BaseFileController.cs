@@ -210,7 +210,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    dataJosn += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "");
+                    dataJosn += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "");
                 }
                 string delStr = "", editStr = "", viewStr = "";
                 //有权限操作下方的
