@@ -166,7 +166,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         result += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
-                    result += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", -1);
+                    result += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "", -1);
                 string strTds1 = "", strTds2 = "", strTds3 = "";
                 string useraction = GetUserAcitonString().ToLower();
                 if (useraction.IndexOf(("," + sign + "Edit,").ToLower()) >= 0)
