@@ -198,7 +198,7 @@ models[i].F_Logo,50,50), "", "", "", 80);
 
                 if (this.ListHead.IndexOf("更新人") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", -1);
+                    strHtml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "", -1);
                 }
 
 
