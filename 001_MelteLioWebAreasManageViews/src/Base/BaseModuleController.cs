@@ -230,7 +230,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 				}
 				if (ListHead.IndexOf("更新人") >= 0)
 				{
-					html += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""));
+					html += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")));
 				}
 				String tdActionStr = "";
 				String tdEditActionStr = "";
