@@ -180,7 +180,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("点赞数量") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_GoodNum, ""), "", "", "", 80); }
                 if (ListHead.IndexOf("差评数量") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_BadNum, ""), "", "", "", 80); }
                 if (ListHead.IndexOf("更新日期") >= 0) { var t = models[i].F_UpdateDate; tableHtml = tableHtml + WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160); }
-                if (ListHead.IndexOf("更新人") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", -1); }
+                if (ListHead.IndexOf("更新人") >= 0) { tableHtml = tableHtml + WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "", -1); }
 
                 //------------------------------------
                 string strDel = "";
