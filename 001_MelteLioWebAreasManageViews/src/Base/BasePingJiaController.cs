@@ -232,7 +232,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("添加人") >= 0)
                 {
-                    html += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(List[i].T_AddUser.F_Name, ""), "", "", "", -1);
+                    html += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(List[i].T_AddUser.F_Name, "")), "", "", "", -1);
                 }
 
                 string delItem =
