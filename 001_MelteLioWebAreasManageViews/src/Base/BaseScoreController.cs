@@ -206,7 +206,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                  
                 if (ListHead.IndexOf("添加人") >= 0)
                 {
-                     strHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].T_AddUser.F_Name,""), "", "", "", -1);
+                     strHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_AddUser.F_Name,"")), "", "", "", -1);
                 } 
 
 
