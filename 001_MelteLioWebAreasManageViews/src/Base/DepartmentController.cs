@@ -242,7 +242,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     body += WebAction.GetTableTdInfo(itemList[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
-                    body += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(itemList[i].T_UpdateUser.F_Name, ""), "", "", "", 80);
+                    body += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(itemList[i].T_UpdateUser.F_Name, "")), "", "", "", 80);
                 string action = "";
                 string edit = "";
                 string view = "";
