@@ -334,7 +334,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
                     //更新人
-                    strTableHtml += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "green", "bold", 80);
+                    strTableHtml += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "green", "bold", 80);
                 }
 
                 if (ListHead.IndexOf("更新日期") >= 0)
