@@ -207,7 +207,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    jsonstr += WebAction.GetTableTdInfo(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", 80);
+                    jsonstr += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", 80);
                 }
                 string action1 = "";
                 string action2 = "";
