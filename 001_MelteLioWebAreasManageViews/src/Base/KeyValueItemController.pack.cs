@@ -275,7 +275,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    r += WebAction.GetTableTdInfo(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", 80);
+                    r += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", 80);
                 }
                 //===================动作列
                 string deleteInfo = "";
