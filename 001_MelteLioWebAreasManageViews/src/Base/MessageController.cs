@@ -102,7 +102,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    tableTR += WebAction.GetTableTdInfo(_ItemList[i].T_UpdateUser == null ? "" : _ItemList[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""));
+                    tableTR += WebAction.GetTableTdInfo(_ItemList[i].T_UpdateUser == null ? "" : Server.HtmlEncode(_ItemList[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")));
                 }
                 tableTR += string.Format("<td>\r\n" +
                     "<a title='删除' href='#this' class='btnDel' onclick={2}Item_DelItem('{0}');{2}>删除</a>\r\n" +
