@@ -226,7 +226,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
                 }
 
                 if (ListHead.IndexOf("更新人") >= 0) {
-                    tableInfo += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "",
+                    tableInfo += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "",
                         80); //表数据列
                 }
                 if (ListHead.IndexOf("更新日期") >= 0) {
