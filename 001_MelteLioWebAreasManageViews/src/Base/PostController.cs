@@ -242,7 +242,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 					}
 					if (this.ListHead.IndexOf("更新人") >= 0)
 					{
-						str += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[j].T_UpdateUser.F_Name, ""), "", "", "", 80);
+						str += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[j].T_UpdateUser.F_Name, "")), "", "", "", 80);
 					}
 					string actionString = "";
 					string str3 = "";
