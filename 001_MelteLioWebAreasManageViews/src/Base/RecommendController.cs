@@ -245,7 +245,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    Info = Info + WebAction.GetTableTdInfo(pagerList[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "",80);
+                    Info = Info + WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(pagerList[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "",80);
                 }
 
                 string DelInfo = "";
