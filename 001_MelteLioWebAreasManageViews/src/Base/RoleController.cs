@@ -271,7 +271,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    data += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", 80);
+                    data += WebAction.GetTableTdInfo(System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "", 80);
                 }
                 string plist_del = "";
                 string plist_edit = "";
