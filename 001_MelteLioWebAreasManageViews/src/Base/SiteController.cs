@@ -140,7 +140,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strResult = strResult + "<td>$F_Item</td>".Replace("$F_Item", tabInfo[i].T_User.F_Name.ToString());
+                    strResult = strResult + "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(tabInfo[i].T_User.F_Name.ToString()));
                 }
 
                 //删除编辑按钮
