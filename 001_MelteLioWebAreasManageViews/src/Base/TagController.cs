@@ -259,7 +259,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    strDate = strDate + WebAction.GetTableTdInfo(_list[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", 80);
+                    strDate = strDate + WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(_list[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", 80);
                 }
                 if (ListHead.IndexOf("更新日期") >= 0)
                 {
