@@ -256,7 +256,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    list += WebAction.GetTableTdInfo(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "green", "bold", 80);
+                    list += WebAction.GetTableTdInfo(HttpUtility.HtmlEncode(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "green", "bold", 80);
                 }
                 string btnDelete = "";
                 string btnEdit = "";
