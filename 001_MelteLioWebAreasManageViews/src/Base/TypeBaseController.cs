@@ -170,7 +170,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 if (ListHead.IndexOf("差评数量") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].F_BadNum.DefaultIsNullOrEmpty(""), "", "", "", 80); }
 
                 if (ListHead.IndexOf("更新日期") >= 0) { var M_F_UpdateDate = models[i].F_UpdateDate; strHtml += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160); }
-                if (ListHead.IndexOf("更新人") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", -1); }
+                if (ListHead.IndexOf("更新人") >= 0) { strHtml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", -1); }
 
                 #region 列表功能按钮权限
                 string Btn_Del = "";
