@@ -285,7 +285,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 					}
 					if (ListHead.IndexOf("更新人") >= 0)
 					{
-                        m_Con += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "");
+                        m_Con += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "");
 					}
 
            
