@@ -294,7 +294,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("更新人") >= 0)//更新人
                 {
-                    str += WebAction.GetTableTdInfo((BBS_Items[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(BBS_Items[i].T_UpdateUser.F_Name, "")));
+                    str += WebAction.GetTableTdInfo((BBS_Items[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(BBS_Items[i].T_UpdateUser.F_Name, ""))));
                 }
 
                 string action_del = "";
