@@ -242,7 +242,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (((String)ListHead).IndexOf("更新人") >= 0)
                 {
-                    strResult += WebAction.GetTableTdInfo(modelList[intI].T_UpdateUser == null ? "" : modelList[intI].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", -1);
+                    strResult += WebAction.GetTableTdInfo(modelList[intI].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(modelList[intI].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", -1);
                 }
                 string strActionDelete = "";
                 string strActionEdit = "";
