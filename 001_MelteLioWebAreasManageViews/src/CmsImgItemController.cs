@@ -250,7 +250,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 //输出更新人
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    strHtmlInfo += WebAction.GetTableTdInfo((models[iRow].T_UpdateUser == null) ? "" : StringExpand.DefaultIsNullOrEmpty(models[iRow].T_UpdateUser.F_Name, ""), "", "", "", -1);
+                    strHtmlInfo += WebAction.GetTableTdInfo((models[iRow].T_UpdateUser == null) ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[iRow].T_UpdateUser.F_Name, "")), "", "", "", -1);
                 }
                 #endregion
                 #region 操作权限确认，输出信息
