@@ -381,7 +381,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 //表头F_UpdateUserId
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    getHtml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", -1);
+                    getHtml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "", -1);
                 }
 
                 string getinfotag = "";
