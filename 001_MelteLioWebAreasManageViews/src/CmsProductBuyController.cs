@@ -267,7 +267,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    strDataList += WebAction.GetTableTdInfo((models[i].T_UpdateUser == null) ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""));
+                    strDataList += WebAction.GetTableTdInfo((models[i].T_UpdateUser == null) ? "" : System.Web.HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")));
                 }
 
                 //生成表格权限操作按钮------------- start --------------
