@@ -246,7 +246,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                     //更新人
                     if (this.ListHead.IndexOf("更新人") >= 0)
                     {
-                        retHrml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", -1);
+                        retHrml += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(models[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", -1);
                     }
 
 
