@@ -195,7 +195,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 if (ListHead.IndexOf("状态") >= 0) TableInfo += WebAction.GetTableTdInfo(DataDroupInfo._MarkStatusInfo(models[i].F_MarkStatus), "", "", "", -1);
                 if (ListHead.IndexOf("排序") >= 0) TableInfo += WebAction.GetTableTdInfo(StringExpand.DefaultIsNullOrEmpty(models[i].F_SortOrder, ""), "", "", "", 80);
                 if (ListHead.IndexOf("更新日期") >= 0) TableInfo += WebAction.GetTableTdInfo(models[i].F_UpdateDate.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "", 160);
-                if (ListHead.IndexOf("更新人") >= 0) TableInfo += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, ""), "", "", "", -1);
+                if (ListHead.IndexOf("更新人") >= 0) TableInfo += WebAction.GetTableTdInfo(models[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(models[i].T_UpdateUser.F_Name, "")), "", "", "", -1);
                 string operateAreaDel = "";
                 string operateAreaEdit = "";
                 string operateAreaView = "";
