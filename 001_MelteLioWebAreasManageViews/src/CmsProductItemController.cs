@@ -244,7 +244,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    strHtml += WebAction.GetTableTdInfo(ls[i].T_UpdateUser == null ? "" : StringExpand.DefaultIsNullOrEmpty(ls[i].T_UpdateUser.F_Name, ""));
+                    strHtml += WebAction.GetTableTdInfo(ls[i].T_UpdateUser == null ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(ls[i].T_UpdateUser.F_Name, "")));
                 }
                 #endregion
 
