@@ -273,7 +273,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    html += WebAction.GetTableTdInfo((pagelist[i].T_UpdateUser == null) ? "" : StringExpand.DefaultIsNullOrEmpty(pagelist[i].T_UpdateUser.F_Name, ""), "", "", "", -1);
+                    html += WebAction.GetTableTdInfo((pagelist[i].T_UpdateUser == null) ? "" : HttpUtility.HtmlEncode(StringExpand.DefaultIsNullOrEmpty(pagelist[i].T_UpdateUser.F_Name, "")), "", "", "", -1);
                 }
 
                 //工具栏
