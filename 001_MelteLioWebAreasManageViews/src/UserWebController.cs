@@ -284,7 +284,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
                 if (ListHead.IndexOf("更新人") >= 0)
                 {
-                    info += WebAction.GetTableTdInfo(returnData[i].T_UpdateUser == null ? "" : returnData[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty(""), "", "", "", -1);
+                    info += WebAction.GetTableTdInfo(returnData[i].T_UpdateUser == null ? "" : System.Web.HttpUtility.HtmlEncode(returnData[i].T_UpdateUser.F_Name.DefaultIsNullOrEmpty("")), "", "", "", -1);
                 }
                 
                 #region --操作
