@@ -132,7 +132,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    listContent += "<td>$F_Item</td>".Replace("$F_Item", fCityList[iList].T_User.F_Name == null ? "" : fCityList[iList].T_User.F_Name.ToString());
+                    listContent += "<td>$F_Item</td>".Replace("$F_Item", fCityList[iList].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(fCityList[iList].T_User.F_Name.ToString()));
                 }
                 listContent += "</tr>";
             }
