@@ -249,7 +249,7 @@ where
                 }
                 if (listHeadCn.IndexOf("班主任") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_MasterUser == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + t[i].T_MasterUser.F_Name) + "</span>";
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_MasterUser == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + HttpUtility.HtmlEncode(t[i].T_MasterUser.F_Name)) + "</span>";
                 }
                  
                 if (listHeadCn.IndexOf("课程数量") >= 0)
@@ -279,7 +279,7 @@ where
 
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_User.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_User.F_Name.ToString()));
                 }
 
                 res += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a>".Replace("$F_Id", t[i].F_Id.ToString());
@@ -472,7 +472,7 @@ where
                 }
                 if (listHeadCnForAccountList.IndexOf("班主任") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_MasterUser == null ? "<font style='color:red'>未配置</font>" : "<font style='color:green'>" + t[i].T_MasterUser.F_Name) + "</font>";
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_MasterUser == null ? "<font style='color:red'>未配置</font>" : "<font style='color:green'>" + HttpUtility.HtmlEncode(t[i].T_MasterUser.F_Name)) + "</font>";
                 }
 
                 if (listHeadCnForAccountList.IndexOf("学生数量") >= 0)
@@ -497,7 +497,7 @@ where
 
                 if (listHeadCnForAccountList.IndexOf("添加人") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : t[i].T_User.F_Name.ToString());
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(t[i].T_User.F_Name.ToString()));
                 }
 
                 res += "<td></td>".Replace("$F_Id", t[i].F_Id.ToString()).Replace("$F_TypeId", t[i].F_TypeId.ToString());
@@ -730,7 +730,7 @@ where
                 }
                 if (listHeadCn_ForReport.IndexOf("班主任") >= 0)
                 {
-                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_MasterUser == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + t[i].T_MasterUser.F_Name) + "</span>";
+                    res += "<td>$F_Item</td>".Replace("$F_Item", t[i].T_MasterUser == null ? "<span style='color:red;line-height:21px;'>未配置</span>" : "<span style='color:green;line-height:21px;'>" + HttpUtility.HtmlEncode(t[i].T_MasterUser.F_Name)) + "</span>";
                 }
 
                 res += @"
