@@ -221,7 +221,7 @@ where
                 
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_User.F_Name.ToString());
+                    strPageList += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                 strPageList += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/ClassCourse/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[课程表]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_TypeId", list[i].F_TypeId.ToString());
 
