@@ -149,7 +149,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("第几节") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_Day == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_Day.F_Name.ToString()); }
                 if (listHeadCn.IndexOf("课程") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_Course == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Info[i].T_Course.F_Name.ToString())); }
                 if (listHeadCn.IndexOf("更新日期") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].F_UpdateDate.ToString("yyyy-MM-dd")); }
-                if (listHeadCn.IndexOf("添加人") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Info[i].T_User.F_Name.ToString()); }
+                if (listHeadCn.IndexOf("添加人") >= 0) { Content += ("<td>$F_Item</td>").Replace("$F_Item", Info[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Info[i].T_User.F_Name.ToString())); }
                 Content += "</tr>";
             }
             Content += "</tbody></table>";
