@@ -149,7 +149,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("班主任") >= 0)
                 {
-                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_MasterUser == null ? "<span style='color:red;'>更改为未配置</span>" : "<span style='color:green;'>" + list[i].T_MasterUser.F_Name.ToString() + "</span>");
+                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_MasterUser == null ? "<span style='color:red;'>更改为未配置</span>" : "<span style='color:green;'>" + HttpUtility.HtmlEncode(list[i].T_MasterUser.F_Name.ToString()) + "</span>");
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
@@ -157,7 +157,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_User == null ? "" : list[i].T_User.F_Name.ToString());
+                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_User == null ? "" : HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
 
                 strHtml += "</tr>";
