@@ -205,7 +205,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_User == null ? "" : list[i].T_User.F_Name.ToString()));
+                    strHTML += ("<td>$F_Item</td>").Replace("$F_Item", (list[i].T_User == null ? "" : HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString())));
                 }
                 strHTML += ("<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/ClassTeacher/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[科任教师]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>").Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_TypeId", list[i].F_TypeId.ToString());
                 strHTML += "</tr>";
