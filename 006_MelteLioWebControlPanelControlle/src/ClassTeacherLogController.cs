@@ -341,7 +341,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 				}
 				if (ClassTeacherLogController.listHeadCn.IndexOf("教师") >= 0)
 				{
-					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_Teacher == null ? "<span style='color:red;'>未配置</span>" : string.Concat("<span style='color:green;'>", tClassTeacherLogs[k].T_Teacher.F_Name.ToString(), "</span>"))));
+					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_Teacher == null ? "<span style='color:red;'>未配置</span>" : string.Concat("<span style='color:green;'>", HttpUtility.HtmlEncode(tClassTeacherLogs[k].T_Teacher.F_Name.ToString()), "</span>"))));
 				}
 				if (ClassTeacherLogController.listHeadCn.IndexOf("添加日期") >= 0)
 				{
@@ -349,7 +349,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 				}
 				if (ClassTeacherLogController.listHeadCn.IndexOf("添加人") >= 0)
 				{
-					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_User == null ? "" : tClassTeacherLogs[k].T_User.F_Name.ToString())));
+					str = string.Concat(str, "<td>$F_Item</td>".Replace("$F_Item", (tClassTeacherLogs[k].T_User == null ? "" : HttpUtility.HtmlEncode(tClassTeacherLogs[k].T_User.F_Name.ToString()))));
 				}
 				str = string.Concat(str, "</tr>");
 			}
