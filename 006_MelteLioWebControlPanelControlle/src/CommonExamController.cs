@@ -137,7 +137,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    Content += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_User.F_Name.ToString());
+                    Content += "<td>$F_Item</td>".Replace("$F_Item", list[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                 if (!list[i].F_IsSystem)
                 {
