@@ -146,7 +146,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : List[i].T_User.F_Name.ToString());
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(List[i].T_User.F_Name.ToString()));
                 }
                 if (List[i].F_IsSystem == true)
                 {
