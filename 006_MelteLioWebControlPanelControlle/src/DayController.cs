@@ -141,7 +141,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : List[i].T_User.F_Name.ToString());
+                    strListTableName += "<td>$F_Item</td>".Replace("$F_Item", List[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(List[i].T_User.F_Name.ToString()));
                 }
                 strListTableName += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Day/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[天]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", List[i].F_Id.ToString()).Replace("$F_TypeId", List[i].F_TypeId.ToString());
 
