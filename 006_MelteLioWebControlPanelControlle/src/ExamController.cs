@@ -293,7 +293,7 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : li[i].T_User.F_Name.ToString()));
+                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(li[i].T_User.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                 {
