@@ -147,7 +147,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("年段长") >= 0)
                 {
-                    json += ("<td>$F_Item</td>").Replace("$F_Item", Items[i].T_MasterUser == null ? "<font style='color:red'>未配置</font>" : "<font style='color:green'>" + (Items[i].T_MasterUser.F_Name) + "</font>");
+                    json += ("<td>$F_Item</td>").Replace("$F_Item", Items[i].T_MasterUser == null ? "<font style='color:red'>未配置</font>" : "<font style='color:green'>" + (HttpUtility.HtmlEncode(Items[i].T_MasterUser.F_Name)) + "</font>");
                 }
                 if (listHeadCn.IndexOf("年份") >= 0)
                 {
@@ -159,7 +159,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    json += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Items[i].T_User.F_Name.ToString());
+                    json += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Items[i].T_User.F_Name.ToString()));
                 }
                 //如果是系统默认年制则不能提供删除功能
                 if (Items[i].T_YearNum.F_IsSystem != true)
