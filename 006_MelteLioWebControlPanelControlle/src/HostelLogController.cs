@@ -139,7 +139,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    resultInfo += "<td>$F_Item</td>".Replace("$F_Item", FormDataList[i].T_User.F_Name.ToString());
+                    resultInfo += "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(FormDataList[i].T_User.F_Name.ToString()));
                 }
 
                 resultInfo += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"HostelLog_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/HostelLog/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[宿舍日常记录]信息编辑\" max=\"true\" rel=\"HostelLogEditPage\" resizable=\"true\" drawable=\"true\" close=\"HostelLog_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", FormDataList[i].F_Id.ToString()).Replace("$F_TypeId", FormDataList[i].F_TypeId.ToString());
