@@ -157,7 +157,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearchMySelf.IndexOf("考勤人") >= 0)
                 {
-                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].T_User.F_Name == null) ? "" : objList[i].T_User.F_Name.ToString()));
+                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].T_User.F_Name == null) ? "" : HttpUtility.HtmlEncode(objList[i].T_User.F_Name.ToString())));
                 }
                 if (listHeadCn_ListForSearchMySelf.IndexOf("考勤IP") >= 0)
                 {
@@ -168,7 +168,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", objList[i].F_Id.ToString()).Replace("$Name", objList[i].T_User.F_Name).Replace("$Url", "/OaAttendance/View/" + objList[i].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", objList[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(objList[i].T_User.F_Name)).Replace("$Url", "/OaAttendance/View/" + objList[i].F_Id.ToString());
 
                 strTable += "</tr>";
             }
@@ -334,7 +334,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("考勤人") >= 0)
                 {
-                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].T_User.F_Name == null) ? "" : objList[i].T_User.F_Name.ToString()));
+                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].T_User.F_Name == null) ? "" : HttpUtility.HtmlEncode(objList[i].T_User.F_Name.ToString())));
                 }
                 if (listHeadCn_ListForSearchMySelf.IndexOf("考勤IP") >= 0)
                 {
@@ -345,7 +345,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 <a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>
 <span>$F_Item</span>
 </a>
-</td>".Replace("$F_Item", "查看").Replace("$Id", objList[i].F_Id.ToString()).Replace("$Name", objList[i].T_User.F_Name).Replace("$Url", "/OaAttendance/View/" + objList[i].F_Id.ToString());
+</td>".Replace("$F_Item", "查看").Replace("$Id", objList[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(objList[i].T_User.F_Name)).Replace("$Url", "/OaAttendance/View/" + objList[i].F_Id.ToString());
 
                 strTable += "</tr>";
             }
@@ -515,7 +515,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("考勤人") >= 0)
                 {
-                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].T_User.F_Name == null) ? "" : objList[i].T_User.F_Name.ToString()));
+                    strTable += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((objList[i].T_User.F_Name == null) ? "" : HttpUtility.HtmlEncode(objList[i].T_User.F_Name.ToString())));
                 }
                 if (listHeadCn_ListForSearchMySelf.IndexOf("考勤IP") >= 0)
                 {
