@@ -161,7 +161,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].T_User.F_Name == null ? "" : list_t[i].T_User.F_Name.ToString())));
+                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(list_t[i].T_User.F_Name.ToString()))));
                 }
 
 
@@ -392,7 +392,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].T_User.F_Name == null ? "" : list_t[i].T_User.F_Name.ToString())));
+                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(list_t[i].T_User.F_Name.ToString()))));
                 }
 
                 if (listHeadCn.IndexOf("参与讨论") >= 0)
@@ -650,7 +650,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn_ListForAdmin.IndexOf("添加人") >= 0)
                 {
-                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].T_User.F_Name == null ? "" : list_t[i].T_User.F_Name.ToString())));
+                    strItem += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", ((list_t[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(list_t[i].T_User.F_Name.ToString()))));
                 }
 
                 if (listHeadCn_ListForAdmin.IndexOf("参与讨论") >= 0)
