@@ -196,7 +196,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("发言人") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null ? "" : Items[j].T_User.F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null ? "" : HttpUtility.HtmlEncode(Items[j].T_User.F_Name.ToString()));
                 }
                 if (listHeadCn_ListForEdit.IndexOf("添加日期") >= 0)
                 {
@@ -357,7 +357,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEditAdmin.IndexOf("发言人") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(Items[j].T_User.F_Name.ToString()));
                 }
                 if (listHeadCn_ListForEditAdmin.IndexOf("添加日期") >= 0)
                 {
@@ -492,7 +492,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("发言人") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(Items[j].T_User.F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("添加日期") >= 0)
                 {
@@ -627,7 +627,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("发言人") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : Items[j].T_User.F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].T_User == null || Items[j].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(Items[j].T_User.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("添加日期") >= 0)
                 {
