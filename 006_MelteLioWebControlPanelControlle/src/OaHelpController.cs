@@ -193,7 +193,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 };
 
                 if (listHeadCn_ListForSearch.IndexOf("日期") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_UpdateDate.ToString() == null ? "" : objM1_List[i].F_UpdateDate.ToString()); };
-                if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].T_User.F_Name == null ? "" : objM1_List[i].T_User.F_Name.ToString()); };
+                if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(objM1_List[i].T_User.F_Name.ToString())); };
 
                 strList = strList + "\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>".Replace("$F_Item", "查看").Replace("$Id", objM1_List[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(objM1_List[i].F_Name)).Replace("$Url", "/OaHelp/View/" + objM1_List[i].F_Id.ToString());
                 strList = strList + "</tr>";
@@ -365,7 +365,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     strList = strList + "<td style='text-align:center'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_IsSmNotice.ToString().ToLower() == "true" ? "<img style='margin-top:2px;' src='/App_Themes/icons/tick.png' title='是' />" : "<img style='margin-top:2px;' src='/App_Themes/icons/cross.png' title='否' />");
                 };
                 if (listHeadCn.IndexOf("更新日期") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].F_UpdateDate.ToString() == null ? "" : objM1_List[i].F_UpdateDate.ToString()); };
-                if (listHeadCn.IndexOf("添加人") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].T_User.F_Name == null ? "" : objM1_List[i].T_User.F_Name.ToString()); };
+                if (listHeadCn.IndexOf("添加人") >= 0) { strList = strList + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", objM1_List[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(objM1_List[i].T_User.F_Name.ToString())); };
 
                 strList = strList + "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/OaHelp/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[OA帮助]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", objM1_List[i].F_Id.ToString()).Replace("$F_TypeId", objM1_List[i].F_TypeId.ToString());
 
