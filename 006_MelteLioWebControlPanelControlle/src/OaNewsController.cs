@@ -209,7 +209,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
 				if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)//中文List里面含有该列就显示相关列
 				{
-					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].T_User == null ? "" : myList[i].T_User.F_Name.ToString());
+					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].T_User == null ? "" : HttpUtility.HtmlEncode(myList[i].T_User.F_Name.ToString()));
 				} 
 				 
                 //右边操作
@@ -458,7 +458,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
 				if (listHeadCn.IndexOf("添加人") >= 0)//中文List里面含有该列就显示相关列
 				{
-					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].T_User == null ? "" : myList[i].T_User.F_Name.ToString());
+					strContent = strContent + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", myList[i].T_User == null ? "" : HttpUtility.HtmlEncode(myList[i].T_User.F_Name.ToString()));
 				} 
 				 
                 //右边操作
