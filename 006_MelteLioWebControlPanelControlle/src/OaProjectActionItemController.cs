@@ -207,7 +207,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("负责人") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (itemList[i].T_ChargeUser == null ? "" : itemList[i].T_ChargeUser.F_Name.ToString()));
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (itemList[i].T_ChargeUser == null ? "" : HttpUtility.HtmlEncode(itemList[i].T_ChargeUser.F_Name.ToString())));
                 }
                 if (listHeadCn_ListForEdit.IndexOf("更新日期") >= 0)
                 {
@@ -215,7 +215,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("添加人") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].T_User.F_Name == null ? "" : itemList[i].T_User.F_Name.ToString());
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(itemList[i].T_User.F_Name.ToString()));
                 }
 
                 if (itemList[i].F_UserId != WebAction.GetUserId())
@@ -353,7 +353,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("负责人") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (itemList[i].T_ChargeUser == null ? "" : itemList[i].T_ChargeUser.F_Name.ToString()));
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (itemList[i].T_ChargeUser == null ? "" : HttpUtility.HtmlEncode(itemList[i].T_ChargeUser.F_Name.ToString())));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("更新日期") >= 0)
                 {
@@ -361,7 +361,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].T_User.F_Name == null ? "" : itemList[i].T_User.F_Name.ToString());
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(itemList[i].T_User.F_Name.ToString()));
                 }
 
                 tableInfo += ("\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>").Replace("$F_Item", "查看").Replace("$Id", itemList[i].F_Id.ToString()).Replace("$Name", itemList[i].F_Name).Replace("$Url", "/OaProjectActionItem/View/" + itemList[i].F_Id.ToString());
@@ -488,7 +488,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("负责人") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (itemList[i].T_ChargeUser == null ? "" : itemList[i].T_ChargeUser.F_Name.ToString()));
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (itemList[i].T_ChargeUser == null ? "" : HttpUtility.HtmlEncode(itemList[i].T_ChargeUser.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                 {
@@ -496,7 +496,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].T_User.F_Name == null ? "" : itemList[i].T_User.F_Name.ToString());
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(itemList[i].T_User.F_Name.ToString()));
                 }
 
                 tableInfo += ("<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/OaProjectActionItem/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[OA项目进度]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>").
