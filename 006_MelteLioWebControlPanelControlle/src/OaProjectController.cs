@@ -175,7 +175,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("负责人员") >= 0)
                 {
-                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_ChargeUser == null ? "" : list_TOaProject[i].T_ChargeUser.F_Name.ToString())));
+                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_ChargeUser == null ? "" : HttpUtility.HtmlEncode(list_TOaProject[i].T_ChargeUser.F_Name.ToString()))));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("更新日期") >= 0)
                 {
@@ -184,7 +184,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_User.F_Name == null ? "" : list_TOaProject[i].T_User.F_Name.ToString())));
+                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(list_TOaProject[i].T_User.F_Name.ToString()))));
                 }
 
                 //查看
@@ -452,7 +452,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("负责人员") >= 0)
                 {
-                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_ChargeUser == null ? "" : list_TOaProject[i].T_ChargeUser.F_Name.ToString())));
+                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_ChargeUser == null ? "" : HttpUtility.HtmlEncode(list_TOaProject[i].T_ChargeUser.F_Name.ToString()))));
                 }
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                 {
@@ -461,7 +461,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_User.F_Name == null ? "" : list_TOaProject[i].T_User.F_Name.ToString())));
+                    strListHTML += (("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", (list_TOaProject[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(list_TOaProject[i].T_User.F_Name.ToString()))));
                 }
 
                 #region
