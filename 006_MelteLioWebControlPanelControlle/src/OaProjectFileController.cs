@@ -172,7 +172,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("添加人") >= 0)
                 {
-                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : list[i].T_User.F_Name.ToString());
+                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : System.Web.HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                	
                 if (list[i].F_UserId != WebAction.GetUserId())
@@ -329,7 +329,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : list[i].T_User.F_Name.ToString());
+                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : System.Web.HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                 msg += @"
 <td style='text-align:center'>
@@ -481,7 +481,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : list[i].T_User.F_Name.ToString());
+                    msg += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : System.Web.HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                 msg += "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/OaProjectFile/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[OA项目文件]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", list[i].F_Id.ToString()).Replace("$F_TypeId", list[i].F_TypeId.ToString());
                 msg += "</tr>";
