@@ -150,7 +150,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", rp[i].T_User.F_Name == null ? "" : rp[i].T_User.F_Name.ToString());
+                    strReturn = strReturn + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", rp[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(rp[i].T_User.F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("更新日期") >= 0)
                 {
