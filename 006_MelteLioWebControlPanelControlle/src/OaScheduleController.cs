@@ -285,7 +285,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     html +=
                     "<td style='text-align:left;'>$F_Item</td>"
-                        .Replace("$F_Item", EntityList[i].T_User == null ? "" : EntityList[i].T_User.F_Name.ToString());
+                        .Replace("$F_Item", EntityList[i].T_User == null ? "" : HttpUtility.HtmlEncode(EntityList[i].T_User.F_Name.ToString()));
                 }
 
 
@@ -561,7 +561,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 {
                     html +=
                     "<td style='text-align:left;'>$F_Item</td>"
-                        .Replace("$F_Item", EntityList[i].T_User == null ? "" : EntityList[i].T_User.F_Name.ToString());
+                        .Replace("$F_Item", EntityList[i].T_User == null ? "" : HttpUtility.HtmlEncode(EntityList[i].T_User.F_Name.ToString()));
                 }
 
 
