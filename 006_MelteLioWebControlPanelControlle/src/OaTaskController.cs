@@ -181,7 +181,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("负责人") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_ChargeUser == null ? "" : model.T_ChargeUser.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_ChargeUser == null ? "" : HttpUtility.HtmlEncode(model.T_ChargeUser.F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("更新日期") >= 0)
                 {
@@ -189,7 +189,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User == null || model.T_User.F_Name == null ? "" : model.T_User.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User == null || model.T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(model.T_User.F_Name.ToString()));
                 }
                 listString += @"
 <td style='text-align:center'>
@@ -396,7 +396,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("负责人") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_ChargeUser == null ? "" : model.T_ChargeUser.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_ChargeUser == null ? "" : HttpUtility.HtmlEncode(model.T_ChargeUser.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                 {
@@ -404,7 +404,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User == null || model.T_User.F_Name == null ? "" : model.T_User.F_Name.ToString());
+                    listString += @"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", model.T_User == null || model.T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(model.T_User.F_Name.ToString()));
                 }
                 if (model.F_UserId != WebAction.GetUserId())
                 {
