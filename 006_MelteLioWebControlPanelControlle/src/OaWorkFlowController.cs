@@ -294,7 +294,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("申请人") >= 0)
                 {
                     strData.Append(@"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item",
-                    ListItem[m].T_User.F_Name == null ? "" : ListItem[m].T_User.F_Name.ToString()
+                    ListItem[m].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(ListItem[m].T_User.F_Name.ToString())
                 ));
                 }
                 if (listHeadCn.IndexOf("是否自由流程") >= 0)
@@ -603,7 +603,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ListForSearch.IndexOf("申请人") >= 0)
                 {
                     strData.Append(@"<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item",
-                    ListItem[m].T_User.F_Name == null ? "" : ListItem[m].T_User.F_Name.ToString()
+                    ListItem[m].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(ListItem[m].T_User.F_Name.ToString())
                 ));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("是否自由流程") >= 0)
