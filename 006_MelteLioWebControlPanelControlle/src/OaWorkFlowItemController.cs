@@ -109,7 +109,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 			{
 				listBody += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForEdit.IndexOf("执行部门") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_DoDepartmentId == 0 ? "" : T_Department.FindByF_Id(_T_OaWorkFlowItemlist[i].F_DoDepartmentId).F_Name));
-                if (listHeadCn_ListForEdit.IndexOf("执行人") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_DoUserId == 0 ? "" : T_User.FindByF_Id(_T_OaWorkFlowItemlist[i].F_DoUserId).F_Name));
+                if (listHeadCn_ListForEdit.IndexOf("执行人") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_DoUserId == 0 ? "" : System.Web.HttpUtility.HtmlEncode(T_User.FindByF_Id(_T_OaWorkFlowItemlist[i].F_DoUserId).F_Name)));
 				if (listHeadCn_ListForEdit.IndexOf("是否通过") >= 0)
 				{
                     if (_T_OaWorkFlowItemlist[i].F_IsAction == false)
@@ -256,7 +256,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 			{
 				listBody += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn.IndexOf("执行部门") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_DoDepartmentId == 0 ? "" : T_Department.FindByF_Id(_T_OaWorkFlowItemlist[i].F_DoDepartmentId).F_Name));
-                if (listHeadCn.IndexOf("执行人") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_DoUserId == 0 ? "" : T_User.FindByF_Id(_T_OaWorkFlowItemlist[i].F_DoUserId).F_Name));
+                if (listHeadCn.IndexOf("执行人") >= 0) listBody += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", (_T_OaWorkFlowItemlist[i].F_DoUserId == 0 ? "" : System.Web.HttpUtility.HtmlEncode(T_User.FindByF_Id(_T_OaWorkFlowItemlist[i].F_DoUserId).F_Name)));
 				if (listHeadCn.IndexOf("是否通过") >= 0)
 				{
                     if (_T_OaWorkFlowItemlist[i].F_IsAction == false)
