@@ -131,7 +131,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 //添加人
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
-                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : list[i].T_User.F_Name.ToString());
+                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                 
 
@@ -294,7 +294,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 //添加人
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : list[i].T_User.F_Name.ToString());
+                    resultData += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                 
                 if (UseOaWorkFlowTemplateItem)
