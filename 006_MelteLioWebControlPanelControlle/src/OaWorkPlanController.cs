@@ -262,7 +262,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn_ListForSearch.IndexOf("添加人") >= 0)
                 {
                     strHtml += "<td style='text-align:left;'>$F_Item</td>".Replace(
-                        "$F_Item", dt[i].T_User.F_Name == null ? "" : dt[i].T_User.F_Name.ToString());
+                        "$F_Item", dt[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(dt[i].T_User.F_Name.ToString()));
                 }
 
                 strHtml += @"
@@ -560,7 +560,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
                     strHtml += "<td style='text-align:left;'>$F_Item</td>".Replace(
-                        "$F_Item", dt[i].T_User.F_Name == null ? "" : dt[i].T_User.F_Name.ToString());
+                        "$F_Item", dt[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(dt[i].T_User.F_Name.ToString()));
                 }
                 #region 添加操作列
                 if (dt[i].F_UserId != WebAction.GetUserId())
