@@ -122,14 +122,14 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
 
-                    result += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", lstCheck[i].T_User.F_Name == null ? "" : lstCheck[i].T_User.F_Name);
+                    result += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", lstCheck[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(lstCheck[i].T_User.F_Name));
                 }
 
                 result += "<td>";
                 result += "<a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/ProductRole/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[产品角色]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a><a class=\"btnInfo\" href=\"/ProductRole/ProductRoleFunctionRela?Action=Edit&F_TypeId=$F_TypeId&F_ProductRoleId=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[产品角色]产品角色功能点配置\" max=\"true\" rel=\"ProductRoleFunctionRelaPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>角色功能点配置</span></a>"
                     .Replace("$F_Id", lstCheck[i].F_Id.ToString()).Replace("$F_TypeId", lstCheck[i].F_TypeId.ToString());
                 result += "\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>"
-                    .Replace("$F_Item", "查看").Replace("$Id", lstCheck[i].F_Id.ToString()).Replace("$Name", lstCheck[i].T_User.F_Name).Replace("$Url", "/ProductRole/View/" + lstCheck[i].F_Id.ToString());
+                    .Replace("$F_Item", "查看").Replace("$Id", lstCheck[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(lstCheck[i].T_User.F_Name)).Replace("$Url", "/ProductRole/View/" + lstCheck[i].F_Id.ToString());
                 result += "</td>";
                 result += "</tr>";
             }
