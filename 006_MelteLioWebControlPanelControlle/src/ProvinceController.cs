@@ -127,7 +127,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 if (listHeadCn.IndexOf("更新日期") >= 0)
                     strHtml += "<td>$F_Item</td>".Replace("$F_Item", entityList[i].F_UpdateDate == null ? "" : entityList[i].F_UpdateDate.ToString());
                 if (listHeadCn.IndexOf("添加人") >= 0)
-                    strHtml += "<td>$F_Item</td>".Replace("$F_Item", entityList[i].T_User.F_Name == null ? "" : entityList[i].T_User.F_Name.ToString());
+                    strHtml += "<td>$F_Item</td>".Replace("$F_Item", entityList[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(entityList[i].T_User.F_Name.ToString()));
                 
                 strHtml += "</tr>";
             }
