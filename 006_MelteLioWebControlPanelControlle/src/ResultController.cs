@@ -253,7 +253,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 #region 添加人
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_User.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_User.F_Name.ToString()));
                 }
                 #endregion
 
@@ -628,7 +628,7 @@ where
                 #region 添加人
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_User.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_User.F_Name.ToString()));
                 }
                 #endregion
 
@@ -921,7 +921,7 @@ where
                 #region 添加人
                 if (listHeadCn_ListForStudent.IndexOf("添加人") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_User.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_User.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1214,7 +1214,7 @@ where
                 #region 添加人
                 if (listHeadCn_ForClassTeacher.IndexOf("添加人") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_User.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_User.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1507,7 +1507,7 @@ where
                 #region 添加人
                 if (listHeadCn_ForClass.IndexOf("添加人") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_User.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_User.F_Name.ToString()));
                 }
                 #endregion
 
