@@ -284,7 +284,7 @@ where
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : lst_Item[i].T_User.F_Name.ToString()));
+                    str_Return += ("<td>$F_Item</td>".Replace("$F_Item", lst_Item[i].T_User == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(lst_Item[i].T_User.F_Name.ToString())));
                 }
                 str_Return += ("<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Student/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[学生]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", lst_Item[i].F_Id.ToString()).Replace("$F_TypeId", lst_Item[i].F_TypeId.ToString()));
                 str_Return += ("</tr>");
