@@ -300,10 +300,10 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                     strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].F_UpdateDate.ToString("yyyy-MM-dd")));
                 }
 
-                string listInfo = "[" + HttpUtility.HtmlEncode(li[i].T_YearNum.F_Name) + "][" + HttpUtility.HtmlEncode(li[i].T_YearIn.F_Name) + "][" + li[i].T_Grade.F_Name + "][" + li[i].T_Class.F_Name + "][" + HttpUtility.HtmlEncode(li[i].T_Term.F_Name) + "][" + li[i].T_CommonExam.F_Name + "][" + HttpUtility.HtmlEncode(li[i].T_Course.F_Name) + "]" + li[i].F_Name;
+                string listInfo = "[" + li[i].T_YearNum.F_Name + "][" + li[i].T_YearIn.F_Name + "][" + li[i].T_Grade.F_Name + "][" + li[i].T_Class.F_Name + "][" + li[i].T_Term.F_Name + "][" + li[i].T_CommonExam.F_Name + "][" + li[i].T_Course.F_Name + "]" + li[i].F_Name;
                 string btn = "<a class='button' href='/Result/List/$ExamId' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPage$Id' resizable='true' drawable='true' close='Item_closedialog' param=\"{msg:'gogo'}\"><span>成绩管理</span></a>";
 
-                string detailBtn = btn.Replace("$ExamId", li[i].F_Id.ToString()).Replace("$Id", li[i].F_Id.ToString()).Replace("$Name", listInfo);
+                string detailBtn = btn.Replace("$ExamId", li[i].F_Id.ToString()).Replace("$Id", li[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(listInfo));
 
                 strResult += ("<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Item_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Exam/ForEdit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[考试]信息编辑\" max=\"true\" rel=\"ItemEditPage\" resizable=\"true\" drawable=\"true\" close=\"Item_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a>" + detailBtn + "</td>").Replace("$F_Id", li[i].F_Id.ToString()).Replace("$F_TypeId", li[i].F_TypeId.ToString());
 
