@@ -258,7 +258,12 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> r = new List<string>();
-            r.Add(Static_GetSiteList("", System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\s*\w+(\s+(asc|desc))?\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? strOrder : "", pageSize, currentPage, TypeId, strName));
+            strWhere = "";
+            if (!System.Text.RegularExpressions.Regex.IsMatch("" + strOrder, @"^\s*\w+(\s+(asc|desc))?\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
+            r.Add(Static_GetSiteList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
             return Json(r, JsonRequestBehavior.AllowGet);
         }
 
