@@ -202,7 +202,7 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             var port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
             listener.Stop();
             var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "MelteLio-closed-" + port)).FullName;
-            File.WriteAllText(Path.Combine(data, "MelteLio.sql"), File.ReadAllText(Path.Combine(app.Repo, "004_MelteLio/src/MelteLio/Web/App_Data/MelteLio.sql")) + @"
+            File.WriteAllText(Path.Combine(data, "MelteLio.sql"), File.ReadAllText(Path.Combine(app.Repo, "src/MelteLio/Web/App_Data/MelteLio.sql")) + @"
 UPDATE T_KeyValueItem SET F_Value = CASE F_Name WHEN 'Site_IsOpen' THEN 'false' WHEN 'Site_Ip_Permit_IsOpen' THEN 'true' WHEN 'Site_IsOpenInfo' THEN 'Closed for repairs'
  WHEN 'Site_Ip_NoAllow_Info' THEN '10.0.0.5, 127.0.0.12' ELSE 'No entry' END
  WHERE F_KeyValueId = 31 AND F_Name IN ('Site_IsOpen', 'Site_Ip_Permit_IsOpen', 'Site_Ip_NoAllow_Info', 'Site_Ip_DescriptionInfo', 'Site_IsOpenInfo');");

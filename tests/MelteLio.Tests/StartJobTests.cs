@@ -21,7 +21,7 @@ namespace MelteLio.Tests
             Assert.Contains("The controller for path &#39;/Home/Index&#39; was not found", await page.Content.ReadAsStringAsync());
 
             // Outgoing HTTP goes to the proxy named in Web.config: the licence stand-in, which refuses.
-            var config = File.ReadAllText(Path.Combine(app.Repo, "004_MelteLio/src/MelteLio/Web/Web.config"));
+            var config = File.ReadAllText(Path.Combine(app.Repo, "src/MelteLio/Web/Web.config"));
             var proxy = new WebProxy(Regex.Match(config, "proxyaddress=\"([^\"]+)\"").Groups[1].Value);
             using (var vendor = new HttpClient(new HttpClientHandler { Proxy = proxy }))
                 Assert.Equal("false", await vendor.GetStringAsync("http://www.vendor.example/auth/FirstCheck"));
