@@ -157,18 +157,16 @@ namespace XCode
         static EntityList<TEntity> Load(String sql, Object[] values)
         {
             var result = Meta.DBO.Query(sql, values)[0];
-            var names = result.Names;
-            var rows = result.Rows;
             var table = Meta.Table;
-            var fields = names.Select(n => table.FindByName(n)).ToArray();
+            var fields = result.Names.Select(n => table.FindByName(n)).ToArray();
             var list = new EntityList<TEntity>();
-            foreach (var row in rows)
+            foreach (var row in result.Rows)
             {
                 var entity = new TEntity();
-                for (var i = 0; i < names.Length; i++)
+                for (var i = 0; i < result.Names.Length; i++)
                 {
                     if (fields[i] != null) entity[fields[i].Name] = ToType(row[i], fields[i].Property.PropertyType);
-                    else entity.Extends[names[i]] = row[i] == DBNull.Value ? null : row[i];
+                    else entity.Extends[result.Names[i]] = row[i] == DBNull.Value ? null : row[i];
                 }
                 entity.Dirtys.Clear();
                 list.Add(entity);
