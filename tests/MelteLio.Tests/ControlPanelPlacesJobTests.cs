@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MelteLio.Tests
 {
-    /// <summary>Issue 17's ControlPanel pages (places, companies, product roles, hostels) as the administrator and a company's administrator use them.</summary>
+    /// <summary>The ControlPanel pages of places, companies, product roles and hostels as the administrator and a company's administrator use them.</summary>
     public class ControlPanelPlacesJobTests : JobTests
     {
         public ControlPanelPlacesJobTests(ProgramFixture app) : base(app) { }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MelteLio.Tests
 {
-    /// <summary>The school register, timetable and scores (issue 15) as the administrator keeps them on the ControlPanel pages.</summary>
+    /// <summary>The school register, timetable and scores as the administrator keeps them on the ControlPanel pages.</summary>
     public class ControlPanelRegisterJobTests : JobTests
     {
         public ControlPanelRegisterJobTests(ProgramFixture app) : base(app) { }
