@@ -11,7 +11,7 @@ using Xunit;
 namespace MelteLio.Tests
 {
     /// <summary>What the job tests do as a browser would: sign in through Login.aspx, open pages, fill and send their forms.
-    /// Manage list family (P-L): Form/Save/Rows/Add; ControlPanel: Send/Id; templated Manage modules: Fields/List.</summary>
+    /// Manage List_Data family: Form/Save/Rows/Add; ControlPanel: Send/Id; templated Manage modules: Fields/List.</summary>
     [Collection("Program")]
     public abstract class JobTests
     {
@@ -38,7 +38,7 @@ namespace MelteLio.Tests
             return d;
         }
 
-        // ---- Manage list family (P-L) ----
+        // ---- Manage List_Data family ----
 
         /// <summary>The fields of an edit page (_PLEdit), as the browser would post them.</summary>
         protected async Task<Dictionary<string, string>> Form(string url)

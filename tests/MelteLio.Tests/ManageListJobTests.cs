@@ -12,7 +12,7 @@ using Xunit;
 
 namespace MelteLio.Tests
 {
-    /// <summary>The Manage List_Data family (P-L) as the administrator runs it through its pages: list, add, edit, view, batch,
+    /// <summary>The Manage List_Data family as the administrator runs it through its pages: list, add, edit, view, batch,
     /// export, delete; grants; the rebuild, tree and cache actions of functions, departments, settings and dictionaries.</summary>
     public class ManageListJobTests : JobTests
     {
@@ -203,7 +203,7 @@ namespace MelteLio.Tests
             await Add("MessageRead", "read", "", "F_MessageId=" + message);
             Assert.Contains("meeting at nine", await Rows("MessageRead", ""));
 
-            // Site lists through its own actions (the P-C shape), TypeId empty for every type.
+            // Site lists through its own actions (named as the ControlPanel controllers name theirs), TypeId empty for every type.
             var form = await Form("Manage/Site/Edit?Action=Add");
             form["F_Name"] = "campus";
             Assert.Contains("添加成功", await Save("Site", form));
