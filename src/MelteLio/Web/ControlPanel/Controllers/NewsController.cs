@@ -129,7 +129,6 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 return "false";
             }
             //清除缓存
-            CacheHelper cHelper = new CacheHelper();
             //清除产品缓存
             CacheHelper.Remove("obj_Product");
             //清除公告缓存
@@ -268,7 +267,6 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     if (T_News != null)
                     {
                         //清除缓存
-                        CacheHelper cHelper = new CacheHelper();
                         //清除产品缓存
                         CacheHelper.Remove("obj_Product");
                         //清除公告缓存
