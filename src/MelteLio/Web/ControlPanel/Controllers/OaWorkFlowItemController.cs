@@ -724,7 +724,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
 				item = T_OaWorkFlowItem.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
-                if (item == null || item.F_CompanyId != WebAction.GetCompanyId() || item.F_DoUserId.ToString() != WebAction.GetUserId().ToString())
+                if (item == null || item.F_CompanyId != WebAction.GetCompanyId() || item.F_DoUserId != WebAction.GetUserId())
                 {
                     info.message = "更新失败";
                     info.statusCode = "300";
