@@ -73,11 +73,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             if (TypeId.Trim() != "")
             {
-                List<T_Type> _76_T_Types = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
+                List<T_Type> typeList = T_Type.FindAll(" F_Path like '%," + TypeId.PadLeft(8, '0').Replace("'", "''") + ",%' ");
                 TypeId = "";
-                for (int i = 0; i < _76_T_Types.Count; i++)
+                for (int i = 0; i < typeList.Count; i++)
                 {
-                    TypeId += _76_T_Types[i].F_Id.ToString() + ",";
+                    TypeId += typeList[i].F_Id.ToString() + ",";
                 }
                 if (TypeId.Length > 0)
                 {
