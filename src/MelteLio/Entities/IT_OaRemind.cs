@@ -12,43 +12,43 @@ namespace MelteLio.Entities
 
         Int32 F_CompanyId { get; set; }
 
-        /// <summary>F_Name maps to nvarchar(200), so longer titles do not fit the column.</summary>
+        /// <summary>标题</summary>
         String F_Name { get; set; }
 
-        /// <summary>F_Name maps to nvarchar(200), so longer titles do not fit the column.</summary>
+        /// <summary>内容</summary>
         String F_Info { get; set; }
 
-        /// <summary>F_Name maps to nvarchar(200), so longer titles do not fit the column.</summary>
+        /// <summary>是否登录提醒</summary>
         Boolean F_IsLoginRemind { get; set; }
 
-        /// <summary>F_RemindDate is a non-null datetime column, so an unset value is DateTime.MinValue,</summary>
+        /// <summary>提醒日期</summary>
         DateTime F_RemindDate { get; set; }
 
-        /// <summary>F_RemindDate is a non-null datetime column, so an unset value is DateTime.MinValue,</summary>
+        /// <summary>部门</summary>
         Int32 F_DepartmentId { get; set; }
 
-        /// <summary>F_RemindDate is a non-null datetime column, so an unset value is DateTime.MinValue,</summary>
+        /// <summary>添加人</summary>
         Int32 F_UserId { get; set; }
 
-        /// <summary>F_AddDate and F_UpdateDate are not filled in by this class; callers have to set them</summary>
+        /// <summary>添加日期</summary>
         DateTime F_AddDate { get; set; }
 
-        /// <summary>F_AddDate and F_UpdateDate are not filled in by this class; callers have to set them</summary>
+        /// <summary>更新日期</summary>
         DateTime F_UpdateDate { get; set; }
 
-        /// <summary>F_Bak1 to F_Bak5 are the only columns marked nullable here. The other strings, F_Name</summary>
+        /// <summary>备用字段1</summary>
         String F_Bak1 { get; set; }
 
-        /// <summary>F_Bak1 to F_Bak5 are the only columns marked nullable here. The other strings, F_Name</summary>
+        /// <summary>备用字段2</summary>
         String F_Bak2 { get; set; }
 
-        /// <summary>F_Bak1 to F_Bak5 are the only columns marked nullable here. The other strings, F_Name</summary>
+        /// <summary>备用字段3</summary>
         String F_Bak3 { get; set; }
 
-        /// <summary>F_Bak1 to F_Bak5 are the only columns marked nullable here. The other strings, F_Name</summary>
+        /// <summary>备用字段4</summary>
         String F_Bak4 { get; set; }
 
-        /// <summary>F_Bak1 to F_Bak5 are the only columns marked nullable here. The other strings, F_Name</summary>
+        /// <summary>备用字段5</summary>
         String F_Bak5 { get; set; }
         #endregion
 

@@ -6,61 +6,61 @@ namespace MelteLio.Entities
     public partial interface IT_OaWorkFlow
     {
         #region 属性
-        /// <summary>Primary key bound to PK_T_WorkFlow. A value of 0 means an unsaved row, and the</summary>
+        /// <summary>序号</summary>
         Int32 F_Id { get; set; }
 
-        /// <summary>Primary key bound to PK_T_WorkFlow. A value of 0 means an unsaved row, and the</summary>
+        /// <summary>分类</summary>
         Int32 F_TypeId { get; set; }
 
-        /// <summary>Primary key bound to PK_T_WorkFlow. A value of 0 means an unsaved row, and the</summary>
+        /// <summary>企业</summary>
         Int32 F_CompanyId { get; set; }
 
-        /// <summary>The column is declared nullable, but the property is a non-nullable Int32.</summary>
+        /// <summary>申请部门</summary>
         Int32 F_DepartmentId { get; set; }
 
-        /// <summary>The column is declared nullable, but the property is a non-nullable Int32.</summary>
+        /// <summary>申请人</summary>
         Int32 F_UserId { get; set; }
 
-        /// <summary>The column is declared nullable, but the property is a non-nullable Int32.</summary>
+        /// <summary>是否自由流程</summary>
         Boolean F_IsFreeWorkFlow { get; set; }
 
-        /// <summary>The column is declared nullable, but the property is a non-nullable Int32.</summary>
+        /// <summary>工作流模版</summary>
         Int32 F_OaWorkFlowTemplateId { get; set; }
 
-        /// <summary>The column is declared nullable, but the property is a non-nullable Int32.</summary>
+        /// <summary>工作流说明</summary>
         String F_Info { get; set; }
 
-        /// <summary>nvarchar(1000): longer values cannot be stored in full.</summary>
+        /// <summary>系统附件</summary>
         String F_Files { get; set; }
 
-        /// <summary>nvarchar(1000): longer values cannot be stored in full.</summary>
+        /// <summary>用户附件</summary>
         String F_UserFiles { get; set; }
 
-        /// <summary>nvarchar(1000): longer values cannot be stored in full.</summary>
+        /// <summary>是否完成</summary>
         Boolean F_IsEnd { get; set; }
 
-        /// <summary>nvarchar(1000): longer values cannot be stored in full.</summary>
+        /// <summary>是否归档</summary>
         Boolean F_IsBak { get; set; }
 
-        /// <summary>nvarchar(1000): longer values cannot be stored in full.</summary>
+        /// <summary>添加日期</summary>
         DateTime F_AddDate { get; set; }
 
-        /// <summary>nvarchar(1000): longer values cannot be stored in full.</summary>
+        /// <summary>更新日期</summary>
         DateTime F_UpdateDate { get; set; }
 
-        /// <summary>nvarchar(1000): longer values cannot be stored in full.</summary>
+        /// <summary>备用字段1</summary>
         String F_Bak1 { get; set; }
 
-        /// <summary>nvarchar(100) column, like F_Bak3 to F_Bak5. F_Bak1 is unlimited text.</summary>
+        /// <summary>备用字段2</summary>
         String F_Bak2 { get; set; }
 
-        /// <summary>nvarchar(100) column, like F_Bak3 to F_Bak5. F_Bak1 is unlimited text.</summary>
+        /// <summary>备用字段3</summary>
         String F_Bak3 { get; set; }
 
-        /// <summary>nvarchar(100) column, like F_Bak3 to F_Bak5. F_Bak1 is unlimited text.</summary>
+        /// <summary>备用字段4</summary>
         String F_Bak4 { get; set; }
 
-        /// <summary>nvarchar(100) column, like F_Bak3 to F_Bak5. F_Bak1 is unlimited text.</summary>
+        /// <summary>备用字段5</summary>
         String F_Bak5 { get; set; }
         #endregion
 

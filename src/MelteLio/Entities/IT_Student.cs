@@ -6,97 +6,97 @@ namespace MelteLio.Entities
     public partial interface IT_Student
     {
         #region 属性
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>序号</summary>
         Int32 F_Id { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>分类</summary>
         Int32 F_TypeId { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>编号</summary>
         String F_No { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>姓名</summary>
         String F_Name { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>年制</summary>
         Int32 F_YearNumId { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>年届</summary>
         Int32 F_YearInId { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>班级</summary>
         Int32 F_ClassId { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>头像图片</summary>
         String F_HeadImg { get; set; }
 
-        /// <summary>F_Id is marked as the key and as auto-increment by DataObjectField(true, true, ...). The</summary>
+        /// <summary>性别</summary>
         Int32 F_Sex { get; set; }
 
-        /// <summary>DateTime is not nullable here, so an unset birthday stays DateTime.MinValue. The column</summary>
+        /// <summary>生日</summary>
         DateTime F_Birthday { get; set; }
 
-        /// <summary>DateTime is not nullable here, so an unset birthday stays DateTime.MinValue. The column</summary>
+        /// <summary>家庭联系人姓名</summary>
         String F_HomeContact { get; set; }
 
-        /// <summary>DateTime is not nullable here, so an unset birthday stays DateTime.MinValue. The column</summary>
+        /// <summary>家庭联系地址</summary>
         String F_HomeAddress { get; set; }
 
-        /// <summary>DateTime is not nullable here, so an unset birthday stays DateTime.MinValue. The column</summary>
+        /// <summary>家庭固定电话</summary>
         String F_HomePhone { get; set; }
 
-        /// <summary>DateTime is not nullable here, so an unset birthday stays DateTime.MinValue. The column</summary>
+        /// <summary>家庭手机号码</summary>
         String F_MobilePhone { get; set; }
 
-        /// <summary>DateTime is not nullable here, so an unset birthday stays DateTime.MinValue. The column</summary>
+        /// <summary>入学日期</summary>
         DateTime F_InDate { get; set; }
 
-        /// <summary>DateTime is not nullable here, so an unset birthday stays DateTime.MinValue. The column</summary>
+        /// <summary>职务</summary>
         String F_Duty { get; set; }
 
-        /// <summary>"text" column with length int.MaxValue, so it has no length limit from the mapping,</summary>
+        /// <summary>备注说明</summary>
         String F_Info { get; set; }
 
-        /// <summary>"text" column with length int.MaxValue, so it has no length limit from the mapping,</summary>
+        /// <summary>添加日期</summary>
         DateTime F_AddDate { get; set; }
 
-        /// <summary>"text" column with length int.MaxValue, so it has no length limit from the mapping,</summary>
+        /// <summary>更新日期</summary>
         DateTime F_UpdateDate { get; set; }
 
-        /// <summary>"text" column with length int.MaxValue, so it has no length limit from the mapping,</summary>
+        /// <summary>添加人</summary>
         Int32 F_UserId { get; set; }
 
-        /// <summary>"text" column with length int.MaxValue, so it has no length limit from the mapping,</summary>
+        /// <summary>是否开通帐号</summary>
         Boolean F_IsUseAccount { get; set; }
 
-        /// <summary>"text" column with length int.MaxValue, so it has no length limit from the mapping,</summary>
+        /// <summary>账户</summary>
         String F_Account { get; set; }
 
-        /// <summary>Stored in nvarchar(200). The value is whatever the caller assigns, because this class</summary>
+        /// <summary>密码</summary>
         String F_Password { get; set; }
 
-        /// <summary>Stored in nvarchar(200). The value is whatever the caller assigns, because this class</summary>
+        /// <summary>备用字段1</summary>
         String F_Bak1 { get; set; }
 
-        /// <summary>Stored in nvarchar(200). The value is whatever the caller assigns, because this class</summary>
+        /// <summary>备用字段2</summary>
         String F_Bak2 { get; set; }
 
-        /// <summary>Stored in nvarchar(200). The value is whatever the caller assigns, because this class</summary>
+        /// <summary>备用字段3</summary>
         String F_Bak3 { get; set; }
 
-        /// <summary>Stored in nvarchar(200). The value is whatever the caller assigns, because this class</summary>
+        /// <summary>备用字段4</summary>
         String F_Bak4 { get; set; }
 
-        /// <summary>Stored in nvarchar(200). The value is whatever the caller assigns, because this class</summary>
+        /// <summary>备用字段5</summary>
         String F_Bak5 { get; set; }
 
-        /// <summary>Stored in nvarchar(200). The value is whatever the caller assigns, because this class</summary>
+        /// <summary>备用字段6</summary>
         String F_Bak6 { get; set; }
 
-        /// <summary>F_Bak7 and F_Bak8 are unlimited "text" columns, while F_Bak1 to F_Bak6 are capped at</summary>
+        /// <summary>备用字段7</summary>
         String F_Bak7 { get; set; }
 
-        /// <summary>F_Bak7 and F_Bak8 are unlimited "text" columns, while F_Bak1 to F_Bak6 are capped at</summary>
+        /// <summary>备用字段8</summary>
         String F_Bak8 { get; set; }
         #endregion
 
