@@ -290,14 +290,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 m_M.F_EndDate = DateTime.Parse(Request.Form["F_EndDate"].ToString());
                 m_M.F_AddDate = DateTime.Parse(Request.Form["F_AddDate"].ToString());
                 m_M.F_UpdateDate = DateTime.Parse(Request.Form["F_UpdateDate"].ToString());
-                if (Request.Form["Action"].ToString() == "Edit")
-                {
-                    m_M.F_UserId = int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString());
-                }
-                else
-                {
-                    m_M.F_UserId = int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString());
-                }
+                m_M.F_UserId = int.Parse(System.Web.HttpContext.Current.Session["UserId"].ToString());
                 m_M.F_TypeId = int.Parse(Request.Form["F_TypeId"].ToString());
                 m_M.F_Info = Request.Form["F_Info"].ToString();
             }
