@@ -543,11 +543,11 @@ namespace MelteLio.Common.Utils.Images
             Brush newbru = new SolidBrush(color);
             //字符串分割
             string[] s = str.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-            //单个字符串长度
-            int x = w - left - ((int)(Math.Ceiling(font.Size) / 72.0 * 96) + lineH);
-            int y = top;
             //行宽度
             int lineWidth = (int)(Math.Ceiling(font.Size) / 72.0 * 96) + lineH;
+            //单个字符串长度
+            int x = w - left - lineWidth;
+            int y = top;
 
             //每列可以写的高度
             int Content_H = h - top - bottom;
