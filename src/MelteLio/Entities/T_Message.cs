@@ -139,7 +139,7 @@ namespace MelteLio.Entities
                     {
                         strWhere += " and";
                     }
-                    strWhere += strSearchIds.Length > 0 ? " F_TypeId in(" + strSearchIds + ") " : " 1=0 ";
+                    strWhere += strSearchIds.Length > 0 ? " F_TypeId in(" + strSearchIds + ") " : " 1<>1 ";
                 }
                 catch
                 {
