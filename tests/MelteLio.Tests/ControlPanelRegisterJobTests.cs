@@ -47,8 +47,7 @@ namespace MelteLio.Tests
             Assert.DoesNotContain("i15小一", grades);
             Assert.Contains("|i15三年制|i15初二|系统管理员|", CellText(await Send("MasterUserLog/List", "strYearNumId=" + four)));
             // A head whose name has markup shows as text in the grade list.
-            await Add("User", "<b>i40头</b>", "", "F_Account=i40head", "F_DepartmentId=" + await Add("Department", "i40 office"), "F_PostId=" + await Add("Post", "i40 clerk"));
-            var head = Regex.Match(await Rows("User", "i40头"), "F_Id=(\\d+)").Groups[1].Value;
+            var head = await Add("User", "i40头", "", "F_Name=<b>i40头</b>", "F_Account=i40head", "F_DepartmentId=" + await Add("Department", "i40 office"), "F_PostId=" + await Add("Post", "i40 clerk"));
             Assert.Contains("更新成功", await Send("Grade/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + grade, "F_MasterUserId=" + head));
             Assert.Contains("&lt;b&gt;i40头&lt;/b&gt;", await Send("Grade/List"));
             var log = Id(await Send("MasterUserLog/Edit", "F_YearNumId=" + six, "F_GradeId=" + other, "F_MasterUserId=1", "F_Name=i15年段长记录"));
