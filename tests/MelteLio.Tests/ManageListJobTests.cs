@@ -39,6 +39,7 @@ namespace MelteLio.Tests
             var rows = await Rows(c, "plan one");
             Assert.DoesNotContain("plan two", rows);
             Assert.Contains("plan two", await Rows(c, "plan", "strOrder=F_Id", "pageSize=1", "currentPage=2"));
+            Assert.Contains("plan two", await Rows(c, "plan two", "strWhere=F_Id=0"));
             var id = Regex.Match(rows, "name=\"Item_ids\" value=\"(\\d+)\"").Groups[1].Value;
             form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
             Assert.Equal("Edit", form["Action"]);

@@ -133,6 +133,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                     pageSize = int.MaxValue;
                 }
             }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_BaseFilePager pager = T_BaseFile.GetPager(modelParams, strWhere, strOrder, currentPage, pageSize);
             List<T_BaseFile> models = pager.Data;
             if (isData == "false")
