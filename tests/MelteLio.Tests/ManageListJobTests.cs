@@ -141,6 +141,7 @@ namespace MelteLio.Tests
             var list = await Get("Manage/SystemConfig/List");
             Assert.Contains("Item_Init(\"/Manage/SystemConfig/List_Data\", \"/Manage/SystemConfig/Delete\", \"SystemConfig\", \"GET\")", list);
             Assert.Contains("school title", await Get("Manage/SystemConfig/List_Data?" + Query));
+            Assert.Contains("school title", await Get("Manage/SystemConfig/List_Data?" + Query.Replace("strWhere=", "strWhere=F_Id=0")));
             Assert.Contains("Item_ExportExcel('true', '/Manage/SystemConfig/List_Excel')", list);
             var xls = await app.Http.GetAsync("Manage/SystemConfig/List_Excel?isData=false&isAll=true&" + Query);
             Assert.Equal("school title", new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0).GetRow(1).GetCell(3).StringCellValue);

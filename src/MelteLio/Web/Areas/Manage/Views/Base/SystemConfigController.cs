@@ -27,6 +27,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         public ActionResult List_Data(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName,string strCommonId)
         {
             pageSize = PageUtils.PageSizeCookie(pageSize);
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             var dataCont = T_SystemConfig.GetPager(new T_SystemConfigParams() { F_TypeId = Int32.Parse(TypeId), F_Name = strName }, strWhere, strOrder, currentPage, pageSize);
             var rows = dataCont.Data;
             string pagestr = "";
@@ -144,6 +149,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 currentPage = 1;
                 pageSize = Int32.MaxValue;
+            }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
             }
             var dataCont = T_SystemConfig.GetPager(new T_SystemConfigParams() { F_TypeId = Int32.Parse(TypeId), F_Name = strName }, strWhere, strOrder, currentPage, pageSize);
             var rows = dataCont.Data;
