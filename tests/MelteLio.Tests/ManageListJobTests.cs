@@ -282,6 +282,7 @@ namespace MelteLio.Tests
             Assert.Contains("i36 &lt;b&gt;web&lt;/b&gt;", webRows);
             Assert.DoesNotContain("<b>", webRows);
             await Cycle("Role", "i12 role", "upbxd");
+            Assert.Contains("i12 role two", await Rows("Role", "i12 role", "strWhere=F_Id=0"));
             await Cycle("Module", "i12 module", "upbxd");
             await Cycle("Function", "i12 function", "pbxd");
             await Cycle("FunctionAction", "i12 action", "upbxd");

@@ -172,6 +172,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = int.MaxValue;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             //查询列表
             T_RolePager pager = T_Role.GetPager(searchInfo, strWhere, strOrder, currentPage, pageSize);
             List<T_Role> models = pager.Data;
