@@ -284,6 +284,7 @@ namespace MelteLio.Tests
             await Cycle("Role", "i12 role", "upbxd");
             Assert.Contains("i12 role two", await Rows("Role", "i12 role", "strWhere=F_Id=0"));
             await Cycle("Module", "i12 module", "upbxd");
+            Assert.Contains("i12 module two", await Rows("Module", "i12 module", "strWhere=F_Id=0"));
             await Cycle("Function", "i12 function", "pbxd");
             await Cycle("FunctionAction", "i12 action", "upbxd");
             await Cycle("Department", "i12 office", "ubxd");

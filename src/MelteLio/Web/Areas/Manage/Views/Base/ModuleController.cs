@@ -149,6 +149,10 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
                 pageSize = int.MaxValue;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) {
+                strOrder = "";
+            }
             var pager = T_Module.GetPager(Info, strWhere, strOrder, currentPage, pageSize);
 
             var models = pager.Data;
