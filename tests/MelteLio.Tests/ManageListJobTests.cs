@@ -287,6 +287,7 @@ namespace MelteLio.Tests
             Assert.Contains("i12 module two", await Rows("Module", "i12 module", "strWhere=F_Id=0"));
             await Cycle("Function", "i12 function", "pbxd");
             await Cycle("FunctionAction", "i12 action", "upbxd");
+            Assert.Contains("i12 action two", await Rows("FunctionAction", "i12 action", "strWhere=F_Id=0"));
             await Cycle("Department", "i12 office", "ubxd");
             await Cycle("Post", "i12 clerk", "upbxd");
 
