@@ -378,6 +378,7 @@ namespace MelteLio.Tests
         {
             await SignIn("admin", "admin123");
             await Cycle("Tag", "i12 tag", "upbxd");
+            Assert.Contains("i12 tag two", await Rows("Tag", "i12 tag", "strWhere=F_Id=0"));
             await Cycle("Tags", "i12 tags", "upbxd");
             await Cycle("Notices", "i12 notice", "upbxd");
             await Cycle("Message", "i12 message", "upxd");

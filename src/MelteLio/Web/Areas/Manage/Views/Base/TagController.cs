@@ -184,6 +184,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 //导出全部
                 pageSize = int.MaxValue;
             }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             //分页与排序
             T_TagPager pg = T_Tag.GetPager(o, strWhere, strOrder, currentPage, pageSize);
             //获取数据
