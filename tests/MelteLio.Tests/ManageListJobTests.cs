@@ -380,6 +380,7 @@ namespace MelteLio.Tests
             await Cycle("Tag", "i12 tag", "upbxd");
             Assert.Contains("i12 tag two", await Rows("Tag", "i12 tag", "strWhere=F_Id=0"));
             await Cycle("Tags", "i12 tags", "upbxd");
+            Assert.Contains("i12 tags two", await Rows("Tags", "i12 tags", "strWhere=F_Id=0"));
             await Cycle("Notices", "i12 notice", "upbxd");
             await Cycle("Message", "i12 message", "upxd");
             await Cycle("MessageRead", "i12 read", "upxd", "F_MessageId=" + await Add("Message", "i12 meeting"));

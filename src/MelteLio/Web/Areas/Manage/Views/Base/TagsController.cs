@@ -171,6 +171,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = int.MaxValue;
             }
             #endregion
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             MelteLio.Entities.T_TagsPager pager = MelteLio.Entities.T_Tags.GetPager(p, strWhere, strOrder, currentPage, pageSize);
             List<T_Tags> models = pager.Data;
             #region 导出数据
