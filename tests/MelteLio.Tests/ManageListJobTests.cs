@@ -382,6 +382,7 @@ namespace MelteLio.Tests
             await Cycle("Tags", "i12 tags", "upbxd");
             Assert.Contains("i12 tags two", await Rows("Tags", "i12 tags", "strWhere=F_Id=0"));
             await Cycle("Notices", "i12 notice", "upbxd");
+            Assert.Contains("i12 notice two", await Rows("Notices", "i12 notice", "strWhere=F_Id=0"));
             await Cycle("Message", "i12 message", "upxd");
             await Cycle("MessageRead", "i12 read", "upxd", "F_MessageId=" + await Add("Message", "i12 meeting"));
             // Dictionaries are kept: a second delete leaves them in the recycle bin.

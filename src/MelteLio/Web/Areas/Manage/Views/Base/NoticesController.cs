@@ -162,6 +162,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             catch { pParam.F_MarkStatus = -100; }
             if (isData == "false" && isAll == "true") pageSize = int.MaxValue;//导出全部数据
             #endregion
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             var pm = T_Notices.GetPager(pParam, strWhere, strOrder, currentPage, pageSize);
             List<T_Notices> models = pm.Data;
             if (isData == "false")//导出Excel
