@@ -384,6 +384,7 @@ namespace MelteLio.Tests
             await Cycle("Notices", "i12 notice", "upbxd");
             Assert.Contains("i12 notice two", await Rows("Notices", "i12 notice", "strWhere=F_Id=0"));
             await Cycle("Message", "i12 message", "upxd");
+            Assert.Contains("i12 message two", await Rows("Message", "i12 message", "strWhere=F_Id=0"));
             await Cycle("MessageRead", "i12 read", "upxd", "F_MessageId=" + await Add("Message", "i12 meeting"));
             // Dictionaries are kept: a second delete leaves them in the recycle bin.
             await Cycle("KeyValue", "i12 dict", "pbx");

@@ -51,6 +51,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 _Params.F_MarkStatus = -100;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_MessagePager _PagerInfo = T_Message.GetPager(_Params, strWhere, strOrder, currentPage, pageSize);
             List<T_Message> _ItemList = _PagerInfo.Data;
 
@@ -146,6 +151,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 _Params.F_MarkStatus = -100;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_MessagePager _PagerInfo = T_Message.GetPager(_Params, strWhere, strOrder, currentPage, pageSize);
 
             List<T_Message> sList = _PagerInfo.Data;
