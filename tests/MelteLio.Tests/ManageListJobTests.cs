@@ -386,6 +386,7 @@ namespace MelteLio.Tests
             await Cycle("Message", "i12 message", "upxd");
             Assert.Contains("i12 message two", await Rows("Message", "i12 message", "strWhere=F_Id=0"));
             await Cycle("MessageRead", "i12 read", "upxd", "F_MessageId=" + await Add("Message", "i12 meeting"));
+            Assert.Contains("i12 read two", await Rows("MessageRead", "i12 read", "strWhere=F_Id=0"));
             // Dictionaries are kept: a second delete leaves them in the recycle bin.
             await Cycle("KeyValue", "i12 dict", "pbx");
             await Cycle("KeyValueItem", "i12 item", "upbxd");

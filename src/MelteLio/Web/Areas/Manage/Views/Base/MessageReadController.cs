@@ -56,6 +56,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             {
                 p.F_MarkStatus = -100;
             }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_MessageReadPager pager = T_MessageRead.GetPager(p, strWhere, strOrder, currentPage, pageSize);
             List<T_MessageRead> list = pager.Data;
             string html = "";
@@ -121,6 +126,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             catch
             {
                 p.F_MarkStatus = -100;
+            }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
             }
             List<T_MessageRead> list = T_MessageRead.GetPager(p, strWhere, strOrder, currentPage, pageSize).Data;
             IList<string> _List = new List<string>();
