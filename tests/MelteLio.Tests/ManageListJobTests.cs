@@ -389,6 +389,7 @@ namespace MelteLio.Tests
             Assert.Contains("i12 read two", await Rows("MessageRead", "i12 read", "strWhere=F_Id=0"));
             // Dictionaries are kept: a second delete leaves them in the recycle bin.
             await Cycle("KeyValue", "i12 dict", "pbx");
+            Assert.Contains("i12 dict two", await Rows("KeyValue", "i12 dict", "strWhere=F_Id=0"));
             await Cycle("KeyValueItem", "i12 item", "upbxd");
             await Cycle("Type", "i12 type", "pbxd");
 
