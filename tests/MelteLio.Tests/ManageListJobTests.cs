@@ -391,6 +391,7 @@ namespace MelteLio.Tests
             await Cycle("KeyValue", "i12 dict", "pbx");
             Assert.Contains("i12 dict two", await Rows("KeyValue", "i12 dict", "strWhere=F_Id=0"));
             await Cycle("KeyValueItem", "i12 item", "upbxd");
+            Assert.Contains("i12 item two", await Rows("KeyValueItem", "i12 item", "strWhere=F_Id=0"));
             await Cycle("Type", "i12 type", "pbxd");
 
             var form = await Form("Manage/LanguageType/Edit?Action=Add");
