@@ -393,6 +393,7 @@ namespace MelteLio.Tests
             await Cycle("KeyValueItem", "i12 item", "upbxd");
             Assert.Contains("i12 item two", await Rows("KeyValueItem", "i12 item", "strWhere=F_Id=0"));
             await Cycle("Type", "i12 type", "pbxd");
+            Assert.Contains("i12 type two", await Rows("Type", "i12 type", "strWhere=F_Id=0"));
 
             var form = await Form("Manage/LanguageType/Edit?Action=Add");
             form["F_Name"] = "i12 english";
