@@ -403,6 +403,7 @@ namespace MelteLio.Tests
             Assert.Contains("Item_Init(\"/Manage/LanguageType/Action_GetLanguageTypeList\"", await Get("Manage/LanguageType/List"));
             var list = JsonConvert.DeserializeObject<string[]>(await Post("Manage/LanguageType/Action_GetLanguageTypeList", query))[0];
             Assert.Contains("i12 english", list);
+            Assert.Contains("i12 english", await Send("Manage/LanguageType/List", "strName=i12", "strWhere=F_Id=0"));
             Assert.Equal("[\"true\"]", await Get("Manage/LanguageType/Action_DeleteLanguageTypeByIds?ids=" + Regex.Match(list, "LanguageType_DelItem\\('(\\d+)").Groups[1].Value + ","));
             Assert.DoesNotContain("i12 english", await Post("Manage/LanguageType/Action_GetLanguageTypeList", query));
 

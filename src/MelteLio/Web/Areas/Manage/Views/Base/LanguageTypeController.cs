@@ -249,7 +249,7 @@ if(listHeadCn.IndexOf("类别ID") >= 0)
         public ActionResult Action_GetLanguageTypeList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> NewsModelList = new List<string>();
-            NewsModelList.Add(Static_GetLanguageTypeList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            NewsModelList.Add(Static_GetLanguageTypeList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(NewsModelList, JsonRequestBehavior.AllowGet);
         }
 
