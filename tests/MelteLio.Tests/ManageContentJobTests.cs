@@ -38,6 +38,7 @@ namespace MelteLio.Tests
             var rows = await Rows(c, "i13 " + c + " one", listed);
             Assert.DoesNotContain(" two", rows);
             Assert.Contains(" two", await Rows(c, "i13 " + c + " two", listed));
+            Assert.Contains(" two", await Rows(c, "i13 " + c + " two", listed, "strWhere=F_Id=0"));
             Assert.Contains(" two", await Rows(c, "i13 " + c, listed, "pageSize=1", "currentPage=2"));
 
             var id = Regex.Match(rows, "name=\"Item_ids\" value=\"(\\d+)\"").Groups[1].Value;

@@ -165,6 +165,11 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = Int32.MaxValue;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_RecommendPager pager = T_Recommend.GetPager(pams, strWhere, strOrder, currentPage, pageSize);
 
             List<T_Recommend> pagerList = pager.Data;
