@@ -156,6 +156,11 @@ namespace MelteLio.Web.Areas.Manage.Views
                     pageSize = int.MaxValue;
                 }
             }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             var _list = MelteLio.Entities.T_CmsAdItem.GetPager(_params, strWhere, strOrder, currentPage, pageSize);
             List<MelteLio.Entities.T_CmsAdItem> allModels = _list.Data;
             if (isData == "false")
