@@ -158,6 +158,11 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_CmsFriendLinkPager mT_CmsFriendLinkPager = T_CmsFriendLink.GetPager(mT_CmsFriendLinkParams, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsFriendLink> modelList = mT_CmsFriendLinkPager.Data;
             if (isData == "false")
