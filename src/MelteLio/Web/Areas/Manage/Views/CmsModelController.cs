@@ -294,6 +294,11 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
             #endregion
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_CmsModelPager model = T_CmsModel.GetPager(strMap, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsModel> models = model.Data;
             #region[Excel导出]
