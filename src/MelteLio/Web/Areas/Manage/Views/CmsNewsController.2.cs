@@ -175,6 +175,11 @@ namespace MelteLio.Web.Areas.Manage.Views
             {
                 pageSize = Int32.MaxValue;
             }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             var catalog = Entities.T_CmsNews.GetPager(p, strWhere, strOrder, currentPage, pageSize);
             var list = catalog.Data;
             string msg = "";
