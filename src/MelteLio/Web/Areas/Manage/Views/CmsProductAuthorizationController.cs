@@ -156,6 +156,11 @@ namespace MelteLio.Web.Areas.Manage.Views
             {
                 pageSize = Int32.MaxValue;
             }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_CmsProductAuthorizationPager _pager = T_CmsProductAuthorization.GetPager(_params, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsProductAuthorization> models = _pager.Data;
             if (isData == "false")
