@@ -167,6 +167,11 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_CmsProductDownloadPager pager = T_CmsProductDownload.GetPager(strParams, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsProductDownload> models = pager.Data;
             if (isData == "false")
