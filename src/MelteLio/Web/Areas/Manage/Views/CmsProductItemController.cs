@@ -172,6 +172,11 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
 
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_CmsProductItemPager pager = T_CmsProductItem.GetPager(models, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsProductItem> ls = pager.Data;
 
