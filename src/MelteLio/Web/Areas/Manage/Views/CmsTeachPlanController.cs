@@ -158,6 +158,11 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
             #endregion
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             T_CmsTeachPlanPager pager = T_CmsTeachPlan.GetPager(routeValue, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsTeachPlan> models = pager.Data;
             if (isData == "false")
