@@ -111,6 +111,11 @@ namespace MelteLio.Web.Areas.Manage.Views
             #endregion
             if (isData == "false" && isAll == "true")
             { pageSize = int.MaxValue; }
+            strWhere = "";
+            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                strOrder = "";
+            }
             var _pager = T_CmsVedio.GetPager(_para, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsVedio> list = _pager.Data;
             #region Excel导出
