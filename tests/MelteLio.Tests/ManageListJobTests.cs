@@ -280,6 +280,7 @@ namespace MelteLio.Tests
             Assert.Contains("添加成功", await Save("UserWeb", web));
             var webRows = await Rows("UserWeb", "i36");
             Assert.Contains("i36 &lt;b&gt;web&lt;/b&gt;", webRows);
+            Assert.Contains("i36 &lt;b&gt;web&lt;/b&gt;", await Rows("UserWeb", "i36", "strWhere=F_Id=0"));
             Assert.DoesNotContain("<b>", webRows);
             await Cycle("Role", "i12 role", "upbxd");
             Assert.Contains("i12 role two", await Rows("Role", "i12 role", "strWhere=F_Id=0"));
