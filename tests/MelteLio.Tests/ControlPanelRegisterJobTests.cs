@@ -224,6 +224,7 @@ namespace MelteLio.Tests
             Assert.Contains("|i15七年制|i152042届|i15高一|i15五班|i15春季学期|i15期中|i15化学|i15期中化学|", CellText(exams));
             Assert.DoesNotContain("i15补考", exams);
             Assert.Contains("i15期中化学", await Send("Exam/List", "strName=i15期中"));
+            Assert.Contains("i15期中化学", await Send("Exam/List", "strName=i15期中", "strWhere=F_Id=0"));
             Assert.Contains("true", await Delete("Exam", other));
             Assert.DoesNotContain("i15补考", await Send("Exam/List", year));
 

@@ -2115,7 +2115,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
         public ActionResult Action_GetExamList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strYearInId, string strGradeId, string strClassId, string strTermId, string strCommonExamId, string strCourseId, string strUserId)
         {
             List<string> li = new List<string>();
-            li.Add(Static_GetExamList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strGradeId, strClassId, strTermId, strCommonExamId, strCourseId, strUserId));
+            li.Add(Static_GetExamList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strGradeId, strClassId, strTermId, strCommonExamId, strCourseId, strUserId));
             return Json(li);
         }
 
