@@ -244,7 +244,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetFunctionList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> strInto = new List<string>();
-            strInto.Add(Static_GetFunctionList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            strInto.Add(Static_GetFunctionList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(strInto, JsonRequestBehavior.AllowGet);
         }
 
