@@ -50,6 +50,7 @@ namespace MelteLio.Tests
             var head = await Add("User", "i40头", "", "F_Name=<b>i40头</b>", "F_Account=i40head", "F_DepartmentId=" + await Add("Department", "i40 office"), "F_PostId=" + await Add("Post", "i40 clerk"));
             Assert.Contains("更新成功", await Send("Grade/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + grade, "F_MasterUserId=" + head));
             Assert.Contains("&lt;b&gt;i40头&lt;/b&gt;", await Send("Grade/List"));
+            Assert.Contains("&lt;b&gt;i40头&lt;/b&gt;", await Send("Grade/List", "strWhere=F_Id=0"));
             var log = Id(await Send("MasterUserLog/Edit", "F_YearNumId=" + six, "F_GradeId=" + other, "F_MasterUserId=1", "F_Name=i15年段长记录"));
             Assert.Contains("totalcount='1'", await Send("MasterUserLog/List", "strName=i15年段长记录"));
             Assert.Contains("true", await Delete("MasterUserLog", log));

@@ -429,7 +429,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetGradeList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strYearNumId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(GradeController.Static_GetGradeList(strWhere,strOrder, pageSize, currentPage, TypeId, strYearNumId, strName));
+            list.Add(GradeController.Static_GetGradeList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strYearNumId, strName));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
