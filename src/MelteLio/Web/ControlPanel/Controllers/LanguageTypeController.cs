@@ -237,7 +237,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetLanguageTypeList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> strInto = new List<string>();
-            strInto.Add(Static_GetLanguageTypeList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            strInto.Add(Static_GetLanguageTypeList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(strInto, JsonRequestBehavior.AllowGet);
         }
 
