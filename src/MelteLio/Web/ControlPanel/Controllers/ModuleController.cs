@@ -254,7 +254,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetModuleList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> txtcontent = new List<string>();
-            txtcontent.Add(Static_GetModuleList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            txtcontent.Add(Static_GetModuleList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(txtcontent, JsonRequestBehavior.AllowGet);
         }
 
