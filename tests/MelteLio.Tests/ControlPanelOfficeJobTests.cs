@@ -60,6 +60,7 @@ namespace MelteLio.Tests
                 Assert.DoesNotContain(b, list);
             }
             Assert.Contains("i16丙News", await Get("News/View/" + Regex.Match(await Rows("News/List", "strName=i16丙"), "News_DelItem\\('(\\d+)'").Groups[1].Value));
+            Assert.Contains("i16丙News", await Rows("News/List", "strName=i16丙", "strWhere=F_Id=0"));
             Assert.Contains("名称不能为空", await Send("Memorandum/Edit", "F_Name= ", "F_Info=内容"));
             Assert.Contains("内容不能为空", await Send("Memorandum/Edit", "F_Name=i16备忘", "F_Info= "));
         }

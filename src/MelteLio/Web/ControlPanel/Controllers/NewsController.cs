@@ -200,7 +200,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetNewsList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId,string strName)
         {
             List<string> _List = new List<string>();
-            _List.Add(Static_GetNewsList(strWhere, strOrder, pageSize, currentPage,  TypeId,strName));
+            _List.Add(Static_GetNewsList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage,  TypeId,strName));
             return Json(_List, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Action_DeleteNewsByIds(string ids)
