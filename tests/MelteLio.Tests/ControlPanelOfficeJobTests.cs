@@ -195,6 +195,7 @@ namespace MelteLio.Tests
             Assert.Contains("name=\"ids\" value=\"" + their + "\"", await Rows(all));
             Assert.Contains("更新成功", await Send("OaDiscussionItem/Edit?Action=Edit&F_TypeId=1000010582&F_Id=" + mine, "F_Name=i16去海边"));
             Assert.Contains("i16去海边", await Rows("OaDiscussionItem/List", "strName=i16去海"));
+            Assert.Contains("i16去海边", await Rows("OaDiscussionItem/List", "strName=i16去海", "strWhere=F_Id=0"));
             Assert.Contains("i16去海边", await Rows("OaDiscussionItem/ListForSearch", "strName=i16去海"));
             Assert.Contains("i16去海边", await Get("OaDiscussionItem/View/" + mine));
             Assert.Contains("true", await Delete("OaDiscussionItem", their));

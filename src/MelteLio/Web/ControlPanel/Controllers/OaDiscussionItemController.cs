@@ -815,28 +815,28 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaDiscussionItemList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> result = new List<string>();
-            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult Action_GetOaDiscussionItemList_ListForSearch(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> result = new List<string>();
-            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList_ListForSearch(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList_ListForSearch("", Array.Exists(HeadEn_ListForSearch, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult Action_GetOaDiscussionItemList_ListForEdit(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strOaDiscussionId, string strDepartmentId, string strUserId, string strBeginDate, string strEndDate)
         {
             List<string> result = new List<string>();
-            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList_ListForEdit(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strOaDiscussionId, strDepartmentId, strUserId, strBeginDate, strEndDate));
+            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList_ListForEdit("", Array.Exists(HeadEn_ListForEdit, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strOaDiscussionId, strDepartmentId, strUserId, strBeginDate, strEndDate));
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult Action_GetOaDiscussionItemList_ListForEditAdmin(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strOaDiscussionId, string strDepartmentId, string strUserId, string strBeginDate, string strEndDate)
         {
             List<string> result = new List<string>();
-            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList_ListForEditAdmin(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strOaDiscussionId, strDepartmentId, strUserId, strBeginDate, strEndDate));
+            result.Add(OaDiscussionItemController.Static_GetOaDiscussionItemList_ListForEditAdmin("", Array.Exists(HeadEn_ListForEditAdmin, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strOaDiscussionId, strDepartmentId, strUserId, strBeginDate, strEndDate));
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
