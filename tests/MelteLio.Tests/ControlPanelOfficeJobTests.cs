@@ -157,6 +157,7 @@ namespace MelteLio.Tests
                 Assert.Contains("i16布线" + c, mine);
                 Assert.DoesNotContain("i16书架" + c, mine);
                 Assert.Contains("i16书架" + c, await Rows(c + "/List", "strName=i16"));
+                Assert.Contains("i16书架" + c, await Rows(c + "/List", "strName=i16", "strWhere=F_Id=0"));
                 Assert.Contains("更新成功", await Send(c + "/Edit?Action=Edit&F_TypeId=" + type + "&F_Id=" + item, "F_Name=i16机房" + c));
                 Assert.Contains("i16机房" + c, await Rows(c + "/ListForSearch", "strName=i16机房"));
                 Assert.Contains("i16机房" + c, await Get(c + "/View/" + item));

@@ -633,7 +633,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaProjectActionItemList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId,string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetOaProjectActionItemList(strWhere, strOrder, pageSize, currentPage, TypeId,strName));
+            list.Add(Static_GetOaProjectActionItemList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId,strName));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
@@ -649,7 +649,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaProjectActionItemList_ListForSearch(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId,string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetOaProjectActionItemList_ListForSearch(strWhere, strOrder, pageSize, currentPage, TypeId,strName));
+            list.Add(Static_GetOaProjectActionItemList_ListForSearch("", Array.Exists(HeadEn_ListForSearch, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId,strName));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
@@ -665,7 +665,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetOaProjectActionItemList_ListForEdit(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId,string strName,string strOaProjectId)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetOaProjectActionItemList_ListForEdit(strWhere, strOrder, pageSize, currentPage, TypeId,strName,strOaProjectId));
+            list.Add(Static_GetOaProjectActionItemList_ListForEdit("", Array.Exists(HeadEn_ListForEdit, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId,strName,strOaProjectId));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
