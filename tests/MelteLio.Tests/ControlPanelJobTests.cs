@@ -175,8 +175,9 @@ namespace MelteLio.Tests
             await SignIn("classkeeper", "keeper123");
             Assert.Equal(new[] { "/Class/List" }, Regex.Matches(await Get("Manage/User/GetUserPermit"), "\"url\":\"(/[^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value));
             Assert.Equal(HttpStatusCode.OK, (await app.Http.GetAsync("Class/List")).StatusCode);
-            // A user who masters no class gets empty class, student and score lists.
+            // A user who masters no class gets empty class, student and score lists, and teaching none, an empty exam list.
             foreach (var list in new[] { "Class/List", "Student/List", "Result/AllList" }) Assert.Contains("totalcount='0'", await Send(list));
+            Assert.Contains("totalcount='0'", Regex.Unescape(await Post("Exam/Action_GetExamList?strWhere=&strOrder=&pageSize=-1&currentPage=1&TypeId=&strName=&strYearNumId=all&strYearInId=all&strGradeId=&strClassId=&strTermId=all&strCommonExamId=all&strCourseId=&strUserId=0")));
             Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaNews/List")).RequestMessage.RequestUri.AbsolutePath);
         }
 

@@ -200,7 +200,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                 string teacherSql = cpSql.Replace("$User", userInfo.F_Id.ToString());
                 var dt = XCode.DataAccessLayer.DAL.Create("MelteLio").Select(teacherSql).Tables[0];
-                strWhere += " and (";
+                strWhere += (strWhere.Trim() != "" ? " and" : "") + " (";
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     if (i != 0)
@@ -212,7 +212,7 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                         strWhere += " (f_classid=" + dt.Rows[i][0].ToString() + " and f_courseid=" + dt.Rows[i][1].ToString() + ") ";
                     }
                 }
-                strWhere += " )";
+                strWhere += dt.Rows.Count == 0 ? " 1=0 )" : " )";
             }
 
 
