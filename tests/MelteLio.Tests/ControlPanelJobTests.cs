@@ -82,6 +82,8 @@ namespace MelteLio.Tests
             Assert.Contains("添加成功", await Send(exam, "F_StudentId=" + li, "F_Num=52"));
             Assert.Contains("<td>期末数学</td><td>张三</td><td><span style='color:green;line-height:21px;font-weight:bold;'>88</span></td>",
                 await Send("Result/ListForStudent/" + zhang + "?StudentId=" + zhang));
+            Assert.Contains("<td>期末数学</td><td>张三</td><td><span style='color:green;line-height:21px;font-weight:bold;'>88</span></td>",
+                await Send("Result/ListForStudent/" + zhang + "?StudentId=" + zhang, "strWhere=F_Id=0"));
 
             // The class reports: the average, and the pass rate (passed / F_AllDoNum); the export holds the same rows.
             var query = "?" + string.Join("&", when);

@@ -237,10 +237,14 @@ namespace MelteLio.Tests
             Id(await Send("Result/Edit?ExamId=" + exam, "F_StudentId=" + zhou, "F_Num=90"));
             Assert.Contains("更新成功", await Send("Result/Edit?Action=Edit&F_TypeId=0&ExamId=" + exam + "&F_Id=" + low, "F_Num=70"));
             Assert.Contains("|i15期中化学|i15孙一|70|", CellText(await Send(scores)));
+            Assert.Contains("|i15期中化学|i15孙一|70|", CellText(await Send(scores, "strWhere=F_Id=0")));
             var teacher = Id(await Send("ClassTeacher/Edit", klass.Concat(new[] { "F_CourseId=" + course, "F_TeacherId=1" }).ToArray()));
             var reports = await Send("Class/ListForReport", "strName=i15五");
             foreach (var list in new[] { Send("Result/AllList", year), Send("Result/AllList"), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value),
                 Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher) })
+                Assert.Contains("|i15期中化学|i15周二|90|", CellText(await list));
+            foreach (var list in new[] { Send("Result/AllList", "strWhere=F_Id=0"), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value, "strWhere=F_Id=0"),
+                Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher, "strWhere=F_Id=0") })
                 Assert.Contains("|i15期中化学|i15周二|90|", CellText(await list));
 
             // The reports: each a form (from the class, class teacher or pupil rows), its query and its Excel export.

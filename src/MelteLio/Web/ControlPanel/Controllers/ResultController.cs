@@ -1744,7 +1744,7 @@ where
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetResultList(strWhere, strOrder, pageSize, currentPage, TypeId, strName,ExamId));
+            list.Add(Static_GetResultList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName,ExamId));
             return Json(list, JsonRequestBehavior.AllowGet);
 
         }
@@ -1763,7 +1763,7 @@ where
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetResultListAllList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId,strGradeId,strClassId,strTermId,strCommonExamId,strCourseId));
+            list.Add(Static_GetResultListAllList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId,strGradeId,strClassId,strTermId,strCommonExamId,strCourseId));
             return Json(list, JsonRequestBehavior.AllowGet);
 
         }
@@ -1782,7 +1782,7 @@ where
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetResultList_ListForStudent(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strGradeId, strTermId, strCommonExamId, strCourseId,strStudentId));
+            list.Add(Static_GetResultList_ListForStudent("", Array.Exists(HeadEn_ListForStudent, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strGradeId, strTermId, strCommonExamId, strCourseId,strStudentId));
             return Json(list, JsonRequestBehavior.AllowGet);
 
         }
@@ -1801,7 +1801,7 @@ where
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetResultList_ListForClassTeacher(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strGradeId, strTermId, strCommonExamId, strCourseId,strclassId));
+            list.Add(Static_GetResultList_ListForClassTeacher("", Array.Exists(HeadEn_ForClassTeacher, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strGradeId, strTermId, strCommonExamId, strCourseId,strclassId));
             return Json(list, JsonRequestBehavior.AllowGet);
 
         }
@@ -1821,7 +1821,7 @@ where
         {
 
             List<string> list = new List<string>();
-            list.Add(Static_GetResultList_ListForClassTeacher(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strGradeId, strTermId, strCommonExamId, strCourseId,strclassId));
+            list.Add(Static_GetResultList_ListForClassTeacher("", Array.Exists(HeadEn_ForClassTeacher, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strGradeId, strTermId, strCommonExamId, strCourseId,strclassId));
             return Json(list, JsonRequestBehavior.AllowGet);
 
         }
