@@ -169,6 +169,7 @@ namespace MelteLio.Tests
             Assert.Contains("i15赵六", await Send("Student/List", "strClassId=" + id, "pageSize=1", "currentPage=2"));
             var pupils = await Send("Student/List", "strName=i15王", "pageSize=20");
             Assert.Contains("|i15王小五|i15五年制|i152041届|i15四班|", CellText(pupils));
+            Assert.Contains("|i15王小五|i15五年制|i152041届|i15四班|", CellText(await Send("Student/List", "strName=i15王", "pageSize=20", "strWhere=F_Id=0")));
             Assert.DoesNotContain("i15赵六", pupils);
             Assert.Contains("在用", await Delete("Class", id));
             Assert.Contains("true", await Delete("Class", Id(await Send("Class/Edit", klass[0], klass[1], "F_Name=i15空班"))));
@@ -181,8 +182,10 @@ namespace MelteLio.Tests
             // The account page's save (a new password, a new name) keeps the account.
             Assert.Contains("更新成功", await Send("Student/AccountEdit?Action=Edit&F_TypeId=0&F_Id=" + wang, "F_Password=i15secret", "F_Name=i15王大五"));
             Assert.Contains("|i15王大五|i15五年制|i152041届|i15四班|" + wang + "_i15王小五|", CellText(await Send("Student/AccountList", "strName=i15王")));
+            Assert.Contains("|i15王大五|i15五年制|i152041届|i15四班|" + wang + "_i15王小五|", CellText(await Send("Student/AccountList", "strName=i15王", "strWhere=F_Id=0")));
             var reports = await Send("Student/ListForReport", "strName=i15");
             Assert.Contains("/Result/ListForStudent/" + wang + "?StudentId=" + wang, reports);
+            Assert.Contains("/Result/ListForStudent/" + wang + "?StudentId=" + wang, await Send("Student/ListForReport", "strName=i15", "strWhere=F_Id=0"));
             Assert.Contains("/Exam/Student_Course/" + wang + "?StudentId=" + wang, reports);
 
             var parents = await Send("Parent/List", "strName=i15赵");

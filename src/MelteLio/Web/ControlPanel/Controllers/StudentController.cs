@@ -943,7 +943,7 @@ where
         /// <summary>
         /// 异步获取相应列表:基础管理
         /// </summary>
-        /// <param name="strWhere">查询的条件，如年制、年届、班级等</param>
+        /// <param name="strWhere">不用：不收客户端的条件（年制、年届、班级等由各自的参数给出）</param>
         /// <param name="strOrder">自定义排序 </param>
         /// <param name="pageSize">每页尺寸</param>
         /// <param name="currentPage">当前页</param>
@@ -953,14 +953,14 @@ where
             , string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strSex)
         {
             List<string> Html = new List<string>();
-            Html.Add(Static_GetStudentList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strSex));
+            Html.Add(Static_GetStudentList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strSex));
             return Json(Html, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
         /// 异步获取相应列表:账户管理
         /// </summary>
-        /// <param name="strWhere">查询的条件，如年制、年届、班级等</param>
+        /// <param name="strWhere">不用：不收客户端的条件（年制、年届、班级等由各自的参数给出）</param>
         /// <param name="strOrder">自定义排序 </param>
         /// <param name="pageSize">每页尺寸</param>
         /// <param name="currentPage">当前页</param>
@@ -970,13 +970,13 @@ where
             , string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strSex)
         {
             List<string> Html = new List<string>();
-            Html.Add(Static_GetStudentListForAccount(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strSex));
+            Html.Add(Static_GetStudentListForAccount("", Array.Exists(HeadEnForAccount, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strSex));
             return Json(Html, JsonRequestBehavior.AllowGet);
         }
         /// <summary>
         /// 异步获取相应列表:成绩管理
         /// </summary>
-        /// <param name="strWhere">查询的条件，如年制、年届、班级等</param>
+        /// <param name="strWhere">不用：不收客户端的条件（年制、年届、班级等由各自的参数给出）</param>
         /// <param name="strOrder">自定义排序 </param>
         /// <param name="pageSize">每页尺寸</param>
         /// <param name="currentPage">当前页</param>
@@ -986,7 +986,7 @@ where
             , string TypeId, string strName, string strYearNumId, string strYearInId, string strClassId, string strSex)
         {
             List<string> Html = new List<string>();
-            Html.Add(Static_GetStudentListListForReport(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strSex));
+            Html.Add(Static_GetStudentListListForReport("", Array.Exists(HeadEn_ListForReport, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strYearInId, strClassId, strSex));
             return Json(Html, JsonRequestBehavior.AllowGet);
         }
         #endregion
