@@ -24,6 +24,7 @@ namespace MelteLio.Tests
             var chinese = Id(await Send("Subject/Edit", "F_Name=语文"));
             var list = await Send("Subject/List", "strName=语");
             Assert.Contains("<td>语文</td>", list);
+            Assert.Contains("<td>语文</td>", await Send("Subject/List", "strName=语", "strWhere=F_Id=0"));
             Assert.DoesNotContain("<td>数学</td>", list);
             // The row's links carry its id; the delete link's ids go to Action_DeleteSubjectByIds.
             Assert.Contains("Subject_DelItem('" + chinese + "')", list);

@@ -212,7 +212,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             List<string> Rev = new List<string>();
 
-            Rev.Add(Static_GetSubjectList(strWhere,strOrder,pageSize,currentPage,TypeId,strName));
+            Rev.Add(Static_GetSubjectList("",Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "",pageSize,currentPage,TypeId,strName));
 
             return Json(Rev,JsonRequestBehavior.AllowGet);
         }
