@@ -81,6 +81,7 @@ namespace MelteLio.Tests
                 Id(await Send(c + "/Edit", "F_Name=i15乙" + c));
                 var found = await Send(c + "/List", "strName=i15甲" + c);
                 Assert.Contains("|i15甲" + c + "|", CellText(found));
+                Assert.Contains("|i15甲" + c + "|", CellText(await Send(c + "/List", "strName=i15甲" + c, "strWhere=F_Id=0")));
                 Assert.DoesNotContain("i15乙" + c, found);
                 Assert.Contains("更新成功", await Send(c + "/Edit?Action=Edit&F_TypeId=0&F_Id=" + first, "F_Name=i15丙" + c));
                 var second = await Send(c + "/List", "strName=" + c, "pageSize=1", "currentPage=2");

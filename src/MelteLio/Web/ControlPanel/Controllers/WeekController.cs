@@ -106,7 +106,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetWeekList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> list = new List<string>();
-            list.Add(Static_GetWeekList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            list.Add(Static_GetWeekList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return base.Json(list, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Edit()
