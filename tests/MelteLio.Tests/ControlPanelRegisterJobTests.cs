@@ -40,6 +40,7 @@ namespace MelteLio.Tests
             var other = Id(await Send("Grade/Edit?YearNumId=" + six, "F_Name=i15小一", "F_Value=1"));
             var list = await Send("YearNum/List", "strName=i15三");
             Assert.Contains("|i15三年制|3年||未添加完整|含1个年级|", CellText(list));
+            Assert.Contains("|i15三年制|3年||未添加完整|含1个年级|", CellText(await Send("YearNum/List", "strName=i15三", "strWhere=F_Id=0")));
             Assert.DoesNotContain("i15六年制", list);
             // Its grades' page (the row's link) lists that year num's grades.
             var grades = CellText(await Send(Regex.Match(list, "/Grade/List/10159/" + four).Value));

@@ -298,7 +298,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetYearNumList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> listMsg = new List<string>();
-            listMsg.Add(Static_GetYearNumList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            listMsg.Add(Static_GetYearNumList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(listMsg, JsonRequestBehavior.AllowGet);
         }
 
