@@ -106,6 +106,7 @@ namespace MelteLio.Tests
             var rela = Id(await Send("YearNumCourseRela/Edit", "F_YearNumId=" + yearNum, "F_CourseId=" + art, "F_IsUse=true"));
             Assert.Contains("更新成功", await Send("YearNumCourseRela/Edit?Action=Edit&F_TypeId=0&F_Id=" + rela, "F_CourseId=" + math));
             Assert.Contains("|i15二年制|i15代数|", CellText(await Send("YearNumCourseRela/List", "strYearNumId=" + yearNum)));
+            Assert.Contains("|i15二年制|i15代数|", CellText(await Send("YearNumCourseRela/List", "strYearNumId=" + yearNum, "strWhere=F_Id=0")));
             Assert.Equal("[[\"all\",\"请选择课程\"],[\"" + math + "\",\"i15代数\"]]", await Get("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=" + yearNum));
             Assert.Equal("[[\"0\",\"请先选择年制\"]]", await Get("YearNumCourseRela/GetItemInfoByYearNumId?yearNumId=all"));
             var slot = klass.Concat(new[] { "F_WeekId=" + Id(await Send("Week/Edit", "F_Name=i15周二")), "F_DayId=" + Id(await Send("Day/Edit", "F_Name=i15第三节")) }).ToArray();

@@ -342,7 +342,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// <summary>
         /// 方法描述:返回[年制课程]数据列表
         /// </summary>
-        /// <param name="strWhere">查询语句,不包括“where”</param>
+        /// <param name="strWhere">不用：不收客户端的查询语句</param>
         /// <param name="strOrder">排序语句,不包括“order By”</param>
         /// <param name="pageSize">每页显示数量,-1为首次加载，读取cookies</param>
         /// <param name="currentPage">当前页数</param>
@@ -352,7 +352,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetYearNumCourseRelaList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strYearNumId, string strCourseId)
         {
             List<string> OutResult = new List<string>();
-            OutResult.Add(Static_GetYearNumCourseRelaList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strYearNumId, strCourseId));
+            OutResult.Add(Static_GetYearNumCourseRelaList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strCourseId));
             return Json(OutResult, JsonRequestBehavior.AllowGet);
         }
 
