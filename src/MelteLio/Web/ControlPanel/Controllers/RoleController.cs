@@ -294,7 +294,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetRoleList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> Item_Returnstr = new List<string>();
-            Item_Returnstr.Add(Static_GetRoleList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            Item_Returnstr.Add(Static_GetRoleList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(Item_Returnstr, JsonRequestBehavior.AllowGet);
         }
 
