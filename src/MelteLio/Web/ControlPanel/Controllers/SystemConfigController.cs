@@ -235,7 +235,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetSystemConfigList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName)
         {
             List<string> listString = new List<string>();
-            listString.Add(Static_GetSystemConfigList(strWhere, strOrder, pageSize, currentPage, TypeId, strName));
+            listString.Add(Static_GetSystemConfigList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName));
             return Json(listString, JsonRequestBehavior.AllowGet);
         }
 
