@@ -310,7 +310,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public ActionResult Action_GetTagList(string strWhere, string strOrder, int pageSize, int currentPage, string TypeId, string strName, string strIsSystemItem,string strIsView)
         {
             List<string> TagList = new List<string>();
-            TagList.Add(Static_GetTagList(strWhere, strOrder, pageSize, currentPage, TypeId, strName, strIsSystemItem,strIsView));
+            TagList.Add(Static_GetTagList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strIsSystemItem,strIsView));
             return Json(TagList, JsonRequestBehavior.AllowGet);
         }
 
