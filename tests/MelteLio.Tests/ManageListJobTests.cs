@@ -220,8 +220,9 @@ namespace MelteLio.Tests
 
         /// <summary>A list-family controller's own jobs on records made through its add action (set: fields typed in): its list
         /// page calls its data action; a mistake gets the code's message (u: a second add of a name, else a sort order that is no
-        /// number); a search narrows, edit changes, the view shows, delete sends a record to the recycle bin; jobs: p) paging moves,
-        /// b) a status batch moves the row, x) the Excel export the list page calls holds its row, d) a second delete removes it.</summary>
+        /// number); a search narrows, a where text of the client's own hides nothing, edit changes, the view shows, delete sends a
+        /// record to the recycle bin; jobs: p) paging moves, b) a status batch moves the row, x) the Excel export the list page calls
+        /// holds its row, d) a second delete removes it.</summary>
         async Task Cycle(string c, string name, string jobs, params string[] set)
         {
             var list = await Get("Manage/" + c + "/List");
@@ -234,6 +235,7 @@ namespace MelteLio.Tests
             Assert.Contains(jobs.Contains("u") ? "名称已经存在" : "内容输入格式有误", await Save(c, form));
             await Add(c, name + " two", "", set);
             Assert.DoesNotContain(name + " two", await Rows(c, name + " one"));
+            Assert.Contains(name + " two", await Rows(c, name + " two", "strWhere=F_Id=0"));
             if (jobs.Contains("p")) Assert.Contains(name + " two", await Rows(c, name, "strOrder=F_Id", "pageSize=1", "currentPage=2"));
             form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);
             form["F_Name"] = name + " first";
@@ -280,15 +282,11 @@ namespace MelteLio.Tests
             Assert.Contains("添加成功", await Save("UserWeb", web));
             var webRows = await Rows("UserWeb", "i36");
             Assert.Contains("i36 &lt;b&gt;web&lt;/b&gt;", webRows);
-            Assert.Contains("i36 &lt;b&gt;web&lt;/b&gt;", await Rows("UserWeb", "i36", "strWhere=F_Id=0"));
             Assert.DoesNotContain("<b>", webRows);
             await Cycle("Role", "i12 role", "upbxd");
-            Assert.Contains("i12 role two", await Rows("Role", "i12 role", "strWhere=F_Id=0"));
             await Cycle("Module", "i12 module", "upbxd");
-            Assert.Contains("i12 module two", await Rows("Module", "i12 module", "strWhere=F_Id=0"));
             await Cycle("Function", "i12 function", "pbxd");
             await Cycle("FunctionAction", "i12 action", "upbxd");
-            Assert.Contains("i12 action two", await Rows("FunctionAction", "i12 action", "strWhere=F_Id=0"));
             await Cycle("Department", "i12 office", "ubxd");
             await Cycle("Post", "i12 clerk", "upbxd");
 
@@ -379,22 +377,14 @@ namespace MelteLio.Tests
         {
             await SignIn("admin", "admin123");
             await Cycle("Tag", "i12 tag", "upbxd");
-            Assert.Contains("i12 tag two", await Rows("Tag", "i12 tag", "strWhere=F_Id=0"));
             await Cycle("Tags", "i12 tags", "upbxd");
-            Assert.Contains("i12 tags two", await Rows("Tags", "i12 tags", "strWhere=F_Id=0"));
             await Cycle("Notices", "i12 notice", "upbxd");
-            Assert.Contains("i12 notice two", await Rows("Notices", "i12 notice", "strWhere=F_Id=0"));
             await Cycle("Message", "i12 message", "upxd");
-            Assert.Contains("i12 message two", await Rows("Message", "i12 message", "strWhere=F_Id=0"));
             await Cycle("MessageRead", "i12 read", "upxd", "F_MessageId=" + await Add("Message", "i12 meeting"));
-            Assert.Contains("i12 read two", await Rows("MessageRead", "i12 read", "strWhere=F_Id=0"));
             // Dictionaries are kept: a second delete leaves them in the recycle bin.
             await Cycle("KeyValue", "i12 dict", "pbx");
-            Assert.Contains("i12 dict two", await Rows("KeyValue", "i12 dict", "strWhere=F_Id=0"));
             await Cycle("KeyValueItem", "i12 item", "upbxd");
-            Assert.Contains("i12 item two", await Rows("KeyValueItem", "i12 item", "strWhere=F_Id=0"));
             await Cycle("Type", "i12 type", "pbxd");
-            Assert.Contains("i12 type two", await Rows("Type", "i12 type", "strWhere=F_Id=0"));
 
             var form = await Form("Manage/LanguageType/Edit?Action=Add");
             form["F_Name"] = "i12 english";
