@@ -37,7 +37,7 @@ namespace MelteLio.Tests
             Assert.Contains("年级数值中的第几年已经存在", await Send("Grade/Edit?YearNumId=" + four, "F_Name=i15初一乙", "F_Value=1"));
             Assert.Contains("年级数值不在合理范围内", await Send("Grade/Edit?YearNumId=" + four, "F_Name=i15初四", "F_Value=4"));
             Assert.Contains("更新成功", await Send("Grade/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + grade, "F_Name=i15初二", "F_Value=2"));
-            var other = Id(await Send("Grade/Edit?YearNumId=" + six, "F_Name=i15小一", "F_Value=1"));
+            var other = Id(await Send("Grade/Edit?YearNumId=" + six, "F_Name=i15小一<b>甲</b>", "F_Value=1"));
             var list = await Send("YearNum/List", "strName=i15三");
             Assert.Contains("|i15三年制|3年||未添加完整|含1个年级|", CellText(list));
             Assert.Contains("|i15三年制|3年||未添加完整|含1个年级|", CellText(await Send("YearNum/List", "strName=i15三", "strWhere=F_Id=0")));
@@ -52,6 +52,8 @@ namespace MelteLio.Tests
             Assert.Contains("更新成功", await Send("Grade/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + grade, "F_MasterUserId=" + head));
             Assert.Contains("&lt;b&gt;i40头&lt;/b&gt;", await Send("Grade/List"));
             Assert.Contains("&lt;b&gt;i40头&lt;/b&gt;", await Send("Grade/List", "strWhere=F_Id=0"));
+            // So does a grade name with markup.
+            Assert.Contains("i15小一&lt;b&gt;甲", await Send("Grade/List"));
             var log = Id(await Send("MasterUserLog/Edit", "F_YearNumId=" + six, "F_GradeId=" + other, "F_MasterUserId=1", "F_Name=i15年段长记录"));
             Assert.Contains("totalcount='1'", await Send("MasterUserLog/List", "strName=i15年段长记录"));
             Assert.Contains("true", await Delete("MasterUserLog", log));

@@ -139,7 +139,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("年级名称") >= 0)
                 {
-                    json += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : Items[i].F_Name.ToString());
+                    json += "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[i] == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(Items[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("系统默认") >= 0)
                 {
@@ -434,6 +434,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
 
+        [HttpPost]
         public ActionResult Action_DeleteGradeByIds(string ids)
         {
             List<string> list = new List<string>();
