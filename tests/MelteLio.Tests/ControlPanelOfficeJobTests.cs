@@ -199,6 +199,10 @@ namespace MelteLio.Tests
             Assert.Contains("i16去海边", await Rows("OaDiscussionItem/List", "strName=i16去海", "strWhere=F_Id=0"));
             Assert.Contains("i16去海边", await Rows("OaDiscussionItem/ListForSearch", "strName=i16去海"));
             Assert.Contains("i16去海边", await Get("OaDiscussionItem/View/" + mine));
+            // A statement with markup shows as text in every list of statements.
+            Assert.Contains("更新成功", await Send("OaDiscussionItem/Edit?Action=Edit&F_TypeId=1000010582&F_Id=" + mine, "F_Name=i16<b>去海边</b>"));
+            foreach (var page in new[] { "OaDiscussionItem/List", "OaDiscussionItem/ListForSearch", "OaDiscussionItem/ListForEdit/1000010582/" + topic, all })
+                Assert.Contains("i16&lt;b&gt;去海边", await Rows(page, "strName=i16"));
             Assert.Contains("true", await Delete("OaDiscussionItem", their));
             Assert.DoesNotContain("i16去划船", await Rows(all));
             Assert.Contains("true", await Delete("OaDiscussion", topic));

@@ -188,7 +188,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("发言") >= 0)
                 {
-                    strHtml = strHtml + "<td id='Item_Info' style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : Items[j].F_Name.ToString());
+                    strHtml = strHtml + "<td id='Item_Info' style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : HttpUtility.HtmlEncode(Items[j].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForEdit.IndexOf("部门") >= 0)
                 {
@@ -353,7 +353,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strHtml = strHtml + "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", Items[j].F_Id.ToString());
                 if (listHeadCn_ListForEditAdmin.IndexOf("发言") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : Items[j].F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : HttpUtility.HtmlEncode(Items[j].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForEditAdmin.IndexOf("发言人") >= 0)
                 {
@@ -488,7 +488,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strHtml = strHtml + "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("发言") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : Items[j].F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : HttpUtility.HtmlEncode(Items[j].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("发言人") >= 0)
                 {
@@ -623,7 +623,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 strHtml = strHtml + "<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>".Replace("$F_Id", Items[j].F_Id.ToString());
                 if (listHeadCn.IndexOf("发言") >= 0)
                 {
-                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : Items[j].F_Name.ToString());
+                    strHtml = strHtml + "<td style='text-align:left;'>$F_Item</td>".Replace("$F_Item", Items[j].F_Name == null ? "" : HttpUtility.HtmlEncode(Items[j].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("发言人") >= 0)
                 {
@@ -845,6 +845,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteOaDiscussionItemByIds(string ids)
         {
             List<string> result = new List<string>();
