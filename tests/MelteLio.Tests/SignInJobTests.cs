@@ -77,6 +77,9 @@ namespace MelteLio.Tests
             Assert.Contains("添加成功", await Post("Manage/User/Action_Edit_Add", user));
 
             Assert.Contains("用户被禁止登录后台", (await SignIn("barred", "clerk123")).Body);
+            // The Manage sign-in form (User/Login) refuses them too, and keeps the same count of wrong passwords.
+            const string ManageSignIn = "Manage/LoginUser/ActionUserLogin";
+            Assert.Contains("用户被禁止登录后台", await Post(ManageSignIn, new Dictionary<string, string> { { "username", "barred" }, { "password", "clerk123" } }));
             Assert.Equal("/Manage/Index", (await SignIn("clerk", "clerk123")).Path);
             // The header shows the signed-in user's own name, not the one cached for the administrator.
             var head = await app.Http.GetStringAsync("Manage/Index/GetIndexHeadInfo");
@@ -84,8 +87,14 @@ namespace MelteLio.Tests
             Assert.DoesNotContain("系统管理员", head);
             Assert.Contains("无权访问控制器:User中的方法List_Data", await app.Http.GetStringAsync(UserList));
 
-            for (var i = 0; i < 6; i++) await SignIn("clerk", "wrong");
+            var clerk = new Dictionary<string, string> { { "username", "clerk" }, { "password", "wrong" } };
+            for (var i = 0; i < 5; i++) await Post(ManageSignIn, clerk);
+            clerk["password"] = "clerk123";
+            Assert.Contains("登录成功", await Post(ManageSignIn, clerk));
+            Assert.Contains("还剩余5次机会", (await SignIn("clerk", "wrong")).Body);
+            for (var i = 0; i < 5; i++) await SignIn("clerk", "wrong");
             Assert.Contains("密码错误次数超过限制", (await SignIn("clerk", "clerk123")).Body);
+            Assert.Contains("密码错误次数超过限制", await Post(ManageSignIn, clerk));
         }
     }
 }

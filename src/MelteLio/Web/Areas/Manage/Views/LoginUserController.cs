@@ -53,13 +53,16 @@ namespace MelteLio.Web.Areas.Manage.Views
                     }
                 }
                 if (user == null) { return Content(JuiHelper.loginFailure.Replace("$Info", "未找到指定用户。")); }
+                if (user.F_PasswordErrorNum >= MelteLio.Entities.Config.SystemConfig.Config().System_LoginErrorLockNum) { return Content(JuiHelper.loginFailure.Replace("$Info", "密码错误次数超过限制，请联系系统管理员。")); }
                 if (FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5") != user.F_Password)
                 {
                     user.F_PasswordErrorNum = user.F_PasswordErrorNum + 1;
                     user.Update();
                     return Content(JuiHelper.loginFailure.Replace("$Info", "用户密码错误，请确认后重新输入。"));
                 }
+                if (!user.F_IsAllowLogin) { return Content(JuiHelper.loginFailure.Replace("$Info", "用户被禁止登录后台，请联系系统管理员。")); }
                 user.F_LoginNum = user.F_LoginNum + 1;
+                user.F_PasswordErrorNum = 0;
                 user.Update();
                 Session["UserId"] = user.F_Id;
                 Session["Admin"] = user.F_IsAdmin ? "admin" : user.F_CompanyId.ToString();
