@@ -56,9 +56,9 @@ namespace MelteLio.Tests
             Assert.Equal("plan one b", sheet.GetRow(1).GetCell(1).StringCellValue);
 
             // Delete moves to the recycle bin (-1), a second delete removes.
-            Assert.Equal("[\"true\"]", await Get("Manage/" + c + "/Delete?ids=" + id + ","));
+            Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/Delete?ids=" + id + ","));
             Assert.Contains("plan one b", await Rows(c, "plan", "strMarkStatus=-1"));
-            await Get("Manage/" + c + "/Delete?ids=" + id + ",");
+            await Post("Manage/" + c + "/Delete?ids=" + id + ",");
             Assert.DoesNotContain("plan one b", await Rows(c, "plan", "strMarkStatus=-1"));
         }
 
@@ -93,7 +93,7 @@ namespace MelteLio.Tests
             Assert.Contains("/Manage/Tags/List", menu);
             Assert.DoesNotContain("/Manage/User/List", menu);
             Assert.Contains("kept tag", await Rows("Tags", "kept"));
-            Assert.Contains("无权", await Get("Manage/Tags/Delete?ids=" + tag + ","));
+            Assert.Contains("无权", await Post("Manage/Tags/Delete?ids=" + tag + ","));
             Assert.Contains("无权访问控制器:Role中的方法List_Data", await Rows("Role", ""));
 
             await SignIn("admin", "admin123");
@@ -140,6 +140,8 @@ namespace MelteLio.Tests
             // Its list page loads the rows with GET (the only verb its data action takes) and exports through its own List_Excel.
             var list = await Get("Manage/SystemConfig/List");
             Assert.Contains("Item_Init(\"/Manage/SystemConfig/List_Data\", \"/Manage/SystemConfig/Delete\", \"SystemConfig\", \"GET\")", list);
+            // Its delete action takes only the list's POST: a link to it (a GET) deletes nothing.
+            Assert.Equal(HttpStatusCode.NotFound, (await app.Http.GetAsync("Manage/SystemConfig/Delete?ids=1,")).StatusCode);
             Assert.Contains("school title", await Get("Manage/SystemConfig/List_Data?" + Query));
             Assert.Contains("school title", await Get("Manage/SystemConfig/List_Data?" + Query.Replace("strWhere=", "strWhere=F_Id=0")));
             Assert.Contains("Item_ExportExcel('true', '/Manage/SystemConfig/List_Excel')", list);
@@ -215,7 +217,7 @@ namespace MelteLio.Tests
             form["F_Name"] = "annex"; form["F_TypeId"] = root;
             Assert.Contains("添加成功", await Save("Site", form));
             Assert.Contains("annex", await Post("Manage/Site/Action_GetSiteList", new Dictionary<string, string> { { "strWhere", "" }, { "strOrder", "F_UserId" }, { "pageSize", "20" }, { "currentPage", "1" }, { "TypeId", root }, { "strName", "" } }));
-            Assert.Equal("[\"true\"]", await Get("Manage/Site/Action_DeleteSiteByIds?ids=" + Regex.Match(list, "Site_DelItem\\('(\\d+)").Groups[1].Value + ","));
+            Assert.Equal("[\"true\"]", await Post("Manage/Site/Action_DeleteSiteByIds?ids=" + Regex.Match(list, "Site_DelItem\\('(\\d+)").Groups[1].Value + ","));
         }
 
         /// <summary>A list-family controller's own jobs on records made through its add action (set: fields typed in): its list
@@ -259,9 +261,9 @@ namespace MelteLio.Tests
                 var column = sheet.GetRow(0).Cells.FindIndex(h => new[] { "名称", "标题", "昵称", "键值名称", "按钮名称" }.Contains(h.StringCellValue));
                 if (column >= 0) Assert.Equal(name + " first", sheet.GetRow(1).GetCell(column)?.ToString());
             }
-            Assert.Equal("[\"true\"]", await Get("Manage/" + c + "/Delete?ids=" + id + ","));
+            Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/Delete?ids=" + id + ","));
             Assert.Contains(name + " first", await Rows(c, name, "strMarkStatus=-1"));
-            await Get("Manage/" + c + "/Delete?ids=" + id + ",");
+            await Post("Manage/" + c + "/Delete?ids=" + id + ",");
             Assert.Equal(!jobs.Contains("d"), (await Rows(c, name, "strMarkStatus=-1")).Contains(name + " first"));
         }
 
@@ -395,7 +397,7 @@ namespace MelteLio.Tests
             var list = JsonConvert.DeserializeObject<string[]>(await Post("Manage/LanguageType/Action_GetLanguageTypeList", query))[0];
             Assert.Contains("i12 english", list);
             Assert.Contains("i12 english", await Send("Manage/LanguageType/List", "strName=i12", "strWhere=F_Id=0"));
-            Assert.Equal("[\"true\"]", await Get("Manage/LanguageType/Action_DeleteLanguageTypeByIds?ids=" + Regex.Match(list, "LanguageType_DelItem\\('(\\d+)").Groups[1].Value + ","));
+            Assert.Equal("[\"true\"]", await Post("Manage/LanguageType/Action_DeleteLanguageTypeByIds?ids=" + Regex.Match(list, "LanguageType_DelItem\\('(\\d+)").Groups[1].Value + ","));
             Assert.DoesNotContain("i12 english", await Post("Manage/LanguageType/Action_GetLanguageTypeList", query));
 
             // A name with markup shows as text in the list; deleting a record that is not there is no success.
@@ -409,7 +411,7 @@ namespace MelteLio.Tests
                 Assert.DoesNotContain("<b>bold", rows);
             }
             foreach (var c in new[] { "KeyValue", "Post" })
-                Assert.Equal("[\"false\"]", await Get("Manage/" + c + "/Delete?ids=999999,"));
+                Assert.Equal("[\"false\"]", await Post("Manage/" + c + "/Delete?ids=999999,"));
         }
 
         /// <summary>A type saved from the edit page its list's edit link opens keeps its parent, so it stays in its list.</summary>

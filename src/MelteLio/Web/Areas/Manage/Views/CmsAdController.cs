@@ -596,6 +596,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             return View();
         }
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> returnInfo = new List<string>();

@@ -587,6 +587,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         #endregion
 
         #region 删除
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

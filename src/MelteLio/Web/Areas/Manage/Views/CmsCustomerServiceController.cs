@@ -619,6 +619,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         ///<summary>
 		///删除
 		///</summary>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> result = new List<string>();

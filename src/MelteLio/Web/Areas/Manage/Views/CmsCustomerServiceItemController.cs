@@ -656,6 +656,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// 根据ID删除表里记录
         /// </summary>
         /// <returns>返回操作信息</returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> returnVal = new List<string>();

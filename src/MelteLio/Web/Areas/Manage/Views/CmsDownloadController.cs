@@ -576,6 +576,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// 删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

@@ -584,6 +584,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             return View();
         }
 
+        [HttpPost]
         public ActionResult Delete(String ids)
         {
             //手动添加 方法最开始 前 内容 开始

@@ -647,6 +647,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

@@ -452,6 +452,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> newlist = new List<string>();

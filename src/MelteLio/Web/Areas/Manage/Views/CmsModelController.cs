@@ -605,6 +605,7 @@ getinfotagedit = @"
             }
             #endregion
         }
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             #region[权限判断]

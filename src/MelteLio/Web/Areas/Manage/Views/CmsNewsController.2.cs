@@ -615,6 +615,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> str = new List<string>();

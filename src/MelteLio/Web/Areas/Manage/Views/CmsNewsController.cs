@@ -511,6 +511,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
         }
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             System.Collections.Generic.List<string> itemData = new List<string>();

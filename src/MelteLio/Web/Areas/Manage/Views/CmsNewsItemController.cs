@@ -493,6 +493,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         #endregion
 
         #region 删除信息
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> returnstr = new List<string>();

@@ -775,6 +775,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// 删除
         /// </summary>
         /// <param name="ids">要删除的数据主键，以逗号分隔。</param>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> cstrs = new List<string>();

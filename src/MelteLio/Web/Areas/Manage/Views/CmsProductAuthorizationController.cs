@@ -557,6 +557,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(String ids)
         {
             List<String> reInfos = new List<String>();

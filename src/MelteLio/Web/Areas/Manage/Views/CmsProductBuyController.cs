@@ -591,6 +591,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
         #region 删除内容
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             var alist = new List<string>();

@@ -517,6 +517,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// <summary>
         /// #t_cms_product表删除方法[多个Id以,分割]
         /// </summary>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> jsonReturn = new List<string>();

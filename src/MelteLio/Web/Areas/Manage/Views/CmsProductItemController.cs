@@ -536,6 +536,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
         #region----------------删除调用093-------
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> ls = new List<string>();

@@ -616,6 +616,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         /// <summary>
         /// 操作(彻底删除(物理删除)或修改状态为-1) --- 单个删除(全部)，多选删除(可单个)
         /// </summary>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> jsonlist = new List<string>();

@@ -415,6 +415,7 @@ namespace MelteLio.Web.Areas.Manage.Views
 
         #region 删除、批量处理
         //删除
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> _result = new List<string>();

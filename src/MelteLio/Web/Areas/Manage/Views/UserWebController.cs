@@ -732,6 +732,7 @@ namespace MelteLio.Web.Areas.Manage.Views
         #endregion
 
         #region -- 删除 --
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> result = new List<string>();

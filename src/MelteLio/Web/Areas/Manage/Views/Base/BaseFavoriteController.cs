@@ -529,6 +529,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 内容管理-删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> r = new List<string>();

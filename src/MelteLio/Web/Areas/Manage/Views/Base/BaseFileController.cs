@@ -555,6 +555,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         }
         //删除
         //
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> retListWrong = new List<string>();

@@ -459,6 +459,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 return View(basePath + "Action_Edit_Add.cshtml");
             }
         }
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             var ajaxModel = new List<string>();

@@ -449,6 +449,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> strArry = new List<string>();

@@ -549,6 +549,7 @@ int.Parse(StringExpand.DefaultIsNullOrEmpty(Request.Form["F_SortOrder"], ""));
         #endregion
 
         #region delete
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> resault = new List<string>();

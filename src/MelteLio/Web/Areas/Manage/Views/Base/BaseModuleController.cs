@@ -493,6 +493,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 		/*
 			删除操作（AJAX）
 		*/
+		[HttpPost]
 		public ActionResult Delete(String ids)
 		{
 			List<String> res = new List<String>();

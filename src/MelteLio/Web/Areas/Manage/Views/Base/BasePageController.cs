@@ -491,6 +491,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         #endregion
 
         #region
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

@@ -553,6 +553,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         #endregion
          
         #region 删除操作
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

@@ -660,6 +660,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 单独删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             IList<string> returnValue = new List<string>();//动态Html一定要在第一个

@@ -518,6 +518,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         }
 
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

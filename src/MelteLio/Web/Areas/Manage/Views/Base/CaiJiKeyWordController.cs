@@ -605,6 +605,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         #endregion
 
         #region 删除功能
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> resultlist = new List<string>();

@@ -350,6 +350,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 		/// <summary>
 		/// 删除合集信息
 		/// </summary>
+		[HttpPost]
 		public ActionResult Delete()
 		{
             string[] strs = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

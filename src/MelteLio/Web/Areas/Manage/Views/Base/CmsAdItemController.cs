@@ -296,6 +296,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// <remarks>
         /// Action——删除
         /// </remarks>
+        [HttpPost]
         public ActionResult Delete()
         {
             //解析提交过来要删除的List集合各个ID

@@ -389,6 +389,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除。
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] InfoIDArr = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

@@ -277,6 +277,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
         }
 
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] InfoIdArray = base.Request.QueryString["InfoID"].DefaultIsNullOrEmpty<string>("").Split(new char[] { ',' });

@@ -331,6 +331,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         // 删除数据
         #region Delete 删除相关方法
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] MvcInfoIDS = HttpContext.Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

@@ -288,6 +288,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
             {
             string[] sIds = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

@@ -341,6 +341,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// An entry already at -1 is removed permanently. Calling Delete twice on the same ids
         /// therefore purges them.
         /// </summary>
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] arrIds = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

@@ -380,6 +380,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 内容管理【CmsHire】 删除方法     
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] arr_InfoID = Common.Expand.StringExpand.DefaultIsNullOrEmpty(Request.QueryString["InfoID"], "").Split(',');

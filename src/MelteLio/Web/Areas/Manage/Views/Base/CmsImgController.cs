@@ -368,6 +368,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             #endregion
         }
 
+        [HttpPost]
         public ActionResult Delete()
         {
             // Deleting is two-stage. An entry not yet marked deleted is only soft-deleted by

@@ -259,6 +259,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] InfoID = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

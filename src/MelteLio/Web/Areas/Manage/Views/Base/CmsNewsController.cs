@@ -307,6 +307,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 资讯 - 删除实体
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             var InfoIDS = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

@@ -405,6 +405,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
         //Delete
+        [HttpPost]
         public ActionResult Delete()
         {
             // Ids are comma-separated; empty or non-numeric entries become 0 and are skipped when

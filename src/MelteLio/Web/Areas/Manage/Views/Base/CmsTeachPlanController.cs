@@ -379,6 +379,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         }
 
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] ids = (Request.QueryString["InfoID"] ?? "").DefaultIsNullOrEmpty("").Split(',');

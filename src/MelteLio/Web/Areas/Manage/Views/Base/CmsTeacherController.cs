@@ -335,6 +335,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 		/// Action_Delete
 		/// </summary>
 		/// <returns></returns>
+		[HttpPost]
 		public ActionResult Delete()
 		{
 			// Clicking delete twice is a two-stage removal. A record whose F_MarkStatus is not -1

@@ -312,6 +312,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         }
 
         //删除
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] InfoID = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

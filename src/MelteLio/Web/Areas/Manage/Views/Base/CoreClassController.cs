@@ -391,6 +391,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除动作
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             // InfoID is a comma list. Ids that do not resolve, including blanks that map to 0, are

@@ -321,6 +321,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         #endregion
 
         #region [ActionResult·删除，恢复功能]
+        [HttpPost]
         public ActionResult Delete()
         {
             // The loop stops at the first exception, so ids earlier in the list stay deleted while

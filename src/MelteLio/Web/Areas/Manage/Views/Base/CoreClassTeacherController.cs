@@ -255,6 +255,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         #endregion
 
         #region  删除操作
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] arrID = (Request.QueryString["InfoID"] ?? "").DefaultIsNullOrEmpty("").Split(',');

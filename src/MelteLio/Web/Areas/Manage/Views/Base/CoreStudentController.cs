@@ -301,6 +301,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
 
+        [HttpPost]
         public ActionResult Delete()
         {
 

@@ -268,6 +268,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         }
         #endregion
         #region 动作方法[Action_Delete 软删除}
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] InfoID = (Request.QueryString["InfoID"] ?? "").Split(',');

@@ -297,6 +297,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
         }
 
+        [HttpPost]
         public ActionResult Delete()
         {
             // Each id is handled on its own. The first call on a record sets status -1, and a

@@ -276,6 +276,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 代码生成器代码 - 批量删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             var InfoIds = (HttpContext.Request.QueryString["InfoID"] ?? "").Split(',');

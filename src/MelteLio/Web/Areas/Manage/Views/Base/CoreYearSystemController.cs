@@ -293,6 +293,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         #region 公共Action删除
 
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] id = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("").Split(',');

@@ -562,6 +562,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         //
         // POST: /Manage/DemoModule/Delete
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

@@ -500,6 +500,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             var retList = new List<string>();

@@ -553,6 +553,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
         }
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             var returnStr = new List<string>();

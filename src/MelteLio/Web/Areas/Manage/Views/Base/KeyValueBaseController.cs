@@ -511,6 +511,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// <summary>
         /// 功能：字典管理 删除信息
         /// </summary>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> error = new List<string>();

@@ -658,6 +658,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// </summary>
         /// <param name="ids">编号集合</param>
         /// <returns>操作结果</returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> li = new List<string>();

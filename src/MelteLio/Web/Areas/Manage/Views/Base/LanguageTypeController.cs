@@ -258,6 +258,7 @@ if(listHeadCn.IndexOf("类别ID") >= 0)
         /// </summary>
         /// <param name="ids">选择的数据行ID-------1,2,3,4,5</param>
         /// <returns>true;false</returns>
+        [HttpPost]
         public ActionResult Action_DeleteLanguageTypeByIds(string ids)
         {
             List<string> ResultInfoList = new List<string>();

@@ -308,6 +308,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
        
         }
 
+        [HttpPost]
         public ActionResult Delete()
         {
             //传入参数，anpass格式修改

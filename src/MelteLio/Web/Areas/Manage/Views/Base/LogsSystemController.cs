@@ -340,6 +340,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// <summary>
         /// ajax执行删除操作
         /// </summary>
+        [HttpPost]
         public ActionResult Delete()
         {
             // With no InfoID, Split yields one empty entry. It maps to id 0, and a record not

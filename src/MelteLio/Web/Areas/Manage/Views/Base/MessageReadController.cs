@@ -321,6 +321,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// </summary>
         /// <param name="ids">要删除的ID列表</param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> para = new List<string>();

@@ -514,6 +514,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base {
             return View();
         }
 
+        [HttpPost]
         public ActionResult Delete(string ids) {
             var strRes = new List<string>();
             var isOk = "false";

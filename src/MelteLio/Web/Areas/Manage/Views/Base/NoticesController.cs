@@ -571,6 +571,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除操作
         /// </summary>
         /// <param name="ids">请求的参数</param>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> ls = new List<string>();

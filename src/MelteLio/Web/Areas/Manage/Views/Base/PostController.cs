@@ -542,6 +542,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 			return this.View();
 		}
 
+		[HttpPost]
 		public ActionResult Delete(string ids)
 		{
 			List<string> list = new List<string>();

@@ -558,6 +558,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         #region 删除
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> list = new List<string>();

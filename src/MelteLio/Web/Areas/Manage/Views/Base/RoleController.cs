@@ -562,6 +562,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         #endregion
 
         #region 删除
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
 

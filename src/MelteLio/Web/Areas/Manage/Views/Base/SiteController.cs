@@ -272,6 +272,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteSiteByIds(string ids)
         {
             List<string> r = new List<string>();

@@ -363,6 +363,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         #region 删除
         //删除
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> jsonret = new List<string>();

@@ -309,6 +309,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 单项删除
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             var IDs = (Request.QueryString["InfoID"] ?? "").Split(',');

@@ -314,6 +314,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// Deletion has two stages. The first call on a record sets F_MarkStatus to -1, which is a
         /// soft delete. A later call on a record already at -1 removes it permanently.
         /// </summary>
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] _F_Ids = ((string)Request.QueryString["InfoID"] ?? "").Split(',');

@@ -374,6 +374,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 单实体删除(支持批量删除)
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] infoIds = StringExpand.DefaultIsNullOrEmpty(Request.QueryString["InfoID"], "").Split(',');

@@ -364,6 +364,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         #region 删除
         
+        [HttpPost]
         public ActionResult Delete()
         {
             string[] myIDS = ("" + Request.QueryString["InfoID"]).DefaultIsNullOrEmpty("").Split(',');

@@ -360,6 +360,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除
         /// </summary>
         /// <returns>返回Json调用成功或行业</returns>
+        [HttpPost]
         public ActionResult Delete()
         {
             //获取ajax提交json字符串格式的参数值对

@@ -578,6 +578,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         }
 
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> userInfo = new List<string>();

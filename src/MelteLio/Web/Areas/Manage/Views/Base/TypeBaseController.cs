@@ -473,6 +473,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         #region 删除
 
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
             List<string> ajaxReturn = new List<string>();

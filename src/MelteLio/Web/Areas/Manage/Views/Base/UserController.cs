@@ -841,6 +841,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         /// 删除指定记录
         /// </summary>
         /// <returns>Action结果</returns>
+        [HttpPost]
         public ActionResult Delete(string ids)
         {
 

@@ -304,6 +304,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
         #region Delete 删除
 
+        [HttpPost]
         public ActionResult Delete()
         {
             string InfoID = StringExpand.DefaultIsNullOrEmpty(Request.QueryString["InfoID"], "");

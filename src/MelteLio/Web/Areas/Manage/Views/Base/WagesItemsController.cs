@@ -336,6 +336,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
 
         #region 删除信息
+        [HttpPost]
         public ActionResult Delete()
         {
             string Ids = Request.QueryString["InfoID"].DefaultIsNullOrEmpty("");

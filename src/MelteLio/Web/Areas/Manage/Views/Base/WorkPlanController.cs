@@ -254,6 +254,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
        #endregion
        
        #region Delete-工作计划删除(逻辑)
+       [HttpPost]
        public ActionResult Delete()
        {
            #region 数据模型-标准模型
