@@ -90,6 +90,9 @@ namespace MelteLio.Tests
                 var second = await Send(c + "/List", "strName=" + c, "pageSize=1", "currentPage=2");
                 Assert.Contains("i15乙" + c, second);
                 Assert.DoesNotContain("i15丙" + c, second);
+                // A link to the delete action (a GET) deletes nothing; the list's delete button posts.
+                await app.Http.GetAsync(c + "/Action_Delete" + c + "ByIds?ids=" + first + ",");
+                Assert.Contains("i15丙" + c, await Send(c + "/List", "strName=" + c, "pageSize=20"));
                 Assert.Contains("true", await Delete(c, first));
                 Assert.DoesNotContain("i15丙" + c, await Send(c + "/List", "strName=" + c, "pageSize=20"));
             }

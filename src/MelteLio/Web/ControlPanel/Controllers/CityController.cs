@@ -274,6 +274,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// 删除一条或一组记录
         /// </summary>
         /// <returns>Json</returns>
+        [HttpPost]
         public ActionResult Action_DeleteCityByIds(string ids)
         {
             List<string> txtcontent = new List<string>();

@@ -1021,6 +1021,7 @@ where
         /// <summary>
         /// 批量删除
         /// </summary>
+        [HttpPost]
         public ActionResult Action_DeleteClassByIds(string ids)
         {
             List<string> res = new List<string>();

@@ -371,6 +371,7 @@ where
             return known ? string.Join(" ", parts) : "";
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteClassCourseByIds(string ids)
         {
             List<string> listInfo = new List<string>();

@@ -288,6 +288,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// 删除数据
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteClassCourseLogByIds(string ids)
         {
             List<string> a = new List<string>();

@@ -281,6 +281,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             return strOrder;
         }
+        [HttpPost]
         public ActionResult Action_DeleteClassMasterUserLogByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -648,6 +648,7 @@ where
         /// 删除科任教师配置- Action_DeleteClassTeacherByIds
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteClassTeacherByIds(string ids)
         {
             List<string> list = new List<string>();

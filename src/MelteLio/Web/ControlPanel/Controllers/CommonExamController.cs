@@ -273,6 +273,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// <summary>
         /// 删除CommonExam
         /// </summary>
+        [HttpPost]
         public ActionResult Action_DeleteCommonExamByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -503,6 +503,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
         //根据选定Id删除数据
+        [HttpPost]
         public ActionResult Action_DeleteCompanyByIds(string ids)
         {
             List<string> lstReturn = new List<string> { };

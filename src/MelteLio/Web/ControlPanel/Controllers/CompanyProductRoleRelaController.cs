@@ -242,6 +242,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
         //产品角色企业权限-删除产品角色企业权限
+        [HttpPost]
         public ActionResult Action_DeleteCompanyProductRoleRelaByIds(string ids)
         {
             List<string> listString = new List<string>();

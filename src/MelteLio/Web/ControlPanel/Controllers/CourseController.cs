@@ -292,6 +292,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteCourseByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -280,6 +280,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteDayByIds(string ids)
         {
             List<string> list = new List<string>();

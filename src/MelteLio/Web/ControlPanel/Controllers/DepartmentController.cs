@@ -387,6 +387,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param Id="Id"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteDepartmentByIds(string ids)
         {
             List<string> jsonList = new List<string>();

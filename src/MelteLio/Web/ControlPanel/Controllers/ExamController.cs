@@ -2120,6 +2120,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
         }
 
 
+        [HttpPost]
         public ActionResult Action_DeleteExamByIds(string ids)
         {
             List<string> li = new List<string>();

@@ -249,6 +249,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
         // 用途：主界面 删除
+        [HttpPost]
         public ActionResult Action_DeleteFunctionByIds(string ids)
         {
             List<string> strInto = new List<string>();

@@ -306,6 +306,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return parts[0] + (parts.Length == 2 ? " " + parts[1] : "");
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteHostelChargeItemByIds(string ids)
         {
             List<String> returnValue = new List<string>();

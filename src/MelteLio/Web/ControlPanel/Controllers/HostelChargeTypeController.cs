@@ -188,6 +188,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(ServiceResultList, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteHostelChargeTypeByIds(string ids)
         {
             List<string> ServiceResultList = new List<string>();

@@ -377,6 +377,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids">ID数组字符串</param>
         /// <returns>是否删除成功</returns>
+        [HttpPost]
         public ActionResult Action_DeleteHostelCheckByIds(string ids)
         {
             List<string> jsonData = new List<string>();

@@ -199,6 +199,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(ServiceResultList, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteHostelByIds(string ids)
         {
             List<string> ServiceResultList = new List<string>();

@@ -207,6 +207,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(resultS, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteHostelLogByIds(string ids)
         {
             List<string> resultS = new List<string>();

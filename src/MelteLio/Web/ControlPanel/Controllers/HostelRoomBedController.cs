@@ -325,6 +325,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteHostelRoomBedByIds(string ids)
         {
             List<string> list = new List<string>();

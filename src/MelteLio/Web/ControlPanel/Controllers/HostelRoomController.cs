@@ -262,6 +262,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
        /// </summary>
        /// <param name="ids"></param>
        /// <returns></returns>
+       [HttpPost]
        public ActionResult Action_DeleteHostelRoomByIds(string ids)
        {
            List<string> msg = new List<string>();

@@ -330,6 +330,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             }
             return string.Join(",", items.ToArray());
         }
+        [HttpPost]
         public ActionResult Action_DeleteHostelTermChargeByIds(string ids)
         {
             List<string> result = new List<string>();

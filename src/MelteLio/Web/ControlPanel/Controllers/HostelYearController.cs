@@ -212,6 +212,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(cs);
              
         }
+        [HttpPost]
         public ActionResult Action_DeleteHostelYearByIds(string ids)
         {
             List<string> cs = new List<string>();

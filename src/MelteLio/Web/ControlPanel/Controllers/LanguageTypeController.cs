@@ -242,6 +242,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
         // 用途：LanguageType主界面 删除
+        [HttpPost]
         public ActionResult Action_DeleteLanguageTypeByIds(string ids)
         {
             List<string> strInto = new List<string>();

@@ -192,6 +192,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids">names1@names2@names3,</param>
         /// <returns>result</returns>
+        [HttpPost]
         public ActionResult Action_DeleteLessonByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -262,6 +262,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             list.Add(Static_GetMasterUserLogList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage, TypeId, strName, strYearNumId, strGradeId));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
+        [HttpPost]
         public ActionResult Action_DeleteMasterUserLogByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -205,6 +205,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids">names1@names2@names3,</param>
         /// <returns>result</returns>
+        [HttpPost]
         public ActionResult Action_DeleteMemorandumByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -203,6 +203,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             _List.Add(Static_GetNewsList("", Array.Exists(HeadEn, c => strOrder == c || strOrder == c + " desc") ? strOrder : "", pageSize, currentPage,  TypeId,strName));
             return Json(_List, JsonRequestBehavior.AllowGet);
         }
+        [HttpPost]
         public ActionResult Action_DeleteNewsByIds(string ids)
         {
             List<string> _List = new List<string>();

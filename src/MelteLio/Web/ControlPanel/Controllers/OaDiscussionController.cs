@@ -924,6 +924,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteOaDiscussionByIds(string ids)
         {
             List<string> list = new List<string>();

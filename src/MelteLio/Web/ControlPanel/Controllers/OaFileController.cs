@@ -521,6 +521,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteOaFileByIds(string ids)
         {
             List<string> data = new List<string>();

@@ -509,6 +509,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
         #region 删除OaHelp信息
 
+        [HttpPost]
         public ActionResult Action_DeleteOaHelpByIds(string ids)
         {
             List<string> strList = new List<string>();

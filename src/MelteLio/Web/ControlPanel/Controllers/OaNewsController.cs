@@ -827,6 +827,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(myList);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteOaNewsByIds(string ids)
         {
             List<string> myList = new List<string>();

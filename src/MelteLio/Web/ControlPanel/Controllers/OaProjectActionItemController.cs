@@ -669,6 +669,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteOaProjectActionItemByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -753,6 +753,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteOaProjectByIds(string ids)
         {
             List<String> list = new List<string>();

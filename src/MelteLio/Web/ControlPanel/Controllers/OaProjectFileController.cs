@@ -703,6 +703,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             /// Ajax方法.删除[项目文件].
             /// </summary>
             /// <returns></returns>
+            [HttpPost]
             public ActionResult Action_DeleteOaProjectFileByIds(string ids)
             {
                 List<string> list = new List<string>();

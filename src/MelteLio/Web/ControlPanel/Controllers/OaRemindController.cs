@@ -460,6 +460,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         #endregion
 
         #region 传值方式
+        [HttpPost]
         public ActionResult Action_DeleteOaRemindByIds(String ids)
         {
             List<String> jsonData = new List<string>();

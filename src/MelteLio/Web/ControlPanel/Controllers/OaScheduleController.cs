@@ -756,6 +756,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteOaScheduleByIds(String ids)
         {
             List<String> ajaxResult = new List<string>();

@@ -580,6 +580,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             json.Add(Static_GetOaTaskList_ListForSearch("", SafeOrderBy(strOrder, HeadEn_ListForSearch), pageSize, currentPage, TypeId, strName, strAddDepartmentId, strUserId, strIsBegin, strIsFinish, strBeginDate, strEndDate));
             return Json(json, JsonRequestBehavior.AllowGet);
         }
+        [HttpPost]
         public ActionResult Action_DeleteOaTaskByIds(string ids)
         {
             List<string> json = new List<string>();

@@ -772,6 +772,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="Ids">单据id,以","分割</param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteOaWorkFlowByIds(string ids)
         {
             List<string> newRet = new List<string>();

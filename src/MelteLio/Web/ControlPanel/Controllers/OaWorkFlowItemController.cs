@@ -694,6 +694,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 		/// </summary>
 		/// <param name="ids">id列</param>
 		/// <returns></returns>
+		[HttpPost]
 		public ActionResult Action_DeleteOaWorkFlowItemByIds(string ids)
 		{
 			List<string> L = new List<string>();

@@ -545,6 +545,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         {
             return strOrder != null && System.Text.RegularExpressions.Regex.IsMatch(strOrder.Trim(), @"^\w+(\s+(asc|desc))?$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? strOrder.Trim() : "";
         }
+        [HttpPost]
         public ActionResult Action_DeleteOaWorkFlowTemplateItemByIds(string ids)
         {
             List<string> RecordHtml;

@@ -501,6 +501,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             list.Add(Static_GetOaWorkLogList_ListForSearch("", NormalizeOrder(strOrder), pageSize, currentPage, TypeId, strName, strDepartmentId, strUserId, strBeginDate, strEndDate));
             return Json(list, JsonRequestBehavior.AllowGet);
         }
+        [HttpPost]
         public ActionResult Action_DeleteOaWorkLogByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -811,6 +811,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids">选定的要删除的ID，中间用逗号隔开</param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteOaWorkPlanByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -318,6 +318,7 @@ sql+=pagin.Replace("$F_RowCount",totalCount.ToString()).Replace("$F_PageSize",pa
 			return Json(arrCountryId, JsonRequestBehavior.AllowGet);
 		}
 		//删除
+		[HttpPost]
 		public ActionResult Action_DeleteParentByIds(String ids)
 		{
 			List<String> arrCountryId = new List<String>();

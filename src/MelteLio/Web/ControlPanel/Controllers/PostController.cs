@@ -427,6 +427,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
     /// 回复按Id数组删除结果
     /// </summary>
     /// <returns></returns>
+    [HttpPost]
     public ActionResult Action_DeletePostByIds(string ids)
     {
         List<string> CbInfo = new List<string>();

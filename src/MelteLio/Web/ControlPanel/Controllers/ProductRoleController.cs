@@ -256,6 +256,7 @@ Model.F_UserId=MelteLio.Common.Helper.WebAction.GetUserId();
             return Json(strResult, JsonRequestBehavior.DenyGet);
             #endregion
         }
+        [HttpPost]
         public ActionResult Action_DeleteProductRoleByIds(string ids)
         {
             #region

@@ -217,6 +217,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
         //2.删除函数
+        [HttpPost]
         public ActionResult Action_DeleteProductRoleFunctionRelaByIds(string ids)
         {
             List<string> list = new List<string>();

@@ -249,6 +249,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// 删除省份信息
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteProvinceByIds(string ids)
         {
             List<string> list = new List<string>();

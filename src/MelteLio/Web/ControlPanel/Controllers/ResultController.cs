@@ -1832,6 +1832,7 @@ where
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteResultByIds(string ids)
         {
 

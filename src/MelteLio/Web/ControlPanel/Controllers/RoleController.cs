@@ -298,6 +298,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(Item_Returnstr, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteRoleByIds(string ids)
         {
             List<string> Item_Returnstr = new List<string>();

@@ -284,6 +284,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// 删除列表数据
         /// </summary>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteSiteByIds(string ids)
         {
             List<string> result = new List<string>();

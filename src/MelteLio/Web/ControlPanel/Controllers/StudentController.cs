@@ -997,6 +997,7 @@ where
         /// </summary>
         /// <param name="ids">ID用“,”号隔开</param>
         /// <returns>是否删除成功</returns>
+        [HttpPost]
         public ActionResult Action_DeleteStudentByIds(string ids)
         {
             List<string> Html = new List<string>();

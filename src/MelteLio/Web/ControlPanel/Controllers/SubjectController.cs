@@ -220,6 +220,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// <summary>
         /// 删除多个记录
         /// </summary>   
+        [HttpPost]
         public ActionResult Action_DeleteSubjectByIds(string ids)
         { 
             List<string> Rev = new List<string>();

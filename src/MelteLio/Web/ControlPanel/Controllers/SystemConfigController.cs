@@ -240,6 +240,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
         //系统配置列表-删除系统配置
+        [HttpPost]
         public ActionResult Action_DeleteSystemConfigByIds(string ids)
         {
             List<string> listString = new List<string>();

@@ -317,6 +317,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
         //
         // GET: /Tag/Action_DeleteTagByIds
+        [HttpPost]
         public ActionResult Action_DeleteTagByIds(string ids)
         {
             List<string> TagList = new List<string>();

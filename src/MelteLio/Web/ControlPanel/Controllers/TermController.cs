@@ -331,6 +331,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult Action_DeleteTermByIds(string ids)
         {
             List<string> newlist = new List<string>();

@@ -359,6 +359,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         }
 
 
+        [HttpPost]
         public ActionResult Action_DeleteTypeByIds(string ids)
         {
             List<string> list = new List<string>();

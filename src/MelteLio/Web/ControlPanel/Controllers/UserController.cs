@@ -852,6 +852,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
         #region Action_DeleteUserByIds
 
+        [HttpPost]
         public ActionResult Action_DeleteUserByIds(String ids)
         {
             List<string> listInfo = new List<string>();

@@ -20,6 +20,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         public static string[] Head = listHeadCn.Split(new char[] { '#' });
         public static string[] HeadEn = listHeadEn.Split(new char[] { '#' });
 
+        [HttpPost]
         public ActionResult Action_DeleteWeekByIds(string ids)
         {
             List<string> list = new List<string>();

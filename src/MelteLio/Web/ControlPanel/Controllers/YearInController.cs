@@ -361,6 +361,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// Action_DeleteYearInByIds(string ids)
         /// </summary>
         /// <param name="ids">主键，多个主键之间用,连接</param>
+        [HttpPost]
         public ActionResult Action_DeleteYearInByIds(string ids)
         {
             List<string> YearInInfo = new List<string>();

@@ -302,6 +302,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
             return Json(listMsg, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult Action_DeleteYearNumByIds(string ids)
         {
             List<string> listMsg = new List<string>();

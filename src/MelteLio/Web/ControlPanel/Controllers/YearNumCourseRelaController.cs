@@ -361,6 +361,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
         /// </summary>
         /// <param name="ids">要删除的编号,多个为此形式(格式:1,2,3,4,5)</param>
         /// <returns>返回删除是否成功</returns>
+        [HttpPost]
         public ActionResult Action_DeleteYearNumCourseRelaByIds(string ids)
         {
             List<string> OutResult = new List<string>();
