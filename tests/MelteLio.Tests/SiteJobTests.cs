@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -142,19 +143,46 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             }
         }
 
-        // code null: the one Code.aspx drew (typed in lower case)
+        // code null: the one read off the image Code.aspx drew (typed in lower case)
         async Task<string> Post(string code, string name = "Visitor")
         {
             await Seeded();
             using (var client = new HttpClient(new HttpClientHandler { UseCookies = false }) { BaseAddress = app.Http.BaseAddress })
             {
-                var cookie = System.Linq.Enumerable.First((await client.GetAsync("Code.aspx")).Headers.GetValues("Set-Cookie"), c => c.StartsWith("CheckCode=")).Split(';')[0];
-                code = code ?? cookie.Substring(10).ToLower();
+                var image = await client.GetAsync("Code.aspx");
+                var cookie = System.Linq.Enumerable.First(image.Headers.GetValues("Set-Cookie"), c => c.StartsWith("CheckCode=")).Split(';')[0];
+                code = code ?? Read(await image.Content.ReadAsByteArrayAsync()).ToLower();
                 var form = new MultipartFormDataContent { { new StringContent(name), "name" }, { new StringContent("Question"), "title" },
                     { new StringContent("When does school start?"), "content" }, { new StringContent("0"), "typeid" }, { new StringContent(code), "code" } };
                 var request = new HttpRequestMessage(HttpMethod.Post, "cmsguestbook/sub") { Content = form };
                 request.Headers.Add("Cookie", cookie);
                 return await (await client.SendAsync(request)).Content.ReadAsStringAsync();
+            }
+        }
+
+        // The code as a person reads it off Code.aspx's GIF: position by position, the character whose drawing after the ones read
+        // (Code.aspx's font, size and place) differs from the image in the fewest pixels over the columns that drawing inks.
+        static string Read(byte[] gif)
+        {
+            const string chars = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
+            Func<Bitmap, int, int, bool> inked = (bitmap, x, y) => bitmap.GetPixel(x, y).GetBrightness() < 0.5;
+            using (var image = new Bitmap(new MemoryStream(gif)))
+            using (var font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold))
+            {
+                var code = "";
+                for (int i = 0; i < 4; i++)
+                    code += chars.OrderBy(c =>
+                    {
+                        using (var drawn = new Bitmap(60, 22))
+                        using (var g = Graphics.FromImage(drawn))
+                        {
+                            g.Clear(Color.White);
+                            g.DrawString(code + c, font, Brushes.DarkBlue, 3, 2);
+                            return Enumerable.Range(0, 60).Where(x => Enumerable.Range(0, 22).Any(y => inked(drawn, x, y)))
+                                .Sum(x => Enumerable.Range(0, 22).Count(y => inked(drawn, x, y) != inked(image, x, y)));
+                        }
+                    }).First();
+                return code;
             }
         }
 
