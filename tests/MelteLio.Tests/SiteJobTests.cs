@@ -143,8 +143,9 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
             }
         }
 
-        // code null: the one read off the image Code.aspx drew (typed in lower case)
-        async Task<string> Post(string code, string name = "Visitor")
+        // code null: the one read off the image Code.aspx drew (typed in lower case); times: how often the form is posted with that
+        // cookie and code (the answers one a line)
+        async Task<string> Post(string code, string name = "Visitor", int times = 1)
         {
             await Seeded();
             using (var client = new HttpClient(new HttpClientHandler { UseCookies = false }) { BaseAddress = app.Http.BaseAddress })
@@ -152,11 +153,16 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
                 var image = await client.GetAsync("Code.aspx");
                 var cookie = System.Linq.Enumerable.First(image.Headers.GetValues("Set-Cookie"), c => c.StartsWith("CheckCode=")).Split(';')[0];
                 code = code ?? Read(await image.Content.ReadAsByteArrayAsync()).ToLower();
-                var form = new MultipartFormDataContent { { new StringContent(name), "name" }, { new StringContent("Question"), "title" },
-                    { new StringContent("When does school start?"), "content" }, { new StringContent("0"), "typeid" }, { new StringContent(code), "code" } };
-                var request = new HttpRequestMessage(HttpMethod.Post, "cmsguestbook/sub") { Content = form };
-                request.Headers.Add("Cookie", cookie);
-                return await (await client.SendAsync(request)).Content.ReadAsStringAsync();
+                var answers = "";
+                for (int i = 0; i < times; i++)
+                {
+                    var form = new MultipartFormDataContent { { new StringContent(name), "name" }, { new StringContent("Question"), "title" },
+                        { new StringContent("When does school start?"), "content" }, { new StringContent("0"), "typeid" }, { new StringContent(code), "code" } };
+                    var request = new HttpRequestMessage(HttpMethod.Post, "cmsguestbook/sub") { Content = form };
+                    request.Headers.Add("Cookie", cookie);
+                    answers += await (await client.SendAsync(request)).Content.ReadAsStringAsync() + "\n";
+                }
+                return answers;
             }
         }
 
@@ -201,6 +207,15 @@ INSERT INTO T_CmsGuestBook (F_TypeId, F_Name, F_Title, F_Info, F_ReInfo, F_IsVie
         {
             Assert.Contains("验证码输入错误，请确认验证码输入是否有误，或刷新页面重试", await Post("1111"));
             Assert.Contains("名称不能为空", await Post(null, ""));
+        }
+
+        [Fact]
+        public async Task GuestBookTakesADrawnCodeOnce()
+        {
+            // A browser that did not reload the page posts the form again with the same cookie and code.
+            var answers = (await Post(null, times: 2)).Split('\n');
+            Assert.Contains("留言提交成功", answers[0]);
+            Assert.Contains("验证码输入错误，请确认验证码输入是否有误，或刷新页面重试", answers[1]);
         }
 
         [Fact]

@@ -7,8 +7,8 @@ using System.Web;
 namespace MelteLio.Web
 {
     /// <summary>
-    /// The check code that Login.aspx and the guestbook compare with the "CheckCode" cookie: four random
-    /// characters put into that cookie and drawn as a GIF.
+    /// The check code that Login.aspx and the guestbook compare with: four random characters drawn as a GIF and
+    /// kept in HttpRuntime.Cache for 20 minutes under "CheckCode" + a fresh random key that the "CheckCode" cookie holds.
     /// </summary>
     public partial class Code : System.Web.UI.Page
     {
@@ -18,7 +18,9 @@ namespace MelteLio.Web
             var random = new Random();
             var code = "";
             for (int i = 0; i < 4; i++) code += chars[random.Next(chars.Length)];
-            Response.Cookies.Add(new HttpCookie("CheckCode", code));
+            var key = Guid.NewGuid().ToString("N");
+            HttpRuntime.Cache.Insert("CheckCode" + key, code, null, DateTime.Now.AddMinutes(20), System.Web.Caching.Cache.NoSlidingExpiration);
+            Response.Cookies.Add(new HttpCookie("CheckCode", key));
 
             using (var image = new Bitmap(60, 22))
             using (var g = Graphics.FromImage(image))

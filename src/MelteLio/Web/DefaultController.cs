@@ -92,7 +92,7 @@ namespace MelteLio.Web
             }
 
             HttpCookie checkCodeCookie = Request.Cookies["CheckCode"];
-            if (checkCodeCookie == null || string.Compare(checkCodeCookie.Value, code, true) != 0)
+            if (checkCodeCookie == null || string.Compare(HttpRuntime.Cache.Remove("CheckCode" + checkCodeCookie.Value) as string, code, true) != 0)
             {
                 model.statusCode = 300;
                 model.message = "验证码输入错误，请确认验证码输入是否有误，或刷新页面重试";

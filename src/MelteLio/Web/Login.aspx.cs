@@ -106,7 +106,7 @@ namespace MelteLio.Web
                 {
                     strMessage += "验证码不能为空.\\r\\n";
                 }
-                else if (this.Request.Cookies["CheckCode"] != null && string.Compare(this.Request.Cookies["CheckCode"].Value, this.txtCode.Text.Trim(), true) != 0)
+                else if (this.Request.Cookies["CheckCode"] != null && string.Compare(HttpRuntime.Cache.Remove("CheckCode" + this.Request.Cookies["CheckCode"].Value) as string, this.txtCode.Text.Trim(), true) != 0)
                 {
                     strMessage += "验证码输入错误.\\r\\n";
                 }
