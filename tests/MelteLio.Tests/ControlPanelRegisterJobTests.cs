@@ -56,6 +56,7 @@ namespace MelteLio.Tests
             Assert.Contains("i15小一&lt;b&gt;甲", await Send("Grade/List"));
             var log = Id(await Send("MasterUserLog/Edit", "F_YearNumId=" + six, "F_GradeId=" + other, "F_MasterUserId=1", "F_Name=i15年段长记录"));
             Assert.Contains("totalcount='1'", await Send("MasterUserLog/List", "strName=i15年段长记录"));
+            Assert.Contains("i15小一&lt;b&gt;甲", await Send("MasterUserLog/List", "strName=i15年段长记录"));
             Assert.Contains("true", await Delete("MasterUserLog", log));
             Assert.Contains("totalcount='0'", await Send("MasterUserLog/List", "strName=i15年段长记录"));
             Assert.Contains("true", await Delete("Grade", other));
@@ -257,6 +258,11 @@ namespace MelteLio.Tests
             foreach (var list in new[] { Send("Result/AllList", "strWhere=F_Id=0"), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value, "strWhere=F_Id=0"),
                 Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher, "strWhere=F_Id=0") })
                 Assert.Contains("|i15期中化学|i15周二|90|", CellText(await list));
+            // A grade name with markup shows as text in the exam and score lists.
+            Assert.Contains("更新成功", await Send("Grade/ForEdit?Action=Edit&F_TypeId=0&" + when[0].Replace("F_GradeId", "F_Id"), "F_Name=i15高一<b>甲</b>", "F_Value=1"));
+            foreach (var list in new[] { Send("Exam/List", year), Send(scores), Send("Result/AllList", year), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value),
+                Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher), Send("Result/ListForStudent/" + zhou + "?StudentId=" + zhou) })
+                Assert.Contains("i15高一&lt;b&gt;甲", await list);
 
             // The reports: each a form (from the class, class teacher or pupil rows), its query and its Excel export.
             var query = "?F_ClassId=" + id + "&" + string.Join("&", when);

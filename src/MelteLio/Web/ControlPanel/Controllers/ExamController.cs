@@ -257,7 +257,7 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                 }
                 if (listHeadCn.IndexOf("年级") >= 0)
                 {
-                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : li[i].T_Grade.F_Name.ToString()));
+                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(li[i].T_Grade.F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("班级") >= 0)
                 {

@@ -132,7 +132,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("年级") >= 0)
                 {
-                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : list[i].T_Grade.F_Name.ToString());
+                    strHtml += ("<td>$F_Item</td>").Replace("$F_Item", list[i].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(list[i].T_Grade.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("年段长") >= 0)
                 {

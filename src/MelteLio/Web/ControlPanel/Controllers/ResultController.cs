@@ -197,7 +197,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 #region 年级
                 if (listHeadCn.IndexOf("年级") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Grade.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Grade.F_Name.ToString()));
                 }
                 #endregion
 
@@ -572,7 +572,7 @@ where
                 #region 年级
                 if (listHeadCn.IndexOf("年级") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Grade.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Grade.F_Name.ToString()));
                 }
                 #endregion
 
@@ -865,7 +865,7 @@ where
                 #region 年级
                 if (listHeadCn_ListForStudent.IndexOf("年级") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Grade.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Grade.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1158,7 +1158,7 @@ where
                 #region 年级
                 if (listHeadCn_ForClassTeacher.IndexOf("年级") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Grade.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Grade.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1451,7 +1451,7 @@ where
                 #region 年级
                 if (listHeadCn_ForClass.IndexOf("年级") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Grade.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Grade == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Grade.F_Name.ToString()));
                 }
                 #endregion
 
