@@ -153,7 +153,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 //添加人
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    Static_HTML = Static_HTML + "<td>$F_Item</td>".Replace("$F_Item", _viewList[i].T_User.F_Name == null ? "" : _viewList[i].T_User.F_Name.ToString());
+                    Static_HTML = Static_HTML + "<td>$F_Item</td>".Replace("$F_Item", _viewList[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(_viewList[i].T_User.F_Name.ToString()));
                 }
 
                 #region 操作

@@ -128,7 +128,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    resultValue += "<td>$F_Item</td>".Replace("$F_Item", objs[i].T_User.F_Name == null ? "" : objs[i].T_User.F_Name.ToString());
+                    resultValue += "<td>$F_Item</td>".Replace("$F_Item", objs[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(objs[i].T_User.F_Name.ToString()));
                 }
                 resultValue += "</tr>";
             }
@@ -274,7 +274,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("添加人") >= 0)
                 {
-                    resultValue += "<td>$F_Item</td>".Replace("$F_Item", objs[i].T_User.F_Name == null ? "" : objs[i].T_User.F_Name.ToString());
+                    resultValue += "<td>$F_Item</td>".Replace("$F_Item", objs[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(objs[i].T_User.F_Name.ToString()));
                 }
                 if (objs[i].F_Name == "管理员")
                 {

@@ -126,7 +126,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    ret = ret + "<td>$F_Item</td>".Replace("$F_Item", MyT_SiteList[i].T_User.F_Name.ToString());
+                    ret = ret + "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(MyT_SiteList[i].T_User.F_Name.ToString()));
                 }
                 ret = ret + "<td><a title=\"删除\" href=\"#this\" class=\"btnDel\" onclick=\"Site_DelItem('$F_Id');\">删除</a><a class=\"btnEdit\" href=\"/Site/Edit?Action=Edit&F_TypeId=$F_TypeId&F_Id=$F_Id\" target=\"dialog\" mask=\"true\" title=\"[站点]信息编辑\" max=\"true\" rel=\"SiteEditPage\" resizable=\"true\" drawable=\"true\" close=\"Site_closedialog\" param=\"{msg:'gogo'}\"><span>编辑</span></a></td>".Replace("$F_Id", MyT_SiteList[i].F_Id.ToString()).Replace("$F_TypeId", MyT_SiteList[i].F_TypeId.ToString());
                 ret = ret + "</tr>";

@@ -90,7 +90,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn.IndexOf("添加人") >= 0)
                 {
-                    Item_Value = Item_Value + "<td>$F_Item</td>".Replace("$F_Item", list[i].T_User.F_Name.ToString());
+                    Item_Value = Item_Value + "<td>$F_Item</td>".Replace("$F_Item", HttpUtility.HtmlEncode(list[i].T_User.F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("排序") >= 0)
                 {
