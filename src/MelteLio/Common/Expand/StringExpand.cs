@@ -71,5 +71,14 @@ namespace MelteLio.Common.Expand
             string text = Regex.Replace(html, @"<(script|style)[^>]*>[\s\S]*?</\1>|<[^>]*>", "", RegexOptions.IgnoreCase);
             return System.Web.HttpUtility.HtmlDecode(text).Replace("\u00a0", " ").Trim();
         }
+
+        /// <summary>
+        /// A list's order from the client: column names, each with asc/desc, comma separated, as it is; any other text gives ""
+        /// (the list's own order); null stays null.
+        /// </summary>
+        public static string SafeOrder(string strOrder)
+        {
+            return strOrder != null && !Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase) ? "" : strOrder;
+        }
     }
 }

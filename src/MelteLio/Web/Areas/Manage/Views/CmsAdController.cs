@@ -162,10 +162,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsAdPager pager = T_CmsAd.GetPager(myParams, strWhere, strOrder, currentPage, pageSize);
 
             List<T_CmsAd> models = pager.Data;

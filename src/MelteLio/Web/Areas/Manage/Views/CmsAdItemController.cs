@@ -157,10 +157,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 }
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var _list = MelteLio.Entities.T_CmsAdItem.GetPager(_params, strWhere, strOrder, currentPage, pageSize);
             List<MelteLio.Entities.T_CmsAdItem> allModels = _list.Data;
             if (isData == "false")

@@ -201,10 +201,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             if(isData == "false"&&isAll == "true"){pageSize = int.MaxValue;}
             
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
                     var Tpager = T_CmsCustomerService.GetPager(queryParam, strWhere, strOrder, currentPage, pageSize);
                     var models = Tpager.Data;
                     if (isData == "false")

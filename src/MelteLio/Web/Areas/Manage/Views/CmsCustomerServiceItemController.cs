@@ -187,10 +187,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;//进行全部导出时，将页面大小设置到系统中支持的最大值
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             MelteLio.Entities.T_CmsCustomerServiceItemPager pager = MelteLio.Entities.T_CmsCustomerServiceItem.GetPager(model, strWhere, strOrder, currentPage, pageSize);
 
             List<MelteLio.Entities.T_CmsCustomerServiceItem> BBS_Items = pager.Data;

@@ -159,10 +159,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsFriendLinkPager mT_CmsFriendLinkPager = T_CmsFriendLink.GetPager(mT_CmsFriendLinkParams, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsFriendLink> modelList = mT_CmsFriendLinkPager.Data;
             if (isData == "false")

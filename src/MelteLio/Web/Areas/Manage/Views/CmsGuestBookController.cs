@@ -154,10 +154,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             //全局排序问题处理[在strOrder前不要添加 表名.  类似错误表达：strOrder="T_UserInfo.F_Id"]
             var datas = T_CmsGuestBook.GetPager(arg, strWhere, strOrder, currentPage, pageSize);
             var models = datas.Data;

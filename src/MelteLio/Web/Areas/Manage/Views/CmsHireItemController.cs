@@ -163,10 +163,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             //数据
             var pager = T_CmsHireItem.GetPager(P, strWhere, strOrder, currentPage, pageSize);
             var models = pager.Data;

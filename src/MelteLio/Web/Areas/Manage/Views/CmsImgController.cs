@@ -152,10 +152,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = int.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsImgPager Pager_list = T_CmsImg.GetPager(p, strWhere, strOrder, currentPage, pageSize);
             var models = Pager_list.Data;
             if (isData == "false")//Excel导出

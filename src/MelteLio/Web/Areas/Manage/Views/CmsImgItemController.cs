@@ -161,10 +161,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             if (isData == "false" && isAll == "true")
             { pageSize = int.MaxValue; }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsImgItemPager pager = T_CmsImgItem.GetPager(param, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsImgItem> models = pager.Data;
             #endregion

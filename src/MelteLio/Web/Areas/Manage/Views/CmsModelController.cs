@@ -295,10 +295,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
             #endregion
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsModelPager model = T_CmsModel.GetPager(strMap, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsModel> models = model.Data;
             #region[Excel导出]

@@ -176,10 +176,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = Int32.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var catalog = Entities.T_CmsNews.GetPager(p, strWhere, strOrder, currentPage, pageSize);
             var list = catalog.Data;
             string msg = "";

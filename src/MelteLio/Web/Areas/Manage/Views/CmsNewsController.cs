@@ -163,10 +163,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var cmsnewsPage = T_CmsNews.GetPager(getParams, strWhere, strOrder, currentPage, pageSize);
 
             var models = cmsnewsPage.Data;

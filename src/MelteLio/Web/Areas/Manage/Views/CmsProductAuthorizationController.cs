@@ -157,10 +157,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = Int32.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsProductAuthorizationPager _pager = T_CmsProductAuthorization.GetPager(_params, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsProductAuthorization> models = _pager.Data;
             if (isData == "false")

@@ -170,10 +170,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             //获取获取数据
             T_CmsProductBuyPager pager = T_CmsProductBuy.GetPager(PM, strWhere, strOrder, currentPage, pageSize);
 

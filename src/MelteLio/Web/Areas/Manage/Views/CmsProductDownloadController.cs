@@ -168,10 +168,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsProductDownloadPager pager = T_CmsProductDownload.GetPager(strParams, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsProductDownload> models = pager.Data;
             if (isData == "false")

@@ -173,10 +173,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsProductItemPager pager = T_CmsProductItem.GetPager(models, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsProductItem> ls = pager.Data;
 

@@ -185,10 +185,7 @@ namespace MelteLio.Web.Areas.Manage.Views
                 pageSize = Int32.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var pager = T_CmsProductVersion.GetPager(pmodel, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsProductVersion> pagelist = pager.Data;
 

@@ -159,10 +159,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             }
             #endregion
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CmsTeachPlanPager pager = T_CmsTeachPlan.GetPager(routeValue, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsTeachPlan> models = pager.Data;
             if (isData == "false")

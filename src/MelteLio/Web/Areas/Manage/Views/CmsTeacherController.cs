@@ -188,10 +188,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             #endregion 导出列表
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             MelteLio.Entities.T_CmsTeacherPager pager = T_CmsTeacher.GetPager(Search_Model, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsTeacher> models = pager.Data;
 

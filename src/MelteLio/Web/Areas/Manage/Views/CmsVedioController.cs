@@ -112,10 +112,7 @@ namespace MelteLio.Web.Areas.Manage.Views
             if (isData == "false" && isAll == "true")
             { pageSize = int.MaxValue; }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var _pager = T_CmsVedio.GetPager(_para, strWhere, strOrder, currentPage, pageSize);
             List<T_CmsVedio> list = _pager.Data;
             #region Excel导出

@@ -135,10 +135,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = int.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_BaseFavoritePager pager = T_BaseFavorite.GetPager(F_Params, strWhere, strOrder, currentPage, pageSize);
             List<T_BaseFavorite> data = pager.Data;
             if (isData == "false")

@@ -134,10 +134,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 }
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_BaseFilePager pager = T_BaseFile.GetPager(modelParams, strWhere, strOrder, currentPage, pageSize);
             List<T_BaseFile> models = pager.Data;
             if (isData == "false")

@@ -114,10 +114,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_BaseImagePager pager = T_BaseImage.GetPager(query, strWhere, strOrder, currentPage, pageSize);
             List<T_BaseImage> models = pager.Data;
 

@@ -125,10 +125,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             MelteLio.Entities.T_BaseImageTypePager pagers = T_BaseImageType.GetPager(model, strWhere, strOrder, currentPage, pageSize);
             List<T_BaseImageType> models = pagers.Data;
             if (isData == "false")

@@ -169,10 +169,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_BasePingJiaPager Pager = T_BasePingJia.GetPager(param, strWhere, strOrder, currentPage, pageSize);
             List<T_BasePingJia> List = Pager.Data;
 

@@ -154,10 +154,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             //============================赋值到需要查询的对象结束===================================
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             // 获取模型数据
             T_BaseVedioPager pager = T_BaseVedio.GetPager(searchModel, strWhere, strOrder, currentPage, pageSize);
 

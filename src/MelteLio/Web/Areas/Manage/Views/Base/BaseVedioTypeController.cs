@@ -127,10 +127,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = int.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var pager = T_BaseVedioType.GetPager(param, strWhere, strOrder, currentPage, pageSize);
             var models = pager.Data;
             if (isData == "false")

@@ -188,10 +188,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = int.MaxValue;//导出xml
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_CaiJiKeyWordPager pager = T_CaiJiKeyWord.GetPager(queryParamModel, strWhere, strOrder, currentPage, pageSize);
             List<T_CaiJiKeyWord> models = pager.Data;
 

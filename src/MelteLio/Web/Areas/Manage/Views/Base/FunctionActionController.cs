@@ -148,10 +148,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var pagerInfo = T_FunctionAction.GetPager(FunctionActionParams, strWhere, strOrder, currentPage, pageSize);
             var models = pagerInfo.Data;
 

@@ -144,10 +144,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = Int32.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_KeyValuePager Get_List_Pager = T_KeyValue.GetPager(mParam, strWhere, strOrder, currentPage, pageSize);
             var models = Get_List_Pager.Data;
             if (isData =="false")

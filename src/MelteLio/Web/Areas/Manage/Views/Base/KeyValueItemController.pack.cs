@@ -167,10 +167,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             #endregion
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_KeyValueItemPager pager = T_KeyValueItem.GetPager(_params, strWhere, strOrder, currentPage, pageSize);
             List<T_KeyValueItem> models = pager.Data;
 

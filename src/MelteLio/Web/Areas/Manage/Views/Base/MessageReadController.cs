@@ -57,10 +57,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 p.F_MarkStatus = -100;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_MessageReadPager pager = T_MessageRead.GetPager(p, strWhere, strOrder, currentPage, pageSize);
             List<T_MessageRead> list = pager.Data;
             string html = "";
@@ -128,10 +125,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 p.F_MarkStatus = -100;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             List<T_MessageRead> list = T_MessageRead.GetPager(p, strWhere, strOrder, currentPage, pageSize).Data;
             IList<string> _List = new List<string>();
             for (int i = 0; i < ListHead.Split('#').Length; i++)

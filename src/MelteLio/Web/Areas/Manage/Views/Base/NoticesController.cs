@@ -163,10 +163,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             if (isData == "false" && isAll == "true") pageSize = int.MaxValue;//导出全部数据
             #endregion
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var pm = T_Notices.GetPager(pParam, strWhere, strOrder, currentPage, pageSize);
             List<T_Notices> models = pm.Data;
             if (isData == "false")//导出Excel

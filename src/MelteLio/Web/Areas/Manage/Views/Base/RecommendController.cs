@@ -166,10 +166,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_RecommendPager pager = T_Recommend.GetPager(pams, strWhere, strOrder, currentPage, pageSize);
 
             List<T_Recommend> pagerList = pager.Data;

@@ -173,10 +173,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
 
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             //查询列表
             T_RolePager pager = T_Role.GetPager(searchInfo, strWhere, strOrder, currentPage, pageSize);
             List<T_Role> models = pager.Data;

@@ -28,10 +28,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
         {
             pageSize = PageUtils.PageSizeCookie(pageSize);
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var dataCont = T_SystemConfig.GetPager(new T_SystemConfigParams() { F_TypeId = Int32.Parse(TypeId), F_Name = strName }, strWhere, strOrder, currentPage, pageSize);
             var rows = dataCont.Data;
             string pagestr = "";
@@ -151,10 +148,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = Int32.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             var dataCont = T_SystemConfig.GetPager(new T_SystemConfigParams() { F_TypeId = Int32.Parse(TypeId), F_Name = strName }, strWhere, strOrder, currentPage, pageSize);
             var rows = dataCont.Data;
             IList<string> headList = new List<string>();

@@ -185,10 +185,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                 pageSize = int.MaxValue;
             }
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             //分页与排序
             T_TagPager pg = T_Tag.GetPager(o, strWhere, strOrder, currentPage, pageSize);
             //获取数据

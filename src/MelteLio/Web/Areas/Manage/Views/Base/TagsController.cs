@@ -172,10 +172,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
             }
             #endregion
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             MelteLio.Entities.T_TagsPager pager = MelteLio.Entities.T_Tags.GetPager(p, strWhere, strOrder, currentPage, pageSize);
             List<T_Tags> models = pager.Data;
             #region 导出数据

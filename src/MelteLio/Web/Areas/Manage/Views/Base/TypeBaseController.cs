@@ -118,10 +118,7 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
 
             strOrder = strOrder.DefaultIsNullOrEmpty(" f_markname desc,f_sortorder asc "); //默认排序规则
             strWhere = "";
-            if (strOrder != null && !System.Text.RegularExpressions.Regex.IsMatch(strOrder, @"^\s*\w+(\s+(asc|desc))?(\s*,\s*\w+(\s+(asc|desc))?)*\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                strOrder = "";
-            }
+            strOrder = MelteLio.Common.Expand.StringExpand.SafeOrder(strOrder);
             T_TypePager T_Type_keyWords_pager = T_Type.GetPager(T_Type_keyWords, strWhere, strOrder, currentPage, pageSize);
             List<T_Type> models = T_Type_keyWords_pager.Data;
 
