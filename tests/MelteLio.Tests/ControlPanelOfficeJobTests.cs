@@ -18,13 +18,15 @@ namespace MelteLio.Tests
         async Task<string> Step() => "OaWorkFlowItem/Edit?Action=Edit&F_TypeId=1000010633&F_Id=" + Regex.Matches(await Rows("OaWorkFlowItem/ListForSearch", "strOrder=F_Id desc"),
             "/OaWorkFlowItem/View/(\\d+)").Cast<Match>().Max(m => int.Parse(m.Groups[1].Value));
 
-        /// <summary>A company's administrator (company initialisation makes the company's top department and its administrator there).</summary>
-        async Task<(string Department, string User)> Company(string name)
+        /// <summary>A company's administrator (company initialisation makes the company's top department and its administrator there, who signs in
+        /// as "admin" + the company's id).</summary>
+        async Task<(string Department, string User, string Id)> Company(string name)
         {
-            Assert.Contains("true", await Get("Company/Action_CompanyInit?ids=" + Id(await Send("Company/Edit", "F_Name=" + name, "F_WorkInTime=08:00", "F_WorkOutTime=17:00"))));
+            var id = Id(await Send("Company/Edit", "F_Name=" + name, "F_WorkInTime=08:00", "F_WorkOutTime=17:00"));
+            Assert.Contains("true", await Get("Company/Action_CompanyInit?ids=" + id));
             var department = Regex.Match(await Get("OaWorkFlowTemplateItem/Edit"), "name=\"F_DepartmentId\">.*?<option value=\"(\\d+)\">" + name + "</option>", RegexOptions.Singleline).Groups[1].Value;
             // The newest administrator is this company's.
-            return (department, Regex.Matches(await Get("OaDiscussionItem/Edit"), "<option value=\"(\\d+)\">管理员</option>").Cast<Match>().Last().Groups[1].Value);
+            return (department, Regex.Matches(await Get("OaDiscussionItem/Edit"), "<option value=\"(\\d+)\">管理员</option>").Cast<Match>().Last().Groups[1].Value, id);
         }
 
         [Fact]
@@ -98,7 +100,7 @@ namespace MelteLio.Tests
         public async Task WorkflowTemplateNodesNameTheirApproversAndLockOnceUsed()
         {
             await SignIn();
-            var (department, user) = await Company("i16学校");
+            var (department, user, _) = await Company("i16学校");
             Assert.Contains("新增加模版，请先添加模版流程节点后再修改为启用", await Send("OaWorkFlowTemplate/Edit", "F_Name=i16报销", "F_IsUse=true"));
             var template = Id(await Send("OaWorkFlowTemplate/Edit", "F_Name=i16报销"));
             var nodes = "OaWorkFlowTemplateItem/ListForEdit/1000010635/" + template;
@@ -158,11 +160,13 @@ namespace MelteLio.Tests
                 Assert.DoesNotContain("i16书架" + c, mine);
                 Assert.Contains("i16书架" + c, await Rows(c + "/List", "strName=i16"));
                 Assert.Contains("i16书架" + c, await Rows(c + "/List", "strName=i16", "strWhere=F_Id=0"));
-                Assert.Contains("更新成功", await Send(c + "/Edit?Action=Edit&F_TypeId=" + type + "&F_Id=" + item, "F_Name=i16机房" + c));
-                Assert.Contains("i16机房" + c, await Rows(c + "/ListForSearch", "strName=i16机房"));
-                Assert.Contains("i16机房" + c, await Get(c + "/View/" + item));
+                // A name with markup shows as text in the lists.
+                Assert.Contains("更新成功", await Send(c + "/Edit?Action=Edit&F_TypeId=" + type + "&F_Id=" + item, "F_Name=i16机房<b>" + c + "</b>"));
+                foreach (var list in new[] { Rows(page), Rows(c + "/List", "strName=i16机房"), Rows(c + "/ListForSearch", "strName=i16机房") })
+                    Assert.Contains("i16机房&lt;b&gt;" + c, await list);
+                Assert.Contains("i16机房&lt;b&gt;" + c, await Get(c + "/View/" + item));
                 Assert.Contains("true", await Delete(c, item));
-                Assert.DoesNotContain("i16机房" + c, await Rows(page));
+                Assert.DoesNotContain("i16机房", await Rows(page));
             }
         }
 
@@ -170,7 +174,7 @@ namespace MelteLio.Tests
         public async Task DiscussionAdministratorPagesOfferEveryonesRowsForDeleting()
         {
             await SignIn();
-            var (_, user) = await Company("i16二中");
+            var (_, user, _) = await Company("i16二中");
             var topic = Id(await Send("OaDiscussion/Edit", "F_TypeId=1000010544", "F_Name=i16春游"));
             Assert.Contains("名称已经存在", await Send("OaDiscussion/Edit", "F_TypeId=1000010544", "F_Name=i16春游"));
             Assert.Contains("更新成功", await Send("OaDiscussion/Edit?Action=Edit&F_TypeId=1000010544&F_Id=" + topic, "F_Name=i16秋游"));
@@ -210,18 +214,30 @@ namespace MelteLio.Tests
         }
 
         [Fact]
-        public async Task MemorandumsAreChangedAndDeletedByTheirOwnerOnly()
+        public async Task MemorandumsSchedulesAndProjectActionsAreShownChangedAndDeletedByTheirOwnerOnly()
         {
             await SignIn();
-            var company = Id(await Send("Company/Edit", "F_Name=i38一中", "F_WorkInTime=08:00", "F_WorkOutTime=17:00"));
-            Assert.Contains("true", await Get("Company/Action_CompanyInit?ids=" + company));
+            var (_, other, company) = await Company("i38一中");
             var memo = Id(await Send("Memorandum/Edit", "F_Name=i38备忘", "F_Info=内容"));
-            // Another user (the company's administrator) sends the memo's id to the save and delete actions: the memo stays the owner's, unchanged.
+            var schedule = Id(await Send("OaSchedule/Edit", "F_Name=i38日程", "F_Info=内容"));
+            var project = Id(await Send("OaProject/Edit", "F_Name=i38项目"));
+            var add = "OaProjectActionItem/Edit?F_TypeId=1000010623&F_OaProjectId=" + project;
+            var action = Id(await Send(add, "F_Name=i38布线"));
+            // A project action saved with another user in the form's user field is still the saver's: the own list offers its box.
+            var named = Id(await Send(add, "F_Name=i38机房", "F_UserId=" + other));
+            Assert.Contains("name=\"ids\" value=\"" + named + "\"", await Rows("OaProjectActionItem/ListForEdit/1000010623/" + project));
+            // Another user (the other company's administrator) opens the schedule, and sends the memo's and the action's ids to the save and
+            // delete actions: the schedule is not shown, and the memo and the action stay the owner's, unchanged.
             await SignIn("admin" + company, "Aa123456");
+            Assert.Equal("/Index/NoPermission", (await app.Http.GetAsync("OaSchedule/View/" + schedule)).RequestMessage.RequestUri.AbsolutePath);
             Assert.DoesNotContain("更新成功", await Send("Memorandum/Edit?Action=Edit&F_TypeId=0&F_Id=" + memo, "F_Name=i38改过"));
             await Delete("Memorandum", memo);
+            Assert.DoesNotContain("更新成功", await Send("OaProjectActionItem/Edit?Action=Edit&F_TypeId=1000010623&F_Id=" + action, "F_Name=i38改过"));
+            await Delete("OaProjectActionItem", action);
             await SignIn();
             Assert.Contains("i38备忘", await Rows("Memorandum/List", "strName=i38"));
+            Assert.Contains("i38日程", await Get("OaSchedule/View/" + schedule));
+            Assert.Contains("i38布线", await Get("OaProjectActionItem/View/" + action));
         }
 
         [Fact]

@@ -194,7 +194,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 }
                 if (listHeadCn_ListForEdit.IndexOf("进度标题") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].F_Name == null ? "" : itemList[i].F_Name.ToString());
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(itemList[i].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForEdit.IndexOf("是否完成") >= 0)
                 {
@@ -220,7 +220,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
 
                 if (itemList[i].F_UserId != WebAction.GetUserId())
                 {
-                    tableInfo += ("\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>").Replace("$F_Item", "查看").Replace("$Id", itemList[i].F_Id.ToString()).Replace("$Name", itemList[i].F_Name).Replace("$Url", "/OaProjectActionItem/View/" + itemList[i].F_Id.ToString());
+                    tableInfo += ("\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>").Replace("$F_Item", "查看").Replace("$Id", itemList[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(itemList[i].F_Name)).Replace("$Url", "/OaProjectActionItem/View/" + itemList[i].F_Id.ToString());
                 }
                 else
                 {
@@ -340,7 +340,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 tableInfo += "<tr target=\"sid_obj\" rel=\"1\" style='text-align:center;'>";
                 if (listHeadCn_ListForSearch.IndexOf("进度标题") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].F_Name == null ? "" : itemList[i].F_Name.ToString());
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(itemList[i].F_Name.ToString()));
                 }
                 if (listHeadCn_ListForSearch.IndexOf("是否完成") >= 0)
                 {
@@ -364,7 +364,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                     tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].T_User.F_Name == null ? "" : HttpUtility.HtmlEncode(itemList[i].T_User.F_Name.ToString()));
                 }
 
-                tableInfo += ("\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>").Replace("$F_Item", "查看").Replace("$Id", itemList[i].F_Id.ToString()).Replace("$Name", itemList[i].F_Name).Replace("$Url", "/OaProjectActionItem/View/" + itemList[i].F_Id.ToString());
+                tableInfo += ("\r\n<td style='text-align:center'>\r\n<a class='button' href='$Url' target='dialog' mask='true' title='$Name' max='true' rel='ItemEditPagePost$Id' resizable='true' drawable='true' close='Item_closedialog' param='{msg:'gogo'}'>\r\n<span>$F_Item</span>\r\n</a>\r\n</td>").Replace("$F_Item", "查看").Replace("$Id", itemList[i].F_Id.ToString()).Replace("$Name", HttpUtility.HtmlEncode(itemList[i].F_Name)).Replace("$Url", "/OaProjectActionItem/View/" + itemList[i].F_Id.ToString());
                 tableInfo += "</tr>";
 
 
@@ -475,7 +475,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 tableInfo += ("<td><input name=\"ids\" value=\"$F_Id\" type=\"checkbox\"></td>").Replace("$F_Id", itemList[i].F_Id.ToString());
                 if (listHeadCn.IndexOf("进度标题") >= 0)
                 {
-                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].F_Name == null ? "" : itemList[i].F_Name.ToString());
+                    tableInfo += ("<td style='text-align:left;'>$F_Item</td>").Replace("$F_Item", itemList[i].F_Name == null ? "" : HttpUtility.HtmlEncode(itemList[i].F_Name.ToString()));
                 }
                 if (listHeadCn.IndexOf("是否完成") >= 0)
                 {
@@ -535,7 +535,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 string[] id = ids.Split(',');
                 for (int i = 0; i < id.Length; i++)
                 {
-                    XCode.Entity<MelteLio.Entities.T_OaProjectActionItem>.Delete("F_Id=" + int.Parse(id[i]).ToString());
+                    XCode.Entity<MelteLio.Entities.T_OaProjectActionItem>.Delete("F_Id=" + int.Parse(id[i]).ToString() + " and F_UserId=" + WebAction.GetUserId().ToString() + " and F_CompanyId=" + WebAction.GetCompanyId().ToString());
                 }
             }
             catch
@@ -694,6 +694,12 @@ namespace MelteLio.Web.ControlPanel.Controllers
             if (Request.Form["Action"].ToString() == "Edit")
             {
                 model = MelteLio.Entities.T_OaProjectActionItem.FindByF_Id(int.Parse(Request.Form["F_Id"].ToString()));
+                if (model == null || model.F_UserId != WebAction.GetUserId() || model.F_CompanyId != WebAction.GetCompanyId())
+                {
+                    Info_Answer.message = "更新失败，无权限！";
+                    Info_Answer.statusCode = "300";
+                    return Json(Info_Answer, "text/html");
+                }
             }
 
             try
@@ -709,7 +715,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 model.F_Info = Request.Form["F_Info"].ToString();
                 model.F_AddDate = System.DateTime.Parse(Request.Form["F_AddDate"].ToString());
                 model.F_UpdateDate = System.DateTime.Parse(Request.Form["F_UpdateDate"].ToString());
-                model.F_UserId = int.Parse(Request.Form["F_UserId"].ToString());
+                model.F_UserId = WebAction.GetUserId();
                 model.F_Bak1 = Request.Form["F_Bak1"].ToString();
                 model.F_Bak2 = Request.Form["F_Bak2"].ToString();
                 model.F_Bak3 = Request.Form["F_Bak3"].ToString();

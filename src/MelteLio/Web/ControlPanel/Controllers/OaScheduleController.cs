@@ -848,6 +848,10 @@ namespace MelteLio.Web.ControlPanel.Controllers
             T_OaSchedule EntityOfT_OaSchedule = new T_OaSchedule();
 
             EntityOfT_OaSchedule = T_OaSchedule.FindByF_Id(id);
+            if (EntityOfT_OaSchedule != null && (EntityOfT_OaSchedule.F_CompanyId != WebAction.GetCompanyId() || (EntityOfT_OaSchedule.F_UserId != WebAction.GetUserId() && T_User.FindByF_Id(WebAction.GetUserId()).F_IsAdmin == false)))
+            {
+                return Redirect("/Index/NoPermission");
+            }
 
             ViewData.Model = EntityOfT_OaSchedule;
 
