@@ -281,6 +281,13 @@ namespace MelteLio.Tests
             Assert.Contains("i15期中(90)", await Post("Exam/DoStudent_Course" + query));
             Assert.Contains("i15期中</td><td style='font-size: 12px;height:20px;'><span style='color:green;'>90", await Get("Exam/ExportExcel_Student_Course" + query));
             Assert.Contains("请选择好年级、学期、课程", await Post("Exam/DoStudent_Course?F_StudentId=" + zhou));
+            // An exam name with markup shows as text in the exam and score lists, and in the class teacher's report and its export.
+            Assert.Contains("更新成功", await Send("Exam/ForEdit?Action=Edit&F_TypeId=0&F_Id=" + exam, "F_Name=i15期中化学<b>乙</b>"));
+            query = "?F_ClassId=" + id + "&" + string.Join("&", when);
+            foreach (var list in new[] { Send("Exam/List", year), Send(scores), Send("Result/AllList", year), Send(Regex.Match(reports, "/Result/ListForClass/" + id + "\\?ClassId=" + id).Value),
+                Send("Result/ListForClassTeacher/" + id + "?ClassTeacherId=" + teacher), Send("Result/ListForStudent/" + zhou + "?StudentId=" + zhou),
+                Get("Exam/ExportExcel_ClassTeacher" + query), Post("Exam/DoClassTeacher" + query).ContinueWith(answer => Regex.Unescape(answer.Result)) })
+                Assert.Contains("i15期中化学&lt;b&gt;乙", await list);
 
             Assert.Contains("true", await Delete("Result", low));
             Assert.DoesNotContain("i15孙一", await Send(scores));

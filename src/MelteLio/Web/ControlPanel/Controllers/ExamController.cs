@@ -277,7 +277,7 @@ select f_classid,f_courseid from t_classteacher where f_teacherid=$User";
                 }
                 if (listHeadCn.IndexOf("考试名称") >= 0)
                 {
-                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].F_Name == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : li[i].F_Name.ToString()));
+                    strResult += ("<td>$F_Item</td>".Replace("$F_Item", li[i].F_Name == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(li[i].F_Name.ToString())));
                 }
                 if (listHeadCn.IndexOf("及格") >= 0)
                 {
@@ -458,10 +458,10 @@ where
             tableSb.Append("<table class='list' width='100%'><thead><tr><th>考试名称</th><th>考试成绩</th></tr></thead><tbody>");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                jsonSb1.Append(String.Format("'{0}({1})'", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
+                jsonSb1.Append(String.Format("'{0}({1})'", HttpUtility.JavaScriptStringEncode(dt.Rows[i][0].ToString()), dt.Rows[i][1].ToString()));
                 jsonSb2.Append(String.Format("'{0}'", dt.Rows[i][1].ToString()));
 
-                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", dt.Rows[i][0].ToString(), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
+                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
 
                 if (i != dt.Rows.Count - 1)
                 {
@@ -609,7 +609,7 @@ where
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 tableSb.Append("<tr>");
-                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", dt.Rows[i][0].ToString());
+                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()));
                 tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>");
                 tableSb.Append("</tr>");
 
@@ -786,10 +786,10 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             tableSb.Append("<table class='list' width='100%'><thead><tr><th>考试名称</th><th>平均分</th></tr></thead><tbody>");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                jsonSb1.Append(String.Format("'{0}({1})'", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
+                jsonSb1.Append(String.Format("'{0}({1})'", HttpUtility.JavaScriptStringEncode(dt.Rows[i][0].ToString()), dt.Rows[i][1].ToString()));
                 jsonSb2.Append(String.Format("'{0}'", dt.Rows[i][1].ToString()));
 
-                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", dt.Rows[i][0].ToString(), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
+                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
 
                 if (i != dt.Rows.Count - 1)
                 {
@@ -937,7 +937,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 tableSb.Append("<tr>");
-                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", dt.Rows[i][0].ToString());
+                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()));
                 tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>");
                 tableSb.Append("</tr>");
 
@@ -1112,10 +1112,10 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             tableSb.Append("<table class='list' width='100%'><thead><tr><th>考试名称</th><th>及格率</th></tr></thead><tbody>");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                jsonSb1.Append(String.Format("'{0}({1})'", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
+                jsonSb1.Append(String.Format("'{0}({1})'", HttpUtility.JavaScriptStringEncode(dt.Rows[i][0].ToString()), dt.Rows[i][1].ToString()));
                 jsonSb2.Append(String.Format("'{0}'", dt.Rows[i][1].ToString()));
 
-                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", dt.Rows[i][0].ToString(), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
+                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
 
                 if (i != dt.Rows.Count - 1)
                 {
@@ -1262,7 +1262,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 tableSb.Append("<tr>");
-                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", dt.Rows[i][0].ToString());
+                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()));
                 tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>");
                 tableSb.Append("</tr>");
 
@@ -1429,10 +1429,10 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             tableSb.Append("<table class='list' width='100%'><thead><tr><th>考试名称</th><th>平均分</th></tr></thead><tbody>");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                jsonSb1.Append(String.Format("'{0}({1})'", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
+                jsonSb1.Append(String.Format("'{0}({1})'", HttpUtility.JavaScriptStringEncode(dt.Rows[i][0].ToString()), dt.Rows[i][1].ToString()));
                 jsonSb2.Append(String.Format("'{0}'", dt.Rows[i][1].ToString()));
 
-                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", dt.Rows[i][0].ToString(), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
+                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
 
                 if (i != dt.Rows.Count - 1)
                 {
@@ -1575,7 +1575,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 tableSb.Append("<tr>");
-                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", dt.Rows[i][0].ToString());
+                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()));
                 tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>");
                 tableSb.Append("</tr>");
 
@@ -1748,10 +1748,10 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             tableSb.Append("<table class='list' width='100%'><thead><tr><th>考试名称</th><th>及格率</th></tr></thead><tbody>");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                jsonSb1.Append(String.Format("'{0}({1})'", dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString()));
+                jsonSb1.Append(String.Format("'{0}({1})'", HttpUtility.JavaScriptStringEncode(dt.Rows[i][0].ToString()), dt.Rows[i][1].ToString()));
                 jsonSb2.Append(String.Format("'{0}'", dt.Rows[i][1].ToString()));
 
-                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", dt.Rows[i][0].ToString(), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
+                tableSb.Append(String.Format("<tr><td>{0}</td><td>{1}</td></tr>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()), float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>"));
 
                 if (i != dt.Rows.Count - 1)
                 {
@@ -1895,7 +1895,7 @@ and f_courseid=$F_CourseId".Replace("$F_ClassId", f_ClassId.ToString()).Replace(
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 tableSb.Append("<tr>");
-                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", dt.Rows[i][0].ToString());
+                tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", HttpUtility.HtmlEncode(dt.Rows[i][0].ToString()));
                 tableSb.AppendFormat("<td style='font-size: 12px;height:20px;'>{0}</td>", float.Parse(dt.Rows[i][1].ToString()) >= 60 ? "<span style='color:green;'>" + dt.Rows[i][1].ToString() + "</span>" : "<span style='color:red;'>" + dt.Rows[i][1].ToString() + "</span>");
                 tableSb.Append("</tr>");
 

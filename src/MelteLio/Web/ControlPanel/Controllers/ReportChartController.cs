@@ -337,7 +337,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
 
                 //拼接
 
-                subjectInfo += subject.Replace("$ItemName", resultInfo[i].T_Exam.F_Name).Replace("$ItemValue", resultInfo[i].F_Num.ToString());
+                subjectInfo += subject.Replace("$ItemName", HttpUtility.HtmlEncode(resultInfo[i].T_Exam.F_Name)).Replace("$ItemValue", resultInfo[i].F_Num.ToString());
             }
 
             average = sumValue / count;
@@ -743,7 +743,7 @@ Where F_ExamId in(Select F_Id From T_Exam Where F_YearInId=$F_YearInId and F_Cla
 
                 //拼接
 
-                subjectInfo += subject.Replace("$ItemName", resultInfo[i].T_Exam.F_Name).Replace("$ItemValue", resultInfo[i].F_Num.ToString());
+                subjectInfo += subject.Replace("$ItemName", HttpUtility.HtmlEncode(resultInfo[i].T_Exam.F_Name)).Replace("$ItemValue", resultInfo[i].F_Num.ToString());
             }
 
             average = sumValue / count;

@@ -229,7 +229,7 @@ namespace MelteLio.Web.ControlPanel.Controllers
                 #region 考试
                 if (listHeadCn.IndexOf("考试") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Exam.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Exam.F_Name.ToString()));
                 }
                 #endregion
 
@@ -604,7 +604,7 @@ where
                 #region 考试
                 if (listHeadCn.IndexOf("考试") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Exam.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Exam.F_Name.ToString()));
                 }
                 #endregion
 
@@ -897,7 +897,7 @@ where
                 #region 考试
                 if (listHeadCn_ListForStudent.IndexOf("考试") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Exam.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Exam.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1190,7 +1190,7 @@ where
                 #region 考试
                 if (listHeadCn_ForClassTeacher.IndexOf("考试") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Exam.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Exam.F_Name.ToString()));
                 }
                 #endregion
 
@@ -1483,7 +1483,7 @@ where
                 #region 考试
                 if (listHeadCn_ForClass.IndexOf("考试") >= 0)
                 {
-                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : tl2[j].T_Exam.F_Name.ToString());
+                    s += "<td>$F_Item</td>".Replace("$F_Item", tl2[j].T_Exam == null ? "<span style='color:red;line-height:21px;'>已删除</span>" : HttpUtility.HtmlEncode(tl2[j].T_Exam.F_Name.ToString()));
                 }
                 #endregion
 
