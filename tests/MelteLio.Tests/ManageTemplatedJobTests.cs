@@ -179,7 +179,17 @@ namespace MelteLio.Tests
             Assert.Equal(0, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsUserVew=1")).Total);
             await Get("Manage/WagesItems/Detail?F_Id=" + item.Id + "&F_Guid=" + item.Guid);
             Assert.Equal(1, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsUserVew=1")).Total);
-            Assert.Contains("企业微信功能未启用", await Post("Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_QYWeiXinPush"));
+            var push = "Manage/WagesItems/BatchAction?InfoID=" + item.Id + "&InfoAction=Action_QYWeiXinPush";
+            Assert.Contains("企业微信功能未启用", await Post(push));
+            // Switched on in the settings (the program takes them up when their 60-second cache runs out), the push to a messenger
+            // that can't be reached marks no item as pushed.
+            var setting = await Form("Manage/KeyValueItem/Edit?Action=Edit&F_Id=" + Regex.Match(await Rows("KeyValueItem", "QyEnabled"), "F_Id=(\\d+)").Groups[1].Value);
+            setting["F_Value"] = "true";
+            Assert.Contains("更新成功", await Save("KeyValueItem", setting));
+            var pushed = "";
+            for (var i = 0; i < 40 && !(pushed = await Post(push)).Contains("推送成功"); i++) await Task.Delay(2000);
+            Assert.Contains("批量企业微信推送成功", pushed);
+            Assert.Equal(0, (await List("WagesItems", "SearchYearMonth=2026-10&F_IsPushQyWeiXin=1")).Total);
 
             // A wage field renamed under WagesFields heads its column so in the month's sheet.
             var field = (await Grid("WagesFields", "SearchName=name&SearchKey=F_PayExt10")).Rows[0];
