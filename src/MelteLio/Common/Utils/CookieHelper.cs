@@ -37,8 +37,7 @@ namespace MelteLio.Common.Utils
             string str = string.Empty;
             if (cookie != null)
             {
-                // Only this read is URL-decoded. SetCookie stores the value as given, so a value
-                // containing '%' or '+' reads back altered.
+                // SetCookie stores the value URL-encoded, so this read gives it back as it was set.
                 str = HttpUtility.UrlDecode(cookie.Value);
             }
             return str;
@@ -65,7 +64,7 @@ namespace MelteLio.Common.Utils
         {
             HttpCookie cookie = new HttpCookie(cookiename)
             {
-                Value = cookievalue,
+                Value = HttpUtility.UrlEncode(cookievalue),
                 Expires = expires
             };
             HttpContext.Current.Response.Cookies.Add(cookie);
