@@ -460,7 +460,9 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                             string url = WagesConfig.Config().QySendDomain + "/Wages/Detail-" + UserModel.F_Id + "/" + WagesItemsModel.F_Guid + ".html";
                             string msg = String.Format("【{0}】【{1}】的<a href='{2}'>工资信息</a>", UserModel.F_Name, WagesItemsModel.F_YearMonth, url);
                             if (WagesConfig.result.qyWeiXin.SendTxtMsg(msg, UserModel.F_WeiXin) == "ok")
+                            {
                                 T_WagesItems.PushQyWeiXin(iId);
+                            }
                         }
                         catch (Exception ex)
                         {
