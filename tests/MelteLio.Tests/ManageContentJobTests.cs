@@ -100,6 +100,12 @@ namespace MelteLio.Tests
             Assert.Equal(id, new HSSFWorkbook(new MemoryStream(await xls.Content.ReadAsByteArrayAsync())).GetSheetAt(0).GetRow(1).GetCell(0).ToString());
             Assert.Equal("[\"true\"]", await Post("Manage/" + c + "/Delete?ids=" + id + ","));
             Assert.Contains("week plan", await Rows(c, "i13", "strMarkStatus=-1"));
+            // The list filtered by a type holds that type's records only.
+            var type = await Add("Type", "i50 module type", "&F_TypeId=10007");
+            await Add(c, "i50 typed", "", "F_TypeId=" + type);
+            var typed = await Rows(c, "i", "TypeId=" + type);
+            Assert.Contains("i50 typed", typed);
+            Assert.DoesNotContain("i13 rota", typed);
         }
 
         /// <summary>Each module subclass (and BaseFile opened directly) opens its own list, its add link saves a record that stays in its module, its view shows it;

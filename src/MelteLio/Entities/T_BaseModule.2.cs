@@ -77,7 +77,7 @@ namespace MelteLio.Entities
                             {
                                 strWhere = strWhere + " and ";
                             }
-                            strWhere = strWhere + string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", childId, para.F_TypeId);
+                            strWhere = strWhere + string.Format("( TypeId in({0}) )", childId);
                         }
 
                     }
@@ -279,7 +279,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static Boolean ConfirmName(string name)
         {
-            var list = FindAll("select * from T_BaseModule where f_name='" + name.Trim().Replace("'", "''") + "'").ToList();
+            var list = FindAll("select * from T_BaseModule where Name='" + name.Trim().Replace("'", "''") + "'").ToList();
             if (list.Count > 0)
                 return false;
             return true;
@@ -293,7 +293,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static Boolean ConfirmName_ClassId(int classId, string name)
         {
-            var list = FindAll("select * from T_BaseModule where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).ToList();
+            var list = FindAll("select * from T_BaseModule where Name='" + name.Trim().Replace("'", "''") + "' and TypeId=" + classId).ToList();
             if (list.Count > 0)
                 return false;
             return true;

@@ -419,7 +419,7 @@ namespace MelteLio.Entities
 						{
 							if (strWhere.Trim() != "")
 								strWhere += " and ";
-							strWhere += string.Format("( F_TypeId in({0}) or (','+F_TypeIds+',') like '%,{1},%')", strids, para.F_TypeId.ToString());
+							strWhere += string.Format("( TypeId in({0}) )", strids);
 						}
 					}
 					catch (Exception ex)
@@ -595,7 +595,7 @@ namespace MelteLio.Entities
 		/// <returns></returns>
 		public static bool ConfirmName_ClassId(int classId, string name)
 		{
-			List<T_BaseModule> list = FindAll("select * from T_BaseModule where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId);
+			List<T_BaseModule> list = FindAll("select * from T_BaseModule where Name='" + name.Trim().Replace("'", "''") + "' and TypeId=" + classId);
 			if (list.Count > 0)
 			{
 				return false;
