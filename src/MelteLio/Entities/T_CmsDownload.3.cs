@@ -157,7 +157,7 @@ namespace MelteLio.Entities
                 if (para.F_TypeId != 0)
                 {
                     //以指定分类查询
-                    List<T_Type> types = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    List<T_Type> types = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string ids = "";
                     for (int j = 0; j < types.Count; j++)
                     {

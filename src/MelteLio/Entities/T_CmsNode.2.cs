@@ -176,10 +176,10 @@ namespace MelteLio.Entities
                 //注入类型,进行特殊优化
                 if (para.F_TypeId != 0)
                 {
-                    // Collects every type whose F_Path contains the requested type id as text, so
-                    // the listing covers that type together with the types below it in the type
-                    // tree.
-                    var list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    // Collects every type whose F_Path holds the requested type's padded id as a
+                    // whole entry, so the listing covers that type together with the types below it
+                    // in the type tree.
+                    var list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string newTypeIds = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -699,7 +699,7 @@ select
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            var nodeList = T_CmsNode.FindAll("select * from T_CmsNode where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId).ToList();
+            var nodeList = T_CmsNode.FindAll("select * from T_CmsNode where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId).ToList();
             if (nodeList.Count > 0)
             {
                 return false;

@@ -436,7 +436,7 @@ select top {1} * from T_Department where f_fatherid={0} and f_markstatus=0 {2}
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            DataTable dt = Meta.Session.Dal.Select("select top 1 F_Id from T_Department where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString()).Tables[0];
+            DataTable dt = Meta.Session.Dal.Select("select top 1 F_Id from T_Department where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString()).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 return true;

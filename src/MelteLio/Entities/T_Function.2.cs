@@ -430,7 +430,7 @@ select * from T_Function where f_markstatus=0 order by f_path,f_sortorder
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Function where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId.ToString()).Tables[0].Rows.Count > 0)
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Function where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId.ToString()).Tables[0].Rows.Count > 0)
             {
                 return true;
             }

@@ -478,8 +478,8 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // This check is limited to rows with the given f_classid.
-            DataTable dt = Meta.Session.Dal.Select("select top 1 F_Id from T_KeyValueItem where f_name='" + SqlText(name.Trim()) + "' and f_classid=" + classId).Tables[0];
+            // This check is limited to rows with the given f_typeid.
+            DataTable dt = Meta.Session.Dal.Select("select top 1 F_Id from T_KeyValueItem where f_name='" + SqlText(name.Trim()) + "' and f_typeid=" + classId).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 return true;

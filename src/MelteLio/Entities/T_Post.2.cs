@@ -379,8 +379,8 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            // The name check is limited to rows with the given f_classid.
-            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Post where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId + "").Tables[0].Rows.Count > 0)
+            // The name check is limited to rows with the given f_typeid.
+            if (Meta.Session.Dal.Select("select top 1 F_Id from T_Post where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId + "").Tables[0].Rows.Count > 0)
             { return true; }
             return false;
         }

@@ -202,7 +202,7 @@ namespace MelteLio.Entities
                 //查询分类下级所有
                 if (para.F_TypeId != 0)
                 {
-                    var list = T_Type.FindAll(" F_Path like '%" + para.F_TypeId + "%' ", "", "*", 0, 0).ToList();
+                    var list = T_Type.FindAll(" F_Path like '%," + T_Type.GetFullNumber(para.F_TypeId) + ",%' ", "", "*", 0, 0).ToList();
                     string Typeids = "";
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -538,7 +538,7 @@ namespace MelteLio.Entities
         /// <returns></returns>
         public static bool ConfirmName_ClassId(int classId, string name)
         {
-            DataSet ds = Meta.Session.Dal.Select("select top 1 F_Id from T_User where f_name='" + name.Trim().Replace("'", "''") + "' and f_classid=" + classId);
+            DataSet ds = Meta.Session.Dal.Select("select top 1 F_Id from T_User where f_name='" + name.Trim().Replace("'", "''") + "' and f_typeid=" + classId);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 return true;
