@@ -40,6 +40,7 @@ namespace MelteLio.Tests
             Assert.Contains(" two", await Rows(c, "i13 " + c + " two", listed));
             Assert.Contains(" two", await Rows(c, "i13 " + c + " two", listed, "strWhere=F_Id=0"));
             Assert.Contains(" two", await Rows(c, "i13 " + c, listed, "pageSize=1", "currentPage=2"));
+            Assert.Contains(" two", await Rows(c, "i13 " + c + " two", listed, "strSearchDateType=updatedate", "strDateBegin=2000-01-01"));
 
             var id = Regex.Match(rows, "name=\"Item_ids\" value=\"(\\d+)\"").Groups[1].Value;
             form = await Form("Manage/" + c + "/Edit?Action=Edit&F_Id=" + id);

@@ -83,11 +83,12 @@ namespace MelteLio.Tests
                 Assert.Equal("i14" + m + "乙", (string)Assert.Single(rows)["F_Name"]);
                 Assert.Contains("i14" + m + "乙", await Get("Manage/" + m + "/Detail?F_Id=" + rows[0]["F_Id"] + "&F_Guid=" + rows[0]["F_Guid"]));
                 Assert.Contains("信息不存在", await Get(edit + "?F_Id=999999&F_Guid=x"));
-                // Each date the list page offers to search by narrows the list.
-                foreach (Match t in Regex.Matches(Regex.Match(await Get("Manage/" + m + "/List"), "name=\"SearchTimeType\">(.*?)</select>").Value, "<option>(\\w+)</option>"))
+                // Each date the list page offers to search by, and the update date, narrows the list.
+                foreach (var t in Regex.Matches(Regex.Match(await Get("Manage/" + m + "/List"), "name=\"SearchTimeType\">(.*?)</select>").Value, "<option>(\\w+)</option>")
+                    .Cast<Match>().Select(o => o.Groups[1].Value).Union(new[] { "updatedate" }))
                 {
-                    Assert.Equal(2, (await Grid(m, "SearchName=name&SearchKey=i14" + m + "&SearchTimeType=" + t.Groups[1].Value + "&SearchTimeBegin=2000-01-01")).Total);
-                    Assert.Equal(0, (await Grid(m, "SearchTimeType=" + t.Groups[1].Value + "&SearchTimeBegin=2100-01-01")).Total);
+                    Assert.Equal(2, (await Grid(m, "SearchName=name&SearchKey=i14" + m + "&SearchTimeType=" + t + "&SearchTimeBegin=2000-01-01")).Total);
+                    Assert.Equal(0, (await Grid(m, "SearchTimeType=" + t + "&SearchTimeBegin=2100-01-01")).Total);
                 }
             }
         }

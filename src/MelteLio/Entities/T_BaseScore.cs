@@ -210,13 +210,14 @@ namespace MelteLio.Entities
                             }
                             break;
                         case "updatedate":
+                            // The table keeps no update date: a record is searched by the date it was added.
                             if (para.F_DateBegin != null)
                             {
                                 if (strWhere.Trim() != "")
                                 {
                                     strWhere += " and";
                                 }
-                                strWhere += " F_UpdateDate>= '" + Convert.ToDateTime(para.F_DateBegin).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
+                                strWhere += " F_AddDate>= '" + Convert.ToDateTime(para.F_DateBegin).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
                             }
                             if (para.F_DateEnd != null)
                             {
@@ -224,7 +225,7 @@ namespace MelteLio.Entities
                                 {
                                     strWhere += " and";
                                 }
-                                strWhere += " F_UpdateDate<= '" + Convert.ToDateTime(para.F_DateEnd).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
+                                strWhere += " F_AddDate<= '" + Convert.ToDateTime(para.F_DateEnd).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
                             }
                             break;
                         default:

@@ -207,15 +207,16 @@ namespace MelteLio.Entities
                             }
                             break;
                         case "updatedate":
+                            // The table keeps no update date: a record is searched by the date it was added.
                             if (para.F_DateBegin != null)
                             {
                                 if (strWhere.Trim() != "") { strWhere += " and"; }
-                                strWhere += " F_UpdateDate>= '" + Convert.ToDateTime(para.F_DateBegin).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
+                                strWhere += " F_AddDate>= '" + Convert.ToDateTime(para.F_DateBegin).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
                             }
                             if (para.F_DateEnd != null)
                             {
                                 if (strWhere.Trim() != "") { strWhere += " and"; }
-                                strWhere += " F_UpdateDate<= '" + Convert.ToDateTime(para.F_DateEnd).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
+                                strWhere += " F_AddDate<= '" + Convert.ToDateTime(para.F_DateEnd).ToString("yyyy-MM-dd HH:mm:ss") + "' ";
                             }
                             break;
                     }
