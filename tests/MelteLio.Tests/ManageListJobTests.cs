@@ -265,6 +265,8 @@ namespace MelteLio.Tests
             Assert.Contains(name + " first", await Rows(c, name, "strMarkStatus=-1"));
             await Post("Manage/" + c + "/Delete?ids=" + id + ",");
             Assert.Equal(!jobs.Contains("d"), (await Rows(c, name, "strMarkStatus=-1")).Contains(name + " first"));
+            // A delete of a record that is not there answers false.
+            Assert.Equal("[\"false\"]", await Post("Manage/" + c + "/Delete?ids=0,"));
         }
 
         [Fact]

@@ -601,13 +601,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         manageModel.Delete();
                     }
                 }
+                deStatus = "true";
             }
             catch
             {
                 deStatus = "false";
             }
             #endregion
-            deStatus = "true";
             reInfo.Add(deStatus);
             return Json(reInfo, JsonRequestBehavior.AllowGet);
         }

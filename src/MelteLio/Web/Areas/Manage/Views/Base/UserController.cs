@@ -895,13 +895,13 @@ namespace MelteLio.Web.Areas.Manage.Views.Base
                         model.Delete();
                     }
                 }
+                IsTrueOrFalse = "true";
             }
             catch (Exception e)
             {
                 IsTrueOrFalse = "false";
 
             }
-            IsTrueOrFalse = "true";
             list.Add(IsTrueOrFalse);
             return Json(list, JsonRequestBehavior.AllowGet);
         }
