@@ -79,7 +79,7 @@ namespace WebApplication1
             // detail action. It must stay after the index.html route for the same first-match
             // reason as the news routes.
             routes.MapRoute("Site.CmsHire.Node.Detail", "cmshire/{typeId}/{id}.html",
-                new { Controller = "Default", action = "CmsHireSearch", typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new[] { "MelteLio.Web" });
+                new { Controller = "Default", action = "CmsHireSearch", pageindex = 1, pagesize = 5, typeId = @"[\d]{1,11}", id = @"[\d]{1,11}" }, new[] { "MelteLio.Web" });
 
             // Page-1 unfiltered hire list, page size 5.
             routes.MapRoute("Site.CmsHire.List", "cmshire/index.html",
