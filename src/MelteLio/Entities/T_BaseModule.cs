@@ -419,7 +419,7 @@ namespace MelteLio.Entities
 						{
 							if (strWhere.Trim() != "")
 								strWhere += " and ";
-							strWhere += string.Format("( TypeId in({0}) )", strids);
+							strWhere += string.Format("( " + __.F_TypeId + " in({0}) )", strids);
 						}
 					}
 					catch (Exception ex)
